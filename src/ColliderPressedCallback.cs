@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Returns a bool result for a collider press.
+/// </summary>
+public delegate bool ColliderPressedCallback();

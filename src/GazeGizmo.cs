@@ -1,0 +1,36 @@
+using GALROLIA313_Editor;
+using GALROLIA314_Scene;
+using TELLANIX1_MeshUtil;
+using GALROLIA13_ValueTypes;
+using ALRALIA8_Timeline;
+using ALRALIA10_Gizmos;
+using ALRALIA4_Scene;
+using UnityEngine;
+using GALROLIA312_PropertyXmlControlled;
+
+/// <summary>
+/// Holds references for drawing where an actor looks.
+/// </summary>
+public class GazeGizmo : GizmoClassBase
+{
+	public LineRenderer m_lookAtLeftEyeLineRenderer;
+	
+	public LineRenderer m_lookAtRightEyeLineRenderer;
+
+	public LineRenderer m_lookAtHeadLineRenderer;
+
+	public GameObject m_targetObjectPoint;
+	
+	public GameObject m_targetObjectOffsetPoint;
+
+	public GameObject m_targetEyeObjectPoint;
+
+	private Actor					m_boundActor;
+	private WorldPropertySubsystem	m_worldPropertySubsystem;
+
+    public float m_headOffsetUp;
+
+	private void OnEnable()
+	{
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Ground gizmo with no behaviour beyond GizmoClassBase.
+/// </summary>
+public class GroundGizmo : GizmoClassBase
+{
+	public GroundGizmo()
+	{
+	}
+}

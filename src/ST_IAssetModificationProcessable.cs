@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Called before the asset is written.
+/// </summary>
+public interface ST_IAssetModificationProcessable
+{
+    void OnPreWriteAsset();
+}

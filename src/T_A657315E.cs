@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a loaded AssetBundle with its name and the object made from it.
+/// </summary>
+public class T_A657315E
+{
+	public AssetBundle assetBundle
+	{
+		get;
+		set;
+	}
+	
+	public string bundleName
+	{
+		get;
+		set;
+	}
+	
+	public GameObject instantiated
+	{
+		get;
+		set;
+	}
+}

@@ -1,0 +1,172 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Slider row that forwards value changes to m_changedCallback as the raw slider value, which is
+/// expected to lie between 0 and 1.
+/// </summary>
+public class T_AD683E92 : T_9E2FDFCF
+{
+	public T_5B491CA4 m_slider;
+
+	public override float SelectTweenTo
+	{
+		get
+		{
+			return 1.1f;
+		}
+	}
+
+	public override float PulseTweenTo
+	{
+		get
+		{
+			return 1.14f;
+		}
+	}
+
+	public override float PulseTweenDuration
+	{
+		get
+		{
+			return 0.45f;
+		}
+	}
+
+	public override void Awake()
+	{
+		base.Awake();
+
+		// The delegate is bound by method name, so renaming OnValueChanged would silently stop
+		// change notifications.
+		T_B72FD206 eventDelegate = new T_B72FD206();
+		eventDelegate.methodName = "OnValueChanged";
+		eventDelegate.target = this;
+		m_slider.onChange.Add(eventDelegate);
+	}
+
+	public void SetValue(float value)
+	{
+		m_slider.value = value;
+	}
+
+	bool m_pressedOnSlider = false;
+	bool m_highlightedThisFrame;
+
+	public override void Highlight(bool highlighted, bool instant = false, bool force = false)
+	{
+		// Only one highlight state change is allowed per frame, and repeating the current state
+		// does nothing; LateUpdate clears the flag.
+		if (!m_highlightedThisFrame && _1794DA80E != highlighted)
+		{
+			base.Highlight(highlighted, instant, force);
+			m_highlightedThisFrame = true;
+
+			if (highlighted)
+			{
+				if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+				{
+					T_D90B5C2A.selectedObject = m_slider.gameObject;
+					T_D90B5C2A.selectedObject = m_slider.gameObject;
+				}
+				else
+				{
+					T_D90B5C2A.selectedObject = m_slider.gameObject;
+				}
+			}
+			else if (T_D90B5C2A.selectedObject == m_slider.gameObject)
+			{
+				if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+				{
+					T_D90B5C2A.selectedObject = null;
+					T_D90B5C2A.selectedObject = null;
+				}
+				else
+				{
+					T_D90B5C2A.selectedObject = null;
+				}
+			}
+			else if (T_D90B5C2A.controller != null && T_D90B5C2A.controller.current == m_slider.gameObject)
+			{
+				T_D90B5C2A.controller.current = null;
+			}
+		}
+	}
+
+	public void LateUpdate()
+	{
+		m_highlightedThisFrame = false;
+	}
+
+	public void OnPress(bool pressed)
+	{
+		// Both colliders are switched off so the raycast can reach the slider underneath this row
+		// instead of hitting the row itself.
+		if (m_collider != null)
+		{
+			m_collider.enabled = false;
+		}
+
+		if (m_parentCollider != null)
+		{
+			m_parentCollider.enabled = false;
+		}
+
+		if (T_D90B5C2A.Raycast(T_D90B5C2A.currentTouch.pos))
+		{
+			if (T_D90B5C2A.lastHit.collider.gameObject == m_slider.gameObject)
+			{
+				m_pressedOnSlider = pressed;
+
+				m_slider.OnPressBackground(m_slider.gameObject, pressed);
+			}
+			else if (m_pressedOnSlider)
+			{
+				m_pressedOnSlider = false;
+				m_slider.OnPressBackground(m_slider.gameObject, false);
+			}
+		}
+		else if (m_pressedOnSlider)
+		{
+			m_pressedOnSlider = false;
+			m_slider.OnPressBackground(m_slider.gameObject, false);
+		}
+
+		// The colliders are turned back on, and the raycast that follows refreshes the last hit
+		// with them in place.
+		if (m_collider != null)
+		{
+			m_collider.enabled = true;
+		}
+
+		if (m_parentCollider != null)
+		{
+			m_parentCollider.enabled = true;
+		}
+
+		T_D90B5C2A.Raycast(T_D90B5C2A.currentTouch.pos);
+	}
+
+	public void OnDrag(Vector2 value)
+	{
+		if (m_pressedOnSlider)
+		{
+			m_slider.OnDragBackground(m_slider.gameObject, value);
+		}
+	}
+
+	public void OnDragEnd()
+	{
+		m_pressedOnSlider = false;
+	}
+
+	public Action<float> m_changedCallback;
+
+	public void OnValueChanged()
+	{
+		if (m_changedCallback != null)
+		{
+			m_changedCallback(m_slider.value);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// How a timeline advances.
+/// </summary>
+public enum TimelineMode
+{
+	kScrub,
+	kPlaySingle,
+	kPlayContinuous
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ToastWindow : PopupWindow
+{
+	public override eWindowType WindowType{get{return eWindowType.kOverlay;}}
+
+	/// <summary>
+	/// Back closes the toast outright, with no confirmation step.
+	/// </summary>
+	public override void Back()
+	{
+		CloseWindow();
+	}
+}

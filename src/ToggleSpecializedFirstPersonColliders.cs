@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it has no behaviour.
+/// </summary>
+public class ToggleSpecializedFirstPersonColliders : MonoBehaviour
+{
+}

@@ -1,0 +1,12 @@
+namespace _1C948E24B
+{
+	/// <summary>
+	/// Carries no data of its own; only its type matters.
+	/// </summary>
+	public class T_D14C8E7 : ALRALIA.T_5F9933AE
+	{
+		public T_D14C8E7() 
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// The text styles available.
+/// </summary>
+public enum eFontType
+{
+	kNormal,
+	kItalic,
+	kBold,
+	kStrikethrough,
+	kUnderline
+}
