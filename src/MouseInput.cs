@@ -6,7 +6,7 @@ using UnityEngine;
 /// Per-frame mouse tracker: three buttons indexed 0 to 2, each moving Up to Press to Hold, with
 /// position and deltas taken from the smoothed MousePointer.
 /// </summary>
-public class MouseInput : T_C9B30F6A<MouseInput>
+public class MouseInput : Singleton<MouseInput>
 {
 	public class MouseState
 	{
@@ -69,20 +69,20 @@ public class MouseInput : T_C9B30F6A<MouseInput>
 
 	public static bool IsMouseButtonDown(eMouseButton button)
 	{
-		if (T_C9B30F6A<MouseInput>.Instance == null || T_C9B30F6A<MouseInput>.Instance.m_mouseState == null || (int)button >= T_C9B30F6A<MouseInput>.Instance.m_mouseState.m_mouseModes.Length || (int)button < 0)
+		if (Singleton<MouseInput>.Instance == null || Singleton<MouseInput>.Instance.m_mouseState == null || (int)button >= Singleton<MouseInput>.Instance.m_mouseState.m_mouseModes.Length || (int)button < 0)
 		{
 			return false;
 		}
-		return T_C9B30F6A<MouseInput>.Instance.m_mouseState.m_mouseModes[(int)button] != eMouseMode.kUp;
+		return Singleton<MouseInput>.Instance.m_mouseState.m_mouseModes[(int)button] != eMouseMode.kUp;
 	}
 
 	public static bool IsMouseButtonHeld(eMouseButton button)
 	{
-		if (T_C9B30F6A<MouseInput>.Instance == null || T_C9B30F6A<MouseInput>.Instance.m_mouseState == null || (int)button >= T_C9B30F6A<MouseInput>.Instance.m_mouseState.m_mouseModes.Length || (int)button < 0)
+		if (Singleton<MouseInput>.Instance == null || Singleton<MouseInput>.Instance.m_mouseState == null || (int)button >= Singleton<MouseInput>.Instance.m_mouseState.m_mouseModes.Length || (int)button < 0)
 		{
 			return false;
 		}
-		return T_C9B30F6A<MouseInput>.Instance.m_mouseState.m_mouseModes[(int)button] == eMouseMode.kHold;
+		return Singleton<MouseInput>.Instance.m_mouseState.m_mouseModes[(int)button] == eMouseMode.kHold;
 	}
 
 	/// <summary>
@@ -141,7 +141,7 @@ public class MouseInput : T_C9B30F6A<MouseInput>
 
 	public Vector2 GetMousePosition()
 	{
-		return T_C9B30F6A<MouseInput>.Instance.GetMousePositionInternal();
+		return Singleton<MouseInput>.Instance.GetMousePositionInternal();
 	}
 
 	private Vector3 GetMouseDeltasInternal()
@@ -155,7 +155,7 @@ public class MouseInput : T_C9B30F6A<MouseInput>
 
 	public static Vector3 GetMouseDeltas()
 	{
-		return T_C9B30F6A<MouseInput>.Instance.GetMouseDeltasInternal();
+		return Singleton<MouseInput>.Instance.GetMouseDeltasInternal();
 	}
 
 	/// <summary>

@@ -12,10 +12,9 @@ public class Singleton<T> : UnityEngine.MonoBehaviour where T : UnityEngine.Mono
   }
 
   /// <summary>
-  /// Unity only calls OnDestroy, so this is never called automatically and the instance is not
-  /// cleared.
+  /// Clears the instance when the object is destroyed.
   /// </summary>
-  protected virtual void OnDestory() {
+  protected virtual void OnDestroy() {
     Singleton<T>.s_instance = (T) null;
   }
 

@@ -55,7 +55,7 @@ public class TSingletonManager
 		// Perform pre-shutdown on ALL the managed singletons!
 		for (int ii = 0; ii < m_singletonList.Count; ++ii)
 		{
-			m_singletonList[ii].PerformPreRemoveCleanUp();
+			m_singletonList[ii].OnResetSingleton();
 		}
 
 		// finally, reset the singleton instance itself

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataService;
 
 public class AngleUtilities
 {
@@ -31,7 +30,7 @@ public class AngleUtilities
 		}
 
 		// Any other case that reaches here logs a warning and returns 0.
-		Utilities.WarningMsg("MinimumAngle() Could not find adequate angle from: "
+		CoreUtils.Logger.WarningMsg("MinimumAngle() Could not find adequate angle from: "
 		                     + from + " to: " + to + ", possible angles found were: " + direct + " and " + wrapped +
 		                     ". 0 will be returned for this calculation");
 		return 0;

@@ -1,0 +1,127 @@
+// The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
+// frames, reading the user's part from standard input or a file, one command a line:
+//   frames N | key NAME | click PATH | type PATH TEXT | show | quit
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string persistent = "persistent";
+        string script = null;
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--persistent" && i + 1 < args.Length) persistent = args[++i];
+            else script = args[i];
+        }
+        Application.SetPaths("data", persistent);
+        TextReader input = script != null ? new StreamReader(script) : Console.In;
+
+        BuildFirstScene();
+        Engine.Frame();
+
+        string line;
+        while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            try
+            {
+                Run(line);
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException)
+            {
+                Console.WriteLine("host: " + e.Message);
+            }
+        }
+        Engine.Reset();
+        return 0;
+    }
+
+    /// <summary>The first scene: the log sink that CoreUtils.Logger writes through.</summary>
+    public static void BuildFirstScene()
+    {
+        new GameObject("Output").AddComponent<Output>();
+    }
+
+    public static void Run(string line)
+    {
+        string[] parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        switch (parts[0])
+        {
+            case "frames":
+                int count = int.Parse(parts[1]);
+                for (int i = 0; i < count && !Engine.QuitRequested; i++) Engine.Frame();
+                break;
+            case "key":
+                Input.Press(Enum.Parse<KeyCode>(parts[1], true));
+                Engine.Frame();
+                Engine.Frame();
+                break;
+            case "click":
+                Click(Find(parts[1]));
+                Engine.Frame();
+                break;
+            case "type":
+                Type(Find(parts[1]), parts.Length > 2 ? parts[2] : "");
+                Engine.Frame();
+                break;
+            case "show":
+                foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
+                    Show(root.transform, 0);
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            default:
+                throw new ArgumentException("unknown command " + parts[0]);
+        }
+    }
+
+    private static GameObject Find(string path)
+        => GameObject.Find(path.StartsWith("/") ? path : "/" + path) ?? throw new ArgumentException("nothing at " + path);
+
+    /// <summary>A UI Button runs its onClick; anything else gets the OnClick message, as the UI camera sends it.</summary>
+    private static void Click(GameObject target)
+    {
+        var button = target.GetComponent<UnityEngine.UI.Button>();
+        if (button != null) button.onClick.Invoke();
+        else target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>Puts text into the first component of the object that has a settable text or value.</summary>
+    private static void Type(GameObject target, string text)
+    {
+        foreach (Component c in target.GetComponents<Component>())
+        {
+            PropertyInfo p = TextMember(c, "value") ?? TextMember(c, "text");
+            if (p != null) { p.SetValue(c, text); return; }
+        }
+        throw new ArgumentException(target.name + " takes no text");
+    }
+
+    private static PropertyInfo TextMember(Component c, string name)
+    {
+        PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+        return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
+    }
+
+    /// <summary>Prints the active hierarchy, with the text of each label on it.</summary>
+    private static void Show(Transform t, int depth)
+    {
+        if (!t.gameObject.activeSelf) return;
+        string label = "";
+        foreach (Component c in t.GetComponents<Component>())
+        {
+            PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
+            if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
+                label += $" \"{p.GetValue(c)}\"";
+        }
+        Console.WriteLine(new string(' ', depth * 2) + t.name + label);
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+    }
+}

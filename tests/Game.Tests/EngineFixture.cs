@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>Each test starts on an empty scene at time 0, with a fresh persistent folder, as the host starts.</summary>
+    public abstract class EngineTest : IDisposable
+    {
+        protected readonly string Persistent = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly TextWriter m_console = Console.Out;
+        protected readonly StringWriter Log = new StringWriter();
+
+        protected EngineTest()
+        {
+            Engine.Reset();
+            Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
+            Console.SetOut(Log);
+        }
+
+        public static string RepoRoot
+        {
+            get
+            {
+                string dir = AppContext.BaseDirectory;
+                while (dir != null && !Directory.Exists(Path.Combine(dir, ".ci"))) dir = Path.GetDirectoryName(dir);
+                return dir ?? Directory.GetCurrentDirectory();
+            }
+        }
+
+        protected static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) Engine.Frame();
+        }
+
+        public virtual void Dispose()
+        {
+            Engine.Reset();
+            Console.SetOut(m_console);
+            if (Directory.Exists(Persistent)) Directory.Delete(Persistent, true);
+        }
+    }
+}
