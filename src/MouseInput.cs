@@ -41,8 +41,17 @@ public class MouseInput : Singleton<MouseInput>
 		ResetMouseModes();
 	}
 
+	private Vector3 m_fedPosition;
+
 	private void Update()
 	{
+		// The pointer follows the system mouse: each move becomes a new target, reached in 0.1 s.
+		if (Input.mousePosition != m_fedPosition)
+		{
+			m_fedPosition = Input.mousePosition;
+			MousePointer.Position = m_fedPosition;
+		}
+		MousePointer.Update(Time.deltaTime);
 		UpdateMouseState();
 	}
 

@@ -92,8 +92,7 @@ namespace GALROLIA3
 		private static string GetLogRoot()
 		{
 			string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			// Backslash separators are hard-coded, so this path is built in Windows form.
-			path += "\\ExampleStudio\\Storyteller\\logs\\";
+			path = Path.Combine(path, "ExampleStudio", "Storyteller", "logs") + Path.DirectorySeparatorChar;
 			return path;
 		}
 

@@ -86,7 +86,7 @@ namespace Utilities
                     num = OutInCubic(t, 0f, 1f);
                     break;
                 case InterpolationMode.OutInQuartic:
-                    num = OutInCubic(t, 0f, 1f);
+                    num = OutInQuartic(t, 0f, 1f);
                     break;
                 case InterpolationMode.BackInCubic:
                     num = BackInCubic(t, 0f, 1f);
@@ -122,7 +122,7 @@ namespace Utilities
                     num = InOutSine(t, 0f, 1f);
                     break;
                 case InterpolationMode.InElastic:
-                    num = OutElastic(t, 0f, 1f);
+                    num = InElastic(t, 0f, 1f);
                     break;
                 case InterpolationMode.OutElastic:
                     num = OutElastic(t, 0f, 1f);

@@ -65,6 +65,10 @@ namespace idol.Engine.anima
                 indexToInsert = 0;
                 found = true;
             }
+            else if (newPoint.Time < previous.Time)
+            {//the new point comes before the first one
+                indexToInsert = 0;
+            }
             else
             {
                 // Skips points earlier than the new time; stops at the first point at or after it.
