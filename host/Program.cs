@@ -42,10 +42,10 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The first scene: the log sink that CoreUtils.Logger writes through.</summary>
+    /// <summary>The first scene: an object carrying the game's central manager, which starts everything else.</summary>
     public static void BuildFirstScene()
     {
-        new GameObject("Output").AddComponent<Output>();
+        new GameObject("GameManager").AddComponent<GameManager>();
     }
 
     public static void Run(string line)
@@ -110,12 +110,13 @@ public static class Program
         return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
     }
 
-    /// <summary>Prints the active hierarchy, with the text of each label on it.</summary>
+    /// <summary>Prints the active hierarchy, each object with its components and the text of each label on it.</summary>
     private static void Show(Transform t, int depth)
     {
         if (!t.gameObject.activeSelf) return;
-        string label = "";
-        foreach (Component c in t.GetComponents<Component>())
+        Component[] components = t.GetComponents<Component>();
+        string label = " [" + string.Join(", ", components.Skip(1).Select(c => c.GetType().Name)) + "]";
+        foreach (Component c in components)
         {
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
             if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))

@@ -12,3 +12,31 @@ global using T_EF48DC26 = CoreUtils.Logger;
 
 // The central game manager.
 global using T_A6E913D1 = GameManager;
+global using GameHub = GameManager;
+global using TheGame = GameManager;
+global using GameMain = GameManager;
+global using G = GameManager;
+global using GameMaster = GameManager;
+global using GameplayManager = GameManager;
+global using GameBaseManager = GameManager;
+global using GameInfo = GameManager;
+global using Global = GameManager;
+global using T_GameManager = GameManager;
+global using DawnEngineManager = GameManager;
+global using RARMManager = GameManager;
+global using Manager_GameMode = GameManager;
+global using ST_Manager = GameManager;
+global using UtilityCode = GameManager;
+global using SceneUtils = GameManager;
+global using C_DebugManager = GameManager;
+global using ST_PlatformManager = GameManager;
+
+// The game manager's sub-managers.
+global using ST_EventManager = EventManager;
+
+// Tags: the component that names an object for the TagManager.
+global using ST_Tag = TaggedObject;
+global using IMTag = TaggedObject;
+
+// More names of the logger.
+global using GameLog = CoreUtils.Logger;

@@ -1,11 +1,78 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's central manager, the boot component of the first scene.
+/// The game's central manager, the boot component of the first scene: its Awake creates the log
+/// sink, the mouse tracker and the sub-managers that the rest of the game reaches through
+/// Instance.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
+    public enum ePauseCause
+    {
+        kNone,
+        kPauseWindow,
+        kPoster,
+        kLoading
+    }
+
+    public enum eReturnToMenuOptions
+    {
+        kNone,
+        kEpisodeSelect,
+        kSceneSelect,
+        kZenJukebox
+    }
+
+    public enum eBuildTarget
+    {
+        kStandaloneGame,
+        kPrototype
+    }
+
+    public enum eBuildOptions
+    {
+        kBakeAnimations,
+        kVR
+    }
+
+    public const string GAME_VERSION = "1.0.0";
+
+    private static string s_versionString;
+
     public static GameManager Instance { get; private set; }
+
+    public eBuildTarget m_buildTarget = eBuildTarget.kStandaloneGame;
+
+    /// <summary>
+    /// Set by a scene built for walking through in the editor, never by the game's own scenes.
+    /// </summary>
+    public bool m_unityWalkTestWorld;
+
+    public GameModeManager m_gameModeManager;
+    public EventManager m_eventManager;
+    public TagManager m_tagManager;
+
+    public bool m_RestartingFromCheckpoint;
+    public bool m_overrideBlackScreen;
+
+    private readonly HashSet<ePauseCause> m_pauseCauses = new HashSet<ePauseCause>();
+    private readonly HashSet<eBuildOptions> m_buildOptions = new HashSet<eBuildOptions>();
+
+    /// <summary>
+    /// True while any cause holds the game paused.
+    /// </summary>
+    public bool Paused
+    {
+        get { return m_pauseCauses.Count > 0; }
+    }
+
+    public bool HasFocus { get; private set; } = true;
+
+    /// <summary>
+    /// Set when a debug package is installed; debug options are offered only then.
+    /// </summary>
+    public bool HasDebugPackage { get; set; }
 
     /// <summary>
     /// The entry scene stays loaded while levels come and go: an object moved there (as a root
@@ -20,8 +87,105 @@ public class GameManager : MonoBehaviour
         DontDestroyOnLoad(go.transform.root.gameObject);
     }
 
+    public static string GetVersionString()
+    {
+        if (s_versionString == null)
+        {
+            BuildVersionString();
+        }
+        return s_versionString;
+    }
+
+    /// <summary>
+    /// A build with a debug package installed shows it in its version.
+    /// </summary>
+    public static void BuildVersionString()
+    {
+        s_versionString = GAME_VERSION;
+        if (Instance != null && Instance.HasDebugPackage)
+        {
+            s_versionString += " debug";
+        }
+    }
+
     void Awake()
     {
         Instance = this;
+        MoveObjectToEntryScene(gameObject, true);
+        gameObject.AddComponent<Output>();
+        gameObject.AddComponent<MouseInput>();
+
+        m_gameModeManager = new GameModeManager();
+        m_eventManager = new EventManager();
+        m_tagManager = new TagManager();
+        m_tagManager.Initialize();
+    }
+
+    void OnDestroy()
+    {
+        if (Instance == this)
+        {
+            Instance = null;
+        }
+    }
+
+    void OnApplicationFocus(bool hasFocus)
+    {
+        HasFocus = hasFocus;
+    }
+
+    /// <summary>
+    /// Each cause pauses the game until it is released again; releasing kNone releases every
+    /// cause.
+    /// </summary>
+    public void PauseGame(bool pause, ePauseCause cause, bool pauseNewSounds)
+    {
+        if (pause)
+        {
+            m_pauseCauses.Add(cause);
+        }
+        else if (cause == ePauseCause.kNone)
+        {
+            m_pauseCauses.Clear();
+        }
+        else
+        {
+            m_pauseCauses.Remove(cause);
+        }
+    }
+
+    public bool IsAllowDebugOptions()
+    {
+        return HasDebugPackage;
+    }
+
+    /// <summary>
+    /// The prototyping tool runs the game's code as a level editor.
+    /// </summary>
+    public bool IsTool()
+    {
+        return m_buildTarget == eBuildTarget.kPrototype;
+    }
+
+    public bool IsUnityWalkTestWorld()
+    {
+        return m_unityWalkTestWorld;
+    }
+
+    public void SetBuildOptions(eBuildOptions option, bool set)
+    {
+        if (set)
+        {
+            m_buildOptions.Add(option);
+        }
+        else
+        {
+            m_buildOptions.Remove(option);
+        }
+    }
+
+    public bool HasBuildOptions(eBuildOptions option)
+    {
+        return m_buildOptions.Contains(option);
     }
 }

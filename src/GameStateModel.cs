@@ -135,8 +135,8 @@ public class GameStateModel : XDocumentNode {
 			flags = new List<string>();
 		} else {
 			for (int i = 0; i < flags.Count; i++) {
-				if (Game.Instance.m_gameStateManager != null) {
-					Game.Instance.m_gameStateManager.InternalTriggerFlagChanged(this, flags[i], false);
+				if (GameManager.Instance.m_gameStateManager != null) {
+					GameManager.Instance.m_gameStateManager.InternalTriggerFlagChanged(this, flags[i], false);
 				}
 			}
 			flags.Clear();
@@ -153,10 +153,10 @@ public class GameStateModel : XDocumentNode {
 		SyncStoryObjects(story);
 		// The ignore list can only be built once episode data is loaded. Until then a flag is set
 		// so the build can happen later.
-		if (Game.Instance.m_gameDataManager.AreEpisodesLoaded) {
-			Game.Instance.m_gameDataManager.InitIgnoreList();
+		if (GameManager.Instance.m_gameDataManager.AreEpisodesLoaded) {
+			GameManager.Instance.m_gameDataManager.InitIgnoreList();
 		} else {
-			Game.Instance.m_gameDataManager.m_waitingForGraffitiLoad = true;
+			GameManager.Instance.m_gameDataManager.m_waitingForGraffitiLoad = true;
 		}
 	}
 
@@ -213,8 +213,8 @@ public class GameStateModel : XDocumentNode {
 					variable = m_variableLookup[storyVariable.nodeName.ToLower()];
 					variable.CurrentValueSet(storyVariable.initialValue);
 				}
-				if (variable != null && Game.Instance.m_gameStateManager != null) {
-					Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, variable);
+				if (variable != null && GameManager.Instance.m_gameStateManager != null) {
+					GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, variable);
 				}
 			}
 			i++;
@@ -234,16 +234,16 @@ public class GameStateModel : XDocumentNode {
 						m_itemLookup.Add(storyItem.nodeName.ToLower(), item);
 						// A newly added item raises a notification here and again below, so
 						// listeners get two notifications for each new item.
-						if (Game.Instance.m_gameStateManager != null) {
-							Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
+						if (GameManager.Instance.m_gameStateManager != null) {
+							GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
 						}
 					}
 				} else {
 					item = m_itemLookup[storyItem.nodeName.ToLower()];
 					item.CurrentOwnedBySet(storyItem.initalOwnedBy);
 				}
-				if (item != null && Game.Instance.m_gameStateManager != null) {
-					Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
+				if (item != null && GameManager.Instance.m_gameStateManager != null) {
+					GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
 				}
 			}
 			j++;
@@ -390,8 +390,8 @@ public class GameStateModel : XDocumentNode {
 			} else {
 				item.CurrentOwnedBySet(null);
 			}
-			if (Game.Instance.m_gameStateManager != null) {
-				Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
+			if (GameManager.Instance.m_gameStateManager != null) {
+				GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
 			}
 			return previousOwner;
 		}
@@ -419,8 +419,8 @@ public class GameStateModel : XDocumentNode {
 			} else {
 				item.CurrentOwnedBySet(character);
 			}
-			if (Game.Instance.m_gameStateManager != null) {
-				Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
+			if (GameManager.Instance.m_gameStateManager != null) {
+				GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, item);
 			}
 			return previousOwner;
 		}
@@ -444,8 +444,8 @@ public class GameStateModel : XDocumentNode {
 		} else {
 			currentObjective = objective;
 		}
-		if (Game.Instance.m_gameStateManager != null) {
-			Game.Instance.m_gameStateManager.InternalTriggerObjectiveChanged(this);
+		if (GameManager.Instance.m_gameStateManager != null) {
+			GameManager.Instance.m_gameStateManager.InternalTriggerObjectiveChanged(this);
 		}
 	}
 
@@ -463,8 +463,8 @@ public class GameStateModel : XDocumentNode {
 				} else {
 					variable.CurrentValueSet(value);
 				}
-				if (Game.Instance.m_gameStateManager != null && !suppressNotification) {
-					Game.Instance.m_gameStateManager.InternalTriggerValueChanged(this, variable);
+				if (GameManager.Instance.m_gameStateManager != null && !suppressNotification) {
+					GameManager.Instance.m_gameStateManager.InternalTriggerValueChanged(this, variable);
 				}
 				return value;
 			}
@@ -523,8 +523,8 @@ public class GameStateModel : XDocumentNode {
 				}
 			}
 		}
-		if (Game.Instance.m_gameStateManager != null) {
-			Game.Instance.m_gameStateManager.InternalTriggerFlagChanged(this, flagName, value);
+		if (GameManager.Instance.m_gameStateManager != null) {
+			GameManager.Instance.m_gameStateManager.InternalTriggerFlagChanged(this, flagName, value);
 		}
 	}
 
@@ -1078,7 +1078,7 @@ public class GameStateModel : XDocumentNode {
 	public void CheckpointCurrentModel(string checkpointName, string displayName, bool goToNext, Action onBeforeCommit = null) {
 		if (string.IsNullOrEmpty(checkpointName)) {
 			// An empty name only clears the manager's waiting flag, so nothing is recorded.
-			Game.Instance.m_gameStateManager.m_waitingForCheckpoint = false;
+			GameManager.Instance.m_gameStateManager.m_waitingForCheckpoint = false;
 			return;
 		}
 		int index = GetCheckpointModelIndex(checkpointName);
@@ -1090,12 +1090,12 @@ public class GameStateModel : XDocumentNode {
 		MidLevelCheckpointModel.MakeMidLevelCheckpointModel(ref midLevelCheckpoint, this, displayName, checkpointName);
 		midLevelCheckpoint.goToNext = goToNext;
 		string episodeName = null;
-		if (Game.Instance.m_gameDataManager != null && Game.Instance.m_gameDataManager.currentEpisode != null) {
-			episodeName = Game.Instance.m_gameDataManager.currentEpisode.nodeName;
+		if (GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameDataManager.currentEpisode != null) {
+			episodeName = GameManager.Instance.m_gameDataManager.currentEpisode.nodeName;
 		}
 		string sceneName = null;
-		if (Game.Instance.m_gameDataManager != null && Game.Instance.m_gameDataManager.currentScene != null) {
-			sceneName = Game.Instance.m_gameDataManager.currentScene.nodeName.ToLower();
+		if (GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameDataManager.currentScene != null) {
+			sceneName = GameManager.Instance.m_gameDataManager.currentScene.nodeName.ToLower();
 		}
 		if (!string.IsNullOrEmpty(episodeName) && !episodeName.Equals(GetCurrentCheckpointEpisode())) {
 			midLevelCheckpoint.currentEpisode = episodeName;
@@ -1108,7 +1108,7 @@ public class GameStateModel : XDocumentNode {
 		}
 		SetCurrentCheckpoint(midLevelCheckpoint);
 		int checkpointNumber = ALRALIA.CheckpointData.GetCheckpointNumber(checkpointName);
-		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, Game.Instance.m_gameDataManager.currentOutfitObject.nameKey);
+		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, GameManager.Instance.m_gameDataManager.currentOutfitObject.nameKey);
 		m_timeSinceLastBoundary = 0f;
 		m_hintsSinceLastBoundary = 0;
 		m_npcsTalkedToSinceLastBoundary = 0;
@@ -1131,8 +1131,8 @@ public class GameStateModel : XDocumentNode {
 		}
 		CheckpointModel checkpoint = new CheckpointModel(this, checkpointName, displayName);
 		string episodeName;
-		if (Game.Instance.m_gameDataManager != null && Game.Instance.m_gameDataManager.currentEpisode != null) {
-			episodeName = Game.Instance.m_gameDataManager.currentEpisode.nodeName;
+		if (GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameDataManager.currentEpisode != null) {
+			episodeName = GameManager.Instance.m_gameDataManager.currentEpisode.nodeName;
 		} else {
 			return;
 		}
@@ -1142,8 +1142,8 @@ public class GameStateModel : XDocumentNode {
 			SetEpisodeStateByName(episodeName, EpisodePlaythroughModel.eEpisodePlayState.kInProgress);
 		}
 		string sceneName;
-		if (Game.Instance.m_gameDataManager != null && Game.Instance.m_gameDataManager.currentScene != null) {
-			sceneName = Game.Instance.m_gameDataManager.currentScene.nodeName.ToLower();
+		if (GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameDataManager.currentScene != null) {
+			sceneName = GameManager.Instance.m_gameDataManager.currentScene.nodeName.ToLower();
 		} else {
 			return;
 		}
@@ -1155,7 +1155,7 @@ public class GameStateModel : XDocumentNode {
 		}
 		SetCurrentCheckpoint(midLevelCheckpoint);
 		int checkpointNumber = ALRALIA.CheckpointData.GetCheckpointNumber(checkpointName);
-		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, Game.Instance.m_gameDataManager.currentOutfitObject.nameKey);
+		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, GameManager.Instance.m_gameDataManager.currentOutfitObject.nameKey);
 		m_timeSinceLastBoundary = 0f;
 		m_hintsSinceLastBoundary = 0;
 		m_npcsTalkedToSinceLastBoundary = 0;
@@ -1187,7 +1187,7 @@ public class GameStateModel : XDocumentNode {
 		GraphTraversal.m_totalTraversalTime = 0f;
 		if (!ignoreSceneMismatch) {
 			string sceneName = GetCurrentCheckpointScene();
-			if (!sceneName.Equals(Game.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
+			if (!sceneName.Equals(GameManager.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
 				SetCurrentCheckpoint(null);
 				return;
 			}
@@ -1198,21 +1198,21 @@ public class GameStateModel : XDocumentNode {
 		} else {
 			// A checkpoint with no mid-level data sets the execute-mode header before its state is
 			// applied.
-			Game.Instance.m_gameModeManager.SetExecuteModeHeader(true);
+			GameManager.Instance.m_gameModeManager.SetExecuteModeHeader(true);
 			midLevelCheckpoint.stateCheckpoint.ApplyToGameState(this);
 		}
 	}
 
 	public TraversalNode GetTraversalFinalNode() {
 		MidLevelCheckpointModel midLevelCheckpoint = GetEffectiveCurrentCheckpoint();
-		if (midLevelCheckpoint == null || Game.Instance == null || Game.Instance.m_gameDataManager == null || Game.Instance.m_gameDataManager.currentScene == null) {
+		if (midLevelCheckpoint == null || GameManager.Instance == null || GameManager.Instance.m_gameDataManager == null || GameManager.Instance.m_gameDataManager.currentScene == null) {
 			return null;
 		}
 		string sceneName = GetCurrentCheckpointScene();
 		if (string.IsNullOrEmpty(sceneName)) {
 			return null;
 		}
-		if (!sceneName.Equals(Game.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
+		if (!sceneName.Equals(GameManager.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
 			return null;
 		}
 		var visitedNodes = midLevelCheckpoint.GetVisitedGraphNodes();
@@ -1231,22 +1231,22 @@ public class GameStateModel : XDocumentNode {
 		MidLevelCheckpointModel midLevelCheckpoint = GetEffectiveCurrentCheckpoint();
 		if (midLevelCheckpoint != null) {
 			string sceneName = GetCurrentCheckpointScene();
-			if (!sceneName.Equals(Game.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
+			if (!sceneName.Equals(GameManager.Instance.m_gameDataManager.currentScene.nodeName, StringComparison.InvariantCultureIgnoreCase)) {
 				SetCurrentCheckpoint(null);
 				return;
 			}
-			Game.Instance.m_graphManager.TraverseImmediatelyAlongPath(midLevelCheckpoint.GetVisitedGraphNodes());
+			GameManager.Instance.m_graphManager.TraverseImmediatelyAlongPath(midLevelCheckpoint.GetVisitedGraphNodes());
 			TraversalNode storedNode = midLevelCheckpoint.GetGraphNodeFromStoredUID();
-			if (storedNode != null && Game.Instance.m_graphManager.CurrentGraphNode != storedNode) {
-				Game.Instance.m_graphManager.SetNextAndExitCurrent(storedNode);
+			if (storedNode != null && GameManager.Instance.m_graphManager.CurrentGraphNode != storedNode) {
+				GameManager.Instance.m_graphManager.SetNextAndExitCurrent(storedNode);
 			}
 			if (midLevelCheckpoint.goToNext) {
-				Game.Instance.m_graphManager.SkipNextOrCurrentNode();
+				GameManager.Instance.m_graphManager.SkipNextOrCurrentNode();
 			}
 			if (midLevelCheckpoint.hasMidLevelData) {
-				Game.Instance.m_dawnUI.ResetWindowsForMidLevelCheckpoint();
+				GameManager.Instance.m_dawnUI.ResetWindowsForMidLevelCheckpoint();
 			} else {
-				Game.Instance.m_dawnUI.ResetWindowsForSceneCheckpoint();
+				GameManager.Instance.m_dawnUI.ResetWindowsForSceneCheckpoint();
 			}
 		}
 	}
@@ -1262,9 +1262,9 @@ public class GameStateModel : XDocumentNode {
 			}
 		}
 		StoryEpisodePBL firstEpisode = null;
-		for (int i = 0; i < Game.Instance.m_gameDataManager.episodes.Count; i++) {
-			if (Game.Instance.m_gameDataManager.episodes[i].episodeNumber == 1) {
-				firstEpisode = Game.Instance.m_gameDataManager.episodes[i];
+		for (int i = 0; i < GameManager.Instance.m_gameDataManager.episodes.Count; i++) {
+			if (GameManager.Instance.m_gameDataManager.episodes[i].episodeNumber == 1) {
+				firstEpisode = GameManager.Instance.m_gameDataManager.episodes[i];
 				break;
 			}
 		}

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game.Logging;
-using Game.Timeline;
 
 /// <summary>
 /// Maps friendly names to tagged objects. Lookups that miss are queued and linked up once a
