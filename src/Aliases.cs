@@ -40,3 +40,9 @@ global using IMTag = TaggedObject;
 
 // More names of the logger.
 global using GameLog = CoreUtils.Logger;
+
+// The PBL serializer (GALVALOR): schema entries, member access and type helpers.
+global using T_37B19211 = GALVALOR.ProtoField;
+global using T_8B095F59 = GALVALOR.ProtoPropertyDesc;
+global using T_38052115 = GALVALOR.MemberAccessor;
+global using TypeUtils = GALVALOR.T_9AEF028C;

@@ -51,8 +51,8 @@ namespace GALVALOR
             }
             catch (System.Exception ex)
             {
-                Logging.Log.ErrorMsg("Error serializing to bytes");
-                Logging.Log.ErrorMsg(ex.Message);
+                CoreUtils.Logger.ErrorMsg("Error serializing to bytes");
+                CoreUtils.Logger.ErrorMsg(ex.Message);
 
             }
             return null;
@@ -71,8 +71,8 @@ namespace GALVALOR
             }
             catch (System.Exception ex)
             {
-                Logging.Log.ErrorMsg("Error serializing file " + filename);
-                Logging.Log.ErrorMsg(ex.Message);
+                CoreUtils.Logger.ErrorMsg("Error serializing file " + filename);
+                CoreUtils.Logger.ErrorMsg(ex.Message);
 
             }
         }
@@ -105,7 +105,7 @@ namespace GALVALOR
             ProtoClassDesc rootClassDesc = schema.GetClassDesc(rootType);
             if (rootClassDesc == null)
             {
-                Logging.Log.ErrorMsg("Error, root type not in schema " + rootType.Name);
+                CoreUtils.Logger.ErrorMsg("Error, root type not in schema " + rootType.Name);
                 ProtoWriter.s_serializedWriter.m_hasError = true;
             }
             else
@@ -141,7 +141,7 @@ namespace GALVALOR
             if (objectClassDesc == null)
             {
                 m_hasError = true;
-                Logging.Log.ErrorMsg("Error, attempted to serialize a type not in the schema " + obj.GetType().FullName);
+                CoreUtils.Logger.ErrorMsg("Error, attempted to serialize a type not in the schema " + obj.GetType().FullName);
             }
 
             ProtoClassDesc currentClassDesc = objectClassDesc;
@@ -152,7 +152,7 @@ namespace GALVALOR
                 WriteProperties(obj, currentClassDesc);
                 WriteVarint(0); // end of class object
 
-                currentClassDesc = currentClassDesc.parentClass; // serialize inherited properties
+                currentClassDesc = currentClassDesc._147E84831; // serialize inherited properties
             }
             WriteVarint(0); // end of outer class object
 
@@ -315,7 +315,7 @@ namespace GALVALOR
             }
             else
             {
-                Logging.Log.ErrorMsg("Error, I don't know how to serialize generic property " + type);
+                CoreUtils.Logger.ErrorMsg("Error, I don't know how to serialize generic property " + type);
                 // Unknown types still write code 2 so the length-prefixed block stays well-formed
                 // for the reader.
                 WriteVarint(2);
@@ -347,7 +347,7 @@ namespace GALVALOR
                 WriteGenericObject(value, valueType);
                 InsertLengthPrefix(startPosition);
             }
-            else if (type.IsDictionary())
+            else if (T_9AEF028C.IsDictionary(type))
             {
                 if (writeTag)
                 {
@@ -357,13 +357,13 @@ namespace GALVALOR
                 WriteDictionary(value, property, classDesc);
                 InsertLengthPrefix(startPosition);
             }
-            else if (type.IsList())
+            else if (T_9AEF028C.IsList(type))
             {
                 // Lists of references only log a message here. Each element is still sent with
                 // property.referenceType, so it goes to WritePointer.
                 if (referenceType != null)
                 {
-                    Logging.Log.Msg("Test list of pointers");
+                    CoreUtils.Logger.Msg("Test list of pointers");
                 }
 
                 if (writeTag)
@@ -407,12 +407,12 @@ namespace GALVALOR
 
                 WritePointer(value, property, classDesc);
             }
-            else if (type.IsClassOrStruct())
+            else if (T_9AEF028C.IsClassOrStruct(type))
             {
                 ProtoClassDesc childClassDesc = m_schema.GetClassDesc(type);
                 if (childClassDesc == null)
                 {
-                    Logging.Log.ErrorMsg("Error writing property " + classDesc.className + "." + property.name + " undefined type " + type.Name);
+                    CoreUtils.Logger.ErrorMsg("Error writing property " + classDesc.className + "." + property.name + " undefined type " + type.Name);
                     return;
                 }
                 if (writeTag)
@@ -483,7 +483,7 @@ namespace GALVALOR
             }
             else
             {
-                Logging.Log.ErrorMsg("Error, I don't know how to serialize " + type + " for " + classDesc.classType.Name + "." + property.name);
+                CoreUtils.Logger.ErrorMsg("Error, I don't know how to serialize " + type + " for " + classDesc.type.Name + "." + property.name);
             }
         }
 
@@ -598,7 +598,7 @@ namespace GALVALOR
             IHasUniqueId target = obj as IHasUniqueId;
             if (target == null)
             {
-                Logging.Log.ErrorMsg("Error, pointed to object must implement IHasUniqueId " + "  Property: " + property.m_accessor.m_name + "  Class: " + classDesc.classType.FullName);
+                CoreUtils.Logger.ErrorMsg("Error, pointed to object must implement IHasUniqueId " + "  Property: " + property.m_accessor.m_name + "  Class: " + classDesc.type.FullName);
                 WriteString(string.Empty);
             }
             else

@@ -42,7 +42,7 @@ namespace GALVALOR { public class T_80271CE0 {
 
 				// A property match wins over a field match. An unmatched entry stays indexed but
 				// unbound.
-				if (propertyInfo!=null) { property._129339D8B=new T_38052115(propertyInfo); } else if (fieldInfo!=null) { property._129339D8B=new T_38052115(fieldInfo); } else { GALROLIA3.T_EF48DC26.WarningMsg("Property "+className+"."+property.name+" present in data but not in code"); }
+				if (propertyInfo!=null) { property.m_accessor=new T_38052115(propertyInfo); } else if (fieldInfo!=null) { property.m_accessor=new T_38052115(fieldInfo); } else { CoreUtils.Logger.WarningMsg("Property "+className+"."+property.name+" present in data but not in code"); }
 			}
 		}
 	}
@@ -72,7 +72,7 @@ namespace GALVALOR { public class T_80271CE0 {
 			typeName+=GALROLIA3._163338D28.T_EEDA808A.MakeTagString(splits[i],"_1")+".";
 		}
 		typeName+=GALROLIA3._163338D28.T_EEDA808A.MakeTagString(splits[splits.Length-1],"T_");
-		Type result=System.Type.GetType(typeName); if (result==null) { GALROLIA3.T_EF48DC26.Msg("Uhoh");	}
+		Type result=System.Type.GetType(typeName); if (result==null) { CoreUtils.Logger.Msg("Uhoh");	}
 		return result;
 	}
 

@@ -137,8 +137,8 @@ namespace GALVALOR
 					schema.PostLoad();
 				}
 				catch(Exception ex) {
-					GALROLIA3.T_EF48DC26.ErrorMsg("Error reading schema "+path);
-					GALROLIA3.T_EF48DC26.ErrorMsg(ex.Message);
+					CoreUtils.Logger.ErrorMsg("Error reading schema "+path);
+					CoreUtils.Logger.ErrorMsg(ex.Message);
 				}
 			}
 			return schema;
@@ -187,7 +187,7 @@ namespace GALVALOR
 				// The list and the id counter must stay in step, since ids are list positions plus
 				// one.
 				if( classDescriptionsList.Count != (nextClassIndex-1) )
-					GALROLIA3.T_EF48DC26.BailMsg("Error with protobuf indexing");
+					CoreUtils.Logger.BailMsg("Error with protobuf indexing");
 				classDesc.classId = nextClassIndex++;
 				classDesc.properties = new List<T_8B095F59>();
 				classDescriptionsDict.Add( type.FullName, classDesc );
@@ -208,7 +208,7 @@ namespace GALVALOR
 					T_80271CE0 memberDesc = null;
 					classDescriptionsDict.TryGetValue(member.m_elementType.FullName, out memberDesc);
 					if( memberDesc == null || !memberDesc._12A621845 ) {
-						GALROLIA3.T_EF48DC26.Msg("    Member adding class "+classDesc.className+"."+member.m_name);
+						CoreUtils.Logger.Msg("    Member adding class "+classDesc.className+"."+member.m_name);
 						AddClassDescription(member.m_elementType);
 					}
 				}
@@ -240,7 +240,7 @@ namespace GALVALOR
 				}
 				// The live member binding is refreshed even for properties that already existed,
 				// since loaded descriptions have none until this runs.
-				propDesc._129339D8B = member;
+				propDesc.m_accessor = member;
 			}
 		}
 		public static bool HasAttribute(PropertyInfo provider, Type attributeType) {

@@ -31,8 +31,8 @@ namespace GALVALOR
 				return reader.rootObject;
 			}
 			catch(Exception ex) {
-				GALROLIA3.T_EF48DC26.ErrorMsg("Error deserializing from file "+path);
-				GALROLIA3.T_EF48DC26.ErrorMsg(ex.Message);
+				CoreUtils.Logger.ErrorMsg("Error deserializing from file "+path);
+				CoreUtils.Logger.ErrorMsg(ex.Message);
 			}
 			return null;
 		}
@@ -43,8 +43,8 @@ namespace GALVALOR
 				return reader.rootObject;
 			}
 			catch(Exception ex) {
-				GALROLIA3.T_EF48DC26.ErrorMsg("Error deserializing from bytes");
-				GALROLIA3.T_EF48DC26.ErrorMsg(ex.Message);
+				CoreUtils.Logger.ErrorMsg("Error deserializing from bytes");
+				CoreUtils.Logger.ErrorMsg(ex.Message);
 			}
 			return null;
 		}
@@ -55,10 +55,10 @@ namespace GALVALOR
 		public static T_92B7B381 Deserialize(T_88C054AC schema, byte[] bytes) {
 			T_92B7B381 reader = new T_92B7B381();
 			reader.m_schema = schema;
-			reader._1727BB47B = bytes;
-			reader._190B5495B();		// Verify    header constants
+			reader.m_data = bytes;
+			reader.Init();		// Verify    header constants
 			if( reader.isValid == false ) {
-				GALROLIA3.T_EF48DC26.ErrorMsg("Error, this is not a protobuflike file");
+				CoreUtils.Logger.ErrorMsg("Error, this is not a protobuflike file");
 				reader.m_failed = true;
 				return null;
 			}
@@ -79,11 +79,11 @@ namespace GALVALOR
 				return null;
 			T_80271CE0 classDesc = m_schema.GetClassDesc(classId);
 			if( classDesc == null ) {
-				GALROLIA3.T_EF48DC26.Msg("Error creating object of type "+classId);
-				GALROLIA3.T_EF48DC26.ErrorMsg("This should only happen if your data description is out of sync with the data you are loading");
+				CoreUtils.Logger.Msg("Error creating object of type "+classId);
+				CoreUtils.Logger.ErrorMsg("This should only happen if your data description is out of sync with the data you are loading");
 			} else if( classDesc._12410D281 == null ) {
-				GALROLIA3.T_EF48DC26.Msg("Error creating object of type "+classDesc.className);
-				GALROLIA3.T_EF48DC26.ErrorMsg("This should only happen if your tool namespaces are different from your game namespaces");
+				CoreUtils.Logger.Msg("Error creating object of type "+classDesc.className);
+				CoreUtils.Logger.ErrorMsg("This should only happen if your tool namespaces are different from your game namespaces");
 			}
 			// An object that cannot be created can only be skipped when its byte size is known.
 			// Without a size, CreateInstance below fails on a null type.
@@ -113,13 +113,13 @@ namespace GALVALOR
 				T_8B095F59 propDesc = m_schema.GetPropertyDesc(classDesc,protoId);
 				// Unknown ids, and properties with no live member in this build, are skipped so
 				// older or newer data still loads.
-				if( propDesc == null || propDesc._129339D8B == null ) {
+				if( propDesc == null || propDesc.m_accessor == null ) {
 					if( !SkipProperty(wireType) )
-						GALROLIA3.T_EF48DC26.ErrorMsg(classDesc.className);
+						CoreUtils.Logger.ErrorMsg(classDesc.className);
 					continue;
 				}
-				object value = ReadValue(result,propDesc,propDesc._129339D8B.m_type,classDesc,propDesc.referenceType, wireType, true );
-				propDesc._129339D8B.SetValue(result,value);
+				object value = ReadValue(result,propDesc,propDesc.m_accessor.m_type,classDesc,propDesc.referenceType, wireType, true );
+				propDesc.m_accessor.SetValue(result,value);
 			}
 			// Registration happens after all properties are set, so the object is registered under
 			// its loaded id.
@@ -223,7 +223,7 @@ namespace GALVALOR
 			// Reference properties are read as pointers and resolved by the registry, never as
 			// inline objects.
 			if( referenceType != null ) {
-				object result = ReadPointer(propDesc._129339D8B.m_pi,owner,-1,-1);
+				object result = ReadPointer(propDesc.m_accessor.m_pi,owner,-1,-1);
 				return result;
 			}
 			if (T_9AEF028C.IsDictionary(valueType)) {
@@ -289,7 +289,7 @@ namespace GALVALOR
 				object result = Convert.ChangeType(signedValue,valueType);
 				return result;
 			}
-			GALROLIA3.T_EF48DC26.ErrorMsg("Error, I don't know how to deserialize "+valueType+" for "+classDesc._12410D281.Name+"."+propDesc.name);
+			CoreUtils.Logger.ErrorMsg("Error, I don't know how to deserialize "+valueType+" for "+classDesc._12410D281.Name+"."+propDesc.name);
 			SkipProperty(wireType);
 			return null;
 		}
@@ -324,7 +324,7 @@ namespace GALVALOR
 			WireType elementWireType = wireType;
 			elementWireType = T_9AEF028C.GetWireType( elementType );
 			if( size == 744 && count == 15 )
-				GALROLIA3.T_EF48DC26.Msg("Blat");
+				CoreUtils.Logger.Msg("Blat");
 			object result = Activator.CreateInstance(listType);
 			for( int n = 0 ; n < count ; n++ ) {
 				object element = ReadValue(parent,propDesc,elementType,classDesc,referenceType,elementWireType, false );

@@ -112,8 +112,8 @@ namespace GALVALOR
             }
             catch (Exception e)
             {
-                GALROLIA3.T_EF48DC26.ErrorMsg("Error creating ProtoReader from file " + path);
-                GALROLIA3.T_EF48DC26.ErrorMsg(e.Message);
+                CoreUtils.Logger.ErrorMsg("Error creating ProtoReader from file " + path);
+                CoreUtils.Logger.ErrorMsg(e.Message);
             }
 
             return null;
@@ -131,9 +131,9 @@ namespace GALVALOR
             }
             catch (Exception e)
             {
-                GALROLIA3.T_EF48DC26.ErrorMsg("Error creating ProtoReader from bytes");
-                GALROLIA3.T_EF48DC26.ErrorMsg(e.Message);
-                GALROLIA3.T_EF48DC26.ErrorMsg(Environment.StackTrace);
+                CoreUtils.Logger.ErrorMsg("Error creating ProtoReader from bytes");
+                CoreUtils.Logger.ErrorMsg(e.Message);
+                CoreUtils.Logger.ErrorMsg(Environment.StackTrace);
             }
 
             return null;
@@ -230,8 +230,8 @@ namespace GALVALOR
                     m_pos += (int)ReadVarInt() + 1;
                     return true;
                 default:
-                    GALROLIA3.T_EF48DC26.ErrorMsg("Error, invalid wiretype for SkipProperty");
-                    GALROLIA3.T_EF48DC26.ErrorMsg(Environment.StackTrace);
+                    CoreUtils.Logger.ErrorMsg("Error, invalid wiretype for SkipProperty");
+                    CoreUtils.Logger.ErrorMsg(Environment.StackTrace);
                     break;
             }
 
@@ -431,8 +431,8 @@ namespace GALVALOR
                 case WireType.kVarint:
                     return ReadVarUInt();
                 default:
-                    GALROLIA3.T_EF48DC26.ErrorMsg("Error, invalid wiretype");
-                    GALROLIA3.T_EF48DC26.ErrorMsg(Environment.StackTrace);
+                    CoreUtils.Logger.ErrorMsg("Error, invalid wiretype");
+                    CoreUtils.Logger.ErrorMsg(Environment.StackTrace);
                     break;
             }
 
@@ -455,8 +455,8 @@ namespace GALVALOR
                 case WireType.kVarintZ:
                     return ReadVarIntZ();
                 default:
-                    GALROLIA3.T_EF48DC26.ErrorMsg("Error, invalid wiretype");
-                    GALROLIA3.T_EF48DC26.ErrorMsg(Environment.StackTrace);
+                    CoreUtils.Logger.ErrorMsg("Error, invalid wiretype");
+                    CoreUtils.Logger.ErrorMsg(Environment.StackTrace);
                     break;
             }
 
