@@ -40,3 +40,7 @@ global using IMTag = TaggedObject;
 
 // More names of the logger.
 global using GameLog = CoreUtils.Logger;
+
+// Data: the JSON text reader and writer, and the names the obfuscator gave.
+global using T_30B8C6F6 = Json;
+global using T_EEDA808A = NameScrambler;
