@@ -44,6 +44,7 @@ global using GameLog = CoreUtils.Logger;
 // Data: the JSON text reader and writer, and the names the obfuscator gave.
 global using T_30B8C6F6 = Json;
 global using T_EEDA808A = NameScrambler;
+
 // The PBL serializer (GALVALOR): schema entries, member access and type helpers.
 global using T_37B19211 = GALVALOR.ProtoField;
 global using T_8B095F59 = GALVALOR.ProtoPropertyDesc;

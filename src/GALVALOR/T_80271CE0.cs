@@ -34,9 +34,9 @@ namespace GALVALOR { public class T_80271CE0 {
 
 				// Scrambled names are tried only after the plain and "m_" names found neither a
 				// property nor a field.
-				if (propertyInfo==null && fieldInfo==null) { propertyInfo=_12410D281.GetProperty(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName(property.name));
-					if (propertyInfo==null) { propertyInfo=_12410D281.GetProperty(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName("m_"+property.name));
-						if (propertyInfo==null) fieldInfo=_12410D281.GetField(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName(property.name)); if (fieldInfo==null) fieldInfo=_12410D281.GetField(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName("m_"+property.name));
+				if (propertyInfo==null && fieldInfo==null) { propertyInfo=_12410D281.GetProperty(NameScrambler.ScrambleGenericName(property.name));
+					if (propertyInfo==null) { propertyInfo=_12410D281.GetProperty(NameScrambler.ScrambleGenericName("m_"+property.name));
+						if (propertyInfo==null) fieldInfo=_12410D281.GetField(NameScrambler.ScrambleGenericName(property.name)); if (fieldInfo==null) fieldInfo=_12410D281.GetField(NameScrambler.ScrambleGenericName("m_"+property.name));
 					}
 				}
 
@@ -69,9 +69,9 @@ namespace GALVALOR { public class T_80271CE0 {
 		string typeName=string.Empty;
 		// Every part but the last gets the "_1" tag, and the type name gets "T_".
 		for (int i=0;i<splits.Length-1;i++) {
-			typeName+=GALROLIA3._163338D28.T_EEDA808A.MakeTagString(splits[i],"_1")+".";
+			typeName+=NameScrambler.MakeTagString(splits[i],"_1")+".";
 		}
-		typeName+=GALROLIA3._163338D28.T_EEDA808A.MakeTagString(splits[splits.Length-1],"T_");
+		typeName+=NameScrambler.MakeTagString(splits[splits.Length-1],"T_");
 		Type result=System.Type.GetType(typeName); if (result==null) { CoreUtils.Logger.Msg("Uhoh");	}
 		return result;
 	}

@@ -112,7 +112,7 @@ namespace GALVALOR
 				if( !string.IsNullOrEmpty( keys[i] ) ) {
 					// Each class is also reachable under its scrambled name. Add throws if that
 					// name already exists as a key.
-					string scrambledName = GALROLIA3._163338D28.T_EEDA808A.ScrambleClassname(keys[i]);
+					string scrambledName = NameScrambler.ScrambleClassname(keys[i]);
 					classDescriptionsDict.Add( scrambledName, values[i] );
 				}
 			}

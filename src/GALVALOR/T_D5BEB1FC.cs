@@ -155,7 +155,7 @@ namespace GALVALOR
                 System.Reflection.PropertyInfo pi = ownerType.GetProperty(propertyName);
                 if (pi == null)
                 {
-                    pi = ownerType.GetProperty(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName(propertyName));
+                    pi = ownerType.GetProperty(NameScrambler.ScrambleGenericName(propertyName));
                 }
 
                 BRAROTOR.T_FC8F80C9.AddPendingFixup(new BRAROTOR.T_FC8F80C9.T_475238DB
