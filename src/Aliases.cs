@@ -50,3 +50,9 @@ global using T_37B19211 = GALVALOR.ProtoField;
 global using T_8B095F59 = GALVALOR.ProtoPropertyDesc;
 global using T_38052115 = GALVALOR.MemberAccessor;
 global using TypeUtils = GALVALOR.T_9AEF028C;
+
+// Timers.
+global using T_3A129DE7 = StopWatch;
+
+// Scripting: the attribute that keeps a member out of Lua.
+global using MoonSharpHidden = MoonSharp.Interpreter.MoonSharpHiddenAttribute;

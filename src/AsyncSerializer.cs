@@ -11,7 +11,7 @@ public static class AsyncSerializer {
   /// Returns false for null or for a source already waiting in the queue. By default a deep copy is
   /// queued, so later changes to source are not serialized.
   /// </summary>
-  public static bool Serialize(BRAROTOR.T_78CE2E9C source, System.Action<AsyncSerializer.FinishedSerialization> callback = null, bool duplicate = true) {
+  public static bool Serialize(BRAROTOR.EditableDataObject source, System.Action<AsyncSerializer.FinishedSerialization> callback = null, bool duplicate = true) {
     if (source == null)
       return false;
     lock(AsyncSerializer.s_lock) {
@@ -22,12 +22,12 @@ public static class AsyncSerializer {
         }
       }
     }
-    BRAROTOR.T_78CE2E9C copy;
+    BRAROTOR.EditableDataObject copy;
     if (duplicate) {
       System.DateTime start = System.DateTime.Now;
       // BinaryFormatter needs the whole object graph to be serializable, or this throws on the
       // caller's thread.
-      copy = AsyncSerializer.DeepCopy<BRAROTOR.T_78CE2E9C>(source);
+      copy = AsyncSerializer.DeepCopy<BRAROTOR.EditableDataObject>(source);
       double elapsed = (System.DateTime.Now - start).TotalMilliseconds;
       UnityEngine.Debug.Log((object) string.Format("DN_AsyncSerializer took {0} miliseconds to duplicate the source object", (object) elapsed));
     } else
@@ -80,7 +80,7 @@ public static class AsyncSerializer {
       entry.m_status = AsyncSerializer.eSerializationStatus.kProcessing;
       byte[] data;
       try {
-        string serialized = BRAROTOR.T_637DB83B.SerializeObject((object) entry.m_objectToSerialize, T_30B8C6F6.eSerializeFormat.kStreamlined);
+        string serialized = BRAROTOR.JsonSerializer.SerializeObject((object) entry.m_objectToSerialize, T_30B8C6F6.eSerializeFormat.kStreamlined);
         // ASCII encoding turns any non-ASCII characters into '?'.
         data = System.Text.Encoding.ASCII.GetBytes(serialized);
         entry.m_status = AsyncSerializer.eSerializationStatus.kSerialized;
@@ -99,19 +99,19 @@ public static class AsyncSerializer {
   private static void OnWorkCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {}
 
   private class QueueEntry {
-    private BRAROTOR.T_78CE2E9C m_original;
-    public BRAROTOR.T_78CE2E9C m_objectToSerialize;
+    private BRAROTOR.EditableDataObject m_original;
+    public BRAROTOR.EditableDataObject m_objectToSerialize;
     public System.Action<AsyncSerializer.FinishedSerialization> m_finishedCallback;
     public AsyncSerializer.eSerializationStatus m_status;
 
-    public QueueEntry(BRAROTOR.T_78CE2E9C objectToSerialize, BRAROTOR.T_78CE2E9C original, System.Action<AsyncSerializer.FinishedSerialization> callback) {
+    public QueueEntry(BRAROTOR.EditableDataObject objectToSerialize, BRAROTOR.EditableDataObject original, System.Action<AsyncSerializer.FinishedSerialization> callback) {
       this.m_objectToSerialize = objectToSerialize;
       this.m_original = original;
       this.m_finishedCallback = callback;
       this.m_status = AsyncSerializer.eSerializationStatus.kNotProcessed;
     }
 
-    public BRAROTOR.T_78CE2E9C Original() {
+    public BRAROTOR.EditableDataObject Original() {
       return this.m_original;
     }
   }

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using GALROLIA3;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
-using _EF4E8501;
 
 namespace ALDELIX
 {

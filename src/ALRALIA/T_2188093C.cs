@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
 using BRAROTOR;
 
 namespace ALRALIA

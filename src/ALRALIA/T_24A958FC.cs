@@ -1,7 +1,4 @@
 using UnityEngine;
-using _EF4E8501;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
 using BRAROTOR;
 
 namespace ALRALIA

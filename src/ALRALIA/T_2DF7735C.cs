@@ -1,6 +1,5 @@
 using UnityEngine;
 using ALDELIX;
-using _1B58BE8F;
 
 namespace ALRALIA
 {

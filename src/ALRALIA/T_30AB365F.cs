@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using _34C6FA023;
-using BRAROTOR._1EE34A77D;
 using BRAROTOR;
 
 namespace ALRALIA

@@ -45,7 +45,7 @@ namespace ALRALIA
         private float m_orthographicSize = 5f;
 
         private float m_atTimelineTimeTheEventsToUseWereGathered = -1f;
-        private Dictionary<string, BRAROTOR.T_198FE454> m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.T_198FE454>();
+        private Dictionary<string, BRAROTOR.TimelineEvent> m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.TimelineEvent>();
         private List<T_156BDACC> m_allTimelinesToCheck = new List<T_156BDACC>();
         private Vector3 m_lastGeneratedTotalCameraShakeOffsetPosition = Vector3.zero;
         private Quaternion m_lastGeneratedTotalCameraShakeOffsetRotationAsQuaternion = Quaternion.identity;
@@ -132,42 +132,42 @@ namespace ALRALIA
         }
 
         //Custom DoF Params
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public float focalSize
         {
             set;
             get;
         }
 
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public float maxBlurDistance
         {
             set;
             get;
         }
 
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public bool nearBlur
         {
             set;
             get;
         }
 
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public float nearBlurOverlapSize
         {
             set;
             get;
         }
 
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public float blurredCorners
         {
             set;
             get;
         }
 
-        [BRAROTOR.T_A83E49E2]
+        [BRAROTOR.PropertyTagD]
         public float blurDistance
         {
             set;
@@ -739,7 +739,7 @@ namespace ALRALIA
 			_14E35554A(typeof(T_6EDAA2CA), OnCameraOffsetShakeEvent);
 		}
 
-		private void OnTransitionEvent(BRAROTOR.T_198FE454 timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
+		private void OnTransitionEvent(BRAROTOR.TimelineEvent timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
 		{
 		}
 
@@ -805,7 +805,7 @@ namespace ALRALIA
         {
         }
 
-        private void OnCameraShakeEvent(BRAROTOR.T_198FE454 timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
+        private void OnCameraShakeEvent(BRAROTOR.TimelineEvent timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
         {
             T_572354F6 shakeEvent = timelineEvent as T_572354F6;
             if (shakeEvent == null)
@@ -813,17 +813,17 @@ namespace ALRALIA
                 return;
             }
             if (m_allCameraShakeEventsToUse == null)
-                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.T_198FE454>();
+                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.TimelineEvent>();
 
             // Keyed by uniqueId, so the same event seen again this frame replaces itself instead
             // of being weighted twice.
-            m_allCameraShakeEventsToUse[shakeEvent.uniqueId] = shakeEvent as BRAROTOR.T_198FE454;
+            m_allCameraShakeEventsToUse[shakeEvent.uniqueId] = shakeEvent as BRAROTOR.TimelineEvent;
             // Stamping the gather time stops UpdateShake from clearing and regathering at this
             // same time, which would throw away the event just added.
             m_atTimelineTimeTheEventsToUseWereGathered = timelineInfo.CurrentTime;
         }
 
-        private void OnCameraOffsetShakeEvent(BRAROTOR.T_198FE454 timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
+        private void OnCameraOffsetShakeEvent(BRAROTOR.TimelineEvent timelineEvent, T_156BDACC.TimelineInfo timelineInfo)
         {
             T_6EDAA2CA shakeEvent = timelineEvent as T_6EDAA2CA;
             if (shakeEvent == null)
@@ -832,9 +832,9 @@ namespace ALRALIA
             }
 
             if (m_allCameraShakeEventsToUse == null)
-                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.T_198FE454>();
+                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.TimelineEvent>();
 
-            m_allCameraShakeEventsToUse[shakeEvent.uniqueId] = shakeEvent as BRAROTOR.T_198FE454;
+            m_allCameraShakeEventsToUse[shakeEvent.uniqueId] = shakeEvent as BRAROTOR.TimelineEvent;
             m_atTimelineTimeTheEventsToUseWereGathered = timelineInfo.CurrentTime;
         }
 
@@ -848,7 +848,7 @@ namespace ALRALIA
             m_atTimelineTimeTheEventsToUseWereGathered = time;
 
             if (m_allCameraShakeEventsToUse == null)
-                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.T_198FE454>();
+                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.TimelineEvent>();
             m_allCameraShakeEventsToUse.Clear();
 
             //Gather our timlines
@@ -869,10 +869,10 @@ namespace ALRALIA
 
                 // Timelines with no owning sequence use this object's own timelineEvents. The
                 // others use the events stored for their sequence.
-                List<BRAROTOR.T_198FE454> events = timeline.OwningSequence == null ? timelineEvents : GetTimelineEventsForMode(timeline.OwningSequence);
+                List<BRAROTOR.TimelineEvent> events = timeline.OwningSequence == null ? timelineEvents : GetTimelineEventsForMode(timeline.OwningSequence);
                 if (events != null && events.Count > 0)
                 {
-                    foreach (BRAROTOR.T_198FE454 timelineEvent in events)
+                    foreach (BRAROTOR.TimelineEvent timelineEvent in events)
 					{
                         BRAROTOR.T_7EEB648C rangedEvent = timelineEvent as BRAROTOR.T_7EEB648C;
                         if (rangedEvent != null && rangedEvent.enabled && rangedEvent._1A93291DB(timeline.CurrentTime) &&
@@ -906,7 +906,7 @@ namespace ALRALIA
             }
 
             if (m_allCameraShakeEventsToUse == null)
-                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.T_198FE454>();
+                m_allCameraShakeEventsToUse = new Dictionary<string, BRAROTOR.TimelineEvent>();
 
             Vector3 resultingTotalCameraTransOffset = Vector3.zero;
             Vector3 resultingTotalCameraRotationOffset = Vector3.zero;
@@ -920,7 +920,7 @@ namespace ALRALIA
 
 			// Each event's offset is weighted by its crossFade, and the crossFades are summed so
 			// the total can be normalised below. Events that are neither shake type add nothing.
-			foreach (BRAROTOR.T_198FE454 event_camShake in m_allCameraShakeEventsToUse.Values)
+			foreach (BRAROTOR.TimelineEvent event_camShake in m_allCameraShakeEventsToUse.Values)
             {
                 if (event_camShake is T_572354F6)
                 {

@@ -13,8 +13,8 @@ namespace ALRALIA
 		protected T_E8819104.T_41023B3E m_cue;            // cue id
 		protected uint m_soundId;  // sound uid
 
-		[BRAROTOR.T_F7663028] public T_8074424F voClip { get; set; }        // clip reference
-		[BRAROTOR.T_F7663028] public BRAROTOR.T_4B84CB26 OwnerObject { get; set; }
+		[BRAROTOR.PropertyTagA] public T_8074424F voClip { get; set; }        // clip reference
+		[BRAROTOR.PropertyTagA] public BRAROTOR.T_4B84CB26 OwnerObject { get; set; }
 
 		protected T_3CA13950() { }
 
@@ -165,7 +165,7 @@ namespace ALRALIA
 		}
 	}
 	
-	public abstract class T_5F9933AE : BRAROTOR.T_C03E2C0
+	public abstract class T_5F9933AE : BRAROTOR.HierarchicalDataObject
 	{
 		protected T_5F9933AE() { }
 	}
@@ -209,8 +209,8 @@ namespace ALRALIA
 	/// </summary>
 	public class T_BDDE6CE0 : T_3CA13950
 	{
-		[BRAROTOR.T_F7663028] public T_F24F8B5F dialogClip { get; set; }	// clip reference
-		[BRAROTOR.T_F7663028] public T_FD77464D target { get; set; }
+		[BRAROTOR.PropertyTagA] public T_F24F8B5F dialogClip { get; set; }	// clip reference
+		[BRAROTOR.PropertyTagA] public T_FD77464D target { get; set; }
         public float strength { get; set; }
 
 		private float m_dialogTime;
@@ -343,7 +343,7 @@ namespace ALRALIA
 						continue;
 					}
 
-					List<BRAROTOR.T_198FE454> timelineEventsForMode = sceneObject.GetTimelineEventsForMode(this);
+					List<BRAROTOR.TimelineEvent> timelineEventsForMode = sceneObject.GetTimelineEventsForMode(this);
 					if (timelineEventsForMode != null)
 					{
 						for (j = 0; j < timelineEventsForMode.Count; ++j)
@@ -410,7 +410,7 @@ namespace ALRALIA
 			m_isContinuous = false;
 		}
 
-        public override void EventAdded(BRAROTOR.T_198FE454 timelineEvent)
+        public override void EventAdded(BRAROTOR.TimelineEvent timelineEvent)
         {
             base.EventAdded(timelineEvent);
 
@@ -464,7 +464,7 @@ namespace ALRALIA
                             continue;
                         }
 
-                        List<BRAROTOR.T_198FE454> events = sceneObject.GetTimelineEventsForMode(this);
+                        List<BRAROTOR.TimelineEvent> events = sceneObject.GetTimelineEventsForMode(this);
                         if (events != null)
                         {
                             for (int j = 0; j < events.Count; j++)
@@ -505,7 +505,7 @@ namespace ALRALIA
 
 namespace ALRALIA
 {
-	public class T_5B75ACD9 : BRAROTOR.T_C03E2C0
+	public class T_5B75ACD9 : BRAROTOR.HierarchicalDataObject
 	{
         public enum eChoicePositions : int
         {
@@ -520,7 +520,7 @@ namespace ALRALIA
         public string localizationKey { get; set; }
         public bool isMinorChoice { get; set; }
         public bool underlineChoice { get; set; }
-        [BRAROTOR.T_F7663028] public BRAROTOR._165972D5F.T_F21F6473 graphObject { get; set; }
+        [BRAROTOR.PropertyTagA] public BRAROTOR._165972D5F.T_F21F6473 graphObject { get; set; }
         public eChoicePositions preferredChoice { get; set; }
         public T_D6554573 conditional { get; set; }
 

@@ -1,9 +1,5 @@
 using UnityEngine;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
-using _EF4E8501;
 using GALROLIA3;
-using _163338D28;
 using BRAROTOR;
 
 namespace ALRALIA

@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using UnityEngine;
-using _163338D28;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
-using _EF4E8501;
 using BRAROTOR;
 using GALROLIA3;
-using GALROLIA3._163338D28;
 
 namespace ALRALIA
 {

@@ -1,8 +1,3 @@
-using AbilitySystem;
-using _163338D28;
-using _7A7F3C8;
-using _7A7F3C8.Xml;
-using _EF4E8501;
 using GALROLIA3;
 using BRAROTOR;
 using UnityEngine;

@@ -1,12 +1,11 @@
 using BRAROTOR._165972D5F;
 using BRAROTOR;
 using GALROLIA3;
-using _1C676A843;
 using UnityEngine;
 
 namespace ALRALIA
 {
-	public class T_6160F3EF : BRAROTOR.T_C03E2C0
+	public class T_6160F3EF : BRAROTOR.HierarchicalDataObject
 	{
 		public enum eInteractionLoc : int
 		{
@@ -26,8 +25,8 @@ namespace ALRALIA
         public int verbPosition { get { return (int)verbPositionEnum; } set { verbPositionEnum = (eInteractionLoc)value; } }
         public eInteractionLoc verbPositionEnum { get; set; }
         public string tagReference { get; set; }
-        [BRAROTOR.T_F7663028] public T_81306F0B storyVerb { get; set; }
-        [BRAROTOR.T_F7663028] public T_F21F6473 exitTarget { get; set; }
+        [BRAROTOR.PropertyTagA] public T_81306F0B storyVerb { get; set; }
+        [BRAROTOR.PropertyTagA] public T_F21F6473 exitTarget { get; set; }
 		public bool ignoreLookAt { get; set; }
 		public bool active { get { return m_active;  } set { m_active = value;  } }
 	}

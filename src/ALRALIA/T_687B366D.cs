@@ -5,7 +5,6 @@ using BRAROTOR;
 using UnityEditor;
 #endif
 
-using BRAROTOR._1EE34A77D;
 
 namespace ALRALIA
 {

@@ -1,9 +1,6 @@
 using UnityEngine;
 using BRAROTOR;
-using _34C6FA023;
-using BRAROTOR._47D99F84;
 using BRAROTOR._165972D5F;
-using BRAROTOR._15ADECE59;
 
 namespace ALRALIA
 {

@@ -4,7 +4,7 @@ namespace ALRALIA
 {
 	public class T_77D91A7F : BRAROTOR.T_4B84CB26
 	{
-        [BRAROTOR.T_F7663028] public T_28D7A275 prop { get; set; }
+        [BRAROTOR.PropertyTagA] public T_28D7A275 prop { get; set; }
         public bool hideInFreeroam { get; set; }
 
 		/// <summary>

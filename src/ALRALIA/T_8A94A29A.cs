@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using _12BDB37C3;
 using BRAROTOR;
 using ALDELIX;
 

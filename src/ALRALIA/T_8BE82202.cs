@@ -23,7 +23,7 @@ namespace ALRALIA
         /// Keeps the static active project in step: setting true takes it over, setting false
         /// clears it only if this one held it.
         /// </summary>
-        [BRAROTOR.T_4AB6F8E1] 
+        [BRAROTOR.PropertyTagC] 
         public bool IsActiveProject
         {
             get
@@ -179,7 +179,7 @@ namespace ALRALIA
         /// Recursion stops at the first scene object on each branch, so its children are not
         /// visited. Timelines other than activeMode are always disabled.
         /// </summary>
-        private void EnableSceneObjInHierarchy(bool enable, BRAROTOR.T_C03E2C0 node, BRAROTOR.T_F53DDC15 activeMode)
+        private void EnableSceneObjInHierarchy(bool enable, BRAROTOR.HierarchicalDataObject node, BRAROTOR.T_F53DDC15 activeMode)
         {
             BRAROTOR.T_4B84CB26 sceneObject;
             if ((sceneObject = (node as BRAROTOR.T_4B84CB26)) != null)
@@ -195,7 +195,7 @@ namespace ALRALIA
             }
             else if (node != null && node.m_children != null)
             {
-                using (List<BRAROTOR.T_C03E2C0>.Enumerator enumerator = node.m_children.GetEnumerator())
+                using (List<BRAROTOR.HierarchicalDataObject>.Enumerator enumerator = node.m_children.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {

@@ -1,6 +1,5 @@
 using BRAROTOR;
 using ALDELIX;
-using _1B58BE8F;
 using UnityEngine;
 
 namespace ALRALIA

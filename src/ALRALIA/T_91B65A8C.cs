@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using BRAROTOR._1EE34A77D;
-using _4821BFE1;
-using _34C6FA023;
-using _47D99F84;
 using BRAROTOR._165972D5F;
 
 namespace ALRALIA
@@ -70,7 +66,7 @@ namespace ALRALIA
 			{
 				// With a timeline, that timeline's current events are used; without one, this
 				// object's own event list is used.
-				List<BRAROTOR.T_198FE454> timeline_events = null;
+				List<BRAROTOR.TimelineEvent> timeline_events = null;
 				if (timeline != null)
 					timeline_events = _155823595(timeline.CurrentTimelineInfo);
 				else
@@ -193,7 +189,7 @@ namespace ALRALIA
 			{
 				T_B33477CE res_marker = null;
 				
-				foreach (BRAROTOR.T_198FE454 timelineEvent in timelineEvents)
+				foreach (BRAROTOR.TimelineEvent timelineEvent in timelineEvents)
 				{
 					T_B33477CE marker = timelineEvent as T_B33477CE;
 					if (marker != null && marker.sequence != null)

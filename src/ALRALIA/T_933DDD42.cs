@@ -1,4 +1,3 @@
-using BRAROTOR._1EE34A77D;
 using UnityEngine;
 using BRAROTOR;
 

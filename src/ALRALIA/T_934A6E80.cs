@@ -1,7 +1,4 @@
 using System.Linq;
-using BRAROTOR._1EE34A77D;
-using _4821BFE1;
-using _47D99F84;
 using BRAROTOR._165972D5F;
 
 namespace ALRALIA
@@ -37,7 +34,7 @@ namespace ALRALIA
 		/// <summary>
 		/// Without a camera the marker is ignored during selection.
 		/// </summary>
-		[BRAROTOR.T_F7663028]
+		[BRAROTOR.PropertyTagA]
 		public T_35BF8C49 cam { get; set; }
 	}
 }

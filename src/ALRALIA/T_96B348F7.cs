@@ -1,7 +1,4 @@
 using BRAROTOR;
-using _1B55336B;
-using _4821BFE1;
-using BRAROTOR._1EE34A77D;
 
 namespace ALRALIA
 {

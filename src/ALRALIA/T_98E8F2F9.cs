@@ -1,6 +1,4 @@
 using System.Linq;
-using BRAROTOR._1EE34A77D;
-using _34C6FA023;
 
 namespace ALRALIA
 {
@@ -13,7 +11,7 @@ namespace ALRALIA
 		{
 		}
 		
-		[BRAROTOR.T_F7663028]
+		[BRAROTOR.PropertyTagA]
 		public BRAROTOR.T_2C991095 pathToFollow { get; set; }
 		
 		public bool rotateToTangent { get; set; }

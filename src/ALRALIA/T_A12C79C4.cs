@@ -1,8 +1,6 @@
 using UnityEngine;
 using BRAROTOR;
 using ALDELIX;
-using _1B58BE8F;
-using _1DB344C;
 
 namespace ALRALIA
 {

@@ -8,14 +8,14 @@ namespace ALRALIA
 		/// <summary>
 		/// Markers without a sequence are never selected.
 		/// </summary>
-		[BRAROTOR.T_F7663028]
+		[BRAROTOR.PropertyTagA]
 		public T_58A5E6E2 sequence { get; set; }
 
 		/// <summary>
 		/// Optional. When set and different from the active camera, it is switched to as the
 		/// behaviour starts.
 		/// </summary>
-		[BRAROTOR.T_F7663028]
+		[BRAROTOR.PropertyTagA]
 		public T_35BF8C49 cam { get; set; }
 	}
 }

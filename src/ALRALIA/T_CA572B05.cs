@@ -1,5 +1,3 @@
-using BRAROTOR._1EE34A77D;
-using _4821BFE1;
 using BRAROTOR;
 
 namespace ALRALIA

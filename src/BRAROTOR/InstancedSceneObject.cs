@@ -105,7 +105,7 @@ namespace BRAROTOR
 				// the caller passed.
 				property = type.GetProperty(attributeName);
 				if (property == null)
-					property = type.GetProperty(GALROLIA3._163338D28.T_EEDA808A.ScrambleGenericName(attributeName));
+					property = type.GetProperty(NameScrambler.ScrambleGenericName(attributeName));
 				typeProperties.Add(attributeName, property);
 			}
 
@@ -238,7 +238,7 @@ namespace BRAROTOR
 		/// <summary>
 		/// The base class handles no keyed tracks and always returns false.
 		/// </summary>
-		public virtual bool SetAttributeKeyed(string attributeName, _157877B0D.T_9A08F5D2.T_F0F4282F key, _157877B0D.T_9A08F5D2 track)
+		public virtual bool SetAttributeKeyed(string attributeName, _157877B0D.KeyableProperty.KPValue key, _157877B0D.KeyableProperty track)
 		{
 			return false;
 		}

@@ -21,7 +21,7 @@ namespace BRAROTOR
 	public class JsonSerializer
 	{
 		//================================================================
-		static private GALROLIA3._163338D28.T_3842F209 s_baseFolders = new GALROLIA3._163338D28.T_3842F209();
+		static private Common.SystemManagement.FilenameManager s_baseFolders = new Common.SystemManagement.FilenameManager();
 		static public void RegisterBaseFolder( string key, string folder ) { s_baseFolders.RegisterReplaceString( key, folder ); }
 		static public void ReplaceRegisteredBaseFolder( string key, string folder )
 		{
@@ -731,9 +731,9 @@ namespace BRAROTOR
 			string taggedName = string.Empty;
 			for (int i = 0; i < (parts.Length - 1); i++)
 			{
-				taggedName += GALROLIA3._163338D28.T_EEDA808A.MakeTagString(parts[i], "_1") + ".";
+				taggedName += NameScrambler.MakeTagString(parts[i], "_1") + ".";
 			}
-			taggedName += GALROLIA3._163338D28.T_EEDA808A.MakeTagString(parts[parts.Length - 1], "T_") ;
+			taggedName += NameScrambler.MakeTagString(parts[parts.Length - 1], "T_") ;
 			return FindType(taggedName, true);
 		}
 

@@ -94,9 +94,9 @@ namespace GALVALOR
 				}
 			}
 			object result = Activator.CreateInstance(classDesc._12410D281);
-			BRAROTOR.T_C03E2C0 node = result as BRAROTOR.T_C03E2C0;
+			BRAROTOR.HierarchicalDataObject node = result as BRAROTOR.HierarchicalDataObject;
 			if( node != null )
-				node.parent = parent as BRAROTOR.T_C03E2C0;
+				node.parent = parent as BRAROTOR.HierarchicalDataObject;
 			while( true ) {
 				WireType wireType;
 				int protoId;
@@ -123,9 +123,9 @@ namespace GALVALOR
 			}
 			// Registration happens after all properties are set, so the object is registered under
 			// its loaded id.
-			BRAROTOR.T_78CE2E9C registrable = result as BRAROTOR.T_78CE2E9C;
+			BRAROTOR.EditableDataObject registrable = result as BRAROTOR.EditableDataObject;
 			if( registrable != null )
-				BRAROTOR.T_FC8F80C9.RegisterObject(registrable);
+				BRAROTOR.DataObjectRegistry.RegisterObject(registrable);
 			BRAROTOR.T_1FCDEA54 asset = result as BRAROTOR.T_1FCDEA54;
 			// Bundled assets are loaded immediately, so callers get them already loaded.
 			if( asset != null && !string.IsNullOrEmpty(asset.m_bundleGuidName) && asset.bundledAsset )
@@ -344,19 +344,19 @@ namespace GALVALOR
 			WireType valueWireType = T_9AEF028C.GetWireType(valueType);
 			// Registered keys are written as object id strings and resolved through the registry
 			// instead of being read inline.
-			bool keyIsRegistered = typeof(BRAROTOR.T_78CE2E9C).IsAssignableFrom(keyType);
+			bool keyIsRegistered = typeof(BRAROTOR.EditableDataObject).IsAssignableFrom(keyType);
 			IDictionary dictionary = (IDictionary)Activator.CreateInstance(dictionaryType);
 			for( int n = 0 ; n < count ; n++ ) {
 				if( keyIsRegistered ) {
 					string objectId = ReadString();
 					object value = ReadValue(null,propDesc,valueType,classDesc,null,valueWireType,false);
-					BRAROTOR.T_78CE2E9C key = BRAROTOR.T_FC8F80C9.GetRegisteredObject(objectId);
+					BRAROTOR.EditableDataObject key = BRAROTOR.DataObjectRegistry.GetRegisteredObject(objectId);
 					// A key not yet registered is deferred as a fixup that holds the dictionary
 					// and the value, to be added once that object loads.
 					if( key != null ) {
 						dictionary.Add(key,value);
 					} else {
-						BRAROTOR.T_FC8F80C9.T_475238DB fixup = new BRAROTOR.T_FC8F80C9.T_475238DB();
+						BRAROTOR.DataObjectRegistry.T_475238DB fixup = new BRAROTOR.DataObjectRegistry.T_475238DB();
 						fixup.m_objectId = objectId;
 						if( fixup.m_objectId == null )
 							fixup.m_objectId = string.Empty;
@@ -364,7 +364,7 @@ namespace GALVALOR
 						fixup.m_linkedObject = value;
 						fixup.m_rank1Index = -1;
 						fixup.m_rank2Index = -1;
-						BRAROTOR.T_FC8F80C9.AddPendingFixup(fixup);
+						BRAROTOR.DataObjectRegistry.AddPendingFixup(fixup);
 					}
 				} else {
 					object key = ReadValue(null,propDesc,keyType,classDesc,null,keyWireType,false);

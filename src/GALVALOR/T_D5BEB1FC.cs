@@ -143,10 +143,10 @@ namespace GALVALOR
         /// Reads an object id string. If no object is registered under it yet, queues a fixup so
         /// the link can be set once that object loads, and returns null meanwhile.
         /// </summary>
-        public BRAROTOR.T_78CE2E9C ReadPointer(Type ownerType, String propertyName, object objToFixup, int rank1Index, int rank2Index)
+        public BRAROTOR.EditableDataObject ReadPointer(Type ownerType, String propertyName, object objToFixup, int rank1Index, int rank2Index)
         {
             String objectId = this.ReadString();
-            BRAROTOR.T_78CE2E9C obj = BRAROTOR.T_FC8F80C9.GetRegisteredObject(objectId);
+            BRAROTOR.EditableDataObject obj = BRAROTOR.DataObjectRegistry.GetRegisteredObject(objectId);
             if (obj == null)
             {
                 // Looks up the property by its plain name first, then by the name
@@ -158,7 +158,7 @@ namespace GALVALOR
                     pi = ownerType.GetProperty(NameScrambler.ScrambleGenericName(propertyName));
                 }
 
-                BRAROTOR.T_FC8F80C9.AddPendingFixup(new BRAROTOR.T_FC8F80C9.T_475238DB
+                BRAROTOR.DataObjectRegistry.AddPendingFixup(new BRAROTOR.DataObjectRegistry.T_475238DB
                 {
                     m_objectId = objectId, m_objTofixup = objToFixup, m_pi = pi,
                     m_rank1Index = rank1Index, m_rank2Index = rank2Index
@@ -172,13 +172,13 @@ namespace GALVALOR
         /// Same as the overload above, but the caller supplies the PropertyInfo, so no name lookup
         /// happens.
         /// </summary>
-        public BRAROTOR.T_78CE2E9C ReadPointer(System.Reflection.PropertyInfo pi, object objToFixup, int rank1Index, int rank2Index)
+        public BRAROTOR.EditableDataObject ReadPointer(System.Reflection.PropertyInfo pi, object objToFixup, int rank1Index, int rank2Index)
         {
             String objectId = this.ReadString();
-            BRAROTOR.T_78CE2E9C obj = BRAROTOR.T_FC8F80C9.GetRegisteredObject(objectId);
+            BRAROTOR.EditableDataObject obj = BRAROTOR.DataObjectRegistry.GetRegisteredObject(objectId);
             if (obj == null)
             {
-                BRAROTOR.T_FC8F80C9.AddPendingFixup(new BRAROTOR.T_FC8F80C9.T_475238DB
+                BRAROTOR.DataObjectRegistry.AddPendingFixup(new BRAROTOR.DataObjectRegistry.T_475238DB
                 {
                     m_objectId = objectId, m_objTofixup = objToFixup, m_pi = pi,
                     m_rank1Index = rank1Index, m_rank2Index = rank2Index
@@ -541,7 +541,7 @@ namespace GALVALOR
                 case T_88C054AC.GenericTypeIds.kKnownType:
                     // The owner is passed on only when it is of the expected type; otherwise null
                     // goes through.
-                    return T_E1035FC4.ReadObject(this, false, owner as BRAROTOR.T_C03E2C0);
+                    return T_E1035FC4.ReadObject(this, false, owner as BRAROTOR.HierarchicalDataObject);
 
                 case T_88C054AC.GenericTypeIds.kQuaternion:
                     // Arguments are evaluated left to right, so the four floats fill x, y, z and w

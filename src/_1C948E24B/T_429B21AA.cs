@@ -1,7 +1,5 @@
 using UnityEngine;
-using _7A7F3C8;
 using ALRALIA;
-using _7A7F3C8.Xml;
 using BRAROTOR;
 using GALROLIA3;
 

@@ -4,9 +4,9 @@ namespace BRAROTOR._157877B0D
 {
     public abstract class ValueBuilder
     {
-        public abstract void Init(T_9A08F5D2.T_F0F4282F value);
-        public abstract void Add(T_9A08F5D2.T_F0F4282F value);
-        public abstract void GetValue(T_9A08F5D2.T_F0F4282F value);
+        public abstract void Init(KeyableProperty.KPValue value);
+        public abstract void Add(KeyableProperty.KPValue value);
+        public abstract void GetValue(KeyableProperty.KPValue value);
 
         /// <summary>
         /// Callers can test this to skip builders that do nothing.
@@ -16,9 +16,9 @@ namespace BRAROTOR._157877B0D
 
     public class NullValueBuilder : ValueBuilder
     {
-        public override void Init(T_9A08F5D2.T_F0F4282F value) { }
-        public override void Add(T_9A08F5D2.T_F0F4282F value) { }
-        public override void GetValue(T_9A08F5D2.T_F0F4282F value) { }
+        public override void Init(KeyableProperty.KPValue value) { }
+        public override void Add(KeyableProperty.KPValue value) { }
+        public override void GetValue(KeyableProperty.KPValue value) { }
         /// <summary>
         /// Reports itself unusable so callers know its empty methods produce no value.
         /// </summary>

@@ -6,7 +6,6 @@ namespace BRAROTOR._157877B0D
 	using UnityEngine;
 	using GALVALOR;
 	using GALROLIA3;
-	using GALROLIA3._163338D28;
 
 	public abstract class KeyableProperty : T_78CE2E9C
 	{

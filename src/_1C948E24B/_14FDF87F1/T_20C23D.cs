@@ -239,7 +239,7 @@ namespace _1C948E24B._14FDF87F1
 				// Events are gathered first and toggled afterwards, so the dictionary is not
 				// touched while enumerating.
 				var enumerator = this.sequence.timelineEventsPerSceneObject.GetEnumerator();
-				List<BRAROTOR.T_198FE454> events = new List<BRAROTOR.T_198FE454>();
+				List<BRAROTOR.TimelineEvent> events = new List<BRAROTOR.TimelineEvent>();
 
 				try
 				{

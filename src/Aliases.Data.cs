@@ -1,0 +1,29 @@
+// Names of the data cluster (data objects, serializers, timeline, keyframes): they come into the build
+// with that cluster, whose files only compile together (see README).
+
+// Data objects and their JSON serializer.
+global using T_78CE2E9C = BRAROTOR.EditableDataObject;
+global using T_C03E2C0 = BRAROTOR.HierarchicalDataObject;
+global using T_919A0028 = BRAROTOR.AttributeHelper;
+global using T_FC8F80C9 = BRAROTOR.DataObjectRegistry;
+global using T_475238DB = BRAROTOR.DataObjectRegistry.PendingFixup;
+global using T_637DB83B = BRAROTOR.JsonSerializer;
+global using T_604335FF = BRAROTOR.InstancePropertyEditor;
+global using T_198FE454 = BRAROTOR.TimelineEvent;
+
+// The marker attributes the serializers read on data-object properties: a pointer to a registered
+// object, a file name, and the two that keep a property out of the data.
+global using T_F7663028 = BRAROTOR.PropertyTagAAttribute;
+global using T_47CEFDA = BRAROTOR.PropertyTagBAttribute;
+global using T_4AB6F8E1 = BRAROTOR.PropertyTagCAttribute;
+global using T_A83E49E2 = BRAROTOR.PropertyTagDAttribute;
+global using T_787983BB = BRAROTOR.PropertyGroupsAttribute;
+
+// Keyframed properties.
+global using T_9A08F5D2 = BRAROTOR._157877B0D.KeyableProperty;
+global using T_F37E1BA3 = BRAROTOR._157877B0D.ValueBuilder;
+global using ProtoClassDesc = GALVALOR.T_80271CE0;
+global using ProtoSchema = GALVALOR.T_88C054AC;
+
+
+global using T_AC451CA3 = CurveSystem.SplineCurve;
