@@ -40,3 +40,43 @@ global using IMTag = TaggedObject;
 
 // More names of the logger.
 global using GameLog = CoreUtils.Logger;
+
+// NGUI (stubs/NGUI) under the obfuscated names its callers use.
+global using T_A243E23D = UILabel;
+global using T_EE44F2C4 = UISprite;
+global using T_73BC0C17 = UIWidget;
+global using T_A8C03557 = UIPanel;
+global using T_445E6D95 = UITable;
+global using T_4C047A3B = UIGrid;
+global using T_D186D1CC = UITexture;
+global using T_D572A3A0 = UIFont;
+global using T_B72FD206 = EventDelegate;
+global using T_8FB694D9 = UITweener;
+global using T_F8687527 = TweenPosition;
+global using T_C718C610 = TweenScale;
+global using T_5B491CA4 = UISlider;
+global using T_39EF15 = UIScrollBar;
+global using T_6BB4587 = UIScrollView;
+global using T_5B6CE053 = NGUITools;
+global using T_D90B5C2A = UICamera;
+global using T_84A19CB7 = UICenterOnChild;
+global using T_F5BD26AC = SpringPanel;
+global using FlexTween = UITweener;
+global using iTween = AnimationOrTween;
+
+// UICamera's control-scheme events, under the names of the scheme source.
+global using InputManager = UICamera;
+global using InputUtils = UICamera;
+global using UI_ControlSchemeProvider = UICamera;
+
+// UI helpers and timers.
+global using T_531F2DD3 = UIHelpers;
+global using UIHelper = UIHelpers;
+global using UIUtils = UIHelpers;
+global using Timer = StopWatch;
+global using InformTimer = StopWatch;
+
+// Localization.
+global using T_A7F32A9D = Localization;
+global using LocalizationManager = Localization;
+global using LocaleManager = Localization;

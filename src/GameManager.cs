@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's central manager, the boot component of the first scene: its Awake creates the log
-/// sink, the mouse tracker and the sub-managers that the rest of the game reaches through
+/// sink, the mouse tracker, the game's strings and the sub-managers that the rest of the game reaches through
 /// Instance.
 /// </summary>
 public class GameManager : MonoBehaviour
@@ -114,6 +114,7 @@ public class GameManager : MonoBehaviour
         MoveObjectToEntryScene(gameObject, true);
         gameObject.AddComponent<Output>();
         gameObject.AddComponent<MouseInput>();
+        Localization.Initialize();
 
         m_gameModeManager = new GameModeManager();
         m_eventManager = new EventManager();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class T_26D3FAF9 : T_C9B30F6A<T_26D3FAF9>
+public class T_26D3FAF9 : Singleton<T_26D3FAF9>
 {
     private bool keepActive = false;
 

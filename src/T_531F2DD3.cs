@@ -481,7 +481,7 @@ public struct TimerObject {
 	}
 	
 	public void PrintDuration(string name) {
-		Logging.DebugLog.Msg(name + ": " + ElapsedTime());
+		CoreUtils.Logger.Msg(name + ": " + ElapsedTime());
 	}
 	
 }

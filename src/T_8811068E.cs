@@ -37,7 +37,7 @@ public class T_8811068E : T_8FB694D9
 		}
 	}
 
-	protected override void _1BF9CC5A1(float factor, bool isFinished)
+	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		// Linear blend, truncated toward zero: from 32, to 64, factor 0.3 gives 41.6, stored as
 		// 41.

@@ -20,6 +20,7 @@ namespace UnityEngine
         public Material(Material source) { shader = source.shader; foreach (var p in source.m_properties) m_properties[p.Key] = p.Value; name = source.name; }
         public Shader shader { get; set; }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+        public void SetColorArray(string name, Color[] values) { m_properties[name] = values; }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
         public int renderQueue { get; set; }
         public bool HasProperty(string property) => m_properties.ContainsKey(property);
