@@ -40,3 +40,20 @@ global using IMTag = TaggedObject;
 
 // More names of the logger.
 global using GameLog = CoreUtils.Logger;
+
+// Cameras: the main and UI camera lookup.
+global using T_34182F31 = GameCameras;
+global using Manager_CameraVisuals = GameCameras;
+global using GameCamera = GameCameras;
+global using SceneCameras = GameCameras;
+
+// Cameras: the follow camera (m_followCamera), also the controller FreeCam puts back in place.
+global using T_3CDA420B = FollowCamera;
+global using T_884A92DB = FollowCamera;
+
+// Effects: the renderer attribute setter and the effect components it keys.
+global using T_65A0379D = RendererAttributeSetter;
+global using WetEffect = T_6FC2A254;
+global using FireEffect = T_8EBA6EB3;
+global using KeyedHeightEffect = T_4FE2E130;
+global using ActivatableEffect = T_5AFFB32B;

@@ -1,7 +1,4 @@
-using _167702734;
-using OnlinePlayer;
 using System.Collections.Generic;
-using IXNETEC.Genie;
 using UnityEngine;
 
 [RequireComponent(typeof(Camera))]

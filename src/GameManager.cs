@@ -53,6 +53,12 @@ public class GameManager : MonoBehaviour
     public EventManager m_eventManager;
     public TagManager m_tagManager;
 
+    /// <summary>
+    /// The camera following the main character; it joins the manager when it wakes.
+    /// </summary>
+    public FollowCamera m_followCamera;
+    public T_C3DD66D9 m_mainCharacter;
+
     public bool m_RestartingFromCheckpoint;
     public bool m_overrideBlackScreen;
 
@@ -152,6 +158,11 @@ public class GameManager : MonoBehaviour
         {
             m_pauseCauses.Remove(cause);
         }
+    }
+
+    public void SetMainCharacter(T_C3DD66D9 character)
+    {
+        m_mainCharacter = character;
     }
 
     public bool IsAllowDebugOptions()

@@ -23,7 +23,7 @@ public class RendererAttributeSetter {
 		default:
 			// Unknown kinds and unknown properties log the same message, so the log alone does not
 			// show which one missed.
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 			break;
 		}
 	}
@@ -32,13 +32,13 @@ public class RendererAttributeSetter {
 	/// never write.
 	/// </summary>
 	public static void SetAttributeVector2(object target, uint classId, uint propertyId, UnityEngine.Vector2 value) {
-		Logging.Log.WarningMsg("Unknown Class or Property");
+		CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 	}
 	public static void SetAttributeVector3(object target, uint classId, uint propertyId, UnityEngine.Vector3 value) {
-		Logging.Log.WarningMsg("Unknown Class or Property");
+		CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 	}
 	public static void SetAttributeVector4(object target, uint classId, uint propertyId, UnityEngine.Vector4 value) {
-		Logging.Log.WarningMsg("Unknown Class or Property");
+		CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 	}
 	/// <summary>
 	/// Only the soft-particle kind takes a Color32, and its tint is the one such property.
@@ -47,14 +47,14 @@ public class RendererAttributeSetter {
 		if (classId == 176779174) {
 			SetSoftParticleColor32(target as SoftParticleEffect, propertyId, value);
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	public static void SetAttributeInt(object target, uint classId, uint propertyId, int value) {
 		if (classId == 1340268848) {
 			SetKeyedHeightInt(target as KeyedHeightEffect, propertyId, value);
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	public static void SetAttributeBool(object target, uint classId, uint propertyId, bool value) {
@@ -62,7 +62,7 @@ public class RendererAttributeSetter {
 		if (classId == 1526706987) {
 			SetActivatableBool(target as ActivatableEffect, propertyId, value);
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	/// <summary>
@@ -73,49 +73,49 @@ public class RendererAttributeSetter {
 		if (propertyId == 3840109956) {
 			target.wetStrength = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetKeyedHeightFloat(KeyedHeightEffect target, uint propertyId, float value) {
 		if (propertyId == 616107608) {
 			target.maxHeight = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetSoftParticleFloat(SoftParticleEffect target, uint propertyId, float value) {
 		if (propertyId == 1449071754) {
 			target.softParticleFactor = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetFireFloat(FireEffect target, uint propertyId, float value) {
 		if (propertyId == 278452058) {
 			target.fireStrength = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetSoftParticleColor32(SoftParticleEffect target, uint propertyId, UnityEngine.Color32 value) {
 		if (propertyId == 2954315994) {
 			target.color = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetKeyedHeightInt(KeyedHeightEffect target, uint propertyId, int value) {
 		if (propertyId == 3006799064) {
 			target.keyedState = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 	private static void SetActivatableBool(ActivatableEffect target, uint propertyId, bool value) {
 		if (propertyId == 2855582558) {
 			target.Activated = value;
 		} else {
-			Logging.Log.WarningMsg("Unknown Class or Property");
+			CoreUtils.Logger.WarningMsg("Unknown Class or Property");
 		}
 	}
 }

@@ -53,7 +53,7 @@ public class T_2EF6CA18 : MonoBehaviour
                 // four may be freely excluded.
                 if ((checkUint & m_otherLayersMask) != m_otherLayersMask)
                 {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, light " + light.name + " excludes some invalid light layers");
+                    CoreUtils.Logger.WarningMsg("Warning, light " + light.name + " excludes some invalid light layers");
                 }
             }
         }

@@ -48,7 +48,7 @@ public class T_F57C698F : MonoBehaviour
 			lightToAdj.intensity = m_baseIntensity * scale;	
 
 			// Scale near zero disables the light instead of leaving it on at zero intensity.
-			if ( GALROLIA3.T_EBF8CB7E.FloatEqual( scale, 0, 0.001f))
+			if ( CoreUtils.CompareFloatingPoint.FloatEqual( scale, 0, 0.001f))
 			{
 				Instance.lightToAdj.enabled = false;
 			}

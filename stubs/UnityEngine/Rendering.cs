@@ -7,12 +7,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Shader : Object
+    public partial class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         private readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
         public Material() { }
@@ -121,7 +121,7 @@ namespace UnityEngine
         public Transform rootBone { get; set; }
     }
 
-    public class AnimationClip : Object
+    public partial class AnimationClip : Object
     {
         public float length { get; set; }
         public float frameRate { get; set; } = 30f;

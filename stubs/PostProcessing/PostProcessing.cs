@@ -1,0 +1,124 @@
+// Stand-in for Unity's post-processing stack (v1), which the game calls under an obfuscated namespace:
+// T_190FC323 is its behaviour (PostProcessingBehaviour) and the other T_ names its effect models. Each
+// model keeps whether it is on and the settings last written to it; nothing is drawn.
+namespace UnityEngine._1F1547F66
+{
+    public abstract class PostProcessingModel
+    {
+        public bool enabled { get; set; }
+    }
+
+    /// <summary>Depth of field.</summary>
+    public class T_2DE87A20 : PostProcessingModel
+    {
+        public enum KernelSize { Small, Medium, Large, VeryLarge }
+
+        public struct Settings
+        {
+            public float focusDistance;
+            public float aperture;
+            public float focalLength;
+            public KernelSize kernelSize;
+        }
+
+        public Settings settings { get; set; } = new Settings { focusDistance = 10f, aperture = 5.6f, focalLength = 50f, kernelSize = KernelSize.Medium };
+    }
+
+    /// <summary>Colour grading.</summary>
+    public class T_74FD8CD5 : PostProcessingModel
+    {
+        public struct BasicSettings
+        {
+            public float brightnessAdjust;
+        }
+
+        public struct Settings
+        {
+            public BasicSettings basic;
+        }
+
+        public Settings settings { get; set; }
+    }
+
+    /// <summary>Vignette.</summary>
+    public class T_1571731A : PostProcessingModel
+    {
+        public struct Settings
+        {
+            public float intensity;
+            public float smoothness;
+        }
+
+        public Settings settings { get; set; } = new Settings { intensity = 0.45f, smoothness = 0.2f };
+    }
+
+    /// <summary>Chromatic aberration.</summary>
+    public class T_965E5823 : PostProcessingModel
+    {
+        public struct Settings
+        {
+            public float intensity;
+        }
+
+        public Settings settings { get; set; } = new Settings { intensity = 0.1f };
+    }
+
+    /// <summary>User lookup texture, with the game's distance falloff.</summary>
+    public class T_FF0B35F2 : PostProcessingModel
+    {
+        public struct Settings
+        {
+            public float falloffStart;
+            public float falloffWidth;
+            public float weight;
+        }
+
+        public Settings settings { get; set; }
+    }
+
+    /// <summary>Debug views.</summary>
+    public class T_77E5517E : PostProcessingModel
+    {
+        public enum Mode { None, Depth, Normals, MotionVectors, AmbientOcclusion, EyeAdaptation, FocusPlane, PreGradingLog, LogLut, UserLut }
+
+        public struct Settings
+        {
+            public Mode mode;
+        }
+
+        public Settings settings { get; set; }
+    }
+
+    /// <summary>The game's colour strokes: two coloured light sources laid over the picture.</summary>
+    public class T_6B7A8BE0 : PostProcessingModel
+    {
+        public struct Settings
+        {
+            public Vector3 lightSrcPos0;
+            public Vector3 lightSrcSize0;
+            public Color lightSrcColor0;
+            public Vector3 lightSrcPos1;
+            public Vector3 lightSrcSize1;
+            public Color lightSrcColor1;
+        }
+
+        public Settings settings { get; set; }
+    }
+
+    public class PostProcessingProfile : ScriptableObject
+    {
+        public T_2DE87A20 depthOfField = new T_2DE87A20();
+        public T_74FD8CD5 colorGrading = new T_74FD8CD5();
+        public T_1571731A vignette = new T_1571731A();
+        public T_965E5823 chromaticAberration = new T_965E5823();
+        public T_FF0B35F2 userLut = new T_FF0B35F2();
+        public T_77E5517E debugViews = new T_77E5517E();
+        public T_6B7A8BE0 colorStrokes = new T_6B7A8BE0();
+    }
+
+    /// <summary>The behaviour on a camera that applies its profile.</summary>
+    public class T_190FC323 : MonoBehaviour
+    {
+        public PostProcessingProfile profile;
+    }
+}
