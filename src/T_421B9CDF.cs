@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine._1F1547F66;
 using ALRALIA;
-using Debug = GALROLIA3.T_6FECCC3F;
+using Debug = CoreUtils.AssertUtil;
 
 /// <summary>
 /// Static entry point for moving, aiming and configuring cameras and their post-processing. When
