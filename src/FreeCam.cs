@@ -296,7 +296,7 @@ public class FreeCam : MonoBehaviour {
 
             if (m_cameraController != null && T_A6E913D1.Instance.m_mainCharacter == null) {
                 T_A6E913D1.Instance.SetMainCharacter(m_main);
-                m_savedFieldOfView = m_camera.fieldOfView;
+                m_camera.fieldOfView = m_savedFieldOfView;
 
                 m_cameraController.PutCameraInPlace();
             } else if (m_cameraController != null) {

@@ -152,6 +152,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FreeCamZoomIsUndoneWhenTheFollowCameraTakesOver()
+        {
+            GameManager game = StartGame();
+            game.HasDebugPackage = true;
+            Character(game, Vector3.zero);
+            Camera main = MainCamera(Vector3.zero);
+            main.gameObject.AddComponent<FollowCamera>();
+            new GameObject("FreeCam").AddComponent<FreeCam>();
+            Frames(1);
+            Input.Press(KeyCode.F12);
+            Frames(2);
+            Input.SetAxis("Fire2", 1f);
+            Input.SetAxis("Joystick2", -1f);
+            Frames(5);
+            Assert.Equal(65f, main.fieldOfView);
+            Input.ResetInputAxes();
+            Input.Press(KeyCode.F12);
+            Frames(1);
+            Assert.Equal(60f, main.fieldOfView);
+        }
+
+        [Fact]
         public void BillboardsTurnWithTheCamera()
         {
             Camera camera = MainCamera(new Vector3(0f, 0f, -5f));
