@@ -1,26 +1,7 @@
-// Stand-in for Unity's cameras, colliders and GUI events: a Camera keeps its view settings (rect, field of view,
-// depth, aspect from the screen), colliders keep their shape and enabled state (nothing is hit), and Event is
-// the current GUI event, which the host never raises.
+// Stand-in for Unity's colliders and GUI events: colliders keep their shape and enabled state (nothing is hit),
+// and Event is the current GUI event, which the host never raises.
 namespace UnityEngine
 {
-    public class Camera : Behaviour
-    {
-        public static Camera main => Object.FindObjectOfType<Camera>();
-
-        public Rect rect = new Rect(0f, 0f, 1f, 1f);
-        public float fieldOfView = 60f;
-        public float depth;
-        public bool orthographic;
-        public float orthographicSize = 5f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public int cullingMask = -1;
-        public Color backgroundColor = Color.black;
-
-        /// <summary>Width over height of the camera's part of the screen.</summary>
-        public float aspect => Screen.height == 0 || rect.height == 0f ? 1f : Screen.width * rect.width / (Screen.height * rect.height);
-    }
-
     public class Collider : Component
     {
         public bool enabled = true;
