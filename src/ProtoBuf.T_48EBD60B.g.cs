@@ -1,10 +1,32 @@
 using System;
-using ProtoBuffers;
-using Logging;
-using DataEditor;
-using PrototyperData;
+// These setters are the other half of T_E1035FC4. The aliases name the classes that its reader
+// creates under each id of the switches below.
+using ProtoSerializer = T_E1035FC4;
+using ProtoBuffer = GALVALOR.T_D5BEB1FC;
+using Log = CoreUtils.Logger;
+using SceneObject = BRAROTOR.T_4B84CB26;
+using TimelineDurationEvent = BRAROTOR.T_7EEB648C;
+using CameraInstance = ALRALIA.T_35BF8C49;
+using CameraTransitionEvent = ALRALIA.T_54CA09FB;
+using CameraShakeEvent = ALRALIA.T_572354F6;
+using CameraHandheldEvent = ALRALIA.T_6EDAA2CA;
+using LightInstance = ALRALIA.T_933DDD42;
+using ActorInstance = ALRALIA.T_FD77464D;
+using SoundEventBase = ALRALIA.T_F4836FF5;
+using ActorLookatEvent = ALRALIA.T_42CF4D9A;
+using AnimationEvent = ALRALIA.T_90901777;
+using CameraLookAtEvent = ALRALIA.T_2AFDDAA6;
+using DialogEvent = ALRALIA.T_6C80F463;
+using EmotionEvent = ALRALIA.T_2188093C;
+using ParticleSystemEvent = ALRALIA.T_EA2BF618;
+using PointAtEvent = ALRALIA.T_7875334A;
+using ScriptPropertyEvent = ALRALIA.T_49982C9;
+using WrinkleEvent = ALRALIA.T_10FFE2D1;
+using AisacEvent = TVR.T_FAD775F2;
+using LoopingEnvironmentControl = ALRALIA.T_443419F3;
+using LightIntensityEvent = ALRALIA.T_EE0D8DE;
 
-public partial class ProtoSerializer
+public partial class T_E1035FC4
 {
         
     /// <summary>

@@ -804,8 +804,8 @@ public partial class T_E1035FC4
 			_1DE738560(result as T_F6DEE320, reader);
 			break;
 		case 255u:
-			result = new ALRALIA.T_FAD775F2();
-			_1E218B267(result as ALRALIA.T_FAD775F2, reader);
+			result = new TVR.T_FAD775F2();
+			_1E218B267(result as TVR.T_FAD775F2, reader);
 			break;
 		case 256u:
 			result = new ALRALIA.T_6468FA9D();
@@ -1188,6 +1188,9 @@ public partial class T_E1035FC4
 		case 99U:
 			_15121DC31(target as ALRALIA.T_E4069C34, reader);
 			break;
+		case 100U:
+			_1E4A9467B(target as T_E9523E3B, reader);
+			break;
 		case 101U:
 			_1F0DA58FE(target as T_B3312BBE, reader);
 			break;
@@ -1546,7 +1549,7 @@ public partial class T_E1035FC4
 			_1DE738560(target as T_F6DEE320, reader);
 			break;
 		case 255U:
-			_1E218B267(target as ALRALIA.T_FAD775F2, reader);
+			_1E218B267(target as TVR.T_FAD775F2, reader);
 			break;
 		case 256U:
 			_126DF0348(target as ALRALIA.T_6468FA9D, reader);
