@@ -925,7 +925,7 @@ public partial class T_E1035FC4
 	/// A group of keyed properties holding child properties. Because the nesting is recursive, deep
 	/// data costs matching stack depth during the load.
 	/// </summary>
-	private static void _1A9D75CEC(BRAROTOR._157877B0D.T_A9D5F2ED obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1A9D75CEC(BRAROTOR._157877B0D.KeyableFloatListProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -962,7 +962,7 @@ public partial class T_E1035FC4
 	/// Three-axis keyed property: each of x, y and z is its own curve object and may be null if its
 	/// field is absent.
 	/// </summary>
-	private static void _1C34686C8(BRAROTOR._157877B0D.T_431E2107 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1C34686C8(BRAROTOR._157877B0D.KeyableVector3Property obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1094,7 +1094,7 @@ public partial class T_E1035FC4
 	/// Single-curve keyed property. The same field-1 curve layout is repeated in the next three
 	/// readers, which differ only in their object type.
 	/// </summary>
-	private static void _1B791927A(BRAROTOR._157877B0D.T_B624DE1 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1B791927A(BRAROTOR._157877B0D.KeyableFloatProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1127,7 +1127,7 @@ public partial class T_E1035FC4
 			}
 		}
 	}
-	private static void _1F7ABAB04(BRAROTOR._157877B0D.T_C26355D1 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1F7ABAB04(BRAROTOR._157877B0D.KeyableBoolProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1160,7 +1160,7 @@ public partial class T_E1035FC4
 			}
 		}
 	}
-	private static void _1307B4543(BRAROTOR._157877B0D.T_7AD9DE5C obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1307B4543(BRAROTOR._157877B0D.KeyableIntProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1193,7 +1193,7 @@ public partial class T_E1035FC4
 			}
 		}
 	}
-	private static void _1A0EF3574(BRAROTOR._157877B0D.T_2213C725 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1A0EF3574(BRAROTOR._157877B0D.KeyableUIntProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1230,7 +1230,7 @@ public partial class T_E1035FC4
 	/// Colour keyed property with one curve per channel, r, g, b and a as fields 1..4. A missing
 	/// channel leaves its curve null.
 	/// </summary>
-	private static void _11CCE25AA(BRAROTOR._157877B0D.T_7A74A665 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _11CCE25AA(BRAROTOR._157877B0D.KeyableColor32Property obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

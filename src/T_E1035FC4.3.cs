@@ -5,7 +5,7 @@ public partial class T_E1035FC4 {
     /// properties first. Tag 0 marks the end of that list and is followed by a varint naming the
     /// parent class. The parent's properties come after that.
     /// </summary>
-    private static void _1ADE354FA(BRAROTOR._157877B0D.T_97607079 obj, GALVALOR.T_D5BEB1FC pr) {
+    private static void _1ADE354FA(BRAROTOR._157877B0D.KeyableQuaternionProperty obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int tag;
             GALVALOR.WireType wiretype;

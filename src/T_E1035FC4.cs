@@ -142,12 +142,12 @@ public partial class T_E1035FC4
 			_1F087AD69(result as BRAROTOR.T_1C4E8E29, reader);
 			break;
 		case 46u:
-			result = new BRAROTOR._157877B0D.T_A9D5F2ED();
-			_1A9D75CEC(result as BRAROTOR._157877B0D.T_A9D5F2ED, reader);
+			result = new BRAROTOR._157877B0D.KeyableFloatListProperty();
+			_1A9D75CEC(result as BRAROTOR._157877B0D.KeyableFloatListProperty, reader);
 			break;
 		case 47u:
-			result = new BRAROTOR._157877B0D.T_431E2107();
-			_1C34686C8(result as BRAROTOR._157877B0D.T_431E2107, reader);
+			result = new BRAROTOR._157877B0D.KeyableVector3Property();
+			_1C34686C8(result as BRAROTOR._157877B0D.KeyableVector3Property, reader);
 			break;
 		case 49u:
 			result = new BRAROTOR.T_AC451CA3();
@@ -157,28 +157,28 @@ public partial class T_E1035FC4
 			result = _18623D77C(reader);
 			break;
 		case 51u:
-			result = new BRAROTOR._157877B0D.T_B624DE1();
-			_1B791927A(result as BRAROTOR._157877B0D.T_B624DE1, reader);
+			result = new BRAROTOR._157877B0D.KeyableFloatProperty();
+			_1B791927A(result as BRAROTOR._157877B0D.KeyableFloatProperty, reader);
 			break;
 		case 52u:
-			result = new BRAROTOR._157877B0D.T_C26355D1();
-			_1F7ABAB04(result as BRAROTOR._157877B0D.T_C26355D1, reader);
+			result = new BRAROTOR._157877B0D.KeyableBoolProperty();
+			_1F7ABAB04(result as BRAROTOR._157877B0D.KeyableBoolProperty, reader);
 			break;
 		case 53u:
-			result = new BRAROTOR._157877B0D.T_7AD9DE5C();
-			_1307B4543(result as BRAROTOR._157877B0D.T_7AD9DE5C, reader);
+			result = new BRAROTOR._157877B0D.KeyableIntProperty();
+			_1307B4543(result as BRAROTOR._157877B0D.KeyableIntProperty, reader);
 			break;
 		case 54u:
-			result = new BRAROTOR._157877B0D.T_2213C725();
-			_1A0EF3574(result as BRAROTOR._157877B0D.T_2213C725, reader);
+			result = new BRAROTOR._157877B0D.KeyableUIntProperty();
+			_1A0EF3574(result as BRAROTOR._157877B0D.KeyableUIntProperty, reader);
 			break;
 		case 55u:
-			result = new BRAROTOR._157877B0D.T_7A74A665();
-			_11CCE25AA(result as BRAROTOR._157877B0D.T_7A74A665, reader);
+			result = new BRAROTOR._157877B0D.KeyableColor32Property();
+			_11CCE25AA(result as BRAROTOR._157877B0D.KeyableColor32Property, reader);
 			break;
 		case 56u:
-			result = new BRAROTOR._157877B0D.T_97607079();
-			_1ADE354FA(result as BRAROTOR._157877B0D.T_97607079, reader);
+			result = new BRAROTOR._157877B0D.KeyableQuaternionProperty();
+			_1ADE354FA(result as BRAROTOR._157877B0D.KeyableQuaternionProperty, reader);
 			break;
 		case 58u:
 			result = new BRAROTOR.T_FBA18AF7();
@@ -1075,10 +1075,10 @@ public partial class T_E1035FC4
 			_1A29051CC(target as BRAROTOR.T_7EEB648C, reader);
 			break;
 		case 46U:
-			_1A9D75CEC(target as BRAROTOR._157877B0D.T_A9D5F2ED, reader);
+			_1A9D75CEC(target as BRAROTOR._157877B0D.KeyableFloatListProperty, reader);
 			break;
 		case 47U:
-			_1C34686C8(target as BRAROTOR._157877B0D.T_431E2107, reader);
+			_1C34686C8(target as BRAROTOR._157877B0D.KeyableVector3Property, reader);
 			break;
 		case 49U:
 			_12130D7E3(target as BRAROTOR.T_AC451CA3, reader);
@@ -1087,22 +1087,22 @@ public partial class T_E1035FC4
 			target = _18623D77C(reader);
 			break;
 		case 51U:
-			_1B791927A(target as BRAROTOR._157877B0D.T_B624DE1, reader);
+			_1B791927A(target as BRAROTOR._157877B0D.KeyableFloatProperty, reader);
 			break;
 		case 52U:
-			_1F7ABAB04(target as BRAROTOR._157877B0D.T_C26355D1, reader);
+			_1F7ABAB04(target as BRAROTOR._157877B0D.KeyableBoolProperty, reader);
 			break;
 		case 53U:
-			_1307B4543(target as BRAROTOR._157877B0D.T_7AD9DE5C, reader);
+			_1307B4543(target as BRAROTOR._157877B0D.KeyableIntProperty, reader);
 			break;
 		case 54U:
-			_1A0EF3574(target as BRAROTOR._157877B0D.T_2213C725, reader);
+			_1A0EF3574(target as BRAROTOR._157877B0D.KeyableUIntProperty, reader);
 			break;
 		case 55U:
-			_11CCE25AA(target as BRAROTOR._157877B0D.T_7A74A665, reader);
+			_11CCE25AA(target as BRAROTOR._157877B0D.KeyableColor32Property, reader);
 			break;
 		case 56U:
-			_1ADE354FA(target as BRAROTOR._157877B0D.T_97607079, reader);
+			_1ADE354FA(target as BRAROTOR._157877B0D.KeyableQuaternionProperty, reader);
 			break;
 		case 57U:
 			_13FCDCC70(target as ALDELIX.T_152E9445, reader);
