@@ -1,0 +1,11 @@
+namespace ALRALIA
+{
+	/// <summary>
+	/// Data object of PBL class id 177 (PrototyperData.LocationSceneObject in the data description), with the members its generated fill routine T_E1035FC4._17D0C7528 sets.
+	/// </summary>
+	public class T_23E75CD1 : BRAROTOR.T_4B84CB26
+	{
+		public BRAROTOR.T_78CE2E9C location { get; set; }
+		public BRAROTOR.T_4B84CB26 sunShaftsCaster { get; set; }
+	}
+}

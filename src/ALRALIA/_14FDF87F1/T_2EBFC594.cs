@@ -1,0 +1,11 @@
+namespace ALRALIA._14FDF87F1
+{
+	/// <summary>
+	/// Data object of PBL class id 129, with the members its generated fill routine T_E1035FC4._19650CBBE sets.
+	/// </summary>
+	public class T_2EBFC594 : BRAROTOR._165972D5F.T_F21F6473
+	{
+		public string NextLevelKey { get; set; }
+		public bool EndOfEpisode { get; set; }
+	}
+}

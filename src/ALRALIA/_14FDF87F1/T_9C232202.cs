@@ -1,0 +1,10 @@
+namespace ALRALIA._14FDF87F1
+{
+	/// <summary>
+	/// Data object of PBL class id 128, with the members its generated fill routine T_E1035FC4._1AE4E7B58 sets.
+	/// </summary>
+	public class T_9C232202 : BRAROTOR._165972D5F.T_F21F6473
+	{
+		public bool enterScene { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Data object of PBL class id 120, with the members its generated fill routine T_E1035FC4._1921F8182 sets.
+/// </summary>
+public class T_C8E4A342 : T_E9523E3B
+{
+	public enum eStoryGroupType
+	{
+	}
+	public string dataScriptName { get; set; }
+	public T_C8E4A342.eStoryGroupType groupType { get; set; }
+	public bool hideNotification { get; set; }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Data object of PBL class id 121, with the members its generated fill routine T_E1035FC4._17B0DE14F sets.
+/// </summary>
+public class T_DBDCDD0F : T_D6554573
+{
+	public string flag { get; set; }
+}
