@@ -7,7 +7,7 @@ namespace ALRALIA
     /// API writes when a camera does not use its own. Start as a camera's own colour strokes start,
     /// with no vignette and the engine's default fog.
     /// </summary>
-    public class T_23E75CD1
+    public partial class T_23E75CD1
     {
         public class ColorStrokesSettings
         {
