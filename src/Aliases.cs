@@ -113,3 +113,6 @@ global using WetEffect = T_6FC2A254;
 global using FireEffect = T_8EBA6EB3;
 global using KeyedHeightEffect = T_4FE2E130;
 global using ActivatableEffect = T_5AFFB32B;
+
+// The screen fade, under the name the camera API calls it.
+global using Utility_Fading = ScreenFade;
