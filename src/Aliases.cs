@@ -96,3 +96,12 @@ global using InformTimer = StopWatch;
 global using T_A7F32A9D = Localization;
 global using LocalizationManager = Localization;
 global using LocaleManager = Localization;
+
+// Input: the pad manager, the key binding, the injected-key source and the mouse tracker.
+global using C_XInput_Wrapper = ControllerMapping;
+global using KeyBinding = C_InputKeyBinding;
+global using T_9005A419 = C_InputKeyBinding;
+global using C_KeyEventGenerator = TKeyboard;
+global using T_7642E9D5 = TKeyboard;
+global using InputControl = TKeyboard;
+global using C_MouseDriverPublisher = MouseInput;

@@ -277,7 +277,7 @@ public class C_InputManager
         {
             // Stick and trigger values from every assigned joystick entry are summed and not
             // clamped. For example, two sources at 0.8 give 1.6.
-            if (from.m_joystick[i] != eJoystickKey.kUnassigned)
+            if (from.m_joystick[i] != eJoystickKey.kNone)
             {
                 axis += C_XInput_Wrapper.Singleton.GetAxis(from.m_joystick[i]);
             }

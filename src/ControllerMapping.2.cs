@@ -7,7 +7,8 @@ using System.Collections.Generic;
 public class ControllerMapping : IManagedSingleton
 {
     /// <summary>
-    /// Stays null until Create runs, and Create is the only place that assigns it.
+    /// Stays null until Create runs; OnResetSingleton drops it, so the next Create maps the pads
+    /// anew.
     /// </summary>
     private static ControllerMapping s_singleton;
     /// <summary>
@@ -479,6 +480,12 @@ public class ControllerMapping : IManagedSingleton
             default:
                 return KeyCode.None;
         }
+    }
+
+    public void OnResetSingleton()
+    {
+        Destroy();
+        s_singleton = null;
     }
 
     /// <summary>

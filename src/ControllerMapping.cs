@@ -4,7 +4,7 @@ using UnityEngine;
 /// Button and axis bindings for one gamepad; axes are stored as plain integers, stick and trigger
 /// values as separate fields.
 /// </summary>
-public class ControllerMapping
+public class T_CD06A657
 {
 	public int m_joystickNum;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's central manager, the boot component of the first scene: its Awake creates the log
-/// sink, the mouse tracker, the game's strings and the sub-managers that the rest of the game reaches through
+/// sink, the mouse tracker, the game's strings and the sub-managers (input and its pads, rumble among them) that the rest of the game reaches through
 /// Instance.
 /// </summary>
 public class GameManager : MonoBehaviour
@@ -52,6 +52,8 @@ public class GameManager : MonoBehaviour
     public GameModeManager m_gameModeManager;
     public EventManager m_eventManager;
     public TagManager m_tagManager;
+    public C_InputManager m_inputManager;
+    public RumbleManager m_rumbleManager;
 
     public bool m_RestartingFromCheckpoint;
     public bool m_overrideBlackScreen;
@@ -120,12 +122,45 @@ public class GameManager : MonoBehaviour
         m_eventManager = new EventManager();
         m_tagManager = new TagManager();
         m_tagManager.Initialize();
+        m_inputManager = new C_InputManager();
+        TSingletonManager.RegisterSingleton(C_XInput_Wrapper.Singleton);
+        m_rumbleManager = new T_65ACB6BA();
+        m_gameModeManager.RegisterOnModeChanged(OnModeChanged);
+    }
+
+    /// <summary>
+    /// Pads plugged in or out are mapped again, and the rumbles run on the game's time.
+    /// </summary>
+    void Update()
+    {
+        C_XInput_Wrapper.Singleton.UpdateControllers();
+        if (m_rumbleManager != null)
+        {
+            m_rumbleManager.Update(Time.deltaTime);
+        }
+    }
+
+    /// <summary>
+    /// Entering free roam fades out the rumbles that were started for a scene.
+    /// </summary>
+    private void OnModeChanged(eGameMode newMode, eGameMode oldMode)
+    {
+        if (newMode == eGameMode.kFreeRoam && m_rumbleManager != null)
+        {
+            m_rumbleManager.OnEnterFreeroam();
+        }
     }
 
     void OnDestroy()
     {
         if (Instance == this)
         {
+            m_inputManager.Shutdown();
+            if (m_rumbleManager != null)
+            {
+                m_rumbleManager.ClearAllRumbles();
+            }
+            TSingletonManager.Shutdown();
             Instance = null;
         }
     }

@@ -21,7 +21,7 @@ public class InputDebug : UnityEngine.MonoBehaviour {
     T_D90B5C2A.onSchemeChange += new T_D90B5C2A.OnSchemeChange(this.InputTypeChanged);
     string[] names = UnityEngine.Input.GetJoystickNames();
     for (int i = 0; i < names.Length; ++i)
-      GALROLIA3.T_EF48DC26.Msg("Controller found: " + names[i]);
+      CoreUtils.Logger.Msg("Controller found: " + names[i]);
   }
 
   public void Update() {
@@ -29,7 +29,7 @@ public class InputDebug : UnityEngine.MonoBehaviour {
       // Polls every KeyCode value up to 349 each frame.
       for (UnityEngine.KeyCode key = UnityEngine.KeyCode.None; (int) key <= 349; key = (UnityEngine.KeyCode) ((int) key + 1)) {
         if (UnityEngine.Input.GetKeyDown(key))
-          GALROLIA3.T_EF48DC26.Msg(key.ToString() + " KeyCode is down");
+          CoreUtils.Logger.Msg(key.ToString() + " KeyCode is down");
       }
     }
     if (this.m_checkAxes) {
@@ -37,7 +37,7 @@ public class InputDebug : UnityEngine.MonoBehaviour {
         float value = UnityEngine.Input.GetAxis("Joystick" + (axis + 1));
         if ((double) value != (double) this.m_lastAxisValues[axis]) {
           this.m_lastAxisValues[axis] = value;
-          GALROLIA3.T_EF48DC26.Msg("Joystick Axis " + (axis + 1) + ": " + value);
+          CoreUtils.Logger.Msg("Joystick Axis " + (axis + 1) + ": " + value);
         }
       }
     }
@@ -45,8 +45,8 @@ public class InputDebug : UnityEngine.MonoBehaviour {
 
   public void InputTypeChanged() {
     if ((UnityEngine.Object)T_A6E913D1.Instance != (UnityEngine.Object)null)
-      GALROLIA3.T_EF48DC26.Msg("Input type switched to " + T_D90B5C2A.currentScheme + " - " + T_A6E913D1.Instance.m_inputManager.GetControlType());
+      CoreUtils.Logger.Msg("Input type switched to " + T_D90B5C2A.currentScheme + " - " + T_A6E913D1.Instance.m_inputManager.GetControlType());
     else
-      GALROLIA3.T_EF48DC26.Msg("Input type switched to " + T_D90B5C2A.currentScheme);
+      CoreUtils.Logger.Msg("Input type switched to " + T_D90B5C2A.currentScheme);
   }
 }

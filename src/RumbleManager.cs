@@ -64,7 +64,7 @@ public abstract class RumbleManager
                 Continuous = true;
 
                 if (time <= 0.0f)
-                    GALROLIA3.T_EF48DC26.WarningMsg("RumbleEvent: negative time value supplied, Continuous mode will be used.");
+                    CoreUtils.Logger.WarningMsg("RumbleEvent: negative time value supplied, Continuous mode will be used.");
             }
             else if (FadeOut)
             {
@@ -88,7 +88,7 @@ public abstract class RumbleManager
             if (Continuous && FadeOut)
             {
                 FadeOut = false;
-                GALROLIA3.T_EF48DC26.WarningMsg("RumbleEvent: Both Continuous and Fadeout modes specified, Continuous mode will be used.");
+                CoreUtils.Logger.WarningMsg("RumbleEvent: Both Continuous and Fadeout modes specified, Continuous mode will be used.");
             }
         }
         /// <summary>

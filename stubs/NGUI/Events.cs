@@ -73,7 +73,7 @@ public class EventDelegate
     }
 }
 
-public class UICamera : MonoBehaviour
+public partial class UICamera : MonoBehaviour
 {
     public enum ControlScheme { Mouse, Touch, Controller }
 

@@ -26,7 +26,7 @@ namespace UnityEngine
         Joystick2Button12, Joystick2Button13,
     }
 
-    public static class Input
+    public static partial class Input
     {
         private static readonly Queue<KeyCode> s_queue = new Queue<KeyCode>();
         private static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
@@ -73,6 +73,7 @@ namespace UnityEngine
             s_down.Clear();
             s_up.Clear();
             s_axes.Clear();
+            s_joystickNames.Clear();
             mousePosition = Vector3.zero;
         }
 
@@ -94,7 +95,7 @@ namespace UnityEngine
         public static bool GetButton(string buttonName) => GetAxis(buttonName) != 0f;
         public static bool GetButtonDown(string buttonName) => false;
         public static bool GetButtonUp(string buttonName) => false;
-        public static string[] GetJoystickNames() => new string[0];
+        public static string[] GetJoystickNames() => s_joystickNames.ToArray();
         public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); }
     }
 }
