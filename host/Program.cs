@@ -1,6 +1,6 @@
 // The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
 // frames, reading the user's part from standard input or a file, one command a line:
-//   frames N | key NAME | click PATH | type PATH TEXT | show | quit
+//   frames N | key NAME | click PATH | type PATH TEXT | pad … (host/Pads.cs) | show | quit
 using System;
 using System.IO;
 using System.Linq;
@@ -69,6 +69,9 @@ public static class Program
             case "type":
                 Type(Find(parts[1]), parts.Length > 2 ? parts[2] : "");
                 Engine.Frame();
+                break;
+            case "pad":
+                Pads.Run(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
                 break;
             case "show":
                 foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))

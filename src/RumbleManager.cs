@@ -97,9 +97,11 @@ public abstract class RumbleManager
         /// <param name="fadeTime">Duration to fade out for</param>
         public void StartFadeOut(float fadeTime)
         {
-            // Time is reused as the fade window, and pulsing and continuous mode are cancelled so
-            // the fade branch in Update takes over on the next tick.
-            Time = fadeTime;
+            // The remaining time ends now and the fade-out timer takes the fade window, and pulsing
+            // and continuous mode are cancelled so the fade branch in Update takes over on the next
+            // tick.
+            Time = 0.0f;
+            TimeFadeOut = FadeOutDuration = fadeTime;
             FadeOut = true;
             Continuous = Pulse = false;
             // The fade starts from whatever strength is playing now, which may be partway through

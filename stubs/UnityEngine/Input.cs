@@ -55,6 +55,7 @@ namespace UnityEngine
             inputString = "";
             foreach (KeyCode k in s_held) s_up.Add(k);
             s_held.Clear();
+            foreach (KeyCode k in s_holding) if (s_up.Remove(k)) s_held.Add(k);
             // One queued press a frame, so that two presses of one key are two downs.
             if (s_queue.Count > 0)
             {
@@ -74,6 +75,7 @@ namespace UnityEngine
             s_up.Clear();
             s_axes.Clear();
             s_joystickNames.Clear();
+            s_holding.Clear();
             mousePosition = Vector3.zero;
         }
 
