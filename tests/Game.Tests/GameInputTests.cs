@@ -123,6 +123,14 @@ namespace Game.Tests
             Assert.Equal(eInputState.kNone, input.GetInputState(eGameInput.kSkipVideo));
             Assert.Equal(eInputState.kDown, input.GetInputState(eGameInput.kSwapMajorMinor));
             Assert.Equal(eControlType.kXbox360, input.GetControlType());
+
+            Program.Run("pad connect Wireless Controller");
+            Input.SetAxis("Joystick6_1", 1f);
+            Assert.Equal(-0.5f, input.GetAxis(eGameInput.kCameraYJoy));
+            Input.Press(KeyCode.Joystick2Button2);
+            Frames(1);
+            Assert.Equal(eInputState.kDown, input.GetInputState(eGameInput.kSkipVideo));
+            Assert.Equal(eControlType.kPS4, input.GetControlType());
         }
 
         [Fact]
