@@ -64,7 +64,7 @@ public abstract class RumbleManager
                 Continuous = true;
 
                 if (time <= 0.0f)
-                    GALROLIA3.T_EF48DC26.WarningMsg("RumbleEvent: negative time value supplied, Continuous mode will be used.");
+                    CoreUtils.Logger.WarningMsg("RumbleEvent: negative time value supplied, Continuous mode will be used.");
             }
             else if (FadeOut)
             {
@@ -88,7 +88,7 @@ public abstract class RumbleManager
             if (Continuous && FadeOut)
             {
                 FadeOut = false;
-                GALROLIA3.T_EF48DC26.WarningMsg("RumbleEvent: Both Continuous and Fadeout modes specified, Continuous mode will be used.");
+                CoreUtils.Logger.WarningMsg("RumbleEvent: Both Continuous and Fadeout modes specified, Continuous mode will be used.");
             }
         }
         /// <summary>
@@ -97,9 +97,11 @@ public abstract class RumbleManager
         /// <param name="fadeTime">Duration to fade out for</param>
         public void StartFadeOut(float fadeTime)
         {
-            // Time is reused as the fade window, and pulsing and continuous mode are cancelled so
-            // the fade branch in Update takes over on the next tick.
-            Time = fadeTime;
+            // The remaining time ends now and the fade-out timer takes the fade window, and pulsing
+            // and continuous mode are cancelled so the fade branch in Update takes over on the next
+            // tick.
+            Time = 0.0f;
+            TimeFadeOut = FadeOutDuration = fadeTime;
             FadeOut = true;
             Continuous = Pulse = false;
             // The fade starts from whatever strength is playing now, which may be partway through

@@ -26,7 +26,7 @@ namespace UnityEngine
         Joystick2Button12, Joystick2Button13,
     }
 
-    public static class Input
+    public static partial class Input
     {
         private static readonly Queue<KeyCode> s_queue = new Queue<KeyCode>();
         private static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
@@ -55,6 +55,7 @@ namespace UnityEngine
             inputString = "";
             foreach (KeyCode k in s_held) s_up.Add(k);
             s_held.Clear();
+            foreach (KeyCode k in s_holding) if (s_up.Remove(k)) s_held.Add(k);
             // One queued press a frame, so that two presses of one key are two downs.
             if (s_queue.Count > 0)
             {
@@ -73,6 +74,8 @@ namespace UnityEngine
             s_down.Clear();
             s_up.Clear();
             s_axes.Clear();
+            s_joystickNames.Clear();
+            s_holding.Clear();
             mousePosition = Vector3.zero;
         }
 
@@ -94,7 +97,7 @@ namespace UnityEngine
         public static bool GetButton(string buttonName) => GetAxis(buttonName) != 0f;
         public static bool GetButtonDown(string buttonName) => false;
         public static bool GetButtonUp(string buttonName) => false;
-        public static string[] GetJoystickNames() => new string[0];
+        public static string[] GetJoystickNames() => s_joystickNames.ToArray();
         public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); }
     }
 }
