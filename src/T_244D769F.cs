@@ -1,7 +1,7 @@
 /// <summary>
 /// Data object of PBL class id 170 (DataEditor.DataObjectTreed in the data description), with the members its generated fill routine T_E1035FC4._1928E54DF sets.
 /// </summary>
-public class T_244D769F : BRAROTOR.T_C03E2C0
+public class T_244D769F : BRAROTOR.HierarchicalDataObject
 {
 	public string tagReference { get; set; }
 	public bool active { get; set; }

@@ -1,7 +1,7 @@
 /// <summary>
 /// Data object of PBL class id 118, with the members its generated fill routine T_E1035FC4._11FE27B4B sets.
 /// </summary>
-public class T_81306F0B : BRAROTOR.T_78CE2E9C
+public class T_81306F0B : BRAROTOR.EditableDataObject
 {
 	public enum StoryVerbFlag
 	{

@@ -815,7 +815,7 @@ public partial class T_E1035FC4
 	/// Reads the common timeline event fields. owner, mode and track are pointers to objects held
 	/// elsewhere, so they are not duplicated here.
 	/// </summary>
-	private static void _1BB812694(BRAROTOR.T_198FE454 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1BB812694(BRAROTOR.TimelineEvent obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -828,13 +828,13 @@ public partial class T_E1035FC4
 					obj.startTime = pr.ReadFloat();
 					break;
 				case 2:
-					obj.owner = pr.ReadPointer(typeof(BRAROTOR.T_198FE454), "owner", obj, -1, -1) as BRAROTOR.T_4B84CB26;
+					obj.owner = pr.ReadPointer(typeof(BRAROTOR.TimelineEvent), "owner", obj, -1, -1) as BRAROTOR.T_4B84CB26;
 					break;
 				case 3:
-					obj.mode = pr.ReadPointer(typeof(BRAROTOR.T_198FE454), "mode", obj, -1, -1) as BRAROTOR.T_F53DDC15;
+					obj.mode = pr.ReadPointer(typeof(BRAROTOR.TimelineEvent), "mode", obj, -1, -1) as BRAROTOR.T_F53DDC15;
 					break;
 				case 4:
-					obj.track = pr.ReadPointer(typeof(BRAROTOR.T_198FE454), "track", obj, -1, -1) as BRAROTOR.T_C89750F;
+					obj.track = pr.ReadPointer(typeof(BRAROTOR.TimelineEvent), "track", obj, -1, -1) as BRAROTOR.T_C89750F;
 					break;
 				case 5:
 					obj.enabled = pr.ReadBool(wireType);
@@ -972,13 +972,13 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.x = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.x = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 2:
-					obj.y = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.y = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 3:
-					obj.z = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.z = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{
@@ -1005,7 +1005,7 @@ public partial class T_E1035FC4
 	/// Reads curve data as two scales, an offset and two collections. It has no parent, so
 	/// unexpected parent data is skipped.
 	/// </summary>
-	private static void _12130D7E3(BRAROTOR.T_AC451CA3 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _12130D7E3(CurveSystem.SplineCurve obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1104,7 +1104,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.fVal = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.fVal = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{
@@ -1137,7 +1137,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.fVal = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.fVal = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{
@@ -1170,7 +1170,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.fVal = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.fVal = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{
@@ -1203,7 +1203,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.fVal = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.fVal = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{
@@ -1240,16 +1240,16 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.r = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.r = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 2:
-					obj.g = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.g = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 3:
-					obj.b = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.b = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 4:
-					obj.a = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+					obj.a = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
 					break;
 				case 0:
 					{

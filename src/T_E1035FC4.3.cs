@@ -15,13 +15,13 @@ public partial class T_E1035FC4 {
             pr.ReadHeaderOrZero(out tag, out wiretype);
             switch (tag) {
             case 1:
-                obj.x = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.x = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 2:
-                obj.y = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.y = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 3:
-                obj.z = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.z = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             // The parent id must be read after all of this class's own tags. Moving this branch
             // earlier would leave those properties unread.
@@ -298,16 +298,16 @@ public partial class T_E1035FC4 {
             pr.ReadHeaderOrZero(out tag, out wiretype);
             switch (tag) {
             case 1:
-                obj.transX = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.transX = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 2:
-                obj.transY = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.transY = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 3:
-                obj.transZ = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.transZ = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 4:
-                obj.facing = ReadObject(pr, true, null) as BRAROTOR.T_AC451CA3;
+                obj.facing = ReadObject(pr, true, null) as CurveSystem.SplineCurve;
                 break;
             case 0:
                 uint field = (uint)pr.ReadVarUInt();

@@ -334,11 +334,11 @@ public partial class T_E1035FC4
 			return dictionary;
 		}
 
-		private static Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.T_198FE454>> _1D852B5D4(T_D5BEB1FC pr)
+		private static Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>> _1D852B5D4(T_D5BEB1FC pr)
 		{
 			int num = pr.ReadSize();
 			int capacity = (int)pr.ReadVarInt();
-			Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.T_198FE454>> dictionary = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.T_198FE454>>();
+			Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>> dictionary = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>>();
 			for (int i = 0; i < capacity; i++)
 			{
 				// Keys are written as registered-object ids, not as inline objects, and are looked
@@ -346,8 +346,8 @@ public partial class T_E1035FC4
 				string text = pr.ReadString();
 				// The value list is read before the key lookup, so the stream stays aligned
 				// whether or not the key resolves.
-				List<BRAROTOR.T_198FE454> pLinkedObject = _1D9381C6D(pr);
-				BRAROTOR.T_4B84CB26 t_4B84CB26 = BRAROTOR.T_FC8F80C9.GetRegisteredObject(text) as BRAROTOR.T_4B84CB26;
+				List<BRAROTOR.TimelineEvent> pLinkedObject = _1D9381C6D(pr);
+				BRAROTOR.T_4B84CB26 t_4B84CB26 = BRAROTOR.DataObjectRegistry.GetRegisteredObject(text) as BRAROTOR.T_4B84CB26;
 				if (t_4B84CB26 != null)
 				{
 					dictionary.Add(t_4B84CB26, pLinkedObject);
@@ -357,7 +357,7 @@ public partial class T_E1035FC4
 					// The key's object is not registered yet, so the entry is queued instead of
 					// added; the fixup keeps the key id, this dictionary and the already-read
 					// value list so the pair can be inserted once the object exists.
-					BRAROTOR.T_FC8F80C9.T_475238DB fixup = new BRAROTOR.T_FC8F80C9.T_475238DB();
+					BRAROTOR.DataObjectRegistry.T_475238DB fixup = new BRAROTOR.DataObjectRegistry.T_475238DB();
 					// A null id is stored as an empty string so the fixup always carries a
 					// non-null id.
 					fixup.m_objectId = text ?? string.Empty;
@@ -367,7 +367,7 @@ public partial class T_E1035FC4
 					// slot.
 					fixup.m_rank1Index = -1;
 					fixup.m_rank2Index = -1;
-					BRAROTOR.T_FC8F80C9.AddPendingFixup(fixup);
+					BRAROTOR.DataObjectRegistry.AddPendingFixup(fixup);
 				}
 			}
 			return dictionary;

@@ -44,7 +44,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 4 (DataEditor.EditableDataObject in the data description): 1 = uniqueId, 2 = nodeName. It has no parent, so the chain stops here.
 	/// </summary>
-	private static void _1FFF8B5DC(BRAROTOR.T_78CE2E9C obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1FFF8B5DC(BRAROTOR.EditableDataObject obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -79,7 +79,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 5 (DataEditor.EditableDataObjectTreed in the data description): 1 = m_children, 2 = nodeName; then parent id 4 (DataEditor.EditableDataObject) through _1FFF8B5DC.
 	/// </summary>
-	private static void _163A7C700(BRAROTOR.T_C03E2C0 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _163A7C700(BRAROTOR.HierarchicalDataObject obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -521,7 +521,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.location = pr.ReadPointer(typeof(ALRALIA.T_23E75CD1), "location", obj, -1, -1) as BRAROTOR.T_78CE2E9C;
+					obj.location = pr.ReadPointer(typeof(ALRALIA.T_23E75CD1), "location", obj, -1, -1) as BRAROTOR.EditableDataObject;
 					break;
 				case 2:
 					obj.sunShaftsCaster = pr.ReadPointer(typeof(ALRALIA.T_23E75CD1), "sunShaftsCaster", obj, -1, -1) as BRAROTOR.T_4B84CB26;
@@ -1466,7 +1466,7 @@ public partial class T_E1035FC4
 					obj.killParticlesAtEnd = pr.ReadBool(wireType);
 					break;
 				case 5:
-					obj.ParticlesModel = pr.ReadPointer(typeof(ALRALIA.T_EA2BF618), "ParticlesModel", obj, -1, -1) as BRAROTOR.T_78CE2E9C;
+					obj.ParticlesModel = pr.ReadPointer(typeof(ALRALIA.T_EA2BF618), "ParticlesModel", obj, -1, -1) as BRAROTOR.EditableDataObject;
 					break;
 				case 6:
 					obj.emitWhenPaused = pr.ReadBool(wireType);
@@ -1937,13 +1937,13 @@ public partial class T_E1035FC4
 					obj.sequenceToMirrorLoop = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceToMirrorLoop", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D;
 					break;
 				case 7:
-					obj.mainCharacter = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "mainCharacter", obj, -1, -1) as BRAROTOR.T_78CE2E9C;
+					obj.mainCharacter = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "mainCharacter", obj, -1, -1) as BRAROTOR.EditableDataObject;
 					break;
 				case 8:
 					obj.animatedPropObject = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "animatedPropObject", obj, -1, -1) as BRAROTOR.T_4B84CB26;
 					break;
 				case 9:
-					obj.Hotspot = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "Hotspot", obj, -1, -1) as BRAROTOR.T_78CE2E9C;
+					obj.Hotspot = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "Hotspot", obj, -1, -1) as BRAROTOR.EditableDataObject;
 					break;
 				case 10:
 					obj.FreeLookCam = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "FreeLookCam", obj, -1, -1) as ALRALIA.T_35BF8C49;
@@ -3801,14 +3801,14 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads the child list of a tree node: each child record gets the node as its parent before it is filled.
 	/// </summary>
-	private static System.Collections.Generic.List<BRAROTOR.T_C03E2C0> ReadChildren(BRAROTOR.T_C03E2C0 parent, GALVALOR.T_D5BEB1FC pr)
+	private static System.Collections.Generic.List<BRAROTOR.HierarchicalDataObject> ReadChildren(BRAROTOR.HierarchicalDataObject parent, GALVALOR.T_D5BEB1FC pr)
 	{
 		int num = pr.ReadSize();
 		int capacity = (int)pr.ReadVarInt();
-		System.Collections.Generic.List<BRAROTOR.T_C03E2C0> list = new System.Collections.Generic.List<BRAROTOR.T_C03E2C0>();
+		System.Collections.Generic.List<BRAROTOR.HierarchicalDataObject> list = new System.Collections.Generic.List<BRAROTOR.HierarchicalDataObject>();
 		for (int i = 0; i < capacity; i++)
 		{
-			BRAROTOR.T_C03E2C0 item = ReadObject(pr, false, parent) as BRAROTOR.T_C03E2C0;
+			BRAROTOR.HierarchicalDataObject item = ReadObject(pr, false, parent) as BRAROTOR.HierarchicalDataObject;
 			list.Add(item);
 		}
 		return list;
@@ -3849,14 +3849,14 @@ public partial class T_E1035FC4
 		}
 		return list;
 	}
-	private static System.Collections.Generic.List<BRAROTOR.T_198FE454> _1D9381C6D(GALVALOR.T_D5BEB1FC pr)
+	private static System.Collections.Generic.List<BRAROTOR.TimelineEvent> _1D9381C6D(GALVALOR.T_D5BEB1FC pr)
 	{
 		int num = pr.ReadSize();
 		int capacity = (int)pr.ReadVarInt();
-		System.Collections.Generic.List<BRAROTOR.T_198FE454> list = new System.Collections.Generic.List<BRAROTOR.T_198FE454>();
+		System.Collections.Generic.List<BRAROTOR.TimelineEvent> list = new System.Collections.Generic.List<BRAROTOR.TimelineEvent>();
 		for (int i = 0; i < capacity; i++)
 		{
-			BRAROTOR.T_198FE454 item = ReadObject(pr, false, null) as BRAROTOR.T_198FE454;
+			BRAROTOR.TimelineEvent item = ReadObject(pr, false, null) as BRAROTOR.TimelineEvent;
 			list.Add(item);
 		}
 		return list;

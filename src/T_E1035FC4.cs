@@ -7,7 +7,7 @@ public partial class T_E1035FC4
 	/// ids whose case assigns it. Every other case ignores it, and the default of null leaves the
 	/// link empty.
 	/// </summary>
-	public static object ReadObject(GALVALOR.T_D5BEB1FC reader, bool hasSize, BRAROTOR.T_C03E2C0 parent = null)
+	public static object ReadObject(GALVALOR.T_D5BEB1FC reader, bool hasSize, BRAROTOR.HierarchicalDataObject parent = null)
 	{
 		// Stays null for null records and for unknown ids. Null results get no registration or
 		// asset loading further down.
@@ -42,22 +42,22 @@ public partial class T_E1035FC4
 		// This type is the one tested for registration after the switch. A plain instance created
 		// here is registered like any derived object.
 		case 4u:
-			result = new BRAROTOR.T_78CE2E9C();
-			_1FFF8B5DC(result as BRAROTOR.T_78CE2E9C, reader);
+			result = new BRAROTOR.EditableDataObject();
+			_1FFF8B5DC(result as BRAROTOR.EditableDataObject, reader);
 			break;
 		// The fill routine runs after the parent is set, so the new object already points at its
 		// owner during filling. Moving the assignment after the fill would leave it null for that
 		// whole step.
 		case 5u:
-			result = new BRAROTOR.T_C03E2C0();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
-			_163A7C700(result as BRAROTOR.T_C03E2C0, reader);
+			result = new BRAROTOR.HierarchicalDataObject();
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
+			_163A7C700(result as BRAROTOR.HierarchicalDataObject, reader);
 			break;
 		// Casting to the type created in case 5 before assigning parent means this object must be
 		// one of those. Otherwise the cast yields null and the assignment throws.
 		case 17u:
 			result = new BRAROTOR.T_4B84CB26();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1BBD66466(result as BRAROTOR.T_4B84CB26, reader);
 			break;
 		// These helper cases read and build the object themselves and are not given the parent.
@@ -71,7 +71,7 @@ public partial class T_E1035FC4
 			break;
 		case 20u:
 			result = new BRAROTOR.T_2C991095();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1CBA6BA55(result as BRAROTOR.T_2C991095, reader);
 			break;
 		case 22u:
@@ -84,7 +84,7 @@ public partial class T_E1035FC4
 			break;
 		case 24u:
 			result = new ALDELIX.T_E5431E8F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_12539D8CE(result as ALDELIX.T_E5431E8F, reader);
 			break;
 		case 25u:
@@ -95,22 +95,22 @@ public partial class T_E1035FC4
 			break;
 		case 29u:
 			result = new BRAROTOR.T_CBE7ABE();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_12FF42AFE(result as BRAROTOR.T_CBE7ABE, reader);
 			break;
 		case 30u:
 			result = new BRAROTOR.T_F53DDC15();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_11D074555(result as BRAROTOR.T_F53DDC15, reader);
 			break;
 		case 33u:
 			result = new ALDELIX.T_878B0075();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B041C948(result as ALDELIX.T_878B0075, reader);
 			break;
 		case 34u:
 			result = new ALDELIX.T_E1C2C083();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F13AB6B0(result as ALDELIX.T_E1C2C083, reader);
 			break;
 		case 36u:
@@ -119,7 +119,7 @@ public partial class T_E1035FC4
 			break;
 		case 38u:
 			result = new BRAROTOR._165972D5F.T_645A627();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1D6EC4192(result as BRAROTOR._165972D5F.T_645A627, reader);
 			break;
 		case 39u:
@@ -128,17 +128,17 @@ public partial class T_E1035FC4
 			break;
 		case 40u:
 			result = new BRAROTOR.T_D14DA6A2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1EB5D9E2(result as BRAROTOR.T_D14DA6A2, reader);
 			break;
 		case 41u:
 			result = new BRAROTOR.T_46AF848B();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1CF413ECB(result as BRAROTOR.T_46AF848B, reader);
 			break;
 		case 42u:
 			result = new BRAROTOR.T_1C4E8E29();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F087AD69(result as BRAROTOR.T_1C4E8E29, reader);
 			break;
 		case 46u:
@@ -150,8 +150,8 @@ public partial class T_E1035FC4
 			_1C34686C8(result as BRAROTOR._157877B0D.KeyableVector3Property, reader);
 			break;
 		case 49u:
-			result = new BRAROTOR.T_AC451CA3();
-			_12130D7E3(result as BRAROTOR.T_AC451CA3, reader);
+			result = new CurveSystem.SplineCurve();
+			_12130D7E3(result as CurveSystem.SplineCurve, reader);
 			break;
 		case 50u:
 			result = _18623D77C(reader);
@@ -197,7 +197,7 @@ public partial class T_E1035FC4
 			break;
 		case 73u:
 			result = new ALRALIA.T_2DF7735C();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_13D60D385(result as ALRALIA.T_2DF7735C, reader);
 			break;
 		case 74u:
@@ -206,7 +206,7 @@ public partial class T_E1035FC4
 			break;
 		case 75u:
 			result = new ALRALIA.T_8F32748D();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_14A876DCE(result as ALRALIA.T_8F32748D, reader);
 			break;
 		case 76u:
@@ -215,7 +215,7 @@ public partial class T_E1035FC4
 			break;
 		case 78u:
 			result = new ALRALIA.T_8A94A29A();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B433BA63(result as ALRALIA.T_8A94A29A, reader);
 			break;
 		case 79u:
@@ -224,7 +224,7 @@ public partial class T_E1035FC4
 			break;
 		case 81u:
 			result = new ALRALIA.T_2AB4DCD8();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1A2B6AEFD(result as ALRALIA.T_2AB4DCD8, reader);
 			break;
 		case 82u:
@@ -233,47 +233,47 @@ public partial class T_E1035FC4
 			break;
 		case 83u:
 			result = new ALRALIA.T_58A5E6E2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_18881516B(result as ALRALIA.T_58A5E6E2, reader);
 			break;
 		case 84u:
 			result = new _16E58E206.T_EC0FF041();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_19A4943F9(result as _16E58E206.T_EC0FF041, reader);
 			break;
 		case 85u:
 			result = new _16E58E206.T_DFD666E2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1BEFF515A(result as _16E58E206.T_DFD666E2, reader);
 			break;
 		case 86u:
 			result = new _16E58E206.T_CA818FEF();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1CBBB94C7(result as _16E58E206.T_CA818FEF, reader);
 			break;
 		case 87u:
 			result = new _16E58E206.T_2F37D64F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B5ECF147(result as _16E58E206.T_2F37D64F, reader);
 			break;
 		case 88u:
 			result = new _16E58E206.T_4DDFD83B();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_19987C553(result as _16E58E206.T_4DDFD83B, reader);
 			break;
 		case 89u:
 			result = new ALRALIA.T_8074424F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_111432D00(result as ALRALIA.T_8074424F, reader);
 			break;
 		case 90u:
 			result = new ALRALIA.T_82A838F2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_122959AE9(result as ALRALIA.T_82A838F2, reader);
 			break;
 		case 91u:
 			result = new ALRALIA.T_F24F8B5F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1DA18CEAE(result as ALRALIA.T_F24F8B5F, reader);
 			break;
 		case 94u:
@@ -290,12 +290,12 @@ public partial class T_E1035FC4
 			break;
 		case 97u:
 			result = new ALRALIA.T_5E1D6E11();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_19407ED0E(result as ALRALIA.T_5E1D6E11, reader);
 			break;
 		case 99u:
 			result = new ALRALIA.T_E4069C34();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_15121DC31(result as ALRALIA.T_E4069C34, reader);
 			break;
 		case 101u:
@@ -388,7 +388,7 @@ public partial class T_E1035FC4
 			break;
 		case 123u:
 			result = new _16E58E206._14FDF87F1.T_49D773A4();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1C350184D(result as _16E58E206._14FDF87F1.T_49D773A4, reader);
 			break;
 		case 124u:
@@ -417,32 +417,32 @@ public partial class T_E1035FC4
 			break;
 		case 130u:
 			result = new ALRALIA.T_40D3AC06();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_163577373(result as ALRALIA.T_40D3AC06, reader);
 			break;
 		case 131u:
 			result = new ALRALIA.T_D26D92C7();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_18C65A0D8(result as ALRALIA.T_D26D92C7, reader);
 			break;
 		case 132u:
 			result = new ALRALIA.T_84CA9E43();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_110C12D7E(result as ALRALIA.T_84CA9E43, reader);
 			break;
 		case 133u:
 			result = new ALRALIA.T_16CD17B3();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1AA66388A(result as ALRALIA.T_16CD17B3, reader);
 			break;
 		case 134u:
 			result = new ALRALIA.T_42DA86BF();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_12B6B1F74(result as ALRALIA.T_42DA86BF, reader);
 			break;
 		case 135u:
 			result = new ALRALIA.T_A12C79C4();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B01292F(result as ALRALIA.T_A12C79C4, reader);
 			break;
 		case 136u:
@@ -451,12 +451,12 @@ public partial class T_E1035FC4
 			break;
 		case 137u:
 			result = new ALRALIA.T_28D7A275();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_159A3CA6E(result as ALRALIA.T_28D7A275, reader);
 			break;
 		case 138u:
 			result = new ALRALIA.T_35BF8C49();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1FFF215F8(result as ALRALIA.T_35BF8C49, reader);
 			break;
 		case 139u:
@@ -473,12 +473,12 @@ public partial class T_E1035FC4
 			break;
 		case 142u:
 			result = new ALRALIA.T_79119908();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_18DC33C4B(result as ALRALIA.T_79119908, reader);
 			break;
 		case 143u:
 			result = new ALRALIA.T_91B65A8C();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_186DF68AB(result as ALRALIA.T_91B65A8C, reader);
 			break;
 		case 144u:
@@ -519,17 +519,17 @@ public partial class T_E1035FC4
 			break;
 		case 153u:
 			result = new ALRALIA.T_933DDD42();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B53236C9(result as ALRALIA.T_933DDD42, reader);
 			break;
 		case 155u:
 			result = new ALRALIA.T_8B65263E();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_13CE51F6F(result as ALRALIA.T_8B65263E, reader);
 			break;
 		case 156u:
 			result = new ALRALIA.T_FD77464D();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F95C1266(result as ALRALIA.T_FD77464D, reader);
 			break;
 		case 157u:
@@ -538,47 +538,47 @@ public partial class T_E1035FC4
 			break;
 		case 159u:
 			result = new ALRALIA.T_BAD3EBB2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B32201EF(result as ALRALIA.T_BAD3EBB2, reader);
 			break;
 		case 160u:
 			result = new ALRALIA.T_216EE4F2();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_16A761791(result as ALRALIA.T_216EE4F2, reader);
 			break;
 		case 162u:
 			result = new ALRALIA.T_7203ACD9();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_19553998(result as ALRALIA.T_7203ACD9, reader);
 			break;
 		case 163u:
 			result = new ALRALIA.T_BDDE6CE0();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_14688CD9(result as ALRALIA.T_BDDE6CE0, reader);
 			break;
 		case 164u:
 			result = new ALRALIA.T_5B75ACD9();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1A99EAD4C(result as ALRALIA.T_5B75ACD9, reader);
 			break;
 		case 165u:
 			result = new ALRALIA.T_9C3E8EFE();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_11AE159(result as ALRALIA.T_9C3E8EFE, reader);
 			break;
 		case 166u:
 			result = new ALRALIA.T_A6A72625();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F4CDB1EC(result as ALRALIA.T_A6A72625, reader);
 			break;
 		case 167u:
 			result = new ALRALIA.T_3E49B377();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1A77F04FC(result as ALRALIA.T_3E49B377, reader);
 			break;
 		case 168u:
 			result = new ALRALIA.T_A0855345();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1AC116880(result as ALRALIA.T_A0855345, reader);
 			break;
 		case 169u:
@@ -586,77 +586,77 @@ public partial class T_E1035FC4
 			break;
 		case 170u:
 			result = new T_244D769F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1928E54DF(result as T_244D769F, reader);
 			break;
 		case 171u:
 			result = new ALRALIA.T_6483A877();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1FBA1B4A0(result as ALRALIA.T_6483A877, reader);
 			break;
 		case 172u:
 			result = new ALRALIA.T_A2F7D4CB();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_15CB6F796(result as ALRALIA.T_A2F7D4CB, reader);
 			break;
 		case 173u:
 			result = new ALRALIA.T_D5E5C3A6();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1EA9C2287(result as ALRALIA.T_D5E5C3A6, reader);
 			break;
 		case 174u:
 			result = new BRAROTOR.T_16EBAA47();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1B0D50487(result as BRAROTOR.T_16EBAA47, reader);
 			break;
 		case 175u:
 			result = new ALRALIA.T_76D7E5BB();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F74B0B1A(result as ALRALIA.T_76D7E5BB, reader);
 			break;
 		case 176u:
 			result = new ALRALIA.T_951AB390();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_15AB88B67(result as ALRALIA.T_951AB390, reader);
 			break;
 		case 177u:
 			result = new ALRALIA.T_23E75CD1();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_17D0C7528(result as ALRALIA.T_23E75CD1, reader);
 			break;
 		case 178u:
 			result = new ALRALIA.T_8F250E48();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_17548972B(result as ALRALIA.T_8F250E48, reader);
 			break;
 		case 179u:
 			result = new ALRALIA.T_77D91A7F();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_136E73F76(result as ALRALIA.T_77D91A7F, reader);
 			break;
 		case 180u:
 			result = new ALRALIA.T_BFD9C065();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_121A37562(result as ALRALIA.T_BFD9C065, reader);
 			break;
 		case 181u:
 			result = new ALRALIA.T_200B34A4();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1D3EFF81B(result as ALRALIA.T_200B34A4, reader);
 			break;
 		case 182u:
 			result = new ALRALIA.T_754F058A();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_15F94BE9D(result as ALRALIA.T_754F058A, reader);
 			break;
 		case 183u:
 			result = new ALRALIA.T_6160F3EF();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1DB13980A(result as ALRALIA.T_6160F3EF, reader);
 			break;
 		case 184u:
 			result = new ALRALIA.T_8BE82202();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_19FE598B3(result as ALRALIA.T_8BE82202, reader);
 			break;
 		case 186u:
@@ -725,17 +725,17 @@ public partial class T_E1035FC4
 			break;
 		case 231u:
 			result = new ALRALIA._1BC36F1AC.T_E3D19C71();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F03796C(result as ALRALIA._1BC36F1AC.T_E3D19C71, reader);
 			break;
 		case 232u:
 			result = new ALRALIA._1BC36F1AC.T_524DBAE5();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_17896E998(result as ALRALIA._1BC36F1AC.T_524DBAE5, reader);
 			break;
 		case 236u:
 			result = new _1C948E24B.T_C86EEDC7();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_11CEDCF78(result as _1C948E24B.T_C86EEDC7, reader);
 			break;
 		case 237u:
@@ -744,7 +744,7 @@ public partial class T_E1035FC4
 			break;
 		case 238u:
 			result = new _1C948E24B.T_B5C3F8AC();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1867BEB9D(result as _1C948E24B.T_B5C3F8AC, reader);
 			break;
 		case 239u:
@@ -809,7 +809,7 @@ public partial class T_E1035FC4
 			break;
 		case 256u:
 			result = new ALRALIA.T_6468FA9D();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_126DF0348(result as ALRALIA.T_6468FA9D, reader);
 			break;
 		case 258u:
@@ -834,7 +834,7 @@ public partial class T_E1035FC4
 			break;
 		case 316u:
 			result = new T_59B7B63D();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_132CF9A7D(result as T_59B7B63D, reader);
 			break;
 		case 317u:
@@ -863,27 +863,27 @@ public partial class T_E1035FC4
 			break;
 		case 334u:
 			result = new _1C948E24B.T_3502BF5D();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1F361B5EC(result as _1C948E24B.T_3502BF5D, reader);
 			break;
 		case 335u:
 			result = new _1C948E24B.T_D81BBCF4();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1C76EF45(result as _1C948E24B.T_D81BBCF4, reader);
 			break;
 		case 336u:
 			result = new _1C948E24B.T_224FE4D7();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_16BF6258E(result as _1C948E24B.T_224FE4D7, reader);
 			break;
 		case 337u:
 			result = new _1C948E24B.T_D14C8E7();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1951BC32(result as _1C948E24B.T_D14C8E7, reader);
 			break;
 		case 338u:
 			result = new _1C948E24B.T_AE1BC6DD();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_18562E156(result as _1C948E24B.T_AE1BC6DD, reader);
 			break;
 		case 339u:
@@ -892,7 +892,7 @@ public partial class T_E1035FC4
 			break;
 		case 341u:
 			result = new _1C948E24B.T_50C082ED();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_14F39A9DE(result as _1C948E24B.T_50C082ED, reader);
 			break;
 		case 342u:
@@ -901,7 +901,7 @@ public partial class T_E1035FC4
 			break;
 		case 343u:
 			result = new _1C948E24B.T_217E2223();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_17D8BFE6A(result as _1C948E24B.T_217E2223, reader);
 			break;
 		case 346u:
@@ -910,12 +910,12 @@ public partial class T_E1035FC4
 			break;
 		case 347u:
 			result = new _1C948E24B.T_B29E3980();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_14E6FF6CF(result as _1C948E24B.T_B29E3980, reader);
 			break;
 		case 349u:
 			result = new T_424E0D59();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_18AE0E499(result as T_424E0D59, reader);
 			break;
 		case 357u:
@@ -924,22 +924,22 @@ public partial class T_E1035FC4
 			break;
 		case 358u:
 			result = new _1C948E24B.T_7F2FF8AA();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_196452395(result as _1C948E24B.T_7F2FF8AA, reader);
 			break;
 		case 359u:
 			result = new _1C948E24B.T_429B21AA();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_141B91687(result as _1C948E24B.T_429B21AA, reader);
 			break;
 		case 360u:
 			result = new _1C948E24B.T_FDC26BEF();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1BD084FA8(result as _1C948E24B.T_FDC26BEF, reader);
 			break;
 		case 364u:
 			result = new _1C948E24B.T_AFB8A2FB();
-			(result as BRAROTOR.T_C03E2C0).parent = parent;
+			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
 			_1AF7536D0(result as _1C948E24B.T_AFB8A2FB, reader);
 			break;
 		// An unknown id is not an error. A warning is logged, result stays null, and the record's
@@ -963,11 +963,11 @@ public partial class T_E1035FC4
 		// Registration runs only after filling, so a registered object already holds all of its
 		// fields. Any type that derives from the one in case 4 is registered too, whichever case
 		// created it. A null result gives null here and is skipped.
-		BRAROTOR.T_78CE2E9C registrable = result as BRAROTOR.T_78CE2E9C;
+		BRAROTOR.EditableDataObject registrable = result as BRAROTOR.EditableDataObject;
 		if (registrable != null)
 		{
 			// Each registered object goes through this call exactly once per read.
-			BRAROTOR.T_FC8F80C9.RegisterObject(registrable);
+			BRAROTOR.DataObjectRegistry.RegisterObject(registrable);
 		}
 		// Asset loading is also done after filling, because the condition below depends on fields
 		// the fill routine set.
@@ -997,10 +997,10 @@ public partial class T_E1035FC4
 			CoreUtils.Logger.WarningMsg("Warning unknown class ID " + classId);
 			break;
 		case 4U:
-			_1FFF8B5DC(target as BRAROTOR.T_78CE2E9C, reader);
+			_1FFF8B5DC(target as BRAROTOR.EditableDataObject, reader);
 			break;
 		case 5U:
-			_163A7C700(target as BRAROTOR.T_C03E2C0, reader);
+			_163A7C700(target as BRAROTOR.HierarchicalDataObject, reader);
 			break;
 		case 16U:
 			_15FAEF20C(target as BRAROTOR.T_DF4651CC, reader);
@@ -1069,7 +1069,7 @@ public partial class T_E1035FC4
 			_1ED6B4101(target as BRAROTOR._157877B0D.T_9A08F5D2, reader);
 			break;
 		case 44U:
-			_1BB812694(target as BRAROTOR.T_198FE454, reader);
+			_1BB812694(target as BRAROTOR.TimelineEvent, reader);
 			break;
 		case 45U:
 			_1A29051CC(target as BRAROTOR.T_7EEB648C, reader);
@@ -1081,7 +1081,7 @@ public partial class T_E1035FC4
 			_1C34686C8(target as BRAROTOR._157877B0D.KeyableVector3Property, reader);
 			break;
 		case 49U:
-			_12130D7E3(target as BRAROTOR.T_AC451CA3, reader);
+			_12130D7E3(target as CurveSystem.SplineCurve, reader);
 			break;
 		case 50U:
 			target = _18623D77C(reader);

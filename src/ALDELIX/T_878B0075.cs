@@ -3,7 +3,7 @@ namespace ALDELIX
 	/// <summary>
 	/// Data object of PBL class id 33, with the members its generated fill routine T_E1035FC4._1B041C948 sets.
 	/// </summary>
-	public class T_878B0075 : BRAROTOR.T_C03E2C0
+	public class T_878B0075 : BRAROTOR.HierarchicalDataObject
 	{
 	}
 }

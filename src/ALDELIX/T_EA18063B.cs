@@ -5,9 +5,9 @@ namespace ALDELIX
 	/// </summary>
 	public class T_EA18063B
 	{
-		public BRAROTOR.T_AC451CA3 transX { get; set; }
-		public BRAROTOR.T_AC451CA3 transY { get; set; }
-		public BRAROTOR.T_AC451CA3 transZ { get; set; }
-		public BRAROTOR.T_AC451CA3 facing { get; set; }
+		public CurveSystem.SplineCurve transX { get; set; }
+		public CurveSystem.SplineCurve transY { get; set; }
+		public CurveSystem.SplineCurve transZ { get; set; }
+		public CurveSystem.SplineCurve facing { get; set; }
 	}
 }

@@ -5,7 +5,7 @@ namespace ALRALIA
 	/// </summary>
 	public partial class T_23E75CD1 : BRAROTOR.T_4B84CB26
 	{
-		public BRAROTOR.T_78CE2E9C location { get; set; }
+		public BRAROTOR.EditableDataObject location { get; set; }
 		public BRAROTOR.T_4B84CB26 sunShaftsCaster { get; set; }
 	}
 }

@@ -9,7 +9,7 @@ namespace ALRALIA
 		public UnityEngine.Quaternion localRotation { get; set; }
 		public UnityEngine.Vector3 localScale { get; set; }
 		public bool killParticlesAtEnd { get; set; }
-		public BRAROTOR.T_78CE2E9C ParticlesModel { get; set; }
+		public BRAROTOR.EditableDataObject ParticlesModel { get; set; }
 		public bool emitWhenPaused { get; set; }
 		public bool emitEnabled { get; set; }
 		public string attachmentPoint { get; set; }

@@ -11,9 +11,9 @@ namespace _1C948E24B._14FDF87F1
 		public _1C948E24B._14FDF87F1.T_20C23D sequenceBackFromMirror { get; set; }
 		public _1C948E24B._14FDF87F1.T_20C23D sequenceToMirror { get; set; }
 		public _1C948E24B._14FDF87F1.T_20C23D sequenceToMirrorLoop { get; set; }
-		public BRAROTOR.T_78CE2E9C mainCharacter { get; set; }
+		public BRAROTOR.EditableDataObject mainCharacter { get; set; }
 		public BRAROTOR.T_4B84CB26 animatedPropObject { get; set; }
-		public BRAROTOR.T_78CE2E9C Hotspot { get; set; }
+		public BRAROTOR.EditableDataObject Hotspot { get; set; }
 		public ALRALIA.T_35BF8C49 FreeLookCam { get; set; }
 		public UnityEngine.Vector4 CameraAimLimits { get; set; }
 		public UnityEngine.Vector2 MouseSensitivityOverride { get; set; }
