@@ -96,3 +96,9 @@ global using InformTimer = StopWatch;
 global using T_A7F32A9D = Localization;
 global using LocalizationManager = Localization;
 global using LocaleManager = Localization;
+
+// Platform: the Steam session and the network-status monitor (the central manager's m_networkManager).
+global using T_BED54664 = SteamManager;
+global using T_4CC5666A = NetworkStatusMonitor;
+global using ConnectionInterface = NetworkStatusMonitor;
+global using NetworkManager = NetworkStatusMonitor;

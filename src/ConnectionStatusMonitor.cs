@@ -20,7 +20,7 @@ public class ConnectionStatusMonitor : ConnectionInterface
 
 	void OnSteamServersConnected(SteamServersConnected_t pLogonSuccess)
 	{
-		UpdateStatus(NetworkState.Online);
+		SetNetworkState(NetworkState.Online);
 	}
 
 	/// <summary>
@@ -29,12 +29,12 @@ public class ConnectionStatusMonitor : ConnectionInterface
 	/// </summary>
 	void OnSteamServersConnectionFailure(SteamServerConnectFailure_t pLogonSuccess)
 	{
-		UpdateStatus(NetworkState.Offline);
+		SetNetworkState(NetworkState.Offline);
 	}
 
 	void OnSteamServersDisconnected(SteamServersDisconnected_t pLogonSuccess)
 	{
-		UpdateStatus(NetworkState.Offline);
+		SetNetworkState(NetworkState.Offline);
 	}
 
 	public override void ForceUpdateCurrentStatus()

@@ -52,6 +52,7 @@ public class GameManager : MonoBehaviour
     public GameModeManager m_gameModeManager;
     public EventManager m_eventManager;
     public TagManager m_tagManager;
+    public NetworkStatusMonitor m_networkManager;
 
     public bool m_RestartingFromCheckpoint;
     public bool m_overrideBlackScreen;
@@ -120,6 +121,10 @@ public class GameManager : MonoBehaviour
         m_eventManager = new EventManager();
         m_tagManager = new TagManager();
         m_tagManager.Initialize();
+
+        gameObject.AddComponent<SteamManager>();
+        m_networkManager = new ConnectionStatusMonitor();
+        m_networkManager.Init();
     }
 
     void OnDestroy()

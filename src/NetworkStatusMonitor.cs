@@ -85,7 +85,7 @@ public abstract class NetworkStatusMonitor
         }
     }
 
-    public abstract void ForceUpdateCurrentStatus();
+    public virtual void ForceUpdateCurrentStatus() { }
 
     public virtual void Update()
     {
