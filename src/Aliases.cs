@@ -102,3 +102,8 @@ global using T_BED54664 = SteamManager;
 global using T_4CC5666A = NetworkStatusMonitor;
 global using ConnectionInterface = NetworkStatusMonitor;
 global using NetworkManager = NetworkStatusMonitor;
+
+// Platform: the analytics choice tables, a choice's statistics arrow, and DeltaDNA's popup event.
+global using T_BC23BA97 = AnalyticsTracking;
+global using T_80D0C1C9 = T_ButlerArrow;
+global using T_E9D2082C = DeltaDNA.PopupEventArgs;

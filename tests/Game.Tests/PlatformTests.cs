@@ -51,5 +51,27 @@ namespace Game.Tests
             game.m_networkManager.AddSignInStateChangedDelegate(state => signIn = state);
             Assert.Equal(NetworkStatusMonitor.NetworkState.Unknown, signIn);
         }
+
+        [Fact]
+        public void AChoiceArrowShowsItsRoundedPercentAndMarksOnlyThePlayersPick()
+        {
+            var arrow = new GameObject("arrow").AddComponent<T_ButlerArrow>();
+            arrow.m_dash = arrow.gameObject.AddComponent<UILabel>();
+            arrow.m_choice = new GameObject("choice").AddComponent<UILabel>();
+            arrow.m_percent = new GameObject("percent").AddComponent<UILabel>();
+            arrow.m_chosen = new GameObject("chosen").AddComponent<UI2DSprite>();
+            arrow.SetWorldPercent(0.456f);
+            arrow.SetFriendPercent(0.2f);
+
+            arrow.Setup(true, true);
+            Assert.Equal("46%", arrow.m_percent.text);
+            Assert.Equal(1f, arrow.m_chosen.alpha);
+            Assert.Equal(T_ButlerArrow.c_chosenColorIndex, arrow.m_choice.insideColorIndex);
+
+            arrow.Setup(false, false);
+            Assert.Equal("20%", arrow.m_percent.text);
+            Assert.Equal(0f, arrow.m_chosen.alpha);
+            Assert.Equal(T_ButlerArrow.c_nonChosenColorIndex, arrow.m_dash.insideColorIndex);
+        }
     }
 }
