@@ -1,6 +1,5 @@
 using System;
 using Common;
-using GameData;
 
 /// <summary>
 /// Turns game-state changes into platform achievement unlocks. The static methods go through
@@ -67,7 +66,7 @@ public class AchievementManager
 		// Counts unlocks as a float game-state value, incremented once per successful call.
 		float floatValue = GameMaster.Instance.m_gameStateManager.GetFloatValue("i32_Tachievements", 0f);
 		GameMaster.Instance.m_gameStateManager.SetFloatValue("i32_Tachievements", 1f + floatValue);
-		AnalyticsManager.LogAchievement(achievementId);
+		T_AnalyticsManager.LogAchievement(achievementId);
 	}
 	public static void SetAchievementProgress(string achievementId, int progress)
 	{

@@ -53,7 +53,7 @@ public class AddEmailPanel : MonoBehaviour
 		}
 
 		// The select key submits only while the network state is logged in.
-		if(GameplayManager.Instance.m_inputManager.GetInputState(eGameInput.kMenuSelect) == eInputState.kDown && GameplayManager.Instance.m_networkManager != null && GameplayManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.kLoggedIn)
+		if(GameplayManager.Instance.m_inputManager.GetInputState(eGameInput.kMenuSelect) == eInputState.kDown && GameplayManager.Instance.m_networkManager != null && GameplayManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.Online)
 		{
 			AcceptPressed();
 		}

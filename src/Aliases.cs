@@ -107,3 +107,6 @@ global using NetworkManager = NetworkStatusMonitor;
 global using T_BC23BA97 = AnalyticsTracking;
 global using T_80D0C1C9 = T_ButlerArrow;
 global using T_E9D2082C = DeltaDNA.PopupEventArgs;
+
+// Shared waits.
+global using T_DAEEFD72 = YieldCache;

@@ -32,8 +32,8 @@ using System.Collections.Generic;
 		{
 			AnalyticsSetup.Initialize();
 			GetUserID();
-			if(!string.IsNullOrEmpty(DeltaDNA.DDNA.Instance.UserID) && GameStateManager.Instance.m_networkManager != null &&
-				GameStateManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.Online)
+			if(!string.IsNullOrEmpty(DeltaDNA.DDNA.Instance.UserID) && GameManager.Instance.m_networkManager != null &&
+				GameManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.Online)
 			{
 				DeltaDNA.DDNA.Instance.SetLoggingLevel(DeltaDNA.DDNA.Level.DEBUG);
 				DeltaDNA.DDNA.Instance.ClientVersion = "1.0.0";
@@ -48,7 +48,7 @@ using System.Collections.Generic;
 			friendsChoices = new Dictionary<string, Dictionary<string, bool>>();
 
 			AnalyticsTracking.Init();
-			GameStateManager.Instance.m_gameStateManager.OnValueChange += AnalyticsLogger.OnValueChanged;
+			GameManager.Instance.m_gameStateManager.OnValueChange += AnalyticsLogger.OnValueChanged;
 			m_lastLanguageCode = Localization.s_language;
 			SteamLibraryManager.onUserChanged += OnUserChanged;
 
@@ -234,7 +234,7 @@ using System.Collections.Generic;
 
 			LanguageCode currentLanguageCode = Localization.s_language;
 			
-			if(!DeltaDNA.DDNA.Instance.HasStarted || GameStateManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.Offline)
+			if(!DeltaDNA.DDNA.Instance.HasStarted || GameManager.Instance.m_networkManager.CurrentNetworkState == NetworkManager.NetworkState.Offline)
 			{
                 // When offline or the SDK is not running, the label falls back to the localised
                 // default key.
@@ -330,7 +330,7 @@ using System.Collections.Generic;
 			response.TryGetValue("message", out message);
 			if(message != null)
 			{
-                GameStateManager.Instance.m_gameStateManager.GetCurrentModel().ModifyAddInfoCastValue((string)response["heading"], message.ToString());
+                GameManager.Instance.m_gameStateManager.GetCurrentModel().ModifyAddInfoCastValue((string)response["heading"], message.ToString());
 			}
 		}
 		
@@ -343,12 +343,12 @@ using System.Collections.Generic;
 			bool madeMajorChoice = false;
 			bool madeMinorChoice = false;
 			
-			if(GameStateManager.Instance != null && GameStateManager.Instance.m_levelManager != null && 
-				GameStateManager.Instance.m_gameDataManager != null && GameStateManager.Instance.m_gameStateManager != null)
+			if(GameManager.Instance != null && GameManager.Instance.m_levelManager != null && 
+				GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameStateManager != null)
 			{
-				LevelManager.LoadLevel currentLoadLevel = GameStateManager.Instance.m_levelManager.CurrentLoadedLevel;
+				LevelManager.LoadLevel currentLoadLevel = GameManager.Instance.m_levelManager.CurrentLoadedLevel;
 				
-				GameDataManager.LevelData levelData = GameStateManager.Instance.m_gameDataManager.GetLevelObjectFromLoadLevel(currentLoadLevel);
+				GameDataManager.LevelData levelData = GameManager.Instance.m_gameDataManager.GetLevelObjectFromLoadLevel(currentLoadLevel);
 				if(levelData != null)
 				{
 					// A fallback entry whose condition is met records its variable only when that
@@ -356,9 +356,9 @@ using System.Collections.Generic;
 					// recorded, falls through to the minor-choice check.
 					foreach(GameDataManager.AnalyticFallbackEntry entry in levelData.analyticFallbackObjects)
 					{
-						if(GameStateManager.Instance.m_gameStateManager.EvaluateConditional(entry.fallbackCondition) && !string.IsNullOrEmpty(entry.fallbackVariable))
+						if(GameManager.Instance.m_gameStateManager.EvaluateConditional(entry.fallbackCondition) && !string.IsNullOrEmpty(entry.fallbackVariable))
 						{
-							GameStateModel stateModel = GameStateManager.Instance.m_gameStateManager.GetCurrentModel();
+							GameStateModel stateModel = GameManager.Instance.m_gameStateManager.GetCurrentModel();
 							if(stateModel != null)
 							{
 								if(entry.isMajorChoice && !stateModel.HasMajorChoice(entry.fallbackVariable))

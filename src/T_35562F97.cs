@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using OSuite;
 using UnityEngine;
-using _1FE9A554F;
-using _1556E7C23;
-using _77E8136E;
 
 /// <summary>
 /// Window showing how players decided story choices for each finished episode, worldwide or among

@@ -77,7 +77,7 @@ public class T_E32F2A84: MonoBehaviour
 	public static void HandleConnectionStateChanged(T_4CC5666A.NetworkState _departureState)
 	{
 		// Only reinitialize if we are currently initialized
-		if((_departureState == T_4CC5666A.NetworkState.Connected) && OnlineSuite.Instance.IsInitialized())
+		if((_departureState == T_4CC5666A.NetworkState.Online) && OnlineSuite.Instance.IsInitialized())
 		{
 			IPlayerAccount account = AuthenticationManager.Instance.PlayerAccount;
 
@@ -92,7 +92,7 @@ public class T_E32F2A84: MonoBehaviour
 			}
 		}
 		// Connected while OLS is not initialized yet
-		else if(_departureState == T_4CC5666A.NetworkState.Connected)
+		else if(_departureState == T_4CC5666A.NetworkState.Online)
 		{
 			Debug.Log("OLSManager.HandleConnectionStateChanged() - attempting to (re)connect account");
 
@@ -102,7 +102,7 @@ public class T_E32F2A84: MonoBehaviour
 
 	public static void HandleSignInStateChanged(T_4CC5666A.NetworkState _departureState)
 	{
-		if((_departureState == T_4CC5666A.NetworkState.Connected) && OnlineSuite.Instance.IsInitialized())
+		if((_departureState == T_4CC5666A.NetworkState.Online) && OnlineSuite.Instance.IsInitialized())
 		{
 			IPlayerAccount account = AuthenticationManager.Instance.PlayerAccount;
 			
@@ -116,7 +116,7 @@ public class T_E32F2A84: MonoBehaviour
 				ReInitialize();
 			}
 		}
-		else if(_departureState == T_4CC5666A.NetworkState.Connected)
+		else if(_departureState == T_4CC5666A.NetworkState.Online)
 		{
 			Debug.Log("OLSManager.HandleSignInStateChanged() - attempting to (re)connect account");
 

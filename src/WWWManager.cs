@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DataService;
 using System.Text;
 // This class is dependent on the Json class. It adds the functionalities to send data at run time during game play to the server. 
 public class WWWManager : MonoBehaviour

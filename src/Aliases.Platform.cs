@@ -1,0 +1,8 @@
+// Names of the platform wrappers (analytics, online suite) that wait out of the build with them: their files need
+// the game state, game data, windows and input (see README). This file comes into the build with them.
+
+// The analytics event logger, the DeltaDNA back end, and the online-suite manager that links the email.
+global using T_38305457 = T_AnalyticsManager;
+global using AnalyticsLogger = T_AnalyticsManager;
+global using T_4A9DF98D = AnalyticsManager;
+global using NetworkSEMAccountManager = T_E32F2A84;
