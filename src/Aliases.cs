@@ -125,3 +125,17 @@ global using C_KeyEventGenerator = TKeyboard;
 global using T_7642E9D5 = TKeyboard;
 global using InputControl = TKeyboard;
 global using C_MouseDriverPublisher = MouseInput;
+
+// Platform: the Steam session and the network-status monitor (the central manager's m_networkManager).
+global using T_BED54664 = SteamManager;
+global using T_4CC5666A = NetworkStatusMonitor;
+global using ConnectionInterface = NetworkStatusMonitor;
+global using NetworkManager = NetworkStatusMonitor;
+
+// Platform: the analytics choice tables, a choice's statistics arrow, and DeltaDNA's popup event.
+global using T_BC23BA97 = AnalyticsTracking;
+global using T_80D0C1C9 = T_ButlerArrow;
+global using T_E9D2082C = DeltaDNA.PopupEventArgs;
+
+// Shared waits.
+global using T_DAEEFD72 = YieldCache;

@@ -54,6 +54,7 @@ public class GameManager : MonoBehaviour
     public TagManager m_tagManager;
     public C_InputManager m_inputManager;
     public RumbleManager m_rumbleManager;
+    public NetworkStatusMonitor m_networkManager;
 
     /// <summary>
     /// The camera following the main character; it joins the manager when it wakes.
@@ -132,6 +133,10 @@ public class GameManager : MonoBehaviour
         TSingletonManager.RegisterSingleton(C_XInput_Wrapper.Singleton);
         m_rumbleManager = new T_65ACB6BA();
         m_gameModeManager.RegisterOnModeChanged(OnModeChanged);
+
+        gameObject.AddComponent<SteamManager>();
+        m_networkManager = new ConnectionStatusMonitor();
+        m_networkManager.Init();
     }
 
     /// <summary>
