@@ -96,3 +96,23 @@ global using InformTimer = StopWatch;
 global using T_A7F32A9D = Localization;
 global using LocalizationManager = Localization;
 global using LocaleManager = Localization;
+
+// Sound: the audio manager, its voices, the emitter, and CRI ADX2 (stubs/CriWare) under the obfuscated names its callers use.
+global using T_E8819104 = CriAudioManager;
+global using CriSoundManager = CriAudioManager;
+global using SoundController = CriAudioManager;
+global using AtomStaticSoundControl = CriAudioManager;
+global using CriManaAudioSingleton = CriAudioManager;
+global using AudioVoice = T_F95A4243;
+global using ST_Voice = T_F95A4243;
+global using ST_SoundEmitter = CriAudioEmitter;
+global using T_AB358B9F = CriAudioEmitter;
+global using ST_SoundEngine = CriAtomEx;
+global using T_9CB83803 = CriAtomSource;
+global using T_F284DAA1 = CriAtomEx3dSource;
+global using T_29D30053 = CriAtomEx;
+global using T_AC397823 = CriAtomExAcb;
+global using T_D64D8004 = CriAtom;
+
+// Cameras: the game's camera accessor.
+global using GameCamera = GameCameras;

@@ -3,8 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using A6;
-using A6.Manager;
 
 public class CriAudioManager : MonoBehaviour
 {
@@ -267,6 +265,7 @@ public class CriAudioManager : MonoBehaviour
             GameManager.Instance.m_eventManager.RemoveCallback(EXEMPT_AUDIO_EVENT, OnExemptAudioEvent);
         }
         m_criAtom = null;
+        s_loadedCategory = string.Empty;
         if (m_cueSheets != null)
         {
             m_cueSheets.Clear();
@@ -410,7 +409,7 @@ public class CriAudioManager : MonoBehaviour
             }
             else
             {
-                Utilities.LogHelpers.ErrorMsg("CriWareInitilizer failure - was not Initialized");
+                CoreUtils.Logger.ErrorMsg("CriWareInitilizer failure - was not Initialized");
             }
 
             m_criAtom = FindObjectOfType<CriAtom>();
@@ -447,7 +446,7 @@ public class CriAudioManager : MonoBehaviour
             Camera camera = GameCamera.main;
             if (camera == null)
             {
-                Utilities.LogHelpers.ErrorMsg("There is no camera to attach a CriAtomListener to");
+                CoreUtils.Logger.ErrorMsg("There is no camera to attach a CriAtomListener to");
             }
 
             else
@@ -627,11 +626,9 @@ public class CriAudioManager : MonoBehaviour
 
             for (int j = 0; j < m_activeVoices.Count; j++)
             {
-                // Takes the first active voice whose priority value is strictly greater than the
-                // current band, which is lower importance because High is 0 and Low is 2. Example:
-                // for a High request the first pass is i = 2, which never matches, and the second
-                // is i = 1, which matches voices at Low.
-                if ((int)m_activeVoices[j].m_priority > i)
+                // Takes the first active voice in the current band (High is 0, Low is 2), so the
+                // Low band is searched first: a High request takes a Low voice before a Medium one.
+                if ((int)m_activeVoices[j].m_priority >= i)
                 {
                     toStop = m_activeVoices[j];
                     for (int k = 0; k < CriAudioEmitter.s_emitters.Count; k++)
@@ -659,7 +656,7 @@ public class CriAudioManager : MonoBehaviour
     {
         if (voice == null)
         {
-            Utilities.LogHelpers.WarningMsg("tried to free a null voice");
+            CoreUtils.Logger.WarningMsg("tried to free a null voice");
             return;
         }
 
@@ -698,7 +695,7 @@ public class CriAudioManager : MonoBehaviour
                 bool removed = m_activeVoices.Remove(voice);
                 if (!removed)
                 {
-                    Utilities.LogHelpers.ErrorMsg("Tried to remove a non active voice: CriAudioManager.FreeAudioVoice");
+                    CoreUtils.Logger.ErrorMsg("Tried to remove a non active voice: CriAudioManager.FreeAudioVoice");
                 }
                 m_freeVoices.Enqueue(voice);
 
@@ -728,7 +725,7 @@ public class CriAudioManager : MonoBehaviour
                 }
                 else
                 {
-                    Utilities.LogHelpers.ErrorMsg("This should never happen - CriAudioManager failed to move transform or was invalid. FreeAudioVoice(PlayToken audio)");
+                    CoreUtils.Logger.ErrorMsg("This should never happen - CriAudioManager failed to move transform or was invalid. FreeAudioVoice(PlayToken audio)");
                 }
             }
 
@@ -1372,7 +1369,7 @@ public class CriAudioManager : MonoBehaviour
         }
         else
         {
-            Utilities.LogHelpers.ErrorMsg("Failed to find audio directory for platform: " + audioPath);
+            CoreUtils.Logger.ErrorMsg("Failed to find audio directory for platform: " + audioPath);
         }
     }
 
@@ -1454,7 +1451,7 @@ public class CriAudioManager : MonoBehaviour
         // null.
         if (name[0] == '_' && !m_tagStrings.TryGetValue(name, out name))
         {
-            Utilities.LogHelpers.ErrorMsg("Error, could not find string for tag " + name);
+            CoreUtils.Logger.ErrorMsg("Error, could not find string for tag " + name);
         }
         return name;
     }
@@ -1483,7 +1480,7 @@ public class CriAudioManager : MonoBehaviour
         {
             // When tag files were found, the folder on disk carries a tag-string name. The plain
             // category name is tried as a fallback below.
-            directoryName = Utilities.Strings.TagStringHelper.MakeTagStringPath(category, "__");
+            directoryName = NameScrambler.MakeTagString(category, "__");
         }
         string previewFolder = string.Empty;
         if (m_criAtom == null)
@@ -1497,7 +1494,7 @@ public class CriAudioManager : MonoBehaviour
         }
         if (m_useInGamePreview)
         {
-            Utilities.LogHelpers.WarningMsg("In game Preview is enabled: Loading preview items");
+            CoreUtils.Logger.WarningMsg("In game Preview is enabled: Loading preview items");
             previewFolder = "/inGamePreview";
         }
         bool acfRegistered = false;
@@ -1570,7 +1567,7 @@ public class CriAudioManager : MonoBehaviour
                         }
                         else
                         {
-                            Utilities.LogHelpers.ErrorMsg("CriAudioManager has failed to add :" + cuePath + " as a valid cue sheet");
+                            CoreUtils.Logger.ErrorMsg("CriAudioManager has failed to add :" + cuePath + " as a valid cue sheet");
                         }
                     }
                 }

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's central manager, the boot component of the first scene: its Awake creates the log
-/// sink, the mouse tracker, the game's strings and the sub-managers that the rest of the game reaches through
-/// Instance.
+/// sink, the mouse tracker, the game's strings, the sub-managers, the audio manager and the
+/// jukebox that the rest of the game reaches through Instance.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
@@ -52,6 +52,8 @@ public class GameManager : MonoBehaviour
     public GameModeManager m_gameModeManager;
     public EventManager m_eventManager;
     public TagManager m_tagManager;
+    public MixtapePlayer m_zenJukebox;
+    public T_C3DD66D9 m_mainCharacter;
 
     public bool m_RestartingFromCheckpoint;
     public bool m_overrideBlackScreen;
@@ -120,6 +122,13 @@ public class GameManager : MonoBehaviour
         m_eventManager = new EventManager();
         m_tagManager = new TagManager();
         m_tagManager.Initialize();
+        gameObject.AddComponent<CriAudioManager>();
+        m_zenJukebox = new MixtapePlayer();
+    }
+
+    void Update()
+    {
+        m_zenJukebox.Update();
     }
 
     void OnDestroy()

@@ -6,7 +6,7 @@ public class MixtapePlayer
 {
     private int m_songIndex;
     private T_E8819104.CriPlayParams m_playParams;
-    private T_E8819104.T_41023B3E m_soundHandle;
+    private T_E8819104.PlayBackToken m_soundHandle;
     private uint m_voiceId;
     private bool m_playing;
 
@@ -46,7 +46,7 @@ public class MixtapePlayer
             m_songIndex = 0;
         }
 
-        m_playParams = new T_E8819104.CriPlayParams(m_songs[m_songIndex].cueName, m_songs[m_songIndex].sheetName);
+        m_playParams = new T_E8819104.CriPlayParams(m_songs[m_songIndex].cueName, m_songs[m_songIndex].sheetName, null, T_E8819104.ePriorityLevel.High, 1f, 0, 1f, false);
         m_voiceId = T_E8819104.Singleton.PlaySound(m_playParams, ref m_soundHandle, m_voiceId);
     }
 

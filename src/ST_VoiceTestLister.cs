@@ -26,10 +26,10 @@ public class ST_VoiceTestLister : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        ST_Diagnostics.ST_Log.WarningMsg("The Audio Source GameObject was destroyed! Object name: " + gameObject.name);
+        CoreUtils.Logger.WarningMsg("The Audio Source GameObject was destroyed! Object name: " + gameObject.name);
         string parent = "Parent was: ";
         parent += transform.parent != null ? transform.parent.name : "No Parent";
-        ST_Diagnostics.ST_Log.WarningMsg(parent);
+        CoreUtils.Logger.WarningMsg(parent);
 
         if(Voice != null)
         {
@@ -37,7 +37,7 @@ public class ST_VoiceTestLister : MonoBehaviour
         }
         else
         {
-            ST_Diagnostics.ST_Log.WarningMsg("The voice for " + this.name + " was null!");
+            CoreUtils.Logger.WarningMsg("The voice for " + this.name + " was null!");
         }
         // Clearing the field lets the voice be assigned again if this component is reused.
         m_Voice = null;

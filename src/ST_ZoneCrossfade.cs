@@ -47,7 +47,7 @@ public class ST_ZoneCrossfade : MonoBehaviour
             }
             else
             {
-                ST_Diagnostics.ST_Log.WarningMsg("Please add a Cue Name for " + this.name + ": Will Not Crossfade");
+                CoreUtils.Logger.WarningMsg("Please add a Cue Name for " + this.name + ": Will Not Crossfade");
             }
         }
     }

@@ -20,7 +20,7 @@ public class ST_ZoneEmitterControl : MonoBehaviour
         // frame, including callback registration.
         if(m_emitter == null)
         {
-            ST_Diagnostics.ST_Log.WarningMsg(this.name + " must exist under an Emitter");
+            CoreUtils.Logger.WarningMsg(this.name + " must exist under an Emitter");
             Destroy(gameObject);
         }
         this.GetComponent<BoxCollider>().isTrigger = true;
@@ -141,7 +141,7 @@ public class ST_ZoneEmitterControl : MonoBehaviour
                             }
                             else
                             {
-                                ST_Diagnostics.ST_Log.WarningMsg("Set Volume on " + foundEmitter.name + " failed");
+                                CoreUtils.Logger.WarningMsg("Set Volume on " + foundEmitter.name + " failed");
                             }
                         }
                         // A volume command with no value is ignored without a warning.

@@ -47,7 +47,7 @@ public class ST_ZoneSwitchChange : MonoBehaviour
             }
             else
             {
-                ST_Diagnostics.ST_Log.WarningMsg("Please add a Switch or label to " + this.name + ": Will not trigger");
+                CoreUtils.Logger.WarningMsg("Please add a Switch or label to " + this.name + ": Will not trigger");
             }
         }
     }

@@ -31,7 +31,7 @@ public class ST_ZoneVariable : MonoBehaviour
         // OnTriggerEnter.
         if (m_gameVariableID == -1)
         {   
-            ST_Diagnostics.ST_Log.WarningMsg("Game Var is not set for: " + this.name);
+            CoreUtils.Logger.WarningMsg("Game Var is not set for: " + this.name);
             m_validGameVariable = false;
         }
         else
@@ -64,7 +64,7 @@ public class ST_ZoneVariable : MonoBehaviour
                         }
                         else
                         {
-                            ST_Diagnostics.ST_Log.WarningMsg("GameVar does not exist");
+                            CoreUtils.Logger.WarningMsg("GameVar does not exist");
                         }
                     }
                 }
@@ -72,7 +72,7 @@ public class ST_ZoneVariable : MonoBehaviour
         }
         else
         {
-            ST_Diagnostics.ST_Log.WarningMsg("Game Var is not set. WILL NOT TRIGGER " + this.name);
+            CoreUtils.Logger.WarningMsg("Game Var is not set. WILL NOT TRIGGER " + this.name);
         }
     }
 }

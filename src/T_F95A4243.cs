@@ -668,7 +668,7 @@ public class T_F95A4243 : ScriptableObject
             }
             else
             {
-                GALROLIA3.T_EF48DC26.WarningMsg("setValues(criPlayerPerams t) with " + playParam.cueSheet + " and " + playParam.ClipName + " Cuesheet does not exist: Check Banks");
+                CoreUtils.Logger.WarningMsg("setValues(criPlayerPerams t) with " + playParam.cueSheet + " and " + playParam.ClipName + " Cuesheet does not exist: Check Banks");
             }
         }
         // This runs even when the ticket is invalid, applying whatever the player already holds.

@@ -14,7 +14,7 @@ namespace Game.Tests
             Program.Run("key Escape");
             Assert.True(Input.GetKeyUp(KeyCode.Escape));
             Program.Run("show");
-            Assert.Contains("GameManager [GameManager, Output, MouseInput]", Log.ToString());
+            Assert.Contains("GameManager [GameManager, Output, MouseInput, CriAudioManager]", Log.ToString());
             Program.Run("quit");
             Assert.True(Engine.QuitRequested);
         }
