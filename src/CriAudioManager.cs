@@ -265,7 +265,6 @@ public class CriAudioManager : MonoBehaviour
             GameManager.Instance.m_eventManager.RemoveCallback(EXEMPT_AUDIO_EVENT, OnExemptAudioEvent);
         }
         m_criAtom = null;
-        s_loadedCategory = string.Empty;
         if (m_cueSheets != null)
         {
             m_cueSheets.Clear();
