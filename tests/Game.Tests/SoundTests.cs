@@ -251,6 +251,39 @@ namespace Game.Tests
             Assert.Null(audio.CueSheetexists(CriAudioManager.E1_MIXTAPE));
         }
 
+        [Fact]
+        public void AnEmitterWhoseVoiceWasStolenPlaysAgainWhenAVoiceComesFree()
+        {
+            CriAudioManager audio = StartGame();
+            CriAudioEmitter emitter = Emitter("Rain", "Ambience_Rain");
+            Frames(1);
+            for (int i = 0; i < 31; i++) Play(audio, "Ambience_Rain", out _);
+            Play(audio, "UI_Click", out _, Priority.High);
+            Assert.False(emitter.IsPlaying);
+            Frames(25);
+            Assert.True(emitter.IsPlaying);
+        }
+
+        [Fact]
+        public void StoppingAllSoundsSparesAnExemptVoiceLineAndHoldsNewSoundsUntilStartedAgain()
+        {
+            CriAudioManager audio = StartGame();
+            Play(audio, "MainMenu_Music", out _);
+            Token line = null;
+            audio.PlaySound(Cue("Poster_Line01", Priority.Low, "E1PosterVO"), ref line, 0);
+            GameManager.Instance.m_eventManager.FireCallbacks("exemptaudio", "poster_line01");
+            audio.StopAllSounds();
+            Assert.False(audio.isSoundPlaying(Cue("MainMenu_Music")));
+            Assert.True(audio.isSoundPlaying(Cue("Poster_Line01")));
+            Assert.Equal(0u, Play(audio, "UI_Click", out _));
+            audio.startAllSounds();
+            audio.PauseAllSounds(false, true);
+            uint id = Play(audio, "UI_Click", out Token click);
+            Assert.True(click.GetVoice(id).isPaused());
+            audio.UnpauseAllSounds();
+            Assert.False(click.GetVoice(id).isPaused());
+        }
+
         // Faults the jobs rest on.
 
         [Fact]
