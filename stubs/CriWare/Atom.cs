@@ -215,18 +215,14 @@ public static class CriAtomEx
 {
     public struct CuePos3dInfo
     {
-        public float coneInsideAngle;
-        public float coneOutsideAngle;
         public float minDistance;
         public float maxDistance;
-        public float dopplerFactor;
     }
 
     public struct CueInfo
     {
         public int id;
         public string name;
-        public string userData;
         public long length;
         public ushort numBlocks;
         public CuePos3dInfo pos3dInfo;
@@ -334,8 +330,6 @@ public static class CriAtomExCategory
 /// <summary>One started cue: its time runs on the engine's clock while it is neither paused nor stopped.</summary>
 public struct CriAtomExPlayback
 {
-    public enum Status { Prep, Playing, Removed }
-
     internal class State
     {
         public CriAtomEx.CueInfo cue;
@@ -368,16 +362,6 @@ public struct CriAtomExPlayback
 
     internal State state;
 
-    public Status GetStatus()
-    {
-        return state == null || state.Ended() ? Status.Removed : Status.Playing;
-    }
-
-    public long GetTime()
-    {
-        return state == null ? -1 : state.TimeMs();
-    }
-
     public int GetCurrentBlockIndex()
     {
         return state == null || state.Ended() ? -1 : state.block;
@@ -389,14 +373,6 @@ public struct CriAtomExPlayback
         if (state != null && !state.Ended() && index >= 0 && index < Math.Max(1, (int)state.cue.numBlocks))
         {
             state.block = index;
-        }
-    }
-
-    public void Stop()
-    {
-        if (state != null)
-        {
-            state.stopped = true;
         }
     }
 }
@@ -424,12 +400,6 @@ public class CriAtomExPlayer
     public void SetAisac(string controlName, float value) { m_aisacs[controlName] = value; }
     public void SetSelectorLabel(string selector, string label) { m_selectors[selector] = label; }
     public void Set3dSource(CriAtomEx3dSource source) { source3d = source; }
-
-    public float GetAisac(string controlName)
-    {
-        float value;
-        return m_aisacs.TryGetValue(controlName, out value) ? value : 0f;
-    }
 
     public string GetSelectorLabel(string selector)
     {
@@ -632,20 +602,11 @@ public class CriAtomSource : MonoBehaviour
     }
 }
 
-/// <summary>A 3D sound source: keeps its position and velocity.</summary>
+/// <summary>A 3D sound source: nothing is placed in space, so it holds no parameters.</summary>
 public class CriAtomEx3dSource : IDisposable
 {
-    public Vector3 position { get; private set; }
-    public Vector3 velocity { get; private set; }
-    public bool disposed { get; private set; }
-
-    public void SetPosition(float x, float y, float z) { position = new Vector3(x, y, z); }
-    public void SetVelocity(float x, float y, float z) { velocity = new Vector3(x, y, z); }
-
     public void ResetParameters()
     {
-        position = Vector3.zero;
-        velocity = Vector3.zero;
     }
 
     public void Update()
@@ -654,7 +615,6 @@ public class CriAtomEx3dSource : IDisposable
 
     public void Dispose()
     {
-        disposed = true;
     }
 }
 
