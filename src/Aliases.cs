@@ -139,3 +139,20 @@ global using T_E9D2082C = DeltaDNA.PopupEventArgs;
 
 // Shared waits.
 global using T_DAEEFD72 = YieldCache;
+
+// Sound: the audio manager, its voices, the emitter, and CRI ADX2 (stubs/CriWare) under the obfuscated names its callers use.
+global using T_E8819104 = CriAudioManager;
+global using CriSoundManager = CriAudioManager;
+global using SoundController = CriAudioManager;
+global using AtomStaticSoundControl = CriAudioManager;
+global using CriManaAudioSingleton = CriAudioManager;
+global using AudioVoice = T_F95A4243;
+global using ST_Voice = T_F95A4243;
+global using ST_SoundEmitter = CriAudioEmitter;
+global using T_AB358B9F = CriAudioEmitter;
+global using ST_SoundEngine = CriAtomEx;
+global using T_9CB83803 = CriAtomSource;
+global using T_F284DAA1 = CriAtomEx3dSource;
+global using T_29D30053 = CriAtomEx;
+global using T_AC397823 = CriAtomExAcb;
+global using T_D64D8004 = CriAtom;

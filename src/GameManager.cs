@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's central manager, the boot component of the first scene: its Awake creates the log
-/// sink, the mouse tracker, the game's strings and the sub-managers (input and its pads, rumble among them) that the rest of the game reaches through
-/// Instance.
+/// sink, the mouse tracker, the game's strings, the audio manager and the sub-managers (input and its
+/// pads, rumble, the jukebox among them) that the rest of the game reaches through Instance.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
@@ -55,6 +55,7 @@ public class GameManager : MonoBehaviour
     public C_InputManager m_inputManager;
     public RumbleManager m_rumbleManager;
     public NetworkStatusMonitor m_networkManager;
+    public MixtapePlayer m_zenJukebox;
 
     /// <summary>
     /// The camera following the main character; it joins the manager when it wakes.
@@ -137,10 +138,14 @@ public class GameManager : MonoBehaviour
         gameObject.AddComponent<SteamManager>();
         m_networkManager = new ConnectionStatusMonitor();
         m_networkManager.Init();
+
+        gameObject.AddComponent<CriAudioManager>();
+        m_zenJukebox = new MixtapePlayer();
     }
 
     /// <summary>
-    /// Pads plugged in or out are mapped again, and the rumbles run on the game's time.
+    /// Pads plugged in or out are mapped again, the rumbles run on the game's time, and the jukebox
+    /// plays on.
     /// </summary>
     void Update()
     {
@@ -149,6 +154,7 @@ public class GameManager : MonoBehaviour
         {
             m_rumbleManager.Update(Time.deltaTime);
         }
+        m_zenJukebox.Update();
     }
 
     /// <summary>

@@ -1,13 +1,12 @@
 namespace _1C948E24B
 {
 	/// <summary>
-	/// Data object of PBL class id 360 (ContentData.SongData in the data description), with the members its generated fill routine T_E1035FC4._1BD084FA8 sets.
+	/// A song of the jukebox (PBL class id 360, ContentData.SongData in the data description): the cue
+	/// that plays it and the cue sheet that holds the cue.
 	/// </summary>
-	public class T_FDC26BEF : ALRALIA.T_5F9933AE
+	public partial class T_FDC26BEF
 	{
 		public string cueName { get; set; }
 		public string sheetName { get; set; }
-		public string songName { get; set; }
-		public string artist { get; set; }
 	}
 }
