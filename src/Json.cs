@@ -3,8 +3,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 /// <summary>
-/// JSON text to and from plain containers: objects become Hashtables, arrays ArrayLists, numbers
-/// long or double, and true, false and null themselves.
+/// JSON text to and from plain containers: objects become Hashtables, arrays ArrayLists, every
+/// number a double (callers unbox numbers as double), and true, false and null themselves.
 /// </summary>
 public static class Json
 {
@@ -56,7 +56,6 @@ public static class Json
                 }
                 return list;
             case JTokenType.Integer:
-                return token.Value<long>();
             case JTokenType.Float:
                 return token.Value<double>();
             case JTokenType.Boolean:

@@ -46,8 +46,8 @@ namespace Game.Tests
             var table = (Hashtable)Json.jsonDecode("{\"name\":\"door\",\"size\":[1,2.5,true,null],\"inner\":{\"n\":-3}}");
             Assert.Equal("door", table["name"]);
             var size = (ArrayList)table["size"];
-            Assert.Equal(new object[] { 1L, 2.5, true, null }, size.ToArray());
-            Assert.Equal(-3L, ((Hashtable)table["inner"])["n"]);
+            Assert.Equal(new object[] { 1.0, 2.5, true, null }, size.ToArray());
+            Assert.Equal(-3.0, ((Hashtable)table["inner"])["n"]);
             Assert.Null(Json.jsonDecode("{broken"));
             Assert.Equal(table.Count, ((Hashtable)Json.jsonDecode(Json.jsonEncode(table, Json.eSerializeFormat.kStreamlined))).Count);
         }
