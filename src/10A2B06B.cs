@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DebugTools;
 
 /// <summary>
 /// A pending change to the game state. The getters take the value that would otherwise be returned

@@ -27,3 +27,68 @@ global using ProtoSchema = GALVALOR.T_88C054AC;
 
 
 global using T_AC451CA3 = CurveSystem.SplineCurve;
+
+// The story bible and its objects: the readable models (GameStateModel.2.cs, DialogModel.cs) that the PBL
+// readers fill under their obfuscated names, and the names the game state calls them by.
+global using BaseJsonSerializableClass = BRAROTOR.EditableDataObject;
+global using PointerReferenceAttribute = BRAROTOR.PropertyTagAAttribute;
+global using T_9F07CE41 = StoryObjectModel;
+global using XDocumentNode = StoryObjectModel;
+global using T_28222631 = ImageModel;
+global using T_1AC3CF39 = LocationPointModel;
+global using T_81306F0B = VerbModel;
+global using T_69248C3C = VariableModel;
+global using StoryVariable = VariableModel;
+global using StoryVariablePBL = VariableModel;
+global using T_20DE3741 = ItemModel;
+global using StoryItemPBL = ItemModel;
+global using T_EE20AC91 = DialogModel;
+global using StoryCharacterPBL = DialogModel;
+global using T_CB9A7F6E = TJsonStoryBible;
+global using StoryPBL = TJsonStoryBible;
+
+// The story-framework base of saved models and its registry of objects by unique id.
+global using StoryModelBase = BRAROTOR.EditableDataObject;
+global using StoryModelManager = BRAROTOR.DataObjectRegistry;
+global using XDocumentCache = BRAROTOR.DataObjectRegistry;
+
+// Game-state entries (variables, items) and the change record listeners receive.
+global using T_B3312BBE = GameStateModelCallback;
+global using GameStateModelBase = GameStateModelCallback;
+global using GameStateValueModel = GameStateModelCallback;
+global using GameStateValue = GameStateModelCallback;
+
+// Queued game-state changes (10A2B06B.cs, VariableChangeList.cs).
+global using BaseCommand = GameStateModificationData;
+global using StateActionSetTime = GameStateModificationData;
+global using GenericListCommand = GameStateModificationEntryListBase;
+global using StateAction = GameStateModificationEntryListBase;
+global using SGSL_SetValue_GameState = GameStateVariableModification;
+global using SGSL_Give = GameStateItemModification;
+global using SGSL_FlagChanged = GameStateFlagModification;
+global using SGSL_SetCurrentObjective = GameStateObjectiveModification;
+global using SGSL_CheckpointChanged = GameStateCheckpointModification;
+global using SGSL_CurrentCheckpointChanged = GameStateMidLevelCheckpointModification;
+global using SGSL_EpisodeStateChanged = GameStateEpisodeStatusModification;
+global using SGSL_MajorChoiceChanged = GameStateMajorChoiceModification;
+global using SGSL_MinorChoiceChanged = GameStateMinorChoiceModification;
+global using SGSL_FloatValues = StateActionFloatModify;
+global using SGSL_GameTime = StateActionSetGameTime;
+global using SGSL_TimeInGame = StateActionSetTimeInGame;
+global using SGSL_InfoCast = StateActionInfoCacheModify;
+
+// Story commands and conditions the state evaluates (STExecutableCommand, STConditionalCommand).
+global using StateCommand = T_E9523E3B;
+global using IActionParameter = T_E9523E3B;
+global using StateConditional = T_D6554573;
+
+// Player preferences (WelteVex.cs), read from data as GameVariables.
+global using T_4374D5FF = WelteVex;
+
+// Logging front under the names the game-state files call it.
+global using SPOutput = CoreUtils.Logger;
+global using DebugLog = CoreUtils.Logger;
+
+// A node of the story graph, as the checkpoints record and replay it.
+global using StoryGraphNode = BRAROTOR._165972D5F.T_F21F6473;
+global using TraversalNode = BRAROTOR._165972D5F.T_F21F6473;

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Security;
 
-using StoryFramework;
-using StoryFramework.Graph;
 
 /// <summary>
 /// A snapshot of the game state that stores only what differs from the story defaults, plus all

@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 
-using StoryFramework;
 
 public class EpisodePlaythroughModel : StoryModelBase
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BRIVERA.Systems;
 using UnityEngine;
 using Newtonsoft.Json;
 

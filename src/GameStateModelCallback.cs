@@ -1,5 +1,4 @@
 using System;
-using BRIVERA.Systems;
 using UnityEngine;
 
 /// <summary>

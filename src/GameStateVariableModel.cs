@@ -1,7 +1,5 @@
 using System.IO;
 
-using StoryFramework;
-using DebugTools;
 
 public class GameStateVariableModel : GameStateModelBase
 {

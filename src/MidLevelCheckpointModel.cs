@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using StoryFramework;
-using StoryFramework.Graph;
 
 // A Checkpoint is used to store the current state of the game
 // We record the current node that we're checkpointing, but also store the state of all story variables

@@ -53,27 +53,27 @@ public class StateActionFloatModify : StateAction
     {
         // The float dictionary may be missing on a freshly loaded state, so it is created before
         // the first write.
-        if (GetState().floatValuesDict == null)
+        if (GetCurrentGameState().floatValuesDict == null)
         {
-            GetState().floatValuesDict = new Dictionary<string, float>();
+            GetCurrentGameState().floatValuesDict = new Dictionary<string, float>();
         }
 
         switch (m_listOperation)
         {
             case eListOperationType.kAddModify:
                 // Add throws on a duplicate key, so an existing entry is overwritten instead.
-                if (GetState().floatValuesDict.ContainsKey(m_key))
+                if (GetCurrentGameState().floatValuesDict.ContainsKey(m_key))
                 {
-                    GetState().floatValuesDict[m_key] = m_value;
+                    GetCurrentGameState().floatValuesDict[m_key] = m_value;
                 }
                 else
                 {
-                    GetState().floatValuesDict.Add(m_key, m_value);
+                    GetCurrentGameState().floatValuesDict.Add(m_key, m_value);
                 }
                 break;
             case eListOperationType.kRemove:
                 // Removing a key that is not present does nothing.
-                GetState().floatValuesDict.Remove(m_key);
+                GetCurrentGameState().floatValuesDict.Remove(m_key);
                 break;
         }
     }
@@ -104,7 +104,7 @@ public class StateActionSetGameTime : StateActionSetTime
 
     public override void ApplyToGameState()
     {
-        GetState().gameTime = m_gameTime;
+        GetCurrentGameState().gameTime = m_gameTime;
     }
 }
 
@@ -127,7 +127,7 @@ public class StateActionSetTimeInGame : StateActionSetTime
 
     public override void ApplyToGameState()
     {
-        GetState().timeInGame = m_gameTime;
+        GetCurrentGameState().timeInGame = m_gameTime;
     }
 }
 
@@ -180,26 +180,26 @@ public class StateActionInfoCacheModify : StateAction
     {
         // The info cache may be missing on a freshly loaded state, so it is created before the
         // first write.
-        if (GetState().infoCastCache == null)
+        if (GetCurrentGameState().infoCastCache == null)
         {
-            GetState().infoCastCache = new Dictionary<string, string>();
+            GetCurrentGameState().infoCastCache = new Dictionary<string, string>();
         }
 
         switch (m_listOperation)
         {
             case eListOperationType.kAddModify:
                 // Overwrites an existing entry because Add would throw on a duplicate key.
-                if (GetState().infoCastCache.ContainsKey(m_key))
+                if (GetCurrentGameState().infoCastCache.ContainsKey(m_key))
                 {
-                    GetState().infoCastCache[m_key] = m_value;
+                    GetCurrentGameState().infoCastCache[m_key] = m_value;
                 }
                 else
                 {
-                    GetState().infoCastCache.Add(m_key, m_value);
+                    GetCurrentGameState().infoCastCache.Add(m_key, m_value);
                 }
                 break;
             case eListOperationType.kRemove:
-                GetState().infoCastCache.Remove(m_key);
+                GetCurrentGameState().infoCastCache.Remove(m_key);
                 break;
         }
     }
