@@ -504,19 +504,19 @@ public class GameStateMinorChoiceModification : GameStateModificationEntryListBa
 
 	public override void ApplyToGameState()
 	{
-		if (GetCurrentGameState().majorChoiceVariables == null)
+		if (GetCurrentGameState().minorChoiceVariables == null)
 		{
-			GetCurrentGameState().majorChoiceVariables = new List<string>();
+			GetCurrentGameState().minorChoiceVariables = new List<string>();
 		}
 		
 		switch (m_listOperation)
 		{
 			case GameStateModificationEntryListBase.eListOperationType.kAddModify:
-				if (!GetCurrentGameState().majorChoiceVariables.Contains(m_minorChoice)) 
-					GetCurrentGameState().majorChoiceVariables.Add(m_minorChoice);
+				if (!GetCurrentGameState().minorChoiceVariables.Contains(m_minorChoice)) 
+					GetCurrentGameState().minorChoiceVariables.Add(m_minorChoice);
 				break;
 			case GameStateModificationEntryListBase.eListOperationType.kRemove:
-				GetCurrentGameState().majorChoiceVariables.Remove(m_minorChoice);
+				GetCurrentGameState().minorChoiceVariables.Remove(m_minorChoice);
 				break;
 		}
 	}
@@ -529,7 +529,7 @@ public class GameStateMinorChoiceModification : GameStateModificationEntryListBa
 		}
 		else
 		{
-			return base.HasMajorChoice(i_choice, orValue);
+			return base.HasMinorChoice(i_choice, orValue);
 		}
 	}
 }

@@ -46,6 +46,7 @@ global using T_EE20AC91 = DialogModel;
 global using StoryCharacterPBL = DialogModel;
 global using T_CB9A7F6E = TJsonStoryBible;
 global using StoryPBL = TJsonStoryBible;
+global using StoryEpisodePBL = _1C948E24B.T_3502BF5D;
 
 // The story-framework base of saved models and its registry of objects by unique id.
 global using StoryModelBase = BRAROTOR.EditableDataObject;
@@ -81,6 +82,8 @@ global using SGSL_InfoCast = StateActionInfoCacheModify;
 global using StateCommand = T_E9523E3B;
 global using IActionParameter = T_E9523E3B;
 global using StateConditional = T_D6554573;
+global using T_F6DEE320 = DawnFlagsListAction;
+global using T_A5D46B1E = DawnShowModeHeaderFlagListAction;
 
 // Player preferences (WelteVex.cs), read from data as GameVariables.
 global using T_4374D5FF = WelteVex;
@@ -92,3 +95,12 @@ global using DebugLog = CoreUtils.Logger;
 // A node of the story graph, as the checkpoints record and replay it.
 global using StoryGraphNode = BRAROTOR._165972D5F.T_F21F6473;
 global using TraversalNode = BRAROTOR._165972D5F.T_F21F6473;
+
+// The serializers the game state saves and loads itself with (as GameDataSave calls them).
+global using XDocumentSerializer = BRAROTOR.JsonSerializer;
+global using SerializeSettings = Json;
+global using PBLStreamlinedData = GALVALOR.T_D5BEB1FC;
+global using SerializedFile = T_E1035FC4;
+
+// Boundary analytics the checkpoints log.
+global using TransporterPanel = T_AnalyticsManager;

@@ -1107,7 +1107,7 @@ public class GameStateModel : XDocumentNode {
 			onBeforeCommit();
 		}
 		SetCurrentCheckpoint(midLevelCheckpoint);
-		int checkpointNumber = ALRALIA.CheckpointData.GetCheckpointNumber(checkpointName);
+		int checkpointNumber = ALRALIA.T_DEAA561E.GetCheckpointNumber(checkpointName);
 		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, GameManager.Instance.m_gameDataManager.currentOutfitObject.nameKey);
 		m_timeSinceLastBoundary = 0f;
 		m_hintsSinceLastBoundary = 0;
@@ -1154,7 +1154,7 @@ public class GameStateModel : XDocumentNode {
 			checkpoints.Add(checkpoint);
 		}
 		SetCurrentCheckpoint(midLevelCheckpoint);
-		int checkpointNumber = ALRALIA.CheckpointData.GetCheckpointNumber(checkpointName);
+		int checkpointNumber = ALRALIA.T_DEAA561E.GetCheckpointNumber(checkpointName);
 		TransporterPanel.LogBoundary(checkpointNumber, (int)m_timeSinceLastBoundary, m_hintsSinceLastBoundary, m_npcsTalkedToSinceLastBoundary, m_graffitiSinceLastBoundary, m_backtalkSinceLastBoundary, GameManager.Instance.m_gameDataManager.currentOutfitObject.nameKey);
 		m_timeSinceLastBoundary = 0f;
 		m_hintsSinceLastBoundary = 0;
