@@ -104,3 +104,8 @@ global using SerializedFile = T_E1035FC4;
 
 // Boundary analytics the checkpoints log.
 global using TransporterPanel = T_AnalyticsManager;
+
+// Timeline markers of the story: the game-variable setter, a point marker on the timeline.
+global using T_7F7F4FD7 = CC_SetGameVariable;
+global using FlowControlNode = BRAROTOR.T_5CE5BCCD;
+global using AutoFade = CriAudioManager;

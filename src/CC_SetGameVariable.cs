@@ -45,7 +45,7 @@ public class CC_SetGameVariable : FlowControlNode
         else
         {
             // Reached only for a null or empty name; nothing is set in that case.
-            DebugLog.ErrorMsg("The game variable for " + this.nodeName + " is empty.");
+            CoreUtils.Logger.ErrorMsg("The game variable for " + this.nodeName + " is empty.");
         }
     }
 }
