@@ -18,10 +18,13 @@ global using T_47CEFDA = BRAROTOR.PropertyTagBAttribute;
 global using T_4AB6F8E1 = BRAROTOR.PropertyTagCAttribute;
 global using T_A83E49E2 = BRAROTOR.PropertyTagDAttribute;
 global using T_787983BB = BRAROTOR.PropertyGroupsAttribute;
+// The editor class an editor edits.
+global using T_135ABC48 = BRAROTOR.EditClassAttribute;
 
 // Keyframed properties.
 global using T_9A08F5D2 = BRAROTOR._157877B0D.KeyableProperty;
 global using T_F37E1BA3 = BRAROTOR._157877B0D.ValueBuilder;
+global using T_B624DE1 = BRAROTOR._157877B0D.KeyableFloatProperty;
 global using ProtoClassDesc = GALVALOR.T_80271CE0;
 global using ProtoSchema = GALVALOR.T_88C054AC;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using OnlineSuite;
 using ALRALIA;
 
 namespace ALRALIA

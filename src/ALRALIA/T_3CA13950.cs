@@ -10,7 +10,7 @@ namespace ALRALIA
 		/// Null whenever no voice is held; every path that frees the token must go through
 		/// FreeToken so this is reset.
 		/// </summary>
-		protected T_E8819104.T_41023B3E m_cue;            // cue id
+		protected T_E8819104.PlayBackToken m_cue;            // cue id
 		protected uint m_soundId;  // sound uid
 
 		[BRAROTOR.PropertyTagA] public T_8074424F voClip { get; set; }        // clip reference

@@ -19,5 +19,11 @@ namespace ALRALIA
 			}
 			return true;
 		}
+
+		/// <summary>The text is passed on at once, so the action is complete as soon as it is triggered.</summary>
+		public override bool IsComplete()
+		{
+			return true;
+		}
 	}
 }

@@ -7,5 +7,19 @@ namespace ALRALIA
 	{
 		public T_D6554573 conditional { get; set; }
 		public bool active { get; set; }
+
+		/// <summary>
+		/// The branch itself does nothing: LazyTraversal tests the conditional and walks the children
+		/// of the passing branch.
+		/// </summary>
+		public override bool Trigger()
+		{
+			return true;
+		}
+
+		public override bool IsComplete()
+		{
+			return true;
+		}
 	}
 }

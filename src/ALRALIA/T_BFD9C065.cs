@@ -1,9 +1,10 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 180 (PrototyperData.ContactEntryObject in the data description), with the members its generated fill routine T_E1035FC4._121A37562 sets.
+	/// Data object of PBL class id 180 (PrototyperData.ContactEntryObject in the data description), with the members its generated fill routine T_E1035FC4._121A37562 sets; a journal entry
+	/// (T_BA92A050), as its callers read ShouldShow and Seen on it.
 	/// </summary>
-	public class T_BFD9C065 : ALRALIA.T_311FD922
+	public class T_BFD9C065 : ALRALIA.T_BA92A050
 	{
 		public string contact { get; set; }
 		public string dreamScene { get; set; }

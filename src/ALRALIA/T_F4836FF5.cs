@@ -5,7 +5,7 @@ namespace ALRALIA
 {
     public abstract class T_F4836FF5 : T_7EEB648C
     {
-        public T_E8819104.T_41023B3E m_token = null;
+        public T_E8819104.PlayBackToken m_token = null;
         public uint m_tokenID;
         public const long c_TIME_OFFSET_MAX = 80;
         public const float c_FADE_OFFSET_FAILURE = 0.1f;    // offset failure time for cross fading

@@ -1,10 +1,6 @@
 namespace TVR
 {
- using _15B28128A.I_C8EDD5C9;
-
  using BRAROTOR; using BRAROTOR._157877B0D;
-
- using _15B28128A.D_A058A0AE; using _15B28128A.D_A058A0AE._261824004;
 
  using UnityEngine;
 
@@ -60,7 +56,7 @@ namespace TVR
    }
   }
 
-  protected override void UpdateTime(TimelineInfo _TimelineInfo)
+  protected override void UpdateTime(T_156BDACC.TimelineInfo _TimelineInfo)
   {
    base.UpdateTime(_TimelineInfo);
    

@@ -1,7 +1,7 @@
 // Stand-in for Unity's Light: a plain state holder (intensity, colour, culling mask); nothing is lit.
 namespace UnityEngine
 {
-    public class Light : Behaviour
+    public partial class Light : Behaviour
     {
         public float intensity { get; set; } = 1f;
         public Color color { get; set; } = Color.white;

@@ -5,5 +5,14 @@ namespace ALRALIA._14FDF87F1
 	/// </summary>
 	public class T_292E8302 : BRAROTOR._165972D5F.T_F21F6473
 	{
+		/// <summary>Nothing holds the graph here: the node is left at once, by its connections.</summary>
+		public override bool ShouldExit()
+		{
+			return true;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -7,5 +7,18 @@ namespace ALRALIA._14FDF87F1
 	{
 		public string NextLevelKey { get; set; }
 		public bool EndOfEpisode { get; set; }
+
+		/// <summary>
+		/// False: the end node has no exits; the graph stays on it and the level or episode ends from
+		/// NextLevelKey and EndOfEpisode.
+		/// </summary>
+		public override bool ShouldExit()
+		{
+			return false;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

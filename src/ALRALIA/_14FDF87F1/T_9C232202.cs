@@ -6,5 +6,15 @@ namespace ALRALIA._14FDF87F1
 	public class T_9C232202 : BRAROTOR._165972D5F.T_F21F6473
 	{
 		public bool enterScene { get; set; }
+
+		/// <summary>Nothing holds the graph here: the node is left at once, by its connections.</summary>
+		public override bool ShouldExit()
+		{
+			return true;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -5,5 +5,23 @@ namespace ALRALIA._14FDF87F1
 	/// </summary>
 	public class T_F45060BF : BRAROTOR._165972D5F.T_F21F6473
 	{
+		/// <summary>The sequence the node plays: its mode object.</summary>
+		public ALRALIA.T_58A5E6E2 sequence
+		{
+			get { return modeObject as ALRALIA.T_58A5E6E2; }
+		}
+
+		/// <summary>
+		/// False: the node is left by the sequence's end markers (T_58D8C982, T_75B4074B), which exit
+		/// the current graph node when the timeline reaches them.
+		/// </summary>
+		public override bool ShouldExit()
+		{
+			return false;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -23,5 +23,15 @@ namespace _1C948E24B._14FDF87F1
 		public _1C948E24B._14FDF87F1.T_20C23D DLCDialogChoice01 { get; set; }
 		public _1C948E24B._14FDF87F1.T_20C23D DLCDialogChoice02 { get; set; }
 		public _1C948E24B._14FDF87F1.T_20C23D DLCDialogChoice03 { get; set; }
+
+		/// <summary>No code plays this node's sequences: it is left at once, by its connections.</summary>
+		public override bool ShouldExit()
+		{
+			return true;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -6,5 +6,17 @@ namespace _1C948E24B._14FDF87F1
 	public class T_4A9FCA5A : BRAROTOR._165972D5F.T_F21F6473
 	{
 		public _1C948E24B.T_C86EEDC7 backtalk { get; set; }
+		/// <summary>Whether the backtalk that led here was won (set by the backtalk manager).</summary>
+		public bool m_succeeded;
+
+		/// <summary>The end of a backtalk holds nothing: the node is left at once, by its connections.</summary>
+		public override bool ShouldExit()
+		{
+			return true;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -7,5 +7,15 @@ namespace _1C948E24B._14FDF87F1
 	{
 		public string videoFile { get; set; }
 		public bool canSkip { get; set; }
+
+		/// <summary>No code plays the video from the node: it is left at once, by its connections.</summary>
+		public override bool ShouldExit()
+		{
+			return true;
+		}
+
+		protected override void _191A4D8E6()
+		{
+		}
 	}
 }

@@ -1,0 +1,28 @@
+namespace ALRALIA
+{
+	/// <summary>
+	/// Editor of a scene object (T_4B84CB26): keeps the bound scene object for the handles that move
+	/// it; the editors of the object kinds bind the translate handle to their own members.
+	/// </summary>
+	public class T_D5646611 : T_FF17406A
+	{
+		private BRAROTOR.T_4B84CB26 m_boundSceneObject;
+
+		/// <summary>The bound object as a scene object; null when another kind of object is bound.</summary>
+		public BRAROTOR.T_4B84CB26 boundSceneObject
+		{
+			get { return m_boundSceneObject; }
+		}
+
+		public override void BoundData(BRAROTOR.EditableDataObject boundObject)
+		{
+			base.BoundData(boundObject);
+			m_boundSceneObject = boundObject as BRAROTOR.T_4B84CB26;
+		}
+
+		/// <summary>Binds the translate handle to a member of the object; the base binds nothing.</summary>
+		public virtual void BindTranslateManipulator(T_145450CB manipulator, int index)
+		{
+		}
+	}
+}
