@@ -23,14 +23,14 @@ namespace ALRALIA
 			// Don't checkpoint if there already is one for the current game state
 			if (T_A6E913D1.Instance.m_gameStateManager.CurrentModelHasCheckpoint(identifier) == true)
 			{
-				GALROLIA3.T_EF48DC26.Msg(string.Format("CheckpointMarker: Current game state already has checkpoint data matching the identifier {0}, this data is not being overwritten", identifier));
+				CoreUtils.Logger.Msg(string.Format("CheckpointMarker: Current game state already has checkpoint data matching the identifier {0}, this data is not being overwritten", identifier));
 				return;
 			}
 
 			// An empty identifier or collectable mode skips the checkpoint.
 			if (string.IsNullOrEmpty(identifier) == false && T_A6E913D1.Instance.m_gameModeManager.collectableMode == false)
 			{
-				GALROLIA3.T_EF48DC26.Msg("Checkpointing Game: " + identifier);
+				CoreUtils.Logger.Msg("Checkpointing Game: " + identifier);
                 // Stores the current graph node's id with the checkpoint.
                 T_A6E913D1.Instance.m_gameStateManager.CheckpointCurrentModel(identifier, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode.uniqueId, evaluateForNextNode);
 			}

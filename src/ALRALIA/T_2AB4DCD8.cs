@@ -28,7 +28,7 @@ namespace ALRALIA
             }
             else if (!m_isDataProject)
             {
-                GALROLIA3.T_EF48DC26.ErrorMsg("ProjectDirectory Not set in " + nodeName);
+                CoreUtils.Logger.ErrorMsg("ProjectDirectory Not set in " + nodeName);
             }
         }
         public override void Unload()

@@ -111,7 +111,7 @@ namespace ALRALIA
 			// voice per node is ever held.
 			if (m_cue != null && m_cue.GetVoice(m_soundId) != null)
 			{
-				GALROLIA3.T_EF48DC26.WarningMsg("Error in AudioObject.Trigger - audio object is already playing.");
+				CoreUtils.Logger.WarningMsg("Error in AudioObject.Trigger - audio object is already playing.");
                 T_E8819104.FreeToken(ref m_cue, m_soundId);
 			}
 
@@ -133,7 +133,7 @@ namespace ALRALIA
 
 				if (String.IsNullOrEmpty(param.ClipName))
 				{
-					GALROLIA3.T_EF48DC26.ErrorMsg("Error in AudioObject.PlayAudio - Audio clip was null.");
+					CoreUtils.Logger.ErrorMsg("Error in AudioObject.PlayAudio - Audio clip was null.");
 					return false;
 				}
 

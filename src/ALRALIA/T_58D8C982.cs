@@ -21,7 +21,7 @@ namespace ALRALIA
 
 		public override void Started()
 		{
-			GALROLIA3.T_EF48DC26.Msg("Reached Sequence End Marker");
+			CoreUtils.Logger.Msg("Reached Sequence End Marker");
 			
 			var sequence = mode as T_58A5E6E2;
 			if (sequence != null && sequence.isContinuous == true)

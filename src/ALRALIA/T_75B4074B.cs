@@ -19,7 +19,7 @@ namespace ALRALIA
 
 		public override void Started()
 		{
-			GALROLIA3.T_EF48DC26.Msg("Reached Sequence Continuous End Marker");
+			CoreUtils.Logger.Msg("Reached Sequence Continuous End Marker");
 
 			// Only the main timeline moves the graph on. The full evaluate is always forced, even
 			// when nothing else happens.
@@ -85,7 +85,7 @@ namespace ALRALIA
 				}
 				else
 				{
-					GALROLIA3.T_EF48DC26.ErrorMsg("Continuous Out Point Detected when no following dialog graph object was detected!");
+					CoreUtils.Logger.ErrorMsg("Continuous Out Point Detected when no following dialog graph object was detected!");
 				}
 
 				return true;

@@ -141,6 +141,25 @@ namespace ALRALIA
 
 		public float m_origAnimSpeed;
 
+		// IAnimationEvent in the event's own terms: its clip name, start, track and duration; Update
+		// takes the timeline time and tells whether it falls inside the event, IsFinished whether the
+		// last time given is past the event's end.
+		private float m_animationTime;
+
+		string IAnimationEvent.GetName() { return _18800C9AE(); }
+		float IAnimationEvent.GetTime() { return startTime; }
+		int IAnimationEvent.GetLayer() { return _1465FB6CC(); }
+		bool IAnimationEvent.IsLooping() { return animation != null && animation.clip != null && duration > animation.clip.length; }
+		float IAnimationEvent.GetDuration() { return duration; }
+
+		bool IAnimationEvent.Update(float time)
+		{
+			m_animationTime = time;
+			return time >= startTime && time <= endTime;
+		}
+
+		bool IAnimationEvent.IsFinished() { return m_animationTime > endTime; }
+
 		public int NumFrames { get; set; }
 
 		/// <summary>
