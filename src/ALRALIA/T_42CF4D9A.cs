@@ -32,7 +32,7 @@ namespace ALRALIA
             {
                 // Pushes the value to the gizmo only when it is idle, so the gizmo is not moved
                 // back while it is being dragged.
-                if ( isSelected && offsetGizmo && T_EBF865AC.s_instance.m_translateManipulator.m_dragMode == T_145450CB.DragMode.kNone && m_offset != value )
+                if ( isSelected && offsetGizmo && T_EBF865AC.s_instance.m_translateManipulator.m_dragMode == T_145450CB.DragMode.kIdle && m_offset != value )
                 {
                     T_EBF865AC.s_instance.m_translateManipulator.UpdatePositionFromTimelineEvent( value );
                 }
@@ -55,7 +55,7 @@ namespace ALRALIA
             {
                 // Skipped when the body gizmo is active, so the two offsets never fight over one
                 // manipulator.
-                if ( isSelected && eyeOffsetGizmo && T_EBF865AC.s_instance.m_translateManipulator.m_dragMode == T_145450CB.DragMode.kNone && m_eyesOffset != value && !offsetGizmo )
+                if ( isSelected && eyeOffsetGizmo && T_EBF865AC.s_instance.m_translateManipulator.m_dragMode == T_145450CB.DragMode.kIdle && m_eyesOffset != value && !offsetGizmo )
                 {
                     T_EBF865AC.s_instance.m_translateManipulator.UpdatePositionFromTimelineEvent( value );
                 }

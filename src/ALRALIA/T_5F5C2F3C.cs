@@ -24,7 +24,7 @@ namespace ALRALIA
         public override void UnloadEarly()
         {
             base.UnloadEarly();
-            _1194438B3 = true;
+            IsUnloading = true;
             if ( m_animState != null )
             {
                 m_animState.weight = 0.0f;
@@ -72,7 +72,7 @@ namespace ALRALIA
                 lastPointPosWorld = pointPosition;
             }
 
-            float animLen = _1C65B0C44( T_90901777.Axis.AXIS_Z );
+            float animLen = GetRootMotionAmount( T_90901777.Axis.AXIS_Z );
             // A zero animation distance leaves the previous scale in place and skips caching.
             if ( animLen == 0.0f )
             {

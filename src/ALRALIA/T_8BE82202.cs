@@ -115,7 +115,7 @@ namespace ALRALIA
 
             if(m_bakedAnimDataProvider != null)
             {
-                m_bakedAnimDataProvider._11A223D47();
+                m_bakedAnimDataProvider.Clear();
             }
 		}
 
