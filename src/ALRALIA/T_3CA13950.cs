@@ -10,7 +10,7 @@ namespace ALRALIA
 		/// Null whenever no voice is held; every path that frees the token must go through
 		/// FreeToken so this is reset.
 		/// </summary>
-		protected T_E8819104.T_41023B3E m_cue;            // cue id
+		protected T_E8819104.PlayBackToken m_cue;            // cue id
 		protected uint m_soundId;  // sound uid
 
 		[BRAROTOR.PropertyTagA] public T_8074424F voClip { get; set; }        // clip reference
@@ -111,7 +111,7 @@ namespace ALRALIA
 			// voice per node is ever held.
 			if (m_cue != null && m_cue.GetVoice(m_soundId) != null)
 			{
-				GALROLIA3.T_EF48DC26.WarningMsg("Error in AudioObject.Trigger - audio object is already playing.");
+				CoreUtils.Logger.WarningMsg("Error in AudioObject.Trigger - audio object is already playing.");
                 T_E8819104.FreeToken(ref m_cue, m_soundId);
 			}
 
@@ -133,7 +133,7 @@ namespace ALRALIA
 
 				if (String.IsNullOrEmpty(param.ClipName))
 				{
-					GALROLIA3.T_EF48DC26.ErrorMsg("Error in AudioObject.PlayAudio - Audio clip was null.");
+					CoreUtils.Logger.ErrorMsg("Error in AudioObject.PlayAudio - Audio clip was null.");
 					return false;
 				}
 
