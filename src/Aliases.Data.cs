@@ -27,3 +27,16 @@ global using ProtoSchema = GALVALOR.T_88C054AC;
 
 
 global using T_AC451CA3 = CurveSystem.SplineCurve;
+
+// Asset loading.
+global using T_299FBC5D = LoadedAsset;
+global using T_317B260D = AssetManager;
+
+// The timelines: the manager and the names it calls the timeline, its scene objects and sequences by.
+global using T_14474339 = TimelineManager;
+global using Timeline = T_156BDACC;
+global using SceneObject = BRAROTOR.T_4B84CB26;
+global using Sequence = ALRALIA.T_58A5E6E2;
+global using Project = ALRALIA.T_8BE82202;
+global using DebugLog = CoreUtils.Logger;
+global using ProfileUtil = T_7BE56BD9;

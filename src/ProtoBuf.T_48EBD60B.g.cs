@@ -4,7 +4,6 @@ using System;
 using ProtoSerializer = T_E1035FC4;
 using ProtoBuffer = GALVALOR.T_D5BEB1FC;
 using Log = CoreUtils.Logger;
-using SceneObject = BRAROTOR.T_4B84CB26;
 using TimelineDurationEvent = BRAROTOR.T_7EEB648C;
 using CameraInstance = ALRALIA.T_35BF8C49;
 using CameraTransitionEvent = ALRALIA.T_54CA09FB;

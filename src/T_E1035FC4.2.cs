@@ -38,7 +38,7 @@ public partial class T_E1035FC4
 						// skipped, which keeps the stream aligned for the caller.
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class UnityEngine.Vector3 has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class UnityEngine.Vector3 has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return result;
@@ -85,7 +85,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class UnityEngine.Quaternion has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class UnityEngine.Quaternion has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return result;
@@ -127,7 +127,7 @@ public partial class T_E1035FC4
 						// with a warning, instead of losing the remaining data.
 						if (parentId != 0x11U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -174,7 +174,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.BezierPath has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.BezierPath has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -216,7 +216,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.BezierSegInfo has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.BezierSegInfo has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -249,7 +249,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x15U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.BezierPath has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.BezierPath has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -291,7 +291,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x10U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -334,7 +334,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.EditableDataObjectAsset has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.EditableDataObjectAsset has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -366,7 +366,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -399,7 +399,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x11U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -433,7 +433,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -466,7 +466,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x10U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -520,7 +520,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -560,7 +560,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -608,7 +608,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -644,7 +644,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -677,7 +677,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -716,7 +716,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -752,7 +752,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x10U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -772,7 +772,7 @@ public partial class T_E1035FC4
 	/// 0x2B before calling here. ownerEvent is a back-pointer to the event that holds this
 	/// property.
 	/// </summary>
-	private static void _1ED6B4101(BRAROTOR._157877B0D.T_9A08F5D2 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1ED6B4101(BRAROTOR._157877B0D.KeyableProperty obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -788,7 +788,7 @@ public partial class T_E1035FC4
 					obj.propIndex = pr.ReadInt32(wireType);
 					break;
 				case 3:
-					obj.ownerEvent = pr.ReadPointer(typeof(BRAROTOR._157877B0D.T_9A08F5D2), "ownerEvent", obj, -1, -1) as BRAROTOR.T_7EEB648C;
+					obj.ownerEvent = pr.ReadPointer(typeof(BRAROTOR._157877B0D.KeyableProperty), "ownerEvent", obj, -1, -1) as BRAROTOR.T_7EEB648C;
 					break;
 				case 0:
 					{
@@ -796,7 +796,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -849,7 +849,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -906,7 +906,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2CU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -943,7 +943,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -986,7 +986,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1035,7 +1035,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.AnimCurveData has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.AnimCurveData has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -1079,7 +1079,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class UnityEngine.Vector4 has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class UnityEngine.Vector4 has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return result;
@@ -1112,7 +1112,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1145,7 +1145,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1178,7 +1178,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1211,7 +1211,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1257,7 +1257,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else

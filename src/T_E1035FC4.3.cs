@@ -31,7 +31,7 @@ public partial class T_E1035FC4 {
                 // parent, the fallback reads the remaining properties generically so the stream
                 // stays aligned, and the warning is logged.
                 if (field != 43u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.Keyframe.KeyedProperty has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1ED6B4101(obj, pr);
@@ -65,7 +65,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 45u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _1A29051CC(obj, pr);
@@ -89,7 +89,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 57u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _13FCDCC70(obj, pr);
@@ -112,7 +112,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 44u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _1BB812694(obj, pr);
@@ -136,7 +136,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 45u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _1A29051CC(obj, pr);
@@ -177,7 +177,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 0u) {
-                    GALROLIA3.T_EF48DC26.Msg("Warning, class UnityEngine.Color32 has no defined parent, this code should be unreachable");
+                    T_EF48DC26.Msg("Warning, class UnityEngine.Color32 has no defined parent, this code should be unreachable");
                     pr.SkipClass();
                 }
                 return obj;
@@ -205,7 +205,7 @@ public partial class T_E1035FC4 {
                 // Parent id 5 is shared by several readers in this file. All of them finish in
                 // _163A7C700.
                 if (field != 5u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _163A7C700(obj, pr);
@@ -233,7 +233,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 4u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1FFF8B5DC(obj, pr);
@@ -274,7 +274,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 16u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _15FAEF20C(obj, pr);
@@ -315,7 +315,7 @@ public partial class T_E1035FC4 {
                 // skipped, so the stream stays aligned even though the object may be partly
                 // filled.
                 if (field != 0u) {
-                    GALROLIA3.T_EF48DC26.Msg("Warning, class EngineData.RootMotionData has no defined parent, this code should be unreachable");
+                    T_EF48DC26.Msg("Warning, class EngineData.RootMotionData has no defined parent, this code should be unreachable");
                     pr.SkipClass();
                 }
                 return;
@@ -341,7 +341,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 5u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _163A7C700(obj, pr);
@@ -371,7 +371,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 4u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1FFF8B5DC(obj, pr);
@@ -402,7 +402,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 42u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1F087AD69(obj, pr);
@@ -434,7 +434,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 59u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1CD37550D(obj, pr);
@@ -461,7 +461,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 30u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _11D074555(obj, pr);
@@ -487,7 +487,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 5u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _163A7C700(obj, pr);
@@ -519,7 +519,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 34u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1F13AB6B0(obj, pr);
@@ -547,7 +547,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 84u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _19A4943F9(obj, pr);
@@ -567,7 +567,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 84u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _19A4943F9(obj, pr);
@@ -587,7 +587,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 84u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class PrototyperCommon.BehaviorEvent has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _19A4943F9(obj, pr);
@@ -626,7 +626,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 16u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _15FAEF20C(obj, pr);
@@ -662,7 +662,7 @@ public partial class T_E1035FC4 {
                 // The dialog clip chains to parent id 89, the audio clip reader, so the audio
                 // properties follow tag 0.
                 if (field != 89u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioClip has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioClip has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _111432D00(obj, pr);
@@ -691,7 +691,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 90u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.MonologueClip has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.MonologueClip has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _122959AE9(obj, pr);
@@ -720,7 +720,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 0u) {
-                    GALROLIA3.T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationTrack has no defined parent, this code should be unreachable");
+                    T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationTrack has no defined parent, this code should be unreachable");
                     pr.SkipClass();
                 }
                 return;
@@ -750,7 +750,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 0u) {
-                    GALROLIA3.T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationFrame has no defined parent, this code should be unreachable");
+                    T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationFrame has no defined parent, this code should be unreachable");
                     pr.SkipClass();
                 }
                 return;
@@ -778,7 +778,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 0u) {
-                    GALROLIA3.T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationFrameElement has no defined parent, this code should be unreachable");
+                    T_EF48DC26.Msg("Warning, class EngineData.DialogAnimationFrameElement has no defined parent, this code should be unreachable");
                     pr.SkipClass();
                 }
                 return;
@@ -801,7 +801,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 5u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _163A7C700(obj, pr);
@@ -828,7 +828,7 @@ public partial class T_E1035FC4 {
             }
             uint field = (uint)pr.ReadVarUInt();
             if (field != 5u) {
-                GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, field);
             } else {
                 _163A7C700(obj, pr);
@@ -853,7 +853,7 @@ public partial class T_E1035FC4 {
                 // 361 is the expected parent id. It is larger than the others but is compared in
                 // the same way.
                 if (field != 361u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _17E9D42F5(obj, pr);
@@ -878,7 +878,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 4u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1FFF8B5DC(obj, pr);
@@ -907,7 +907,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 4u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1FFF8B5DC(obj, pr);
@@ -940,7 +940,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 101u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class GameStateObjectModel has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class GameStateObjectModel has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1F0DA58FE(obj, pr);
@@ -971,7 +971,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 4u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1FFF8B5DC(obj, pr);
@@ -1002,7 +1002,7 @@ public partial class T_E1035FC4 {
                 uint field = (uint)pr.ReadVarUInt();
                 // 103 is the parent id also used by _16E82EC71, so both chain to _1CE137281.
                 if (field != 103u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1CE137281(obj, pr);
@@ -1027,7 +1027,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 103u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _1CE137281(obj, pr);
@@ -1057,7 +1057,7 @@ public partial class T_E1035FC4 {
             case 0:
                 uint field = (uint)pr.ReadVarUInt();
                 if (field != 105u) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryAssetObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class StoryAssetObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, field);
                 } else {
                     _16E82EC71(obj, pr);

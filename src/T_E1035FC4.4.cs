@@ -68,7 +68,7 @@ while(true) {
             _1CE137281(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -108,7 +108,7 @@ while(true) {
             _1F0DA58FE(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class GameStateObjectModel has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class GameStateObjectModel has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -135,7 +135,7 @@ while(true) {
             _1CE137281(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -171,7 +171,7 @@ while(true) {
             _1FFF8B5DC(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -207,7 +207,7 @@ while(true) {
             _114ADF4B3(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -243,7 +243,7 @@ while(true) {
             _114ADF4B3(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -277,7 +277,7 @@ while(true) {
             _114ADF4B3(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -305,7 +305,7 @@ while(true) {
                 _1DE738560(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class STEvaluateCommand has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -343,7 +343,7 @@ while(true) {
             _1E4A9467B(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -382,7 +382,7 @@ while(true) {
             _1CE137281(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class StoryDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -407,7 +407,7 @@ while(true) {
                 _16E82EC71(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class StoryAssetObject has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -441,7 +441,7 @@ while(true) {
             _1FFF8B5DC(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -470,7 +470,7 @@ while(true) {
             _1E4A9467B(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -505,7 +505,7 @@ while(true) {
             _1E4A9467B(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -531,7 +531,7 @@ while(true) {
             _114ADF4B3(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -564,7 +564,7 @@ while(true) {
             _1E4A9467B(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -589,7 +589,7 @@ while(true) {
                 _1D6EC4192(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.Graph.EditableDataGraph has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -618,7 +618,7 @@ while(true) {
                 _1A9F9ACBA(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -643,7 +643,7 @@ while(true) {
                 _1A9F9ACBA(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -668,7 +668,7 @@ while(true) {
                 _1A9F9ACBA(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -693,7 +693,7 @@ while(true) {
                 _1A9F9ACBA(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -722,7 +722,7 @@ while(true) {
             _1A9F9ACBA(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -752,7 +752,7 @@ while(true) {
             _1A9F9ACBA(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -777,7 +777,7 @@ while(true) {
                 _1F087AD69(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -805,7 +805,7 @@ while(true) {
                 _12539D8CE(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class EngineData.SceneData has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -838,7 +838,7 @@ while(true) {
             _1F13AB6B0(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -863,7 +863,7 @@ while(true) {
                 _1F13AB6B0(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -888,7 +888,7 @@ while(true) {
                 _1F13AB6B0(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -917,7 +917,7 @@ while(true) {
             _163A7C700(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -947,7 +947,7 @@ while(true) {
             _1FFF8B5DC(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }
@@ -969,7 +969,7 @@ while(true) {
                 _1F13AB6B0(obj, pr);
                 break;
             default:
-                GALROLIA3.T_EF48DC26.WarningMsg(
+                T_EF48DC26.WarningMsg(
                     "Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
                 ReadPropertiesFallback(pr, obj, _prKnownType);
                 break;
@@ -1116,7 +1116,7 @@ while(true) {
             _1BBD66466(obj, pr);
             break;
           default:
-            GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+            T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
             ReadPropertiesFallback(pr, obj, _prKnownType);
             break;
           }

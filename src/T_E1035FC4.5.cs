@@ -1,5 +1,4 @@
 using UnityEngine;
-using binn;
 
 public partial class T_E1035FC4
 {
@@ -41,7 +40,7 @@ public partial class T_E1035FC4
                 if (clsid != 45)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     // Returning right after the fallback matters: the fallback has consumed the
                     // remainder of this object, so the loop must not read another header.
@@ -101,7 +100,7 @@ public partial class T_E1035FC4
                 if (clsid != 45)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -153,7 +152,7 @@ public partial class T_E1035FC4
                 if (clsid != 45)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -213,7 +212,7 @@ public partial class T_E1035FC4
                 if (clsid != 17)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -246,7 +245,7 @@ public partial class T_E1035FC4
                 if (clsid != 17)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -288,7 +287,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -333,7 +332,7 @@ public partial class T_E1035FC4
                 if (clsid != 144)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.ActiveCameraMarker has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.ActiveCameraMarker has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -378,7 +377,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -416,7 +415,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -451,7 +450,7 @@ public partial class T_E1035FC4
                 if (clsid != 45)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -484,7 +483,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -514,7 +513,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -544,7 +543,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -574,7 +573,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -636,7 +635,7 @@ public partial class T_E1035FC4
                 if (clsid != 17)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -675,7 +674,7 @@ public partial class T_E1035FC4
                 if (clsid != 361)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -751,7 +750,7 @@ public partial class T_E1035FC4
                 if (clsid != 17)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -788,7 +787,7 @@ public partial class T_E1035FC4
                 if (clsid != 59)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -821,7 +820,7 @@ public partial class T_E1035FC4
                 if (clsid != 361)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -858,7 +857,7 @@ public partial class T_E1035FC4
                 if (clsid != 98)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -891,7 +890,7 @@ public partial class T_E1035FC4
                 if (clsid != 158)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -928,7 +927,7 @@ public partial class T_E1035FC4
                 if (clsid != 361)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -960,7 +959,7 @@ public partial class T_E1035FC4
                 if (clsid != 161)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1001,7 +1000,7 @@ public partial class T_E1035FC4
                 if (clsid != 161)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.AudioObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1058,7 +1057,7 @@ public partial class T_E1035FC4
                 if (clsid != 5)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1096,7 +1095,7 @@ public partial class T_E1035FC4
                 if (clsid != 361)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1138,7 +1137,7 @@ public partial class T_E1035FC4
                 if (clsid != 30)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1171,7 +1170,7 @@ public partial class T_E1035FC4
                 if (clsid != 361)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }
@@ -1261,7 +1260,7 @@ public partial class T_E1035FC4
                 if (clsid != 30)
                 {
                     // data has a different class than the current one
-                    GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                    T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                     T_E1035FC4.ReadPropertiesFallback(pr, obj, clsid);
                     return;
                 }

@@ -25,14 +25,14 @@ public partial class T_E1035FC4
 			return list;
 		}
 
-		private static List<BRAROTOR._157877B0D.T_9A08F5D2> _12945AA16(T_D5BEB1FC pr)
+		private static List<BRAROTOR._157877B0D.KeyableProperty> _12945AA16(T_D5BEB1FC pr)
 		{
 			int num = pr.ReadSize();
 			int capacity = (int)pr.ReadVarInt();
-			List<BRAROTOR._157877B0D.T_9A08F5D2> list = new List<BRAROTOR._157877B0D.T_9A08F5D2>();
+			List<BRAROTOR._157877B0D.KeyableProperty> list = new List<BRAROTOR._157877B0D.KeyableProperty>();
 			for (int i = 0; i < capacity; i++)
 			{
-				BRAROTOR._157877B0D.T_9A08F5D2 item = ReadObject(pr, false, null) as BRAROTOR._157877B0D.T_9A08F5D2;
+				BRAROTOR._157877B0D.KeyableProperty item = ReadObject(pr, false, null) as BRAROTOR._157877B0D.KeyableProperty;
 				list.Add(item);
 			}
 			return list;
@@ -357,7 +357,7 @@ public partial class T_E1035FC4
 					// The key's object is not registered yet, so the entry is queued instead of
 					// added; the fixup keeps the key id, this dictionary and the already-read
 					// value list so the pair can be inserted once the object exists.
-					BRAROTOR.DataObjectRegistry.T_475238DB fixup = new BRAROTOR.DataObjectRegistry.T_475238DB();
+					T_475238DB fixup = new T_475238DB();
 					// A null id is stored as an empty string so the fixup always carries a
 					// non-null id.
 					fixup.m_objectId = text ?? string.Empty;

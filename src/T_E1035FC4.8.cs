@@ -30,7 +30,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class UnityEngine.Vector2 has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class UnityEngine.Vector2 has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return result;
@@ -65,7 +65,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.EditableDataObject has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.EditableDataObject has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -100,7 +100,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -136,7 +136,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -193,7 +193,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x10U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -235,7 +235,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -277,7 +277,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x9EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -313,7 +313,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xA2U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.VOObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.VOObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -346,7 +346,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x9EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -418,7 +418,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x1EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -457,7 +457,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x9EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -493,7 +493,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x1EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -532,7 +532,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x11U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -565,7 +565,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x11U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -604,7 +604,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x11U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -646,7 +646,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x9EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -685,7 +685,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x169U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -724,7 +724,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x169U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -778,7 +778,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -811,7 +811,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2AU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -868,7 +868,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -913,7 +913,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xB9U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -973,7 +973,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1048,7 +1048,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1090,7 +1090,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x39U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1132,7 +1132,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1168,7 +1168,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1213,7 +1213,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1270,7 +1270,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xB9U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1309,7 +1309,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1345,7 +1345,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xBDU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1384,7 +1384,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1426,7 +1426,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xB9U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1486,7 +1486,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1528,7 +1528,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1579,7 +1579,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1618,7 +1618,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xBDU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1651,7 +1651,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x8AU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.CameraInstance has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.CameraInstance has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1687,7 +1687,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0xE7U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.Workspace.WorkspaceCamera has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.Workspace.WorkspaceCamera has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1741,7 +1741,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x1EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1777,7 +1777,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x25U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1813,7 +1813,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1846,7 +1846,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x25U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1891,7 +1891,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x7CU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GraphObjects.SequenceGraphObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GraphObjects.SequenceGraphObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -1978,7 +1978,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x25U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2011,7 +2011,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2044,7 +2044,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2077,7 +2077,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2113,7 +2113,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2146,7 +2146,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2185,7 +2185,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2242,7 +2242,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2287,7 +2287,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x0U)
 						{
-							GALROLIA3.T_EF48DC26.Msg("Warning, class DataEditor.KeyablePropertyValue has no defined parent, this code should be unreachable");
+							T_EF48DC26.Msg("Warning, class DataEditor.KeyablePropertyValue has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 						return;
@@ -2334,7 +2334,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2373,7 +2373,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2409,7 +2409,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x64U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2454,7 +2454,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2490,7 +2490,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x9EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2526,7 +2526,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2562,7 +2562,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2598,7 +2598,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x2DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2637,7 +2637,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2682,7 +2682,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2715,7 +2715,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x22U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2757,7 +2757,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2799,7 +2799,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2838,7 +2838,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2889,7 +2889,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2940,7 +2940,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -2979,7 +2979,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3012,7 +3012,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3069,7 +3069,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3111,7 +3111,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3144,7 +3144,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3177,7 +3177,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3210,7 +3210,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3249,7 +3249,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x25U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3309,7 +3309,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3348,7 +3348,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x4U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3402,7 +3402,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3465,7 +3465,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x3BU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3513,7 +3513,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3552,7 +3552,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x5U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3591,7 +3591,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x6EU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3624,7 +3624,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3663,7 +3663,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3708,7 +3708,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3741,7 +3741,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x62U)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else
@@ -3783,7 +3783,7 @@ public partial class T_E1035FC4
 						parentId = (uint)pr.ReadVarUInt();
 						if (parentId != 0x14DU)
 						{
-							GALROLIA3.T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+							T_EF48DC26.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(pr, obj, parentId);
 						}
 						else

@@ -945,7 +945,7 @@ public partial class T_E1035FC4
 		// An unknown id is not an error. A warning is logged, result stays null, and the record's
 		// bytes are skipped so later records stay aligned.
 		default:
-			GALROLIA3.T_EF48DC26.WarningMsg("Warning unknown class " + classId);
+			T_EF48DC26.WarningMsg("Warning unknown class " + classId);
 			// With a known length the whole record can be passed over by byte count. This covers
 			// sized records only; unsized ones reach here with size still 0.
 			if (size > 0)
@@ -1066,7 +1066,7 @@ public partial class T_E1035FC4
 			_1F087AD69(target as BRAROTOR.T_1C4E8E29, reader);
 			break;
 		case 43U:
-			_1ED6B4101(target as BRAROTOR._157877B0D.T_9A08F5D2, reader);
+			_1ED6B4101(target as BRAROTOR._157877B0D.KeyableProperty, reader);
 			break;
 		case 44U:
 			_1BB812694(target as BRAROTOR.TimelineEvent, reader);

@@ -42,12 +42,12 @@ namespace BRAROTOR
             var treedObject = dataObject as T_C03E2C0;
             if (dataObject.uniqueId == null) {
                 if (treedObject != null) {
-                    GALROLIA3.T_EF48DC26.ErrorMsg(
+                    T_EF48DC26.ErrorMsg(
                         "Error, object " + treedObject.FullPathName +
                         " has no uniqueid. This probably means that it's an editabledataobject on game side, but not on tool side");
                 }
                 else {
-                    GALROLIA3.T_EF48DC26.ErrorMsg("Error, object " + dataObject.nodeName +
+                    T_EF48DC26.ErrorMsg("Error, object " + dataObject.nodeName +
                                                    " has no uniqueid. This probably means that it's an editabledataobject on game side, but not on tool side");
                 }
             }
@@ -127,14 +127,14 @@ namespace BRAROTOR
         public static void PrintRegisteredObjects()
         {
             var objects = GetRegisteredObjectList();
-            GALROLIA3.T_EF48DC26.Msg("Objects still loaded: " + objects.Count);
+            T_EF48DC26.Msg("Objects still loaded: " + objects.Count);
             for (var i = 0; i < objects.Count; i++) {
-                GALROLIA3.T_EF48DC26.Msg(" - " + objects[i].nodeName + " " + objects[i].GetType().Name);
+                T_EF48DC26.Msg(" - " + objects[i].nodeName + " " + objects[i].GetType().Name);
                 if (objects[i].m_owningProject == null) {
-                    GALROLIA3.T_EF48DC26.Msg(" --- NO OWNING PROJECT");
+                    T_EF48DC26.Msg(" --- NO OWNING PROJECT");
                 }
                 else {
-                    GALROLIA3.T_EF48DC26.Msg(" --- " + objects[i].m_owningProject.nodeName);
+                    T_EF48DC26.Msg(" --- " + objects[i].m_owningProject.nodeName);
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace BRAROTOR
                         // Here the registered object is the key and m_linkedObject is the value. A
                         // duplicate key is logged, and the fixup is still removed.
                         if (dictionary.Contains(target)) {
-                            GALROLIA3.T_EF48DC26.ErrorMsg(
+                            T_EF48DC26.ErrorMsg(
                                 "Error during dictionary pointer fixup - the dictionary already contained an entry with this key: " +
                                 target.uniqueId + ".");
                         }
@@ -183,7 +183,7 @@ namespace BRAROTOR
                         s_pendingFixups.RemoveAt(index);
                     }
                     else {
-                        GALROLIA3.T_EF48DC26.ErrorMsg(
+                        T_EF48DC26.ErrorMsg(
                             "Error during dictionary pointer fixup - the fixup entry was missing data or the object pointed to could not be found.");
                     }
                 }
@@ -220,11 +220,11 @@ namespace BRAROTOR
                 var dataObject = fixup.m_objTofixup as T_78CE2E9C;
                 var treedObject = fixup.m_objTofixup as T_C03E2C0;
                 if (treedObject != null) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Failed to fixup " + treedObject.FullPathName + "." +
+                    T_EF48DC26.WarningMsg("Failed to fixup " + treedObject.FullPathName + "." +
                                                      fixup.m_pi.Name + "  " + fixup.m_objectId);
                 }
                 else if (dataObject != null) {
-                    GALROLIA3.T_EF48DC26.WarningMsg("Failed to fixup " + dataObject.nodeName + "." + fixup.m_pi.Name + "  " +
+                    T_EF48DC26.WarningMsg("Failed to fixup " + dataObject.nodeName + "." + fixup.m_pi.Name + "  " +
                                                      fixup.m_objectId);
                 }
             }

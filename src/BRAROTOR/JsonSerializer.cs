@@ -855,7 +855,7 @@ namespace BRAROTOR
 							}
 							else
 							{
-								var fixup = new T_FC8F80C9.T_475238DB();
+								var fixup = new T_475238DB();
 								fixup.m_objectId = uniqueId;
 								//Seeing some issues with null object ids - so convert them all to something readable - so we can see when they happen again?
 								if (fixup.m_objectId == null)
@@ -962,7 +962,7 @@ namespace BRAROTOR
 					}
 					else
                     {
-                        var fixup = new T_FC8F80C9.T_475238DB();
+                        var fixup = new T_475238DB();
                         fixup.m_objectId = key;
 						//Seeing some issues with null object ids - so convert them all to something readable - so we can see when they happen again?
 						if (fixup.m_objectId == null)
@@ -1066,7 +1066,7 @@ namespace BRAROTOR
                         T_78CE2E9C? id = T_FC8F80C9.GetRegisteredObject(objectId);
                         if (id == null)
                         {
-							var fixup = new T_FC8F80C9.T_475238DB();
+							var fixup = new T_475238DB();
                             fixup.m_objectId = objectId;
 							//Seeing some issues with null object ids - so convert them all to something readable - so we can see when they happen again?
 							if (fixup.m_objectId == null)

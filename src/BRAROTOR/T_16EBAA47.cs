@@ -32,7 +32,7 @@ namespace BRAROTOR
             {
                 SetupCamera();
                 if (m_cam == null)
-                    GALROLIA3.T_EF48DC26.ErrorMsg("ModeObjectInternalCamera.Enable(), Cannot setup camera, invalid or null values");
+                    T_EF48DC26.ErrorMsg("ModeObjectInternalCamera.Enable(), Cannot setup camera, invalid or null values");
             }
         }
 

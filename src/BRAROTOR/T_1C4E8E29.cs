@@ -3,7 +3,13 @@ namespace BRAROTOR
 	/// <summary>
 	/// The root of a project's data: the scenes, modes and objects it holds.
 	/// </summary>
-	public class T_1C4E8E29 : HierarchicalDataObject
+	public class T_1C4E8E29 : T_DF4651CC
 	{
+		/// <summary>
+		/// True for a project that holds only data (no scene), which counts as always enabled.
+		/// </summary>
+		public bool m_isDataProject;
+
+		public string localizationSheet { get; set; }
 	}
 }

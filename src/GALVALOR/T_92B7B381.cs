@@ -356,7 +356,7 @@ namespace GALVALOR
 					if( key != null ) {
 						dictionary.Add(key,value);
 					} else {
-						BRAROTOR.DataObjectRegistry.T_475238DB fixup = new BRAROTOR.DataObjectRegistry.T_475238DB();
+						T_475238DB fixup = new T_475238DB();
 						fixup.m_objectId = objectId;
 						if( fixup.m_objectId == null )
 							fixup.m_objectId = string.Empty;

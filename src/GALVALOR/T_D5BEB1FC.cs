@@ -158,7 +158,7 @@ namespace GALVALOR
                     pi = ownerType.GetProperty(NameScrambler.ScrambleGenericName(propertyName));
                 }
 
-                BRAROTOR.DataObjectRegistry.AddPendingFixup(new BRAROTOR.DataObjectRegistry.T_475238DB
+                BRAROTOR.DataObjectRegistry.AddPendingFixup(new T_475238DB
                 {
                     m_objectId = objectId, m_objTofixup = objToFixup, m_pi = pi,
                     m_rank1Index = rank1Index, m_rank2Index = rank2Index
@@ -178,7 +178,7 @@ namespace GALVALOR
             BRAROTOR.EditableDataObject obj = BRAROTOR.DataObjectRegistry.GetRegisteredObject(objectId);
             if (obj == null)
             {
-                BRAROTOR.DataObjectRegistry.AddPendingFixup(new BRAROTOR.DataObjectRegistry.T_475238DB
+                BRAROTOR.DataObjectRegistry.AddPendingFixup(new T_475238DB
                 {
                     m_objectId = objectId, m_objTofixup = objToFixup, m_pi = pi,
                     m_rank1Index = rank1Index, m_rank2Index = rank2Index

@@ -259,49 +259,49 @@ namespace BRAROTOR._157877B0D
 		/// </summary>
 		public virtual  float GetFloatFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetFloatFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetFloatFrame:Implement this for your type");
 			return (float)GetFrame(time, weight);
 		}
 		
 		public virtual  List<float> GetFloatListFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetFloatListFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetFloatListFrame:Implement this for your type");
 			return (List<float>)GetFrame(time, weight);
 		}
 		
 		public virtual  Vector3 GetVector3Frame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetVector3Frame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetVector3Frame:Implement this for your type");
 			return (Vector3)GetFrame(time, weight);
 		}
 		
 		public virtual  bool GetBoolFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetBoolFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetBoolFrame:Implement this for your type");
 			return (bool)GetFrame(time, weight);
 		}
 		
 		public virtual  Quaternion GetQuatFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetQuatFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetQuatFrame:Implement this for your type");
 			return (Quaternion)GetFrame(time, weight);
 		}
 		
 		public virtual  int GetIntFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetIntFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetIntFrame:Implement this for your type");
 			return (int)GetFrame(time, weight);
 		}
 		
 		public virtual  uint GetUIntFrame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetUIntFrame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetUIntFrame:Implement this for your type");
 			return (uint)GetFrame(time, weight);
 		}
 		
 		public virtual  Color32 GetColor32Frame(float time, float weight = 1)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("GetColor32Frame:Implement this for your type");
+			T_EF48DC26.ErrorMsg("GetColor32Frame:Implement this for your type");
 			return (Color32)GetFrame(time, weight);
 		}
 		

@@ -1,0 +1,6 @@
+/// <summary>
+/// One loaded asset: a data file or a bundle, with the object it holds.
+/// </summary>
+public class LoadedAsset
+{
+}
