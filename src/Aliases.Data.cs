@@ -31,6 +31,7 @@ global using T_AC451CA3 = CurveSystem.SplineCurve;
 // Asset loading.
 global using T_299FBC5D = LoadedAsset;
 global using T_317B260D = AssetManager;
+global using T_E714B491 = ProjectManager;
 
 // The timelines: the manager and the names it calls the timeline, its scene objects and sequences by.
 global using T_14474339 = TimelineManager;
@@ -40,3 +41,18 @@ global using Sequence = ALRALIA.T_58A5E6E2;
 global using Project = ALRALIA.T_8BE82202;
 global using DebugLog = CoreUtils.Logger;
 global using ProfileUtil = T_7BE56BD9;
+
+// Attributes the serializers read: the class-level list of properties the data no longer holds,
+// and the reference marker (the pointer tag).
+global using T_6225D840 = BRAROTOR.EditablePropertiesAttribute;
+global using T_C90879DC = BRAROTOR.PropertyTagAAttribute;
+global using T_D38262DD = GALVALOR.GameSidePrefixAttribute;
+global using T_8EA9939C = CurveSystem.PropertyBinding;
+global using T_6D00952B = BRAROTOR._157877B0D.FloatListValueBuilder;
+
+// Checks and float comparisons under the names the data classes use.
+global using DebugAssert = UnityEngine.Debug;
+global using T_59C4035B = UnityEngine.Debug;
+global using ErrorReporter = CoreUtils.Logger;
+global using MathUtils = CoreUtils.CompareFloatingPoint;
+global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;

@@ -1,6 +1,47 @@
+using UnityEngine;
+
 /// <summary>
-/// Loads assets by path from the game's data and hands them to a callback.
+/// Loads assets by path from the game's data (data/Resources, or a bundle folder under
+/// data/Bundles) and hands them to a callback. Everything is read at once, so the callback runs
+/// before LoadAsset returns.
 /// </summary>
 public class AssetManager
 {
+	public delegate bool LoadCallback(LoadedAsset asset, object userData);
+
+	static AssetManager s_singleton;
+
+	public static AssetManager Singleton
+	{
+		get
+		{
+			if (s_singleton == null)
+				s_singleton = new AssetManager();
+			return s_singleton;
+		}
+	}
+
+	/// <summary>
+	/// Loads the asset at the path and calls back with it (its m_asset null when nothing is there).
+	/// immediate: the caller needs it now (every load is immediate here). fromBundle: the path names
+	/// a bundle; its main asset is the one of the bundle's name. instantiate: a prefab is copied into
+	/// the scene as InstantiatedGO.
+	/// </summary>
+	public LoadedAsset LoadAsset(string path, LoadCallback callback, object userData, bool immediate, bool fromBundle, bool instantiate)
+	{
+		LoadedAsset asset = new LoadedAsset(path);
+		string resourcePath = path.TrimStart('/');
+		if (fromBundle)
+		{
+			asset.m_bundleName = System.IO.Path.GetFileName(resourcePath);
+			asset.m_assetBundle = AssetBundle.LoadFromFile(asset.m_bundleName);
+		}
+		asset.m_asset = asset.m_assetBundle != null ? asset.m_assetBundle.LoadAsset(asset.m_bundleName) : Resources.Load(resourcePath);
+		GameObject prefab = asset.m_asset as GameObject;
+		if (instantiate && prefab != null)
+			asset.InstantiatedGO = Object.Instantiate(prefab);
+		if (callback != null)
+			callback(asset, userData);
+		return asset;
+	}
 }

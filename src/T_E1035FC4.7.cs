@@ -318,15 +318,15 @@ public partial class T_E1035FC4
 		/// Each entry is a string key followed by one object value; a value of another type is
 		/// stored as null.
 		/// </summary>
-		private static Dictionary<string, BRAROTOR.T_8EA9939C> _1BEBB4CB7(T_D5BEB1FC pr)
+		private static Dictionary<string, CurveSystem.PropertyBinding> _1BEBB4CB7(T_D5BEB1FC pr)
 		{
 			int num = pr.ReadSize();
 			int capacity = (int)pr.ReadVarInt();
-			Dictionary<string, BRAROTOR.T_8EA9939C> dictionary = new Dictionary<string, BRAROTOR.T_8EA9939C>();
+			Dictionary<string, CurveSystem.PropertyBinding> dictionary = new Dictionary<string, CurveSystem.PropertyBinding>();
 			for (int i = 0; i < capacity; i++)
 			{
 				string key = pr.ReadString();
-				BRAROTOR.T_8EA9939C value = ReadObject(pr, false, null) as BRAROTOR.T_8EA9939C;
+				CurveSystem.PropertyBinding value = ReadObject(pr, false, null) as CurveSystem.PropertyBinding;
 				// Dictionary.Add throws on a duplicate key, so a repeated key in the stream aborts
 				// the load; a null key from ReadString would also throw here.
 				dictionary.Add(key, value);

@@ -2260,7 +2260,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 251 (DataEditor.Graph.Serialized.KeyablePropertyValue in the data description): 1 = className, 2 = propertyName, 3 = propertyType, 4 = propertyValue. It has no parent, so the chain stops here.
 	/// </summary>
-	private static void _1311449DC(BRAROTOR.T_8EA9939C obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1311449DC(CurveSystem.PropertyBinding obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

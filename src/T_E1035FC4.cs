@@ -788,8 +788,8 @@ public partial class T_E1035FC4
 			_1FE0B6F60(result as ALRALIA.T_10FFE2D1, reader);
 			break;
 		case 251u:
-			result = new BRAROTOR.T_8EA9939C();
-			_1311449DC(result as BRAROTOR.T_8EA9939C, reader);
+			result = new CurveSystem.PropertyBinding();
+			_1311449DC(result as CurveSystem.PropertyBinding, reader);
 			break;
 		case 252u:
 			result = new _1C948E24B._19184704F.T_D957619D();
@@ -1537,7 +1537,7 @@ public partial class T_E1035FC4
 			_1FE0B6F60(target as ALRALIA.T_10FFE2D1, reader);
 			break;
 		case 251U:
-			_1311449DC(target as BRAROTOR.T_8EA9939C, reader);
+			_1311449DC(target as CurveSystem.PropertyBinding, reader);
 			break;
 		case 252U:
 			_192719507(target as _1C948E24B._19184704F.T_D957619D, reader);

@@ -253,7 +253,7 @@ public class TimelineManager : UnityEngine.MonoBehaviour
 		{
 			for (int i = 0; i < s_registeredTimelines.Count; i++)
 			{
-				project.m_bakedAnimDataProvider.ApplyBakedAnimation(s_registeredTimelines[i].OwningSequence, s_registeredTimelines[i].CurrentTime);
+				project.m_bakedAnimDataProvider.Sample(s_registeredTimelines[i].OwningSequence, s_registeredTimelines[i].CurrentTime);
 			}
 			Sequence sequence;
 			float time;
@@ -271,7 +271,7 @@ public class TimelineManager : UnityEngine.MonoBehaviour
 			}
 			if (sequence != null)
 			{
-				project.m_bakedAnimDataProvider.ApplyBakedAnimation(sequence, time);
+				project.m_bakedAnimDataProvider.Sample(sequence, time);
 			}
 		}
 		ProfileUtil.EndProfile("Apply Animation Bake");

@@ -129,7 +129,7 @@ namespace BRAROTOR
 
 			//If it has the "buildUsingDataVersion" set up,
 			//remove properties in that Json data that arn't there anymore.
-			Attribute? oldDataAttr = T_919A0028.GetCustomAttribute(t, typeof(T_6225D840), true);
+			Attribute? oldDataAttr = T_919A0028.GetCustomAttribute(t, typeof(T_6225D840), true) as Attribute;
 			T_6225D840 ? oldDataVersion = oldDataAttr as T_6225D840;
 
 			//For a class instance

@@ -66,7 +66,7 @@ namespace BRAROTOR
             newPath.AddLastPoint(newPoint);
             newPath.CalculateSegInfo();
 
-            SetAttribute("bezier", newPath);
+            SetAttribute("bezier", newPath, -1);
         }
 
     }

@@ -41,7 +41,7 @@ namespace BRAROTOR
 		/// <summary>
 		/// Stored values of keyable properties, by property name.
 		/// </summary>
-		public Dictionary<string, T_8EA9939C> keyablePropertiesValues { get; set; }
+		public Dictionary<string, CurveSystem.PropertyBinding> keyablePropertiesValues { get; set; }
 
 		/// <summary>
 		/// The events played when a timeline carries no sequence of its own: this object's own events.

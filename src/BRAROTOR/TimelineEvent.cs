@@ -99,7 +99,7 @@ namespace BRAROTOR {
 
         public virtual void TimeChanged (T_156BDACC.TimelineInfo info) {
             // Disabled events skip both Started and UpdateTime.
-            if (_1194438B3 || !enabled) {
+            if (IsUnloading || !enabled) {
                 return;
             }
             ALRALIA.T_58A5E6E2 sequence = mode as ALRALIA.T_58A5E6E2;

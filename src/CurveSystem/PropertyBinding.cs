@@ -1,4 +1,5 @@
 using System;
+using BRAROTOR;
 using UnityEngine;
 
 namespace CurveSystem

@@ -392,9 +392,9 @@ namespace GALVALOR
                 }
 
                 // Fields marked with FilenameAttribute are stored as relative paths.
-                if (Utilities.ReflectionUtils.HasAttribute(property.m_accessor.m_mi, typeof(Utilities.FilenameAttribute)))
+                if (T_919A0028.HasAttribute(property.m_accessor.m_mi, typeof(T_47CEFDA)))
                 {
-                    value = Utilities.FileUtils.MakeRelativeFilename(value as string);
+                    value = T_637DB83B.MakeRelativeFilename(value as string);
                 }
                 WriteString(value, property, classDesc);
             }
@@ -507,7 +507,7 @@ namespace GALVALOR
 
                 // UniqueObject keys are stored as their uniqueId string, so readers must resolve
                 // the key back through its id.
-                Utilities.UniqueObject uniqueKey = key as Utilities.UniqueObject;
+                T_78CE2E9C uniqueKey = key as T_78CE2E9C;
                 if (uniqueKey != null)
                 {
                     WriteProperty(property, uniqueKey.uniqueId, typeof(string), classDesc, true, false, null);
