@@ -112,3 +112,31 @@ global using TransporterPanel = T_AnalyticsManager;
 global using T_7F7F4FD7 = CC_SetGameVariable;
 global using FlowControlNode = BRAROTOR.T_5CE5BCCD;
 global using AutoFade = CriAudioManager;
+
+// Asset loading.
+global using T_299FBC5D = LoadedAsset;
+global using T_317B260D = AssetManager;
+global using T_E714B491 = ProjectManager;
+
+// The timelines: the manager and the names it calls the timeline, its scene objects and sequences by.
+global using T_14474339 = TimelineManager;
+global using Timeline = T_156BDACC;
+global using SceneObject = BRAROTOR.T_4B84CB26;
+global using Sequence = ALRALIA.T_58A5E6E2;
+global using Project = ALRALIA.T_8BE82202;
+global using ProfileUtil = T_7BE56BD9;
+
+// Attributes the serializers read: the class-level list of properties the data no longer holds,
+// and the reference marker (the pointer tag).
+global using T_6225D840 = BRAROTOR.EditablePropertiesAttribute;
+global using T_C90879DC = BRAROTOR.PropertyTagAAttribute;
+global using T_D38262DD = GALVALOR.GameSidePrefixAttribute;
+global using T_8EA9939C = CurveSystem.PropertyBinding;
+global using T_6D00952B = BRAROTOR._157877B0D.FloatListValueBuilder;
+
+// Checks and float comparisons under the names the data classes use.
+global using DebugAssert = UnityEngine.Debug;
+global using T_59C4035B = UnityEngine.Debug;
+global using ErrorReporter = CoreUtils.Logger;
+global using MathUtils = CoreUtils.CompareFloatingPoint;
+global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;
