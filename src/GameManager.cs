@@ -6,7 +6,7 @@ using UnityEngine;
 /// sink, the mouse tracker, the game's strings, the audio manager and the sub-managers (input and its
 /// pads, rumble, the jukebox among them) that the rest of the game reaches through Instance.
 /// </summary>
-public class GameManager : MonoBehaviour
+public partial class GameManager : MonoBehaviour
 {
     public enum ePauseCause
     {
@@ -141,7 +141,27 @@ public class GameManager : MonoBehaviour
 
         gameObject.AddComponent<CriAudioManager>();
         m_zenJukebox = new MixtapePlayer();
+
+        CreateStateManagers();
+        CreateStoryManagers();
+        CreateToolManagers();
     }
+
+    /// <summary>
+    /// The game state, game data and save managers (src/GameManager.State.cs).
+    /// </summary>
+    partial void CreateStateManagers();
+
+    /// <summary>
+    /// The story graph, its dialog and backtalk managers, ambiences and the game's windows
+    /// (src/GameManager.Story.cs).
+    /// </summary>
+    partial void CreateStoryManagers();
+
+    /// <summary>
+    /// The level tool's cameras and manipulators (src/GameManager.Tools.cs).
+    /// </summary>
+    partial void CreateToolManagers();
 
     /// <summary>
     /// Pads plugged in or out are mapped again, the rumbles run on the game's time, and the jukebox
