@@ -140,3 +140,25 @@ global using T_59C4035B = UnityEngine.Debug;
 global using ErrorReporter = CoreUtils.Logger;
 global using MathUtils = CoreUtils.CompareFloatingPoint;
 global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;
+
+// The state and data managers under the names their callers use: the save manager, the player
+// preferences, the save backups, the data-object registry, the JSON serializer and the logger.
+global using T_5E38271D = SaveManager;
+global using SaveSlots = SaveManager;
+global using PlayerPreferencesManager = WelteVex;
+global using PlayerPrefsManager = WelteVex;
+global using SaveBackupWrapper = GameDataBackupManager;
+global using CallbackHandler = BRAROTOR.DataObjectRegistry;
+global using ReflectionFunctions = BRAROTOR.DataObjectRegistry;
+global using JsonTools = BRAROTOR.JsonSerializer;
+global using RageUndoCommand = BRAROTOR.JsonSerializer;
+global using DawnTools = GameDataManager;
+global using LogSystem = CoreUtils.Logger;
+global using DebugLogUtils = CoreUtils.Logger;
+global using AssetLoader = AssetManager;
+global using DataFile = LoadedAsset;
+global using CheckpointTracker = CheckpointEventLog;
+global using CheckpointManager = CheckpointEventLog;
+global using T_745393DF = UserManager;
+global using CurrentUserData = UserManager;
+global using PlatformUserManager = UserManager;

@@ -375,7 +375,7 @@ public class CFileWriter {
         
         byte[] data = ReadBytes(encryptedName);
         if(data == null || data.Length == 0) {
-            GameLog.Log("encrypted text is null/empty: " + encryptedName);
+            GameLog.Msg("encrypted text is null/empty: " + encryptedName);
             return string.Empty;
         }
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.IO;
-using Idol.Debugging;
 
 /// <summary>
 /// Finds add-on content in per-pack subfolders of the app's DLC folder and tracks it by manifest
@@ -9,7 +8,7 @@ using Idol.Debugging;
 /// </summary>
 public class SteamDLCManager : DLCManager
 {
-	public class SteamDLCPack : DLCManager.DLCPackage
+	public class SteamDLCPack : DLCManager.DLCPackageInfo
 	{
 		public string m_baseFolder = string.Empty;
 		public SteamDLCPack(UnityEngine.GameObject manifestObject, string manifestPath, Steamworks.AppId_t appID, string baseFolder)
@@ -55,10 +54,10 @@ public class SteamDLCManager : DLCManager
 	
 	public override bool ValidateRegisteredName(string name)
 	{
-		if(!VerifyObjectExists(ref name)) { return false; }
+		if(!TryNormalizeRegisteredName(ref name)) { return false; }
 		
 		string actualFileName = name;
-		SteamDLCPack dlcPackage = m_registeredPackages[name] as SteamDLCPack;
+		SteamDLCPack dlcPackage = m_registeredNames[name] as SteamDLCPack;
 		
 		if(dlcPackage != null)
 		{
@@ -86,7 +85,7 @@ public class SteamDLCManager : DLCManager
 		
 		GameLog.Msg("CheckForDLCChanges()");
 		
-		List<DLCManager.DLCPackage> newDLCInstalled = new List<DLCManager.DLCPackage>();
+		List<DLCManager.DLCPackageInfo> newDLCInstalled = new List<DLCManager.DLCPackageInfo>();
 		string dlcFolder = string.Empty;
 		
 		// Reads at most 256 characters of the install path.
@@ -119,7 +118,7 @@ public class SteamDLCManager : DLCManager
 								Steamworks.AppId_t steamAppID = manifest.GetSteamAppID();
 								string appKey = manifest.m_appID.ToString();
 								
-								if(!m_steamContentLocalInfo.ContainsKey(appKey))
+								if(!m_installedPackages.ContainsKey(appKey))
 								{
 									SteamDLCPack newDLC = new SteamDLCPack(
 										manifestObj,
@@ -129,8 +128,8 @@ public class SteamDLCManager : DLCManager
 										);
 									
 									//here are the events
-									newDLCInstalled.Add(newDLC as DLCManager.DLCPackage);
-									m_steamContentLocalInfo.Add(appKey, newDLC as DLCManager.DLCPackage);
+									newDLCInstalled.Add(newDLC as DLCManager.DLCPackageInfo);
+									m_installedPackages.Add(appKey, newDLC as DLCManager.DLCPackageInfo);
 								}
 								foundManifestIDs.Add(appKey);
 							}
@@ -147,7 +146,7 @@ public class SteamDLCManager : DLCManager
 			
 			List<string> toRemove = new List<string>();
 			
-			foreach(KeyValuePair<string, DLCManager.DLCPackage> dlc in m_steamContentLocalInfo)
+			foreach(KeyValuePair<string, DLCManager.DLCPackageInfo> dlc in m_installedPackages)
 			{
 				bool found = false;
 				foreach(string validDLC in foundManifestIDs)
@@ -170,13 +169,13 @@ public class SteamDLCManager : DLCManager
 			// enumerated.
 			for(int i = 0; i < toRemove.Count; i++)
 			{
-				UnregisterPackage(m_steamContentLocalInfo[toRemove[i]]);
-				m_steamContentLocalInfo.Remove(toRemove[i]);
+				UnregisterPackage(m_installedPackages[toRemove[i]]);
+				m_installedPackages.Remove(toRemove[i]);
 			}
 			
 			if(newDLCInstalled.Count > 0) 
 			{
-				RegisterPackages(newDLCInstalled);
+				InstallBundles(newDLCInstalled);
 			}
 		}
 		else { GameLog.ErrorMsg("GetAppInstallDir could not find folder for appID: " + Steamworks.SteamUtils.GetAppID()); }
@@ -220,7 +219,7 @@ public class SteamDLCManager : DLCManager
 			// Installed needs both Steam's install flag and a locally registered pack; anything
 			// else, including not yet scanned content, counts as Unpurchased.
 			if(Steamworks.SteamApps.BIsDlcInstalled(contentAppID) && 
-			   m_steamContentLocalInfo.ContainsKey(appIDString))
+			   m_installedPackages.ContainsKey(appIDString))
 			{
 				ret = DLCManager.ContentState.Installed;
 			}

@@ -84,12 +84,12 @@ public abstract class DLCManager
         name = NormalizeName(name);
         if (string.IsNullOrEmpty(name))
         {
-            GALROLIA3.T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info, name is null or empty.");
+            T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info, name is null or empty.");
             return false;
         }
         if (m_registeredNames.ContainsKey(name) == false)
         {
-            GALROLIA3.T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info for name " + name);
+            T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info for name " + name);
             return false;
         }
 
@@ -105,12 +105,12 @@ public abstract class DLCManager
         name = NormalizeName(name);
         if (string.IsNullOrEmpty(name))
         {
-            GALROLIA3.T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info, name is null or empty.");
+            T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info, name is null or empty.");
             return false;
         }
         if (m_registeredNames.ContainsKey(name) == false)
         {
-            GALROLIA3.T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info for name " + name);
+            T_EF48DC26.WarningMsg("ValidateRegisteredName() : could not find package info for name " + name);
             return false;
         }
 
@@ -212,7 +212,7 @@ public abstract class DLCManager
         }
         else
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("InstallBundles() - OnNewDLCInstalled callback is null, make sure callback passed to Init is valid.");
+            T_EF48DC26.ErrorMsg("InstallBundles() - OnNewDLCInstalled callback is null, make sure callback passed to Init is valid.");
         }
     }
 

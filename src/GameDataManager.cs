@@ -213,7 +213,7 @@ public partial class GameDataManager
     /// Returns false until both the episodes are set up and a save has been loaded, since unlocking
     /// episodes writes to the current game state model; the caller can retry later.
     /// </summary>
-    public bool OnDLCInstalled(List<DLCManifestReader> packages)
+    public bool OnDLCInstalled(List<DLCManager.DLCPackageInfo> packages)
     {
         //check if our episodes are set up first
         //load the installed save data first
@@ -226,7 +226,7 @@ public partial class GameDataManager
             ScheduleProjectTypes.Episode epChecker = null;
             for (int j = 0; j < packages.Count; j++)
             {
-                DLCManifestReader dlcPackage = packages[j];
+                DLCManager.DLCPackageInfo dlcPackage = packages[j];
                 if (dlcPackage == null) continue;
                 if(dlcPackage.Manifest == null)continue;
                 if (dlcPackage.Manifest.m_DLCPackageInfo == null) continue;

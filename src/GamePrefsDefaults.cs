@@ -11,7 +11,7 @@ internal class GamePrefsDefaults : T_4374D5FF
     {
         // The flag stays false while the defaults are being rewritten, and becomes true only once
         // every settings group is reset.
-        T_4374D5FF._1D1CF514A = false;
+        T_4374D5FF.m_locked = false;
 
         // Save slot 0 is the default.
         WriteNumber("CurrentSaveSlot", 0f);
@@ -24,7 +24,7 @@ internal class GamePrefsDefaults : T_4374D5FF
         T_1005C221.T_449E2C00.ResetAllSettingsFromPrefs();
         T_7BE56BD9.InitializeSettings();
 
-        T_4374D5FF._1D1CF514A = true;
+        T_4374D5FF.m_locked = true;
 
         // Each call adds another handler. Calling this twice makes the reload run twice on every
         // prefs change.

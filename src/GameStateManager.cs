@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using BRIVERA.Systems;
-using BRIVERA.Logging;
 using UnityEngine;
 
 /// <summary>
@@ -174,7 +172,7 @@ public class GameStateManager
         if (useAssetLoader)
         {
             // The asset-loader path finishes asynchronously through GameStateLoaded.
-            AssetLoader.s_instance.LoadAsset(Application.streamingAssetsPath + "/Data/InitialData.et.bytes", GameStateLoaded, null, false, true, true);
+            AssetLoader.Singleton.LoadAsset(Application.streamingAssetsPath + "/Data/InitialData.et.bytes", GameStateLoaded, null, false, true, true);
         }
         else
         {

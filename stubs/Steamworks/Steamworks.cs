@@ -31,6 +31,8 @@ namespace Steamworks
         public ulong m_SteamID;
 
         public CSteamID(ulong value) { m_SteamID = value; }
+        public bool IsValid() => m_SteamID != 0;
+        public uint GetAccountID() => (uint)(m_SteamID & 0xFFFFFFFFUL);
 
         public bool Equals(CSteamID other) => m_SteamID == other.m_SteamID;
         public override bool Equals(object obj) => obj is CSteamID other && Equals(other);

@@ -1,0 +1,58 @@
+using System.Collections;
+
+/// <summary>
+/// The central manager's state part: the save manager, the game state, the game data, the levels
+/// and the downloadable content, created and started in the order their callers imply.
+/// </summary>
+public partial class GameManager
+{
+    public SaveManager m_saveManager;
+    public GameStateManager m_gameStateManager;
+    public GameDataManager m_gameDataManager;
+    public LevelManager m_levelManager;
+    public DLCManager m_dlcManager;
+
+    /// <summary>
+    /// The platform user first (saves and content checks need one), then the preference defaults
+    /// (written before the stored preferences are merged over them), the game state built from the
+    /// initial data, the content manager that the game data asks for installed packages, the game
+    /// data, and last the save manager: it reads the stored preferences, which tell the game state
+    /// its slot, and then the slot headers, after which the game state loads or creates its slot.
+    /// On a first run (no preferences yet) the first-run settings are applied.
+    /// </summary>
+    partial void CreateStateManagers()
+    {
+        UserManager.Initialize();
+        m_saveManager = new SaveManager();
+        GamePrefsDefaults.InitDefaults();
+
+        m_gameStateManager = new GameStateManager();
+        m_gameStateManager.Initialize();
+
+        m_levelManager = new LevelManager();
+
+        m_gameDataManager = new GameDataManager();
+        m_dlcManager = new SteamDLCManager();
+        m_dlcManager.Init(m_gameDataManager.OnDLCInstalled);
+        m_gameDataManager.Initialize();
+
+        m_saveManager.Initialize();
+        if (m_saveManager.m_needsSaveOnTitleScreen)
+        {
+            GamePrefsDefaults.InitFirstTimeRun();
+        }
+        StartCoroutine(UpdateStateManagers());
+    }
+
+    /// <summary>
+    /// Each frame the content manager offers the packages the game has not yet taken again.
+    /// </summary>
+    private IEnumerator UpdateStateManagers()
+    {
+        while (true)
+        {
+            m_dlcManager.Update();
+            yield return null;
+        }
+    }
+}
