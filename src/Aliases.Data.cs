@@ -162,3 +162,9 @@ global using CheckpointManager = CheckpointEventLog;
 global using T_745393DF = UserManager;
 global using CurrentUserData = UserManager;
 global using PlatformUserManager = UserManager;
+// Asset bundles and levels: the bundle loader, a loaded bundle with the object made from it (a
+// character outfit), and the level record.
+global using T_77F956D6 = AssetBundleLoader;
+global using AssetBundleController = AssetBundleLoader;
+global using T_CharacterAsset = T_A657315E;
+global using LoadLevel = T_BC4FDA9D;

@@ -1,16 +1,11 @@
 using UnityEngine;
-using RageAssetManagement.Asset;
-using RageAssetManagement;
 
-using SaveProjectTypes = dataProject.data.DataProjectBaseType;
+using SaveProjectTypes = BRAROTOR.T_1C4E8E29;
 
-using Drasatro.Undo;
 
 using System;
 using System.IO;
 using System.Collections.Generic;
-
-using ScheduleProjectTypes = ScheduleProject.data.game.schedule;
 
 public partial class GameDataManager
 {
@@ -21,7 +16,7 @@ public partial class GameDataManager
     public const string c_customizationVariable = "chloe_outfit";
 
     //data project object trees
-    private ScheduleProjectTypes.DataProjectBaseType saveData = null;
+    private SaveProjectTypes saveData = null;
 
     //states
     public enum eLoadedState
@@ -34,21 +29,21 @@ public partial class GameDataManager
     public static Action OnSaveDataLoaded = null;
 
     //data
-    List<ScheduleProjectTypes.Episode> m_episodes = null;
-    List<ScheduleProjectTypes.Outfit> m_outfits = null;
-    List<ScheduleProjectTypes.Achievement> m_achievements = null;
-    List<ScheduleProjectTypes.Song> m_songs = null;
+    List<_1C948E24B.T_3502BF5D> m_episodes = null;
+    List<_1C948E24B.T_50C082ED> m_outfits = null;
+    List<_1C948E24B.T_B29E3980> m_achievements = null;
+    List<_1C948E24B.T_FDC26BEF> m_songs = null;
 
-    public List<ScheduleProjectTypes.Episode> episodes { get { return m_episodes; } }
-    public List<ScheduleProjectTypes.Outfit> outfits { get { return m_outfits; } }
-    public List<ScheduleProjectTypes.Achievement> achievements { get { return m_achievements; } }
-    public List<ScheduleProjectTypes.Song> songs { get { return m_songs; } }
+    public List<_1C948E24B.T_3502BF5D> episodes { get { return m_episodes; } }
+    public List<_1C948E24B.T_50C082ED> outfits { get { return m_outfits; } }
+    public List<_1C948E24B.T_B29E3980> achievements { get { return m_achievements; } }
+    public List<_1C948E24B.T_FDC26BEF> songs { get { return m_songs; } }
 
     private bool m_hasLoadedAEpisode = false;
 
     //public variables
     [HideInInspector]
-    public ScheduleProjectTypes.Episode currentEpisode { get; set; }
+    public _1C948E24B.T_3502BF5D currentEpisode { get; set; }
 
     public int currentEpisodeNumber
     {
@@ -63,13 +58,13 @@ public partial class GameDataManager
     }
 
     [HideInInspector]
-    public ScheduleProjectTypes.Episode.Level currentScene { get; set; }
+    public _1C948E24B.T_D81BBCF4 currentScene { get; set; }
 
     //asset related
     public T_CharacterAsset defaultAnimSet { get; set; }
     public T_CharacterAsset currentCharacterAsset { get; set; }
     public T_CharacterAsset stashedCharacterAsset { get; set; }
-    public ScheduleProjectTypes.Outfit currentOutfitObject { get; set; }
+    public _1C948E24B.T_50C082ED currentOutfitObject { get; set; }
 
     public eLoadedState m_loadedState = eLoadedState.kNotLoaded;
     
@@ -89,7 +84,7 @@ public partial class GameDataManager
         // Loads the data project from streaming assets; on a missing or unreadable file nothing
         // else is set up and m_epsAreSetup stays false, so SaveDataLoaded only defers itself and
         // later calls still see null lists.
-        saveData = LoadDataProject(Application.streamingAssetsPath + "/" + assetBundleFileName) as ScheduleProjectTypes.DataProjectBaseType;
+        saveData = LoadDataProject(Application.streamingAssetsPath + "/" + assetBundleFileName) as SaveProjectTypes;
 
         if (saveData == null)
         {
@@ -97,18 +92,18 @@ public partial class GameDataManager
         }
 
         //get our episodes
-        m_episodes = new List<ScheduleProjectTypes.Episode>();
+        m_episodes = new List<_1C948E24B.T_3502BF5D>();
         //build our recursive function---we need to get all scene from the game model list and then
-        saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Episode>(m_episodes);
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_3502BF5D>(m_episodes);
 
-        m_outfits = new List<ScheduleProjectTypes.Outfit>();
-        saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Outfit>(m_outfits);
+        m_outfits = new List<_1C948E24B.T_50C082ED>();
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_50C082ED>(m_outfits);
 
-        m_achievements = new List<ScheduleProjectTypes.Achievement>();
-        saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Achievement>(m_achievements);
+        m_achievements = new List<_1C948E24B.T_B29E3980>();
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_B29E3980>(m_achievements);
 
-        m_songs = new List<ScheduleProjectTypes.Song>();
-        saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Song>(m_songs);
+        m_songs = new List<_1C948E24B.T_FDC26BEF>();
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_FDC26BEF>(m_songs);
 
         // By default, these are not loaded from the data project, so this establishes the initial pointers.  This data will be
         // replaced when the saved game state is loaded.  For asset restore purposes, the default is used
@@ -182,7 +177,7 @@ public partial class GameDataManager
             {
                 // Files ending in the encrypted postfix are decrypted in place in the byte buffer
                 // before being turned into text; others are read as plain text.
-                bool isEncrypted = fileName.EndsWith ( LevelManager.ENCRYPTED_TEXT_POSTFIX );
+                bool isEncrypted = fileName.EndsWith ( T_317B260D.ENCRYPTED_TEXT_POSTFIX );
                 if ( isEncrypted )
                 {
                     byte[] bytes = File.ReadAllBytes ( fileName );
@@ -223,7 +218,7 @@ public partial class GameDataManager
             {
                 return false;
             }
-            ScheduleProjectTypes.Episode epChecker = null;
+            _1C948E24B.T_3502BF5D epChecker = null;
             for (int j = 0; j < packages.Count; j++)
             {
                 DLCManager.DLCPackageInfo dlcPackage = packages[j];
@@ -287,7 +282,7 @@ public partial class GameDataManager
                         case DLCManifest.DLCEntry.DLCEntryType.Level:
                             if (epChecker != null)
                             {
-                                foreach (ScheduleProjectTypes.Episode.Level l in epChecker.levels)
+                                foreach (_1C948E24B.T_D81BBCF4 l in epChecker.levels)
                                 {
                                     if (l.loadLevel.BundleFilename.ToLowerInvariant().Contains(entry.TargetObjName.ToLowerInvariant()))
                                     {
@@ -309,7 +304,7 @@ public partial class GameDataManager
                         case DLCManifest.DLCEntry.DLCEntryType.LevelLoc:
                             if (epChecker != null)
                             {
-                                foreach (ScheduleProjectTypes.Episode.Level l in epChecker.levels)
+                                foreach (_1C948E24B.T_D81BBCF4 l in epChecker.levels)
                                 {
                                     if (l.loadLevel.BundleLocFilename.ToLowerInvariant().Contains(entry.TargetObjName.ToLowerInvariant()))
                                     {
@@ -365,18 +360,18 @@ public partial class GameDataManager
         // the bundle name with the bundle postfix.
         if (RARMManager.Instance.m_dlcManager != null && RARMManager.Instance.m_dlcManager.ValidateRegisteredName(currentOutfitObject.bundleName))
         {
-            currentCharacterAsset.bundleName = RARMManager.Instance.m_dlcManager.MountPackageFromName(currentOutfitObject.bundleName) + "/" + currentOutfitObject.bundleName + LevelManager.BUNDLE_POSTFIX;
+            currentCharacterAsset.bundleName = RARMManager.Instance.m_dlcManager.MountPackageFromName(currentOutfitObject.bundleName) + "/" + currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX;
         }
         //if the below case is false, the bundle already exists in assets, so we don't have to mount it, it's added at build time by default
         else if (RARMManager.Instance.m_dlcManager != null && currentOutfitObject.dlc && !RARMManager.Instance.m_dlcManager.ValidateRegisteredName(currentOutfitObject.bundleName))
         {
             //if the bundle DOES NOT EXIST, chloe 1 is the fallback!
             currentOutfitObject = m_outfits[2];
-            currentCharacterAsset.bundleName = currentOutfitObject.bundleName + LevelManager.BUNDLE_POSTFIX;
+            currentCharacterAsset.bundleName = currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX;
         }
         else
         {
-            currentCharacterAsset.bundleName = currentOutfitObject.bundleName + LevelManager.BUNDLE_POSTFIX;
+            currentCharacterAsset.bundleName = currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX;
         }
     }
 
@@ -408,7 +403,7 @@ public partial class GameDataManager
         // is no model.
         currentEpisode = SetupEpisodeFromName();
 
-        if(RARMManager.Instance.m_buildTarget != RARMManager.eBUILD_TARGETS.VERTICAL_SLICE)
+        if(RARMManager.Instance.m_buildTarget != RARMManager.eBuildTarget.kPrototype)
         {
             //do we need to load our menu for the level setup for first character load?
             LoadCurrentMenu();
@@ -417,7 +412,7 @@ public partial class GameDataManager
             // one already shown; the outfit object is still updated in every case where one was
             // found.
             bool requiresReload = true;
-            ScheduleProjectTypes.Outfit param = GetPersistentOutfit();
+            _1C948E24B.T_50C082ED param = GetPersistentOutfit();
             if (param == null)
             {
                 requiresReload = false;
@@ -475,7 +470,7 @@ public partial class GameDataManager
     }
 
     /// Get all outfit data from the gamestate and find the outfit that we should display
-    ScheduleProjectTypes.Outfit GetPersistentOutfit()
+    _1C948E24B.T_50C082ED GetPersistentOutfit()
     {
         if (m_outfits == null)
         {
@@ -515,7 +510,7 @@ public partial class GameDataManager
         if (model != null)
         {
             int val = 0;
-            ScheduleProjectTypes.Outfit o = GetOutfitFromVariable(outfit);
+            _1C948E24B.T_50C082ED o = GetOutfitFromVariable(outfit);
             if (o != null)
             {
                 //check for DLC
@@ -551,7 +546,7 @@ public partial class GameDataManager
         GameStateModel model = RARMManager.Instance.m_gameStateManager.GetCurrentModel();
         if (model != null)
         {
-            ScheduleProjectTypes.Outfit o  = GetOutfitFromVariable(outfit);
+            _1C948E24B.T_50C082ED o  = GetOutfitFromVariable(outfit);
             if (o != null)
             {
                 return o.nameKey;
@@ -560,7 +555,7 @@ public partial class GameDataManager
         return String.Empty;
     }
 
-    private ScheduleProjectTypes.Outfit GetOutfitFromVariable(int outfit)
+    private _1C948E24B.T_50C082ED GetOutfitFromVariable(int outfit)
     {
         GameStateModel model = RARMManager.Instance.m_gameStateManager.GetCurrentModel();
         if (model != null)
@@ -599,7 +594,7 @@ public partial class GameDataManager
     public void SwapOutfits(int outfit, bool setInstantiated = true)
     {
         //check the outfit.
-        ScheduleProjectTypes.Outfit param = GetOutfitFromVariable(outfit);
+        _1C948E24B.T_50C082ED param = GetOutfitFromVariable(outfit);
         // Selecting the outfit already worn does nothing.
         if (param != null && param != currentOutfitObject)
         {
@@ -613,7 +608,7 @@ public partial class GameDataManager
             // bundle instead of loading it again.
             if (stashedCharacterAsset != null && stashedCharacterAsset.assetBundle != null)
             {
-                if (stashedCharacterAsset.bundleName.Equals(param.bundleName + LevelManager.BUNDLE_POSTFIX))
+                if (stashedCharacterAsset.bundleName.Equals(param.bundleName + T_317B260D.BUNDLE_POSTFIX))
                 {
                     if (currentCharacterAsset.assetBundle != null)
                     {
@@ -638,10 +633,10 @@ public partial class GameDataManager
 
                 //if the bundle DOES NOT EXIST, chloe 1 is the fallback!
                 currentOutfitObject = m_outfits[2];
-                currentCharacterAsset.bundleName = currentOutfitObject.bundleName + LevelManager.BUNDLE_POSTFIX;
+                currentCharacterAsset.bundleName = currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX;
 
                 //ensure we're not already loading it, dont load it if it's already loading!
-                if (currentCharacterAsset.bundleName.Equals(currentOutfitObject.bundleName + LevelManager.BUNDLE_POSTFIX))
+                if (currentCharacterAsset.bundleName.Equals(currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX))
                 {
                     Debug.LogError("SwapOutfits() - currentCharacterAsset " + currentCharacterAsset.bundleName + " is already loaded, doing nothing.");
                     return;
@@ -697,7 +692,7 @@ public partial class GameDataManager
             return;
         }
 
-        ScheduleProjectTypes.Outfit param = GetPersistentOutfit();
+        _1C948E24B.T_50C082ED param = GetPersistentOutfit();
         if (param != null && param != currentOutfitObject)
         {
             // Unlike SwapOutfits, the current bundle is unloaded at once rather than stashed.
@@ -708,7 +703,7 @@ public partial class GameDataManager
 
             if (stashedCharacterAsset != null && stashedCharacterAsset.assetBundle != null)
             {
-                if (stashedCharacterAsset.bundleName.Equals(param.bundleName + LevelManager.BUNDLE_POSTFIX))
+                if (stashedCharacterAsset.bundleName.Equals(param.bundleName + T_317B260D.BUNDLE_POSTFIX))
                 {
                     currentCharacterAsset = stashedCharacterAsset;
                     stashedCharacterAsset = null;
@@ -734,7 +729,7 @@ public partial class GameDataManager
 
     public void LoadCurrentMenu()
     {
-        ScheduleProjectTypes.Episode.MenuLevel menu = GetCurrentMenuLevelObject();
+        _1C948E24B.T_224FE4D7 menu = GetCurrentMenuLevelObject();
         if (menu != null)
         {
             RARMManager.Instance.m_levelManager.LoadMenuLevel(menu);
@@ -747,14 +742,14 @@ public partial class GameDataManager
     /// get our active menu
     /// </summary>
     /// <returns></returns>
-    public ScheduleProjectTypes.Episode.MenuLevel GetCurrentMenuLevelObject()
+    public _1C948E24B.T_224FE4D7 GetCurrentMenuLevelObject()
     {
         // A finished episode shows its end menu and second ambience; any other state shows its
         // initial menu. With no current episode the first episode's initial menu is used.
         string episode = RARMManager.Instance.m_gameStateManager.GetCurrentModel().GetCurrentEpisodeName();
         if (!String.IsNullOrEmpty(episode))
         {
-            ScheduleProjectTypes.Episode savedEp = SetupEpisodeFromName(episode);
+            _1C948E24B.T_3502BF5D savedEp = SetupEpisodeFromName(episode);
             if (savedEp != null)
             {
 
@@ -795,12 +790,12 @@ public partial class GameDataManager
                     return false;
                 }
                 //get our episodes
-                m_episodes = new List<ScheduleProjectTypes.Episode>();
+                m_episodes = new List<_1C948E24B.T_3502BF5D>();
                 //build our recursive function---we need to get all scene from the game model list and then
-                saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Episode>(m_episodes);
+                saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_3502BF5D>(m_episodes);
 
-                m_outfits = new List<ScheduleProjectTypes.Outfit>();
-                saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Outfit>(m_outfits);
+                m_outfits = new List<_1C948E24B.T_50C082ED>();
+                saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_50C082ED>(m_outfits);
 
 
                 //return CheckAllAssetBundles( the loadSaveData parameter destines if we need to check
@@ -820,7 +815,7 @@ public partial class GameDataManager
 
 
     //Use the current episode of the game state to find the on disk episode, falling back to the first one
-    ScheduleProjectTypes.Episode SetupEpisodeFromName()
+    _1C948E24B.T_3502BF5D SetupEpisodeFromName()
     {
         string name = String.Empty;
         // The first episode is only a fallback; any model, even one with an empty current episode
@@ -840,7 +835,7 @@ public partial class GameDataManager
     }
 
     //Use the scene name to find the on disk episode, from this we can get the required data
-    ScheduleProjectTypes.Episode SetupEpisodeFromName(string name)
+    _1C948E24B.T_3502BF5D SetupEpisodeFromName(string name)
     {
         if (String.IsNullOrEmpty(name))
         {
@@ -895,7 +890,7 @@ public partial class GameDataManager
     public string GetSceneKeyFromEpisodeAndName(string episodeName, string sceneName)
     {
         //get the episode object
-        ScheduleProjectTypes.Episode ep = SetupEpisodeFromName(episodeName);
+        _1C948E24B.T_3502BF5D ep = SetupEpisodeFromName(episodeName);
 
         if (ep != null && ep.levels != null)
         {
@@ -914,7 +909,7 @@ public partial class GameDataManager
     //from a loadlevel, find a level object for respawn process
     public LoadLevel GetLevel(string name)
     {
-        ScheduleProjectTypes.Episode.Level result;
+        _1C948E24B.T_D81BBCF4 result;
         // levelDict is looked up with lower-case names, and only within the current episode.
         if (!String.IsNullOrEmpty(name) && currentEpisode != null && currentEpisode.levelDict.TryGetValue(name.ToLower(), out result))
         {
@@ -926,7 +921,7 @@ public partial class GameDataManager
 
     public void SetCurrentScene(string name)
     {
-        ScheduleProjectTypes.Episode.Level result;
+        _1C948E24B.T_D81BBCF4 result;
         if (!String.IsNullOrEmpty(name) && currentEpisode != null && currentEpisode.levelDict.TryGetValue(name.ToLower(), out result))
         {
             currentScene = result;
@@ -934,7 +929,7 @@ public partial class GameDataManager
         }
     }
 
-    public ScheduleProjectTypes.Episode.Level GetLevelObjectFromLoadLevel(LoadLevel instLevel)
+    public _1C948E24B.T_D81BBCF4 GetLevelObjectFromLoadLevel(LoadLevel instLevel)
     {
         if (episodes != null)
         {
@@ -958,12 +953,12 @@ public partial class GameDataManager
     }
 
     //hardcoded video bank, hard set on start
-    public List<ScheduleProjectTypes.Episode.Video> GetVideoData()
+    public List<_1C948E24B.T_217E2223> GetVideoData()
     {
-        List<ScheduleProjectTypes.Episode.Video> videoList = new List<ScheduleProjectTypes.Episode.Video>();
+        List<_1C948E24B.T_217E2223> videoList = new List<_1C948E24B.T_217E2223>();
 
         // Read from the data project on each call, so each call returns a new list.
-        saveData.GetChildrenOfTypeRecursively<ScheduleProjectTypes.Episode.Video>(videoList);
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_217E2223>(videoList);
 
         return videoList;
     }

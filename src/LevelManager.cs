@@ -177,7 +177,7 @@ public class LevelManager
         }
         else if(_preloadLevel != null)
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.CR_SwitchToLevel - Loading into a level (" + level.Name + ") when a different level (" + _preloadLevel.Name + ") was preloaded ");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.CR_SwitchToLevel - Loading into a level (" + level.Name + ") when a different level (" + _preloadLevel.Name + ") was preloaded ");
             _preloadLevel = null;
         }
 
@@ -206,7 +206,7 @@ public class LevelManager
 
         if( level.m_sceneProjects == null || level.m_sceneProjects.Count == 0 )
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.CR_SwitchToLevel - loaded project doesn't have a scene project.");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.CR_SwitchToLevel - loaded project doesn't have a scene project.");
             yield break;
         }
 
@@ -349,7 +349,7 @@ public class LevelManager
         else
         {
             level.m_currentLoadState = T_BC4FDA9D.eLoadState.kLoaded;
-            GALROLIA3.T_EF48DC26.WarningMsg("Game data not found for " + level.Name);
+            T_EF48DC26.WarningMsg("Game data not found for " + level.Name);
         }
     }
 
@@ -445,7 +445,7 @@ public class LevelManager
         T_BC4FDA9D level = callbackParams.m_param as T_BC4FDA9D;
         if(level == null)
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.LevelBundleCallback - level not found from ProjectCallbackParams in bundle load callback");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.LevelBundleCallback - level not found from ProjectCallbackParams in bundle load callback");
         }
 
         level.m_levelAsset = asset;
@@ -471,7 +471,7 @@ public class LevelManager
 
         if(_preloadLevel != null)
         {
-            GALROLIA3.T_EF48DC26.Msg("Preload Loaded finished, now flushing memory");
+            T_EF48DC26.Msg("Preload Loaded finished, now flushing memory");
             T_11E143C6.m_currentLoadedAsset = null;
             UnloadLevelAssets(_preloadLevel);
             _preloadLevel.Clear();
@@ -479,7 +479,7 @@ public class LevelManager
         }
         else
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.CR_UnloadLoadingLevel - m_preloadedLevel was null after waiting for it be finished loaded.");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.CR_UnloadLoadingLevel - m_preloadedLevel was null after waiting for it be finished loaded.");
         }
     }
 
@@ -499,7 +499,7 @@ public class LevelManager
             string[] assets = maniTA.text.Split( delims, System.StringSplitOptions.RemoveEmptyEntries );
 
             level.m_maniEdos.Clear();
-            List<BRAROTOR.T_C03E2C0> separates = new List<BRAROTOR.T_C03E2C0>();
+            List<T_C03E2C0> separates = new List<T_C03E2C0>();
             level.m_referencedProjects.Clear();
             T_E714B491.Singleton.InitAssetList();
             TimerObject to = default(TimerObject);
@@ -523,17 +523,17 @@ public class LevelManager
                 
                 if(edoTA != null)
                 {
-                    BRAROTOR.T_C03E2C0 edot = null;
+                    T_C03E2C0 edot = null;
                     if (isProtoBuf)
                     {
                         T_7BE56BD9.StartCumulativeProfile("PBDeserialize", "CR_LevelInstantiate", true);
-                        edot = T_E1035FC4.DeserializeFromBytes(edoTA.bytes) as BRAROTOR.T_C03E2C0;
+                        edot = T_E1035FC4.DeserializeFromBytes(edoTA.bytes) as T_C03E2C0;
                         T_7BE56BD9.EndProfile("PBDeserialize");
                     }
                     else
                     {
                         T_7BE56BD9.StartCumulativeProfile("JsonDeserialize", "CR_LevelInstantiate", true);
-                        edot = BRAROTOR.T_637DB83B.DeserializeJsonObject<BRAROTOR.T_C03E2C0>(edoTA.text);
+                        edot = T_637DB83B.DeserializeJsonObject<T_C03E2C0>(edoTA.text);
                         T_7BE56BD9.EndProfile("JsonDeserialize");
                     }
                         
@@ -616,7 +616,7 @@ public class LevelManager
             }
 
             // Pointers are fixed up once, after every deserialized object exists.
-            BRAROTOR.T_FC8F80C9.FixupPointers();
+            T_FC8F80C9.FixupPointers();
             T_7BE56BD9.EndProfile("CR_LevelInstantiate");
         }
     }
@@ -633,7 +633,7 @@ public class LevelManager
         T_BC4FDA9D level = callbackParams.m_param as T_BC4FDA9D;
         if(level == null)
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.LevelLocCallback - level not found from ProjectCallbackParams in loc bundle load callback");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.LevelLocCallback - level not found from ProjectCallbackParams in loc bundle load callback");
         }
         level.m_levelLocAsset = asset;
         // The current loaded asset points at the localization bundle while it loads.
@@ -655,7 +655,7 @@ public class LevelManager
             yield return T_A6E913D1.Instance.StartCoroutine(T_317B260D.Singleton.LoadBundleContentsAsync(level.m_levelLocAsset, level.m_levelLocAsset.m_bundleName));
         }
 
-        BRAROTOR.T_FC8F80C9.FixupPointers();
+        T_FC8F80C9.FixupPointers();
     }
 
     public string MenuScene
@@ -714,7 +714,7 @@ public class LevelManager
         T_BC4FDA9D level = param as T_BC4FDA9D;
         if(level == null)
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("Error in LevelManager.StandaloneBundleLoaded - level not found from param in bundle load callback");
+            T_EF48DC26.ErrorMsg("Error in LevelManager.StandaloneBundleLoaded - level not found from param in bundle load callback");
         }
         else
         {

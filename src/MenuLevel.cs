@@ -119,7 +119,7 @@ public class MenuLevel
         }
         else
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg( "Error in MenuLevel.UnloadScene - unable to find scene to unload: " + this.sceneName );
+            T_EF48DC26.ErrorMsg( "Error in MenuLevel.UnloadScene - unable to find scene to unload: " + this.sceneName );
         }
     }
 
