@@ -140,3 +140,29 @@ global using T_59C4035B = UnityEngine.Debug;
 global using ErrorReporter = CoreUtils.Logger;
 global using MathUtils = CoreUtils.CompareFloatingPoint;
 global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;
+
+// The story side's managers and the window core (GameManager.Story.cs): the window manager, the
+// window base, the UI root and popups (UIManager.cs, class UIController), the game's UI flow and
+// its static helpers (UIManager.2.cs), the backtalk duel, and the shared waits.
+global using T_E7B3064D = WindowManager;
+global using TimelineControlSystemManager = WindowManager;
+global using UIWindow = Window;
+global using T_A67E7A0 = Window;
+global using T_D25B278 = Window;
+global using PopupWindow = UIController;
+global using T_7240AD8F = UIController;
+global using T_408CFC35 = UIManager;
+global using T_6D7C1D07 = BacktalkManager;
+global using WaitFor = YieldCache;
+global using ModalWindow = T_7D0B406F;
+global using WidgetContainer = T_7D0B406F;
+global using ModalPopup = BadgeCheckPopup;
+global using CustomButton = T_9E2FDFCF;
+global using CustomLabel = UILabel;
+global using GUIManager = UIController;
+global using OnlineMain = UIController;
+global using MouseCursor = SimpleMover;
+global using UI3DCamera = UI3DCameraDepth;
+global using SingletonManager = TSingletonManager;
+global using UIDepthUtility = NGUITools;
+global using MethodNameScrambler = NameScrambler;

@@ -44,4 +44,23 @@ public class AssetManager
 			callback(asset, userData);
 		return asset;
 	}
+
+	/// <summary>
+	/// Releases a loaded asset: the copy put in the scene is destroyed, its bundle unloaded, and
+	/// other data let go.
+	/// </summary>
+	public void Unload(LoadedAsset asset)
+	{
+		if (asset == null)
+			return;
+		if (asset.InstantiatedGO != null)
+			Object.Destroy(asset.InstantiatedGO);
+		if (asset.m_assetBundle != null)
+			asset.m_assetBundle.Unload(true);
+		else if (asset.m_asset != null && !(asset.m_asset is GameObject))
+			Resources.UnloadAsset(asset.m_asset);
+		asset.InstantiatedGO = null;
+		asset.m_assetBundle = null;
+		asset.m_asset = null;
+	}
 }

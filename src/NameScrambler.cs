@@ -5,6 +5,11 @@
 /// </summary>
 public static class NameScrambler
 {
+    public static string ScrambleMethodName(string name)
+    {
+        return name;
+    }
+
     public static string ScrambleGenericName(string name)
     {
         return name;

@@ -1,12 +1,11 @@
 using System;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class UIManager : IManagedSingleton
+public class UIController : IManagedSingleton
 {
   
-  private static UIManager s_singleton;
+  private static UIController s_singleton;
 
   public static UICamera s_uiCamera;
   public static Vector2 s_currentScreenRes;
@@ -20,7 +19,7 @@ public class UIManager : IManagedSingleton
   public GameObject m_root;
   public ModalPopup m_popup;
 
-  public static UIManager Singleton
+  public static UIController Singleton
   {
     get
     {
@@ -87,13 +86,13 @@ public class UIManager : IManagedSingleton
       return;
     }
   
-    s_singleton = new UIManager();
+    s_singleton = new UIController();
     s_singleton.Init(useScene);
   
     SingletonManager.RegisterSingleton(s_singleton);
   }
 
-  void IManagedSingleton.DestroySingleton()
+  void IManagedSingleton.OnResetSingleton()
   {
     s_singleton = null;
     s_uiCamera = null;
@@ -198,7 +197,7 @@ public class UIManager : IManagedSingleton
   
   public void EnableLoadingUI()
   {
-    DebugLog.Log("Enable Loading UI");
+    DebugLog.Msg("Enable Loading UI");
     
     if (m_popup != null)
     {
@@ -213,7 +212,7 @@ public class UIManager : IManagedSingleton
 
   public void EnableWaitingUI(bool enable = true)
   {
-    DebugLog.Log("Enable Waiting UI");
+    DebugLog.Msg("Enable Waiting UI");
     
     if (m_popup != null)
     {
@@ -368,7 +367,7 @@ public class UIManager : IManagedSingleton
     // be set.
     bool active = !m_root.activeSelf;
     m_root.SetActive(active);
-    UIManager.s_ui3DUICamera.enabled = active;
+    UIController.s_ui3DUICamera.enabled = active;
   }
 
 }

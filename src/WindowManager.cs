@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Scrambling;
 
 public class WindowManager : MonoBehaviour
 {
@@ -484,9 +483,11 @@ public class WindowManager : MonoBehaviour
 			for (int i = 0; i < m_windowStack.Peek().Count; i++)
 			{
 				m_windowStack.Peek()[i].SendMessage(message, parameter, SendMessageOptions.DontRequireReceiver);
-				// Each message is also sent under its scrambled name so receivers whose methods
-				// were renamed by MethodNameScrambler still get it.
-				m_windowStack.Peek()[i].SendMessage(MethodNameScrambler.ScrambleMethodName(message), parameter, SendMessageOptions.DontRequireReceiver);
+				// Each message is also sent under its scrambled name, when that differs, so
+				// receivers whose methods were renamed by MethodNameScrambler still get it once.
+				string scrambled = MethodNameScrambler.ScrambleMethodName(message);
+				if (scrambled != message)
+					m_windowStack.Peek()[i].SendMessage(scrambled, parameter, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}

@@ -22,6 +22,16 @@ public static class NGUITools
 
     public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
     public static bool GetActive(GameObject go) => go != null && go.activeInHierarchy;
+
+    /// <summary>Moves the depth of every panel under go by the adjustment; of every widget when it has no panel.</summary>
+    public static int AdjustDepth(GameObject go, int adjustment)
+    {
+        if (go == null) return 0;
+        UIPanel[] panels = go.GetComponentsInChildren<UIPanel>(true);
+        if (panels.Length > 0) { foreach (UIPanel p in panels) p.depth += adjustment; return 1; }
+        foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>(true)) w.depth += adjustment;
+        return 2;
+    }
 }
 
 public class UITable : UIWidgetContainer

@@ -1,0 +1,67 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The story side of the central manager: the UI root with its window manager, the game's UI
+/// flow (m_dawnUI), the graph manager that walks the story graph, the backtalk duel and the
+/// ambient entries. The UI comes first, as the others open windows; the UI flow starts once
+/// every manager is made, and the story managers are run each frame after the scripts' updates.
+/// </summary>
+public partial class GameManager
+{
+	public UIManager m_dawnUI;
+	public GraphTraversal m_graphManager;
+	public BacktalkManager m_backtalkManager;
+	public AmbientManager m_ambientManager;
+
+	partial void CreateStoryManagers()
+	{
+		UIController.Create(false);
+		m_graphManager = new GraphTraversal();
+		m_backtalkManager = new BacktalkManager();
+		m_ambientManager = new AmbientManager();
+		m_dawnUI = new UIManager();
+		StartCoroutine(RunStoryManagers());
+	}
+
+	/// <summary>
+	/// The UI flow starts on the first frame, when every manager made in Awake is there; then the
+	/// graph, the duel, the ambient and the UI flow update once a frame.
+	/// </summary>
+	private IEnumerator RunStoryManagers()
+	{
+		yield return null;
+		m_dawnUI.Start();
+		while (true)
+		{
+			m_graphManager.Update();
+			m_backtalkManager.Update();
+			m_ambientManager.Update(Time.deltaTime);
+			m_dawnUI.Update();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// The cursor is free and shown while a window uses the mouse or the game is paused, and
+	/// locked and hidden while the player walks or looks around.
+	/// </summary>
+	public void DetermineMouseState()
+	{
+		bool free = Paused || !HasFocus || (WindowManager.Singleton != null && WindowManager.Singleton.IsUsingCursor);
+		Cursor.lockState = free ? CursorLockMode.None : CursorLockMode.Locked;
+		Cursor.visible = free;
+	}
+
+	/// <summary>The UI flow reopens the current mode's windows from an empty stack.</summary>
+	public void ResetUI()
+	{
+		m_dawnUI.ResetUI();
+	}
+
+	/// <summary>The scene's windows are reset when its level is unloaded.</summary>
+	public void OnSceneUnloaded()
+	{
+		m_dawnUI.OnSceneUnloaded();
+	}
+}
