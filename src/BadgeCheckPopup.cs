@@ -234,7 +234,7 @@ public class BadgeCheckPopup : WidgetContainer
 		if (m_minPanelDepth > 0 && m_panel.depth < m_minPanelDepth)
 		{
 			m_panel.depth = m_minPanelDepth;
-			UIManager.Singleton.SetupBGForActiveWindows();
+			WindowManager.Singleton.SetupBGForActiveWindows();
 		}
 	}
 

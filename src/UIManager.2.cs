@@ -69,7 +69,7 @@ public class UIManager
     }
 
     public static CriAudioManager.CriPlayParams s_menuMusicPerams;
-    public static CriAudioManager.SoundToken s_menuAmbienceToken;
+    public static CriAudioManager.PlayBackToken s_menuAmbienceToken;
     public static uint s_menuAmbienceTokenID = 0;
 
     static eMenuAmbience m_currentMenuAmbience = eMenuAmbience.kMenu1;
@@ -123,7 +123,7 @@ public class UIManager
     {
 		// On consoles, the splash screen needs a signed-in user, or user functions must be
 		// blocked. On PC the game opens straight into the free-roam window.
-		if (GameManager.Instance.m_buildTarget != eBuildTarget.k_PC)
+		if (GameManager.Instance.m_buildTarget != GameManager.eBuildTarget.kStandaloneGame)
 		{
 			if (PlatformUserManager.UserFunctionsBlocked() || PlatformUserManager.HasValidUser())
 			{
@@ -155,28 +155,28 @@ public class UIManager
     {
         // Menu music and ambience are High priority and option sounds Low, so option sounds give
         // way first.
-        s_menuMusicPerams = new CriAudioManager.CriPlayParams("Ep1MenuMusic", "Global", null, CriAudioManager.ePriorityLevel.High);
+        s_menuMusicPerams = new CriAudioManager.CriPlayParams("Ep1MenuMusic", "Global", null, CriAudioManager.ePriorityLevel.High, 1f, 0, 1f, false);
 
         // The option lists are indexed by eMenuSounds: index 0 is kMenu and index 1 is kSMS. The
         // hover, select and back lists must stay the same length, because one index is used for
         // all three.
         s_menuHoverOptionList = new List<CriAudioManager.CriPlayParams>();
-        s_menuHoverOptionList.Add(new CriAudioManager.CriPlayParams("PC_Switch", "Global", null, CriAudioManager.ePriorityLevel.Low));
-        s_menuHoverOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Switch", "Global", null, CriAudioManager.ePriorityLevel.Low));
+        s_menuHoverOptionList.Add(new CriAudioManager.CriPlayParams("PC_Switch", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
+        s_menuHoverOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Switch", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
 
         // The ambience list is indexed by eMenuAmbience, but it holds two entries while the enum
         // has three.
         s_menuAmbienceList = new List<CriAudioManager.CriPlayParams>();
-        s_menuAmbienceList.Add(new CriAudioManager.CriPlayParams("MenuAmb", "Global", null, CriAudioManager.ePriorityLevel.High));
-        s_menuAmbienceList.Add(new CriAudioManager.CriPlayParams("E2MenuAmb", "Global", null, CriAudioManager.ePriorityLevel.High));
+        s_menuAmbienceList.Add(new CriAudioManager.CriPlayParams("MenuAmb", "Global", null, CriAudioManager.ePriorityLevel.High, 1f, 0, 1f, false));
+        s_menuAmbienceList.Add(new CriAudioManager.CriPlayParams("E2MenuAmb", "Global", null, CriAudioManager.ePriorityLevel.High, 1f, 0, 1f, false));
 
         s_menuSelectOptionList = new List<CriAudioManager.CriPlayParams>();
-        s_menuSelectOptionList.Add(new CriAudioManager.CriPlayParams("Select", "Global", null, CriAudioManager.ePriorityLevel.Low));
-        s_menuSelectOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Select", "Global", null, CriAudioManager.ePriorityLevel.Low));
+        s_menuSelectOptionList.Add(new CriAudioManager.CriPlayParams("Select", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
+        s_menuSelectOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Select", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
 
         s_menuBackOptionList = new List<CriAudioManager.CriPlayParams>();
-        s_menuBackOptionList.Add(new CriAudioManager.CriPlayParams("Back", "Global", null, CriAudioManager.ePriorityLevel.Low));
-        s_menuBackOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Back", "Global", null, CriAudioManager.ePriorityLevel.Low));
+        s_menuBackOptionList.Add(new CriAudioManager.CriPlayParams("Back", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
+        s_menuBackOptionList.Add(new CriAudioManager.CriPlayParams("SMS_Back", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false));
     }
 
     public void CheckMode()
@@ -646,7 +646,7 @@ public class UIManager
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(line, lineID);
     }
-    public void SetDialog(StoryGraph.VoicedDialogLine line, CriAudioManager.SoundToken token, uint lineID)
+    public void SetDialog(StoryGraph.VoicedDialogLine line, CriAudioManager.PlayBackToken token, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(line, token, lineID);
@@ -664,7 +664,7 @@ public class UIManager
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(monologue, lineID);
     }
-    public void SetClipSubtitle(StoryGraph.SubtitleClip clip, CriAudioManager.SoundToken token, uint lineID)
+    public void SetClipSubtitle(StoryGraph.SubtitleClip clip, CriAudioManager.PlayBackToken token, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(clip, token, lineID);
@@ -723,7 +723,7 @@ public class UIManager
         }
     }
 
-    public void ShowBTTutorialStep(GameData.BacktalkTutorial.eBTTutorialStep step)
+    public void ShowBTTutorialStep(_1C948E24B._19184704F.eBTTutorialStep step)
     {
         var btTutorial = WindowManager.Singleton.GetWindow<BTTutorialWindow>("BTTutorialWindow");
         if (btTutorial != null)
@@ -1185,7 +1185,7 @@ public class UIManager
                     }
                 }
                 break;
-            case eControlType.kNone:
+            case eControlType.kUnknown:
             default:
                 break;
         }
@@ -1273,7 +1273,7 @@ public class UIManager
                 }
                 break;
             case eControlType.kXbox360:
-            case eControlType.kNone:
+            case eControlType.kUnknown:
             default:
                 break;
         }
