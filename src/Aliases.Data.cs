@@ -165,4 +165,5 @@ global using MouseCursor = SimpleMover;
 global using UI3DCamera = UI3DCameraDepth;
 global using SingletonManager = TSingletonManager;
 global using UIDepthUtility = NGUITools;
+global using SpriteImage = UISprite;
 global using MethodNameScrambler = NameScrambler;

@@ -520,7 +520,7 @@ public class UIManager
 
     public void ActivateFreeRoamMode()
     {
-        var mode = GameManager.Instance.m_graphManager.GetCurrentMode<StoryGraph.FreeRoamGraphMode>();
+        var mode = GameManager.Instance.m_graphManager.GetCurrentMode<ALRALIA.T_A0855345>();
         // Free look takes a separate path that does not unlock the follow camera.
         if (mode != null && mode.isFreeLook)
         {
@@ -536,7 +536,7 @@ public class UIManager
 
     public void ActivateDialogMode()
     {
-        SetDialogChoices(GameManager.Instance.m_graphManager.CurrentGraphNode as StoryGraph.Dialog.ChoiceNode);
+        SetDialogChoices(GameManager.Instance.m_graphManager.CurrentGraphNode as ALRALIA._14FDF87F1.T_74A043F9);
     }
 
     public void ActivateCustomizationMode()
@@ -632,7 +632,7 @@ public class UIManager
         return s_menuBackOptionList[(int)m_currentMenuSounds];
     }
 
-    public void ActivateFreeLookMode(StoryGraph.FreeRoamGraphMode mode)
+    public void ActivateFreeLookMode(ALRALIA.T_A0855345 mode)
     {
         // The static flag is set before the window opens. DeactivateFreeRoamMode reads it later to
         // choose the free-look teardown.
@@ -641,30 +641,30 @@ public class UIManager
         WindowManager.Singleton.OpenWindow("FreeRoamWindow", false);
     }
 
-    public void SetDialog(StoryGraph.DialogLine line, uint lineID)
+    public void SetDialog(ALRALIA.T_6C80F463 line, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(line, lineID);
     }
-    public void SetDialog(StoryGraph.VoicedDialogLine line, CriAudioManager.PlayBackToken token, uint lineID)
+    public void SetDialog(ALRALIA.T_3CA13950 line, CriAudioManager.PlayBackToken token, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(line, token, lineID);
     }
 
-    public void SetDialogChoices(StoryGraph.Dialog.ChoiceNode choiceNode)
+    public void SetDialogChoices(ALRALIA._14FDF87F1.T_74A043F9 choiceNode)
     {
         WindowManager.Singleton.OpenWindow("DialogWindow", false);
         var window = WindowManager.Singleton.GetWindow<DialogWindow>("DialogWindow");
         window.SetupChoices(choiceNode);
     }
 
-    public void SetMonologue(StoryGraph.MonologueLine monologue, uint lineID)
+    public void SetMonologue(ALRALIA.T_D04D04C8 monologue, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(monologue, lineID);
     }
-    public void SetClipSubtitle(StoryGraph.SubtitleClip clip, CriAudioManager.PlayBackToken token, uint lineID)
+    public void SetClipSubtitle(ALRALIA.T_82A838F2 clip, CriAudioManager.PlayBackToken token, uint lineID)
     {
         var subWindow = WindowManager.Singleton.GetWindow<SubtitleWindow>("SubtitleWindow");
         subWindow.SetupSubtitle(clip, token, lineID);
