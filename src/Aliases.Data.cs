@@ -140,3 +140,48 @@ global using T_59C4035B = UnityEngine.Debug;
 global using ErrorReporter = CoreUtils.Logger;
 global using MathUtils = CoreUtils.CompareFloatingPoint;
 global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;
+
+// The level tool: the prototyper/story-teller client, its camera manager, orbit cameras and
+// manipulators, and the scene objects and timelines it selects, under the names its callers use.
+global using T_EBF865AC = PrototyperClient;
+global using AppController = PrototyperClient;
+global using T_BE09BA06 = OrbitCam;
+global using T_9D30EC99 = CameraMover;
+global using OrbitCameraNavigator = CameraMover;
+global using CameraManager = T_C6D8CC2E;
+global using CameraMgrController = T_C6D8CC2E;
+global using CameraHandle = ALRALIA.T_35BF8C49;
+global using Manipulator3dTools = T_145450CB;
+global using RotateTool = T_56946844;
+global using ScaleTools = T_EAA6F03B;
+global using EditorInfo = ALRALIA.T_D5646611;
+global using T_5C8B3A76 = ALRALIA.T_D5646611;
+global using EditorInfoComponent = ALRALIA.T_1963E2B7;
+global using ActorModelHandle = ALRALIA.T_FD77464D;
+global using ActorLookAtEventGraphic = ALRALIA.T_30AB365F;
+global using TimelineUIManager = TimelineManager;
+global using TimelineInstance = T_156BDACC;
+global using GameMode = ALRALIA.T_58A5E6E2;
+global using TimelineEventHandler = BRAROTOR.DataObjectRegistry;
+global using SelectionCache = GameObjectUtils;
+
+// Tool input and drawing helpers: the smoothed pointer, the mouse state and the line/cone helpers.
+global using T_C6701716 = MousePointer;
+global using DawnInput = MousePointer;
+global using MouseControl = MouseInput;
+global using T_830B9350 = LineUtils;
+
+// The looping environments that scene markers switch and drive.
+global using T_49B4EEC9 = LoopingEnvironmentManager;
+
+// The inform message window and the story graph node it stays tied to.
+global using T_859A152B = UserInformWindow;
+global using BDENode = BRAROTOR._165972D5F.T_F21F6473;
+
+// The light show's beat-data reader.
+global using T_E4B0F715 = BinaryBufferReader;
+global using CameraInstance = ALRALIA.T_35BF8C49;
+
+// The light show: the owner a fading light looks up among its parents.
+global using T_365B4771 = T_3C522AE5;
+global using T_10EE1EC3 = _18B699770.BakedObjectInfo;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CameraData;
 
 /// <summary>
 /// Camera navigation layered on OrbitCam: reads keys and mouse each Navigate call, and UpdateTime

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using Game;
-using Game.Logging;
-using Game.Timeline;
 
 public class PrototyperClient : MonoBehaviour
 { 
@@ -25,7 +23,7 @@ public class PrototyperClient : MonoBehaviour
     #region members
     public static PrototyperClient s_instance;
 
-    public ObjectSelectionHandle m_selectedObject;
+    public BRAROTOR.T_4B84CB26 m_selectedObject;
 
     private EditorInfo m_gameSelectedObject;
     private int m_gameSelectedIndex;
@@ -48,7 +46,7 @@ public class PrototyperClient : MonoBehaviour
         return m_gameSelectedObject;
     }
 
-    public ObjectSelectionHandle GetSelectedObject()
+    public BRAROTOR.T_4B84CB26 GetSelectedObject()
     {
         return m_selectedObject;
     }
@@ -107,9 +105,9 @@ public class PrototyperClient : MonoBehaviour
 
     void Awake ()
     {
-        // The constructor result is discarded; any registration with InputManager.s_instance must
+        // The constructor result is discarded; any registration with InputControl.s_instance must
         // happen inside it.
-        new InputManager();
+        new InputControl();
         s_instance = this;
 
         camMgr.Init(m_pipCamera, m_camNav);
@@ -186,7 +184,7 @@ public class PrototyperClient : MonoBehaviour
     /// </summary>
     public bool Select( string objectName )
     {
-        IModelIDOwner worldAsset = TimelineEventHandler.GetRegisteredObject(objectName);
+        BRAROTOR.EditableDataObject worldAsset = TimelineEventHandler.GetRegisteredObject(objectName);
         if (worldAsset == null)
         {
             m_pendingSelection = objectName;
@@ -206,7 +204,7 @@ public class PrototyperClient : MonoBehaviour
 
         // Not a scene object: the old selection is already cleared but nothing new is bound, and
         // true ends the retries.
-        ObjectSelectionHandle osh = worldAsset as ObjectSelectionHandle;
+        BRAROTOR.T_4B84CB26 osh = worldAsset as BRAROTOR.T_4B84CB26;
         if (osh == null)
         {
             GameLog.ErrorMsg("Error, selected a non scene object " + worldAsset.nodeName);
@@ -288,7 +286,7 @@ public class PrototyperClient : MonoBehaviour
         m_scaleManipulator.UpdateDisplayPosition();
     }
 
-    private void BindManipulators(ObjectSelectionHandle obj)
+    private void BindManipulators(BRAROTOR.T_4B84CB26 obj)
     {
         m_translateManipulator.ManipulateTimelineValue(false, null);
         m_translateManipulator.BindToTranslate(obj);
@@ -401,12 +399,12 @@ public class PrototyperClient : MonoBehaviour
     #region Input Hacks
     void UpdateInputManager()
     {
-        if( InputManager.s_instance != null )
+        if( InputControl.s_instance != null )
         {
-            if (InputManager.s_instance.GetKeyDown(KeyCode.F) && !InputManager.s_instance.CtrlPressed() && !InputManager.s_instance.ShiftPressed() && !InputManager.s_instance.AltPressed())
+            if (InputControl.s_instance.GetKeyDown(KeyCode.F) && !InputControl.s_instance.CtrlPressed() && !InputControl.s_instance.ShiftPressed() && !InputControl.s_instance.AltPressed())
             {
             }
-            else if(InputManager.s_instance.AltPressed() && InputManager.s_instance.GetKeyDown(KeyCode.C) && !InputManager.s_instance.ShiftPressed() && !InputManager.s_instance.CtrlPressed())
+            else if(InputControl.s_instance.AltPressed() && InputControl.s_instance.GetKeyDown(KeyCode.C) && !InputControl.s_instance.ShiftPressed() && !InputControl.s_instance.CtrlPressed())
             //recenter trackedPoseDriver
             {
                 if (G.Instance.HasBuildOptions(G.eBuildOptions.kVR))
@@ -502,7 +500,7 @@ public class PrototyperClient : MonoBehaviour
 				GameMode gm = timelines[i].OwningSequence;
 				if ( gm != null )
 				{
-					List<TimelineEvent> events = m_selectedObject.GetTimelineEventsForMode(gm);
+					List<BRAROTOR.TimelineEvent> events = m_selectedObject.GetTimelineEventsForMode(gm);
 					if( events != null
 						&& events.Count > 0 )
 					{

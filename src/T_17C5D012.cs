@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SongPlaybackInfo;
+using ALRALIA;
 
 public class T_17C5D012 : T_A67E7A0
 {
@@ -34,7 +34,7 @@ public class T_17C5D012 : T_A67E7A0
 	public void UpdateNotes(List<T_30AB365F> notes)
 	{
 		// Notes are shown only on desktop builds; elsewhere the call does nothing.
-		if (T_A6E913D1.Instance.m_buildTarget == T_A6E913D1.BuildTarget.Desktop)
+		if (T_A6E913D1.Instance.m_buildTarget == T_A6E913D1.eBuildTarget.kStandaloneGame)
 		{
 			
 			OpenWindow(false);

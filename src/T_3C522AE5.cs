@@ -88,6 +88,14 @@ public class T_3C522AE5 : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// The songs loaded from the beat assets; none before Start has read them.
+	/// </summary>
+	public int NumSongs
+	{
+		get { return m_songs != null ? m_songs.Length : 0; }
+	}
+
 	public static T_3C522AE5 s_instance;
 
 	private void Awake()
@@ -123,7 +131,7 @@ public class T_3C522AE5 : MonoBehaviour {
 				}
 				else
 				{
-					GALROLIA3.T_EF48DC26.ErrorMsg("LightShowManager.Start() - m_beatAssets[" + j + "] is null.");
+					T_EF48DC26.ErrorMsg("LightShowManager.Start() - m_beatAssets[" + j + "] is null.");
 				}
 			}
 
@@ -138,7 +146,7 @@ public class T_3C522AE5 : MonoBehaviour {
 		}
 		else
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("LightShowManager.Start() - no beat assets.");
+			T_EF48DC26.ErrorMsg("LightShowManager.Start() - no beat assets.");
 		}
 	}
 

@@ -163,7 +163,7 @@ public class T_5574121B : MonoBehaviour
     protected void RefreshValue()
     {
         
-        BRAROTOR.T_78CE2E9C boundComp = boundEditor.m_boundObj;
+        BRAROTOR.EditableDataObject boundComp = boundEditor.m_boundObj;
 
         if(boundComp == null)
         {

@@ -77,7 +77,7 @@ public class T_56946844 : T_5574121B
         if (Single.IsNaN(startRotation.x) || Single.IsNaN(startRotation.y) || Single.IsNaN(startRotation.z))
         {
             startRotation = Quaternion.identity;
-            GALROLIA3.T_EF48DC26.WarningMsg("RotateManipulator.BindToRotate - 'Value' contained NaN; have set to Vector3.zero");
+            T_EF48DC26.WarningMsg("RotateManipulator.BindToRotate - 'Value' contained NaN; have set to Vector3.zero");
         }
 
         // The handle is set to the start rotation, and then the value is read again.
@@ -122,7 +122,7 @@ public class T_56946844 : T_5574121B
         if (Single.IsNaN(startRotation.x) || Single.IsNaN(startRotation.y) || Single.IsNaN(startRotation.z) || Single.IsNaN(startRotation.w))
         {
             startRotation = Quaternion.identity;
-            GALROLIA3.T_EF48DC26.WarningMsg("RotateManipulator.BindToRotate - 'Value' contained NaN; have set to Quaternion.identity");
+            T_EF48DC26.WarningMsg("RotateManipulator.BindToRotate - 'Value' contained NaN; have set to Quaternion.identity");
         }
 
         m_axisBoxes[index].GetComponent<Renderer>().material = m_selectedMaterial;

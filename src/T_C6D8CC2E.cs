@@ -104,10 +104,10 @@ public class T_C6D8CC2E
 		{
 			if ( !workspaceCamera.uniqueId.Equals(uniqueId) )
 			{
-				BRAROTOR.T_FC8F80C9.UnregisterObject((BRAROTOR.T_78CE2E9C)workspaceCamera);
+				BRAROTOR.DataObjectRegistry.UnregisterObject((BRAROTOR.EditableDataObject)workspaceCamera);
 				workspaceCamera.uniqueId = uniqueId;
 				workspaceCamera.active = true;
-				BRAROTOR.T_FC8F80C9.RegisterObject((BRAROTOR.T_78CE2E9C)workspaceCamera);
+				BRAROTOR.DataObjectRegistry.RegisterObject((BRAROTOR.EditableDataObject)workspaceCamera);
 			}
 		}
 		else
@@ -116,7 +116,7 @@ public class T_C6D8CC2E
 			workspaceCamera.uniqueId = uniqueId;
 			workspaceCamera.active = true;
 			workspaceCamera.nodeName = "WorkspaceCamera";
-			BRAROTOR.T_FC8F80C9.RegisterObject((BRAROTOR.T_78CE2E9C)workspaceCamera);
+			BRAROTOR.DataObjectRegistry.RegisterObject((BRAROTOR.EditableDataObject)workspaceCamera);
 		}
 		// Runs on both paths, so recreating always resets the camera to its defaults.
 		workspaceCamera.InitValues();
@@ -129,10 +129,10 @@ public class T_C6D8CC2E
 		{
 			if( !blockCamera.uniqueId.Equals(uniqueId) )
 			{
-				BRAROTOR.T_FC8F80C9.UnregisterObject((BRAROTOR.T_78CE2E9C)blockCamera);
+				BRAROTOR.DataObjectRegistry.UnregisterObject((BRAROTOR.EditableDataObject)blockCamera);
 				blockCamera.uniqueId = uniqueId;
 				blockCamera.active = true;
-				BRAROTOR.T_FC8F80C9.RegisterObject((BRAROTOR.T_78CE2E9C)blockCamera);
+				BRAROTOR.DataObjectRegistry.RegisterObject((BRAROTOR.EditableDataObject)blockCamera);
 			}
 		}
 		else
@@ -141,7 +141,7 @@ public class T_C6D8CC2E
 			blockCamera.uniqueId = uniqueId;
 			blockCamera.active = true;
 			blockCamera.nodeName = "BlockCamera";
-			BRAROTOR.T_FC8F80C9.RegisterObject((BRAROTOR.T_78CE2E9C)blockCamera);
+			BRAROTOR.DataObjectRegistry.RegisterObject((BRAROTOR.EditableDataObject)blockCamera);
 		}
 		blockCamera.InitValues();
 	}
@@ -263,7 +263,7 @@ public class T_C6D8CC2E
 				// found leaves no camera in main mode.
 				SetCameraToNoneMode( specCamera );
 				
-				ALRALIA.T_35BF8C49 controlledCamera = BRAROTOR.T_FC8F80C9.GetRegisteredObject( cameraId ) as ALRALIA.T_35BF8C49;
+				ALRALIA.T_35BF8C49 controlledCamera = BRAROTOR.DataObjectRegistry.GetRegisteredObject( cameraId ) as ALRALIA.T_35BF8C49;
 				if(controlledCamera != null)
 				{
 					specCamera = controlledCamera;
@@ -272,7 +272,7 @@ public class T_C6D8CC2E
 			}
 			else
 			{
-				ALRALIA.T_35BF8C49 controlledCamera = BRAROTOR.T_FC8F80C9.GetRegisteredObject( cameraId ) as ALRALIA.T_35BF8C49;
+				ALRALIA.T_35BF8C49 controlledCamera = BRAROTOR.DataObjectRegistry.GetRegisteredObject( cameraId ) as ALRALIA.T_35BF8C49;
 				if(controlledCamera != null)
 				{
 					pipCameraInstance = controlledCamera;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SongPlaybackInfo;
+using ALRALIA;
 using System.Collections.Generic;
 
 /// <summary>

@@ -39,17 +39,17 @@ public class T_EAA6F03B : T_5574121B
 
 	public void BindToScale( BRAROTOR.T_4B84CB26 binding )
 	{
-		_1601EDBD5 = binding.m_boundEditor as ALRALIA.T_FF17406A;
-		_187BF921D = binding.m_boundEditor as ALRALIA.T_D5646611;
+		boundEditor = binding.m_boundEditor as ALRALIA.T_FF17406A;
+		boundSceneEditor = binding.m_boundEditor as ALRALIA.T_D5646611;
 		
-		_11AFB3DE9 = "localScale";
-		_11DDDB3E4 = null;
-		_1C221219D = -1;
-		_129B9E72C = true;
+		attributeName = "localScale";
+		componentName = null;
+		attributeIndex = -1;
+		suppressSetAttribute = true;
 		
-		_1C2A38522();
+		RefreshValue();
 		
-		_129B9E72C = false;
+		suppressSetAttribute = false;
 		
 		m_startValue = (Vector3)Value;
 		m_cachedValue = (Vector3)Value;
@@ -92,14 +92,14 @@ public class T_EAA6F03B : T_5574121B
 		
 		m_previewScale = Vector3.one;
 		
-		_1C2A38522();
+		RefreshValue();
 		
 		// Value is read after the refresh above, so the drag starts from the current bound value.
 		m_startValue = (Vector3)Value;
 		m_delta = Vector3.zero;
 		ChangeValue( m_delta );
 
-		_1896333CD();
+		BeginChange();
 	}
 	
 	public override void MouseUp()
@@ -117,7 +117,7 @@ public class T_EAA6F03B : T_5574121B
 		// drag position.
 		ChangeValue( m_delta );
 
-		_16243283A();
+		CommitChange();
 
 		m_startValue = (Vector3)Value;
 
@@ -171,7 +171,7 @@ public class T_EAA6F03B : T_5574121B
 		
 		if( ChangeValue( m_delta ) ) 
 		{
-			_1184A1214 ();
+			ValueChanged ();
 		}
 	}
 

@@ -20,6 +20,15 @@ namespace ALRALIA
 			m_boundSceneObject = boundObject as BRAROTOR.T_4B84CB26;
 		}
 
+		/// <summary>The part of the object selected in the tool; -1 when none is.</summary>
+		public int m_selectedComponentIndex = -1;
+
+		/// <summary>Selects or deselects one part (by index) of the edited object.</summary>
+		public virtual void Select(int index, bool value)
+		{
+			m_selectedComponentIndex = value ? index : -1;
+		}
+
 		/// <summary>Binds the translate handle to a member of the object; the base binds nothing.</summary>
 		public virtual void BindTranslateManipulator(T_145450CB manipulator, int index)
 		{

@@ -73,6 +73,27 @@ namespace BRAROTOR
 		/// </summary>
 		protected virtual bool _1BF2ADBE5 { get { return false; } }
 
+		/// <summary>
+		/// Keeps the value a tool has just set on the property in place of its keys: the key tracks of
+		/// that property on this object's events hold the current value as their override.
+		/// </summary>
+		public void TempOverrideProperty(string propertyName)
+		{
+			System.Reflection.PropertyInfo info = GetType().GetProperty(propertyName);
+			if (info == null || eventTracks == null)
+				return;
+			object value = info.GetValue(this, null);
+			for (int i = 0; i < eventTracks.Count; i++)
+			{
+				T_7EEB648C ranged = eventTracks[i] as T_7EEB648C;
+				if (ranged == null || ranged.keyedProperties == null)
+					continue;
+				for (int j = 0; j < ranged.keyedProperties.Count; j++)
+					if (ranged.keyedProperties[j].property == propertyName)
+						ranged.keyedProperties[j].m_tempOverrideValue = value;
+			}
+		}
+
 		public virtual void Selected() { }
 
 		public virtual void Unselected() { }

@@ -65,7 +65,7 @@ namespace BRAROTOR
 		}
 
 		/// <summary>
-		/// While active the keyed properties are sampled at the time and written to what they key;
+		/// While active the keyed properties are sampled at the time (or their tool override taken) and written to what they key;
 		/// otherwise TimeChangedNotActive runs, and Ended when the time has just passed the active end.
 		/// </summary>
 		protected override void UpdateTime(T_156BDACC.TimelineInfo info)
@@ -80,7 +80,7 @@ namespace BRAROTOR
 					_157877B0D.KeyableProperty key = keyedProperties[i];
 					key.UpdateTime(info.CurrentTime);
 					EditableDataObject target = GetTypeToKey(key.property) == GetType() ? this : owner;
-					target.SetAttributeKeyed(key.property, key.GetFrame(info.CurrentTime));
+					target.SetAttributeKeyed(key.property, key.m_tempOverrideValue ?? key.GetFrame(info.CurrentTime));
 				}
 				return;
 			}

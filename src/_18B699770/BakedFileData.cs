@@ -263,12 +263,12 @@ namespace _18B699770
         public ushort m_numChunks;    // chunks information - derived
         public ushort m_numFrames;    // frames information - derived
         public ushort m_numObjects;   // included animated objects count
-        public T_1921F36F<ushort> m_objectIndices = new T_1921F36F<ushort>(); // collection of those indices included in the ASFH file
+        public BetterList<ushort> m_objectIndices = new BetterList<ushort>(); // collection of those indices included in the ASFH file
 
-        public T_1921F36F<ChunkEntry> m_chunkEntries = new T_1921F36F<ChunkEntry>(); // created sorted into chunks with a number of frames in
+        public BetterList<ChunkEntry> m_chunkEntries = new BetterList<ChunkEntry>(); // created sorted into chunks with a number of frames in
         public T_84BBCC44<ChunkEntry> m_chunkPool = new T_84BBCC44<ChunkEntry>();
 
-        public T_1921F36F<FrameEntry> m_frameEntries = new T_1921F36F<FrameEntry>();
+        public BetterList<FrameEntry> m_frameEntries = new BetterList<FrameEntry>();
         public T_84BBCC44<FrameEntry> m_framePool = new T_84BBCC44<FrameEntry>();
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace _18B699770
             long w = writer.BaseStream.Position;
             if ( this.m_frameEntries[ 0 ].m_offset != (uint)w )
             {
-                Logger.T_EF48DC26.ErrorMsg( "Error, you're baking code isn't so great" );
+                T_EF48DC26.ErrorMsg( "Error, you're baking code isn't so great" );
             }
             // Frame data goes out in the same order as the frame table, so the offsets stay
             // correct.
@@ -608,7 +608,7 @@ namespace _18B699770
             // Values outside the range are only logged, and the cast then wraps them.
             if ( value_ > 32767 || value_ < -32768 )
             {
-                Logger.T_EF48DC26.ErrorMsg( "Error, a short value is out of range" );
+                T_EF48DC26.ErrorMsg( "Error, a short value is out of range" );
             }
             short svalue = (short)value_;
             // Uses machine byte order, which matches ReadInt16 on the reader side.
@@ -645,7 +645,7 @@ namespace _18B699770
             int sval = Mathf.RoundToInt( val * c_rotatePrecision );
             if ( sval > 16383 || sval < -16384 )
             {
-                Logger.T_EF48DC26.ErrorMsg( "Error, a 15 bit short value is out of range" );
+                T_EF48DC26.ErrorMsg( "Error, a 15 bit short value is out of range" );
             }
             // Each of the three values takes 15 bits (two's complement, masked) spread over the 6
             // bytes: bits 0–14, 15–29 and 30–44. That leaves bits 45–47 of byte 5 for the index of

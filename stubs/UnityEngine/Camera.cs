@@ -79,6 +79,18 @@ namespace UnityEngine
             return new Vector3(x, y, -view.z);
         }
 
+        /// <summary>The world point under screen pixels (x, y) at distance z in front of the camera; WorldToScreenPoint undone.</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            Matrix4x4 p = projectionMatrix;
+            float nx = (position.x - rect.x * Screen.width) / pixelWidth * 2f - 1f;
+            float ny = (position.y - rect.y * Screen.height) / pixelHeight * 2f - 1f;
+            float vz = -position.z;
+            float w = p.m32 * vz + p.m33;
+            Vector3 view = new Vector3((nx * w - p.m02 * vz - p.m03) / p.m00, (ny * w - p.m12 * vz - p.m13) / p.m11, vz);
+            return cameraToWorldMatrix.MultiplyPoint3x4(view);
+        }
+
         /// <summary>The corners of the view at distance z, in camera space: bottom-left, top-left, top-right, bottom-right.</summary>
         public void CalculateFrustumCorners(Rect viewport, float z, MonoOrStereoscopicEye eye, Vector3[] outCorners)
         {

@@ -98,6 +98,7 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
+        public UnityEngine.Rendering.LightProbeUsage lightProbeUsage { get; set; } = UnityEngine.Rendering.LightProbeUsage.BlendProbes;
         /// <summary>World bounds: the mesh's bounds, or a point at the object's position.</summary>
         public virtual Bounds bounds
         {
@@ -167,6 +168,7 @@ namespace UnityEngine
         public int GetClipCount() => m_states.Count;
         public AnimationState this[string name] => m_states.FirstOrDefault(s => s.name == name);
         public IEnumerator GetEnumerator() => m_states.ToArray().GetEnumerator();
+        public AnimationClip GetClip(string name) => this[name]?.clip;
         public void AddClip(AnimationClip clip, string newName)
         {
             RemoveClip(newName);

@@ -175,7 +175,7 @@ namespace _1C948E24B._14FDF87F1
 					T_859A152B.ShowInformMessage( "[PAR] " + this.zenVerb, 5.0f, this, eGameInput.kZenMomentBack, null );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardOnly )
+				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse )
 				{
 					T_859A152B.ShowInformMessage( "[SPACE] " + this.zenVerb, 5.0f, this, eGameInput.kZenMomentBack, null );
 				}
@@ -196,7 +196,7 @@ namespace _1C948E24B._14FDF87F1
 					T_859A152B.UpdateInformMessage( "[PAR] " + this.zenVerb );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardOnly )
+				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse )
 				{
 					T_859A152B.UpdateInformMessage( "[SPACE] " + this.zenVerb );
 				}
