@@ -177,6 +177,7 @@ global using T_49B4EEC9 = LoopingEnvironmentManager;
 // The inform message window and the story graph node it stays tied to.
 global using T_859A152B = UserInformWindow;
 global using BDENode = BRAROTOR._165972D5F.T_F21F6473;
+global using TweenResetter = ActivateTweenFromBehaviors;
 
 // The light show's beat-data reader.
 global using T_E4B0F715 = BinaryBufferReader;

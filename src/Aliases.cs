@@ -80,6 +80,11 @@ global using T_F5BD26AC = SpringPanel;
 global using FlexTween = UITweener;
 global using iTween = AnimationOrTween;
 
+// The game's own names for its tween base, NGUI's tween direction enums and the shared waits (ActivateTweenFromBehaviors).
+global using TweenBase = UITweener;
+global using TweenEnums = AnimationOrTween;
+global using SUtils = YieldCache;
+
 // UICamera's control-scheme events, under the names of the scheme source.
 global using InputManager = UICamera;
 global using InputUtils = UICamera;

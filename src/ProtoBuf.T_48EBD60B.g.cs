@@ -5,7 +5,6 @@ using ProtoSerializer = T_E1035FC4;
 using ProtoBuffer = GALVALOR.T_D5BEB1FC;
 using Log = CoreUtils.Logger;
 using TimelineDurationEvent = BRAROTOR.T_7EEB648C;
-using CameraInstance = ALRALIA.T_35BF8C49;
 using CameraTransitionEvent = ALRALIA.T_54CA09FB;
 using CameraShakeEvent = ALRALIA.T_572354F6;
 using CameraHandheldEvent = ALRALIA.T_6EDAA2CA;

@@ -77,7 +77,7 @@ public class UserInformWindow : UI_Wnd {
 		{
 			if( s_timer.Running )
 			{
-				s_timer.Update( Time.deltaTime );
+				s_timer.Update( UnityEngine.Time.deltaTime );
 				
 				if ( s_timer.IsElapsed )
 				{

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 namespace ALRALIA
 {
 	/// <summary>
@@ -18,5 +21,118 @@ namespace ALRALIA
 		public bool idleUpdateOnStartOverride { get; set; }
 		public _16E58E206.T_DFD666E2 defaultDialogBehaviorComponent { get; set; }
 		public ALRALIA.T_42CF4D9A currentLookAtEvent { get; set; }
+
+		/// <summary>
+		/// Room for the viseme weights of a dialog line: as many as a lip-sync clip can key (its frame
+		/// buffer holds 50).
+		/// </summary>
+		public const int c_maxVisemes = 50;
+
+		/// <summary>
+		/// The mouth shapes of the line being spoken, by viseme index, as last sampled.
+		/// </summary>
+		public float[] m_visemeWeights = new float[c_maxVisemes];
+
+		private T_BDDE6CE0 m_currentDialog;
+		private readonly List<T_90901777> m_animationEvents = new List<T_90901777>();
+
+		/// <summary>
+		/// The controller on the actor's instance that switches its animation sets; null without an
+		/// instance or without one on it.
+		/// </summary>
+		public ActorController m_controller
+		{
+			get { return Instance != null ? Instance.GetComponent<ActorController>() : null; }
+		}
+
+		/// <summary>
+		/// The rig the actor looks with: the "Reference" child of its instance, under which its bones
+		/// (the look-at sub-targets) sit; null without an instance or a rig.
+		/// </summary>
+		public Transform LookAtComponent
+		{
+			get { return Instance != null ? Instance.transform.FindChild("Reference") : null; }
+		}
+
+		/// <summary>
+		/// The first transform named name below parent, searching each child's whole branch before the
+		/// next child; null when parent is null or nothing has that name.
+		/// </summary>
+		public static Transform FindDeepChild(Transform parent, string name)
+		{
+			if (parent == null)
+				return null;
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				Transform child = parent.GetChild(i);
+				if (child.name == name)
+					return child;
+				Transform found = FindDeepChild(child, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Puts the clip of an animation event on the actor's instance under the event's clip name, and
+		/// keeps the event for sampling the actor at a time.
+		/// </summary>
+		public void AddClip(T_90901777 animationEvent)
+		{
+			if (!m_animationEvents.Contains(animationEvent))
+				m_animationEvents.Add(animationEvent);
+			if (Instance == null || animationEvent.animation.clip == null)
+				return;
+			Animation unityAnimation = Instance.GetComponent<Animation>();
+			if (unityAnimation == null)
+				unityAnimation = Instance.AddComponent<Animation>();
+			unityAnimation.AddClip(animationEvent.animation.clip, animationEvent._18800C9AE());
+		}
+
+		/// <summary>
+		/// World position of the bone subTarget (under the rig) at the time; with sampleFlag the clips of
+		/// the animation events running at that time are first set to it. Without that bone, the actor's
+		/// own position.
+		/// </summary>
+		public Vector3 GetTransformPositionAtTime(float time, string subTarget, bool sampleFlag = false)
+		{
+			Transform bone = FindDeepChild(LookAtComponent, subTarget);
+			if (bone == null)
+				return localPosition;
+			Animation unityAnimation = Instance.GetComponent<Animation>();
+			if (sampleFlag && unityAnimation != null)
+			{
+				for (int i = 0; i < m_animationEvents.Count; i++)
+				{
+					T_90901777 animationEvent = m_animationEvents[i];
+					AnimationState state = unityAnimation[animationEvent._18800C9AE()];
+					if (state != null && time >= animationEvent.startTime && time <= animationEvent.endTime)
+					{
+						state.enabled = true;
+						state.time = time - animationEvent.startTime;
+					}
+				}
+				unityAnimation.Sample();
+			}
+			return bone.position;
+		}
+
+		/// <summary>
+		/// The dialog handler: the line the actor speaks, at its time.
+		/// </summary>
+		public void HandleDialogObject(T_BDDE6CE0 dialog, float time)
+		{
+			m_currentDialog = dialog;
+		}
+
+		/// <summary>
+		/// The viseme handler: samples the mouth shapes of the line being spoken at the time.
+		/// </summary>
+		public void _15CE0B935(float time)
+		{
+			if (m_currentDialog != null)
+				m_currentDialog.GetVisemeWeights(time, m_visemeWeights);
+		}
 	}
 }

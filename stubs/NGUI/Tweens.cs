@@ -143,6 +143,8 @@ public abstract class UITweener : MonoBehaviour
         return 7.5625f * val * val + 0.984375f;
     }
 
+    /// <summary>Sets which way the tween will run without starting it.</summary>
+    public void SetDirection(bool forward) { mAmountPerDelta = Mathf.Abs(amountPerDelta) * (forward ? 1f : -1f); }
     public void PlayForward() { Play(true); }
     public void PlayReverse() { Play(false); }
 
