@@ -151,6 +151,7 @@ global using OrbitCameraNavigator = CameraMover;
 global using CameraManager = T_C6D8CC2E;
 global using CameraMgrController = T_C6D8CC2E;
 global using CameraHandle = ALRALIA.T_35BF8C49;
+global using CameraInstance = ALRALIA.T_35BF8C49;
 global using Manipulator3dTools = T_145450CB;
 global using RotateTool = T_56946844;
 global using ScaleTools = T_EAA6F03B;
@@ -174,15 +175,13 @@ global using T_830B9350 = LineUtils;
 // The looping environments that scene markers switch and drive.
 global using T_49B4EEC9 = LoopingEnvironmentManager;
 
-// The inform message window and the story graph node it stays tied to.
+// The inform message window, the story graph node it stays tied to and the tween resetter it fades with.
 global using T_859A152B = UserInformWindow;
 global using BDENode = BRAROTOR._165972D5F.T_F21F6473;
 global using TweenResetter = ActivateTweenFromBehaviors;
 
-// The light show's beat-data reader.
-global using T_E4B0F715 = BinaryBufferReader;
-global using CameraInstance = ALRALIA.T_35BF8C49;
-
-// The light show: the owner a fading light looks up among its parents.
+// The light show: the owner a fading light looks up among its parents, and the reader of its beat data
+// (with the baked-animation object headers that share it).
 global using T_365B4771 = T_3C522AE5;
+global using T_E4B0F715 = BinaryBufferReader;
 global using T_10EE1EC3 = _18B699770.BakedObjectInfo;

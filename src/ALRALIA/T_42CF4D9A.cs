@@ -142,7 +142,7 @@ namespace ALRALIA
 
             if ( T_EBF865AC.s_instance != null && T_EBF865AC.s_instance.isActiveAndEnabled && target != null && target.Instance != null )
             {
-                actorLookAtEventEditor.BindTranslateManipulator( T_EBF865AC.s_instance.m_translateManipulator );
+                actorLookAtEventEditor.BindTranslateManipulator( T_EBF865AC.s_instance.m_translateManipulator, -1 );
 
                 T_FD77464D owningEntity = target as T_FD77464D;
 
