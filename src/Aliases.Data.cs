@@ -118,6 +118,19 @@ global using T_299FBC5D = LoadedAsset;
 global using T_317B260D = AssetManager;
 global using T_E714B491 = ProjectManager;
 
+// Menu ambiences the game data picks are the UI flow's (UIManager.2.cs).
+global using SoundManager = UIManager;
+
+// What the save backups' recovery prompt shows: the popup (UIManager.cs) and the loading window the
+// level tool client opens.
+global using PopupManager = UIController;
+global using LoadingScreen = PrototyperClient;
+
+// The settings facade's parts: the graphics settings and the screen-scale (aspect ratio) manager.
+global using T_8E34015F = ImGraphicsSettings;
+global using GraphicsSettingsManager = ImGraphicsSettings;
+global using T_DE3910C3 = AspectRatioMgr;
+
 // The timelines: the manager and the names it calls the timeline, its scene objects and sequences by.
 global using T_14474339 = TimelineManager;
 global using Timeline = T_156BDACC;
@@ -240,3 +253,10 @@ global using TweenResetter = ActivateTweenFromBehaviors;
 global using T_365B4771 = T_3C522AE5;
 global using T_E4B0F715 = BinaryBufferReader;
 global using T_10EE1EC3 = _18B699770.BakedObjectInfo;
+// The baked animation file's parts (BakedFileData.cs): the scene header, a sequence's header, a frame,
+// an object's data and a frame's entry in the sequence table.
+global using T_BF73D4A2 = _18B699770.BakedSceneData;
+global using T_A1E52264 = _18B699770.AnimSequenceFileHeader;
+global using T_722E797B = _18B699770.BakedFrame;
+global using T_83CDCC44 = _18B699770.BakedObjectData;
+global using T_C87167D8 = _18B699770.FrameEntry;

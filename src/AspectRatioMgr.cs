@@ -1,8 +1,5 @@
 using UnityEngine;
 
-using OnlinePlayer;
-using _167702734;
-
 /// <summary>
 /// Manages the aspect ratio between all the different kind of cameras.
 /// </summary>
@@ -145,9 +142,9 @@ public class AspectRatioMgr : MonoBehaviour
             }
         }
 
-        if (T_C9B30F6A<T_26D3FAF9>.Instance != null)
+        if (Singleton<T_26D3FAF9>.Instance != null)
         {
-            T_C9B30F6A<T_26D3FAF9>.Instance.KeepActive();
+            Singleton<T_26D3FAF9>.Instance.KeepActive();
         }
     }
 }

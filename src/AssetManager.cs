@@ -9,6 +9,17 @@ public class AssetManager
 {
 	public delegate bool LoadCallback(LoadedAsset asset, object userData);
 
+	/// <summary>
+	/// The ending of an asset bundle's file name (a bundle is the folder of that name under
+	/// data/Bundles).
+	/// </summary>
+	public const string BUNDLE_POSTFIX = ".unity3d";
+
+	/// <summary>
+	/// The ending of an encrypted data text file.
+	/// </summary>
+	public const string ENCRYPTED_TEXT_POSTFIX = ".et.bytes";
+
 	static AssetManager s_singleton;
 
 	public static AssetManager Singleton
@@ -62,5 +73,20 @@ public class AssetManager
 		asset.InstantiatedGO = null;
 		asset.m_assetBundle = null;
 		asset.m_asset = null;
+	}
+
+	/// <summary>
+	/// Reads every asset of the asset's bundle, one a frame, so later loads from it find them
+	/// ready; nothing is read when the asset has no bundle.
+	/// </summary>
+	public System.Collections.IEnumerator LoadBundleContentsAsync(LoadedAsset asset, string bundleName)
+	{
+		if (asset == null || asset.m_assetBundle == null)
+			yield break;
+		foreach (string name in asset.m_assetBundle.GetAllAssetNames())
+		{
+			asset.LoadSubAsset(System.IO.Path.GetFileNameWithoutExtension(name));
+			yield return null;
+		}
 	}
 }

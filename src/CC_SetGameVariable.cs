@@ -1,5 +1,4 @@
 using UnityEngine;
-using Sequencer;
 
 /// <summary>
 /// Scripting step that writes a sound-engine game variable, addressed by number when the name

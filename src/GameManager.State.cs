@@ -13,6 +13,24 @@ public partial class GameManager
     public DLCManager m_dlcManager;
 
     /// <summary>
+    /// The debug hot-keys (debug and info windows, frame counter, hiding the UI), set up once a debug
+    /// package is installed; null before.
+    /// </summary>
+    private T_569B80F8 m_debugHotKeys;
+
+    /// <summary>
+    /// Sets up the debug hot-keys (once); from then on they are read each frame.
+    /// </summary>
+    public void SetupDebugUI()
+    {
+        if (m_debugHotKeys == null)
+        {
+            m_debugHotKeys = new T_569B80F8();
+            m_debugHotKeys.Start();
+        }
+    }
+
+    /// <summary>
     /// The platform user first (saves and content checks need one), then the preference defaults
     /// (written before the stored preferences are merged over them), the game state built from the
     /// initial data, the content manager that the game data asks for installed packages, the game
@@ -52,6 +70,10 @@ public partial class GameManager
         while (true)
         {
             m_dlcManager.Update();
+            if (m_debugHotKeys != null)
+            {
+                m_debugHotKeys.Update();
+            }
             yield return null;
         }
     }

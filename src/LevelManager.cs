@@ -410,7 +410,7 @@ public class LevelManager
     {
         // One pooled parameter object is used for each bundle request. The localization request
         // gets its own fresh project container, and the level bundle uses the caller's.
-        T_E714B491.T_50967057 locParams = T_E714B491.Singleton.m_projectParamPool.ReserveObject();
+        T_E714B491.T_50967057 locParams = T_E714B491.Singleton.m_projectParamPool.ReserveObject().Value;
         locParams.m_callback = null;
         locParams.m_parent = null;
         locParams.m_project = new BRAROTOR.T_372799F9<BRAROTOR.T_1C4E8E29>();
@@ -420,7 +420,7 @@ public class LevelManager
         T_317B260D.Singleton.LoadAsset(locBundleName, LevelLocCallback, locParams, false, bundleFlag, false);
 
 
-        T_E714B491.T_50967057 levelParams = T_E714B491.Singleton.m_projectParamPool.ReserveObject();
+        T_E714B491.T_50967057 levelParams = T_E714B491.Singleton.m_projectParamPool.ReserveObject().Value;
         levelParams.m_callback = null;
         levelParams.m_parent = null;
         levelParams.m_project = project;
@@ -552,12 +552,12 @@ public class LevelManager
                         level.m_sceneProjects.Add(sceneProject);
 
                         // Bring in baked animation data if this scene project has it
-                        TextAsset bakedSettingTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.T_BDBD722F.GetBakedAnimationHeaderAssetName(edop.nodeName)) as TextAsset;
-                        TextAsset bakedFrameDataTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.T_BDBD722F.GetBakedAnimationAssetName(sceneProject.nodeName)) as TextAsset;
+                        TextAsset bakedSettingTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.BundledBakedAnimData.GetBakedAnimationHeaderAssetName(edop.nodeName)) as TextAsset;
+                        TextAsset bakedFrameDataTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.BundledBakedAnimData.GetBakedAnimationAssetName(sceneProject.nodeName)) as TextAsset;
                         if(bakedSettingTA != null && bakedFrameDataTA != null)
                         {
-                            sceneProject.m_bakedAnimDataProvider = _18B699770.T_BDBD722F.LoadFromBytes(bakedSettingTA.bytes, bakedFrameDataTA.bytes);
-                            if(!sceneProject.m_bakedAnimDataProvider._189D14797(sceneProject))
+                            sceneProject.m_bakedAnimDataProvider = _18B699770.BundledBakedAnimData.LoadFromBytes(bakedSettingTA.bytes, bakedFrameDataTA.bytes);
+                            if(!sceneProject.m_bakedAnimDataProvider.Initialize(sceneProject))
                             {
                                 sceneProject.m_bakedAnimDataProvider = null;
                                 Debug.LogError("Error in LevelManager.CR_LevelInstantiate - unable to initialize baked anim data");

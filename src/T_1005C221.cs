@@ -308,9 +308,9 @@ public class T_1005C221 {
 				}
 				case QualityLevels.kMedium:
 				{
-					SetFXAA( (int)T_8E34015F.OnOffQualitySetting.kOn, true);
-					SetEffectsQuality((int)T_8E34015F.QualitySetting.kMedium, true);
-					SetShadowQuality((int)T_8E34015F.QualitySetting.kMedium, true);
+					SetFXAA( (int)T_8E34015F.OnOffQualitySetting.kMed, true);
+					SetEffectsQuality((int)T_8E34015F.QualitySetting.kMed, true);
+					SetShadowQuality((int)T_8E34015F.QualitySetting.kMed, true);
 					SetVSync( 1, true);
 					break;
 				}
@@ -324,9 +324,9 @@ public class T_1005C221 {
 				}
 				case QualityLevels.kHella:
 				{
-					SetFXAA((int)T_8E34015F.OnOffQualitySetting.kHella, true);
-					SetEffectsQuality((int)T_8E34015F.QualitySetting.kHella, true);
-					SetShadowQuality((int)T_8E34015F.QualitySetting.kHella, true);
+					SetFXAA((int)T_8E34015F.OnOffQualitySetting.kHighest, true);
+					SetEffectsQuality((int)T_8E34015F.QualitySetting.kHighest, true);
+					SetShadowQuality((int)T_8E34015F.QualitySetting.kHighest, true);
 					SetVSync(1, true);
 					break;
 				}

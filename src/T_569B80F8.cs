@@ -59,7 +59,7 @@ public class T_569B80F8
 #endif
 		}
 		
-		if(T_A6E913D1.Instance.m_buildTarget == T_A6E913D1.BuildTarget.Desktop &&
+		if(T_A6E913D1.Instance.m_buildTarget == T_A6E913D1.eBuildTarget.kStandaloneGame &&
 		   T_A6E913D1.Instance.m_inputManager.GetInputState(eGameInput.kSTResetUI) == eInputState.kDown)
 		{
 			T_A6E913D1.Instance.ResetUI();

@@ -7,4 +7,9 @@ using UnityEngine;
 /// </summary>
 public class T_C3DD66D9 : MonoBehaviour
 {
+    /// <summary>
+    /// Set when the chosen camera start marker asks for it: the character is placed at its start
+    /// position again the next time it is enabled, even when it already stands somewhere.
+    /// </summary>
+    public static bool s_forceRelocateNextEnable;
 }

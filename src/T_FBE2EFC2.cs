@@ -17,4 +17,16 @@ public class T_FBE2EFC2 : MonoBehaviour
         }
         return path;
     }
+
+    /// <summary>
+    /// The bones the animation baker records and plays back, in one fixed order: every transform
+    /// below the skeleton, each branch depth first.
+    /// </summary>
+    public Transform[] GetBakedBones()
+    {
+        Transform[] all = GetComponentsInChildren<Transform>(true);
+        Transform[] bones = new Transform[all.Length - 1];
+        System.Array.Copy(all, 1, bones, 0, bones.Length);
+        return bones;
+    }
 }

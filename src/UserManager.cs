@@ -12,6 +12,16 @@ public static class UserManager
     public static Action onUserChanged;
 
     /// <summary>
+    /// The scene the user is in, as the platform's stats name it (set when a level starts loading).
+    /// </summary>
+    public static string CurrentSceneStat { get; private set; }
+
+    public static void SetCurrentSceneStat(string scene)
+    {
+        CurrentSceneStat = scene;
+    }
+
+    /// <summary>
     /// Reads the current user from the platform and tells the listeners.
     /// </summary>
     public static void Initialize()

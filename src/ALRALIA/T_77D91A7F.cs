@@ -52,10 +52,10 @@ namespace ALRALIA
 		/// </summary>
 		private void AdditionalInteractiveAreaHelper(GameObject obj)
 		{
-			var area = obj.GetComponent<BRAROTOR.T_8AE4D881>();
+			var area = obj.GetComponent<RotaryHeart.Lib.ObjectPointer>();
 			if (area == null)
 			{
-				area = obj.AddComponent<BRAROTOR.T_8AE4D881>();
+				area = obj.AddComponent<RotaryHeart.Lib.ObjectPointer>();
 			}
 			area.SceneObject = this;
 			var meshCollider = obj.GetComponent<MeshCollider>();

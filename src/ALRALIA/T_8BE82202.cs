@@ -14,6 +14,16 @@ namespace ALRALIA
 
         public IBakedAnimDataProvider m_bakedAnimDataProvider;
 
+        /// <summary>
+        /// The assets loaded while this scene project was read; released when it is unloaded.
+        /// </summary>
+        public List<BRAROTOR.T_1FCDEA54> m_referencedAssets;
+
+        /// <summary>
+        /// The other projects this scene project refers to; a level loads them with it.
+        /// </summary>
+        public List<BRAROTOR.T_372799F9<BRAROTOR.T_1C4E8E29>> m_referencedProjectObjects = new List<BRAROTOR.T_372799F9<BRAROTOR.T_1C4E8E29>>();
+
 		public List<BRAROTOR.T_4B84CB26> m_sceneObjTempList = new List<BRAROTOR.T_4B84CB26>();
         
 		private BRAROTOR._165972D5F.T_645A627 m_sceneGraph;	// only used for scene project, used to cache scene graph

@@ -46,6 +46,14 @@ namespace ALRALIA
 		}
 
 		/// <summary>
+		/// The actor's animated skeleton on its instance; null without an instance or a skeleton.
+		/// </summary>
+		public T_FBE2EFC2 Skeleton
+		{
+			get { return Instance != null ? Instance.GetComponentInChildren<T_FBE2EFC2>() : null; }
+		}
+
+		/// <summary>
 		/// The rig the actor looks with: the "Reference" child of its instance, under which its bones
 		/// (the look-at sub-targets) sit; null without an instance or a rig.
 		/// </summary>

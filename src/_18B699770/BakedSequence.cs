@@ -55,7 +55,7 @@ namespace _18B699770
 			T_10EE1EC3 oh = new T_10EE1EC3();
 
 			oh.m_objectId = string.Empty;
-			BRAROTOR.T_8AE4D881 o169 = animmanager_.GetComponent<BRAROTOR.T_8AE4D881>();
+			RotaryHeart.Lib.ObjectPointer o169 = animmanager_.GetComponent<RotaryHeart.Lib.ObjectPointer>();
 			if ( o169 != null &&
 				o169.SceneObject != null )
 			{
@@ -98,7 +98,7 @@ namespace _18B699770
 				// Passing null selects every object added so far.
 				if ( seqObjs_ == null || seqObjs_.Contains( o ) )
 				{
-					BRAROTOR.T_8AE4D881 animated169Object = this.m_objects[o].GetComponent<BRAROTOR.T_8AE4D881>();
+					RotaryHeart.Lib.ObjectPointer animated169Object = this.m_objects[o].GetComponent<RotaryHeart.Lib.ObjectPointer>();
 					if ( animated169Object != null && animated169Object.SceneObject != null )
 					{
                         this.m_currentSequence.m_objectIndices.Add( o );

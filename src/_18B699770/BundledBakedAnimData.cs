@@ -114,6 +114,15 @@ namespace _18B699770
 		}
 		
 		/// <summary>
+		/// Whether baked sequences were bound to a scene by Initialize.
+		/// </summary>
+		bool IBakedAnimDataProvider.HasData(T_8BE82202 key) { return m_sequences.Count > 0; }
+
+		void IBakedAnimDataProvider.Sample(T_58A5E6E2 data, float time) { UpdateFrame(data, time); }
+
+		void IBakedAnimDataProvider.Clear() { Shutdown(); }
+
+		/// <summary>
 		/// Shutdown and clean up resources.
 		/// </summary>
 		public void Shutdown() {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace _1C948E24B
 {
 	/// <summary>
@@ -13,5 +15,59 @@ namespace _1C948E24B
 		public _1C948E24B.T_224FE4D7 initialMenu { get; set; }
 		public _1C948E24B.T_224FE4D7 finishedEpisodeMenu { get; set; }
 		public string keyArtSmall { get; set; }
+
+		/// <summary>
+		/// The episode's number in the season (1 for the first), as the data gives it.
+		/// </summary>
+		public int episodeNumber { get; set; }
+
+		private List<T_D81BBCF4> m_levels;
+		private Dictionary<string, T_D81BBCF4> m_levelDict;
+
+		/// <summary>
+		/// The episode's scenes: its descendants of the scene type, in tree order; gathered on first
+		/// use after each load.
+		/// </summary>
+		public List<T_D81BBCF4> levels
+		{
+			get
+			{
+				if (m_levels == null)
+				{
+					m_levels = new List<T_D81BBCF4>();
+					GetChildrenOfTypeRecursively(m_levels);
+				}
+				return m_levels;
+			}
+		}
+
+		/// <summary>
+		/// The episode's scenes by their lower-case node name.
+		/// </summary>
+		public Dictionary<string, T_D81BBCF4> levelDict
+		{
+			get
+			{
+				if (m_levelDict == null)
+				{
+					m_levelDict = new Dictionary<string, T_D81BBCF4>();
+					foreach (T_D81BBCF4 level in levels)
+					{
+						if (level.nodeName != null)
+						{
+							m_levelDict[level.nodeName.ToLower()] = level;
+						}
+					}
+				}
+				return m_levelDict;
+			}
+		}
+
+		public override void PostLoad(UnityEngine.Transform root)
+		{
+			base.PostLoad(root);
+			m_levels = null;
+			m_levelDict = null;
+		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace _1C948E24B
 {
 	/// <summary>
@@ -8,5 +10,16 @@ namespace _1C948E24B
 		public string nameKey { get; set; }
 		public string keyArt { get; set; }
 		public string descriptionKey { get; set; }
+
+		/// <summary>
+		/// The level this scene loads: its bundles or its prototype project.
+		/// </summary>
+		public LoadLevel loadLevel { get; set; }
+
+		/// <summary>
+		/// The game variables of the graffiti spots in this scene (by node name); checkpoints keep
+		/// their values out of the saved state.
+		/// </summary>
+		public List<BRAROTOR.HierarchicalDataObject> graffitis { get; set; } = new List<BRAROTOR.HierarchicalDataObject>();
 	}
 }

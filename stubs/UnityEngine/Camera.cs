@@ -150,5 +150,9 @@ namespace UnityEngine
     {
         public static bool supportsImageEffects => true;
         public static bool supports3DTextures => true;
+        /// <summary>The machine's memory in MB; no graphics device draws, so it is the null device with no memory.</summary>
+        public static int systemMemorySize => (int)(System.GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
+        public static string graphicsDeviceName => "Null Device";
+        public static int graphicsMemorySize => 0;
     }
 }

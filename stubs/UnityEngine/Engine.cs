@@ -55,6 +55,7 @@ namespace UnityEngine
         {
             SendToAll("OnApplicationQuit");
             Scene.Clear(false);
+            SceneManagement.SceneManager.ForgetScenes();
             s_coroutines.Clear();
             s_destroyQueue.Clear();
             s_invokes.Clear();

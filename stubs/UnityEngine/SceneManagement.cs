@@ -9,7 +9,7 @@ namespace UnityEngine.SceneManagement
         Additive
     }
 
-    public static class SceneManager
+    public static partial class SceneManager
     {
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
@@ -17,6 +17,7 @@ namespace UnityEngine.SceneManagement
             {
                 UnityEngine.Scene.Clear(true);
             }
+            SceneLoaded(sceneName, mode);
             AsyncOperation operation = new AsyncOperation();
             operation.Complete();
             return operation;
