@@ -240,3 +240,17 @@ global using TweenResetter = ActivateTweenFromBehaviors;
 global using T_365B4771 = T_3C522AE5;
 global using T_E4B0F715 = BinaryBufferReader;
 global using T_10EE1EC3 = _18B699770.BakedObjectInfo;
+
+// The dialog-side windows UIManager.2 and the backtalk duel open, under the names their callers use:
+// dialog choices and duel, subtitles, choice/save indicators, logo and end-card overlay, the free-roam
+// lessons window, the duel tutorial, and the free-roam mode a story command refreshes.
+global using DialogWindow = T_A35DE5E1;
+global using SubtitleWindow = T_2F0DA2D9;
+global using ConsequenceWindow = T_B6500484;
+global using ImageOverlayWindow = T_94BAC810;
+global using DawnTouchTutorialWindow = T_64B68373;
+global using T_7A847831 = BTTutorialWindow;
+global using DawnFreeRoamModeObject = ALRALIA.T_A0855345;
+// Their tween groups: one tween (T_2C4BC087) or several (T_4609CBAE) replayed from the start.
+global using T_2C4BC087 = ActivateTweenFromBehaviors;
+global using T_4609CBAE = ActivateTweensFromBehaviors;

@@ -14,7 +14,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   public T_D572A3A0 m_fontNormal;
   public T_D572A3A0 m_fontItalic;
   private List<T_82A838F2> _queuedClips = new List<T_82A838F2>();
-  private List<T_E8819104.T_41023B3E> _queuedVoices = new List<T_E8819104.T_41023B3E>();
+  private List<T_E8819104.PlayBackToken> _queuedVoices = new List<T_E8819104.PlayBackToken>();
   private List<uint> _queuedVoiceIds = new List<uint>();
   private Vector2 _defaultPos = new Vector2(0f, 35f);
   private Vector2 _backtalkPos = new Vector2(0f, 21f);
@@ -27,7 +27,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   private List<string> _nodesMissingText = new List<string>();
   private Regex _newLineRegex = new Regex("(\n|\r|\r\n|\n\r)");
   private T_82A838F2 _currentClip;
-  private T_E8819104.T_41023B3E _currentVoice;
+  private T_E8819104.PlayBackToken _currentVoice;
   private uint _currentVoiceId;
   private int _lineIndex;
   private float _lineTimer;
@@ -229,7 +229,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
     }
   }
 
-  public void SetupSubtitle(T_3CA13950 item, T_E8819104.T_41023B3E voice, uint voiceId) {
+  public void SetupSubtitle(T_3CA13950 item, T_E8819104.PlayBackToken voice, uint voiceId) {
     if (item != null && voice != null && voice.GetVoice(voiceId) != null) {
       SetupSubtitle(item.voClip as T_82A838F2, voice, voiceId);
     }
@@ -240,7 +240,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   /// be kept the same length and order. Clips of type T_F24F8B5F use the normal font; all others
   /// use italic.
   /// </summary>
-  public void SetupSubtitle(T_82A838F2 clip, T_E8819104.T_41023B3E voice, uint voiceId) {
+  public void SetupSubtitle(T_82A838F2 clip, T_E8819104.PlayBackToken voice, uint voiceId) {
     if (clip != null && voice != null && voice.GetVoice(voiceId) != null && !T_F95A4243.isDonePlaying(voice.GetVoice(voiceId))) {
       eFontType eFontType = eFontType.kItalic;
       if (clip is T_F24F8B5F) {
@@ -259,7 +259,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   /// Does nothing while a forced subtitle is active. A null clip clears all current text and split
   /// state.
   /// </summary>
-  private void ShowClip(T_82A838F2 clip, uint voiceId, T_E8819104.T_41023B3E voice, eFontType fontType = eFontType.kNormal) {
+  private void ShowClip(T_82A838F2 clip, uint voiceId, T_E8819104.PlayBackToken voice, eFontType fontType = eFontType.kNormal) {
     if (!string.IsNullOrEmpty(_forcedSubtitle)) {
       return;
     }
@@ -516,7 +516,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
     }
   }
 
-  public T_E8819104.T_41023B3E GetCurrentVoice() {
+  public T_E8819104.PlayBackToken GetCurrentVoice() {
     if (_queuedVoices.Count > 0) {
       return _queuedVoices[0];
     }

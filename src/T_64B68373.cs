@@ -109,7 +109,7 @@ public class T_64B68373 : T_A67E7A0
             m_panel.alpha = 1;
 
         // Lessons only advance in free roam and while the flag checked here is set.
-        if (T_A6E913D1.Instance.m_gameModeManager.CurrentMode == eGameMode.kFreeRoam && _113C1A8F5)
+        if (T_A6E913D1.Instance.m_gameModeManager.CurrentMode == eGameMode.kFreeRoam && AcceptingInput)
         {
             if (!m_objectiveOnly)
             {

@@ -1,19 +1,6 @@
 using UnityEngine;
 using System;
 
-/// <summary>
-/// Order matters: the first four values are cast to and from indices into m_choices, so kUp..kLeft
-/// must stay 0..3 and NONE last.
-/// </summary>
-public enum eInteractMenu
-{
-	kUp,
-	kRight,
-	kDown,
-	kLeft,
-	NONE
-}
-
 public class T_6876113C : MonoBehaviour
 {
 	private const int kMouseDimension = 120;

@@ -57,7 +57,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
     public static T_E8819104.CriPlayParams s_btGreenParams;
     public static T_E8819104.CriPlayParams s_btRedParams;
     public static T_E8819104.CriPlayParams s_btTimerParams;
-    private T_E8819104.T_41023B3E m_timerSoundToken;
+    private T_E8819104.PlayBackToken m_timerSoundToken;
     private uint m_timerSoundId;
 
     private T_6D7C1D07 BacktalkManager
@@ -176,8 +176,8 @@ public class T_A35DE5E1 : T_A67E7A0 {
     
     public override void UpdateAcceptingInput() {
         base.UpdateAcceptingInput();
-        this.m_choiceUI.UpdateAcceptingInput(this._113C1A8F5);
-        this.m_btChoiceUI.UpdateAcceptingInput(this._113C1A8F5);
+        this.m_choiceUI.UpdateAcceptingInput(this.AcceptingInput);
+        this.m_btChoiceUI.UpdateAcceptingInput(this.AcceptingInput);
     }
     
     /// <summary>

@@ -49,7 +49,7 @@ public class T_C811E0CD : MonoBehaviour
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XL]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                 {
                     // Keyboard shows the four bound movement keys in forward, left, back, right
                     // order, read from the current bindings so a rebind is reflected.
@@ -68,7 +68,7 @@ public class T_C811E0CD : MonoBehaviour
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XR]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[MOUSE]");
                 }
@@ -85,7 +85,7 @@ public class T_C811E0CD : MonoBehaviour
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XR2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", T_408CFC35.GetInlineString(eGameInput.kJog));
                 }
@@ -105,7 +105,7 @@ public class T_C811E0CD : MonoBehaviour
                     m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK_CONSOLE");
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XAD]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK_PC");
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button1]", T_408CFC35.GetInlineString(eGameInput.kInteract));
@@ -124,7 +124,7 @@ public class T_C811E0CD : MonoBehaviour
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XL2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", T_408CFC35.GetInlineString(eGameInput.kCheckObjective));
                 }
@@ -146,7 +146,7 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = "Use [XL] to walk";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Use " + T_408CFC35.GetInlineString(eGameInput.kMovementYPositive) + T_408CFC35.GetInlineString(eGameInput.kMovementXNegative) + T_408CFC35.GetInlineString(eGameInput.kMovementYNegative) + T_408CFC35.GetInlineString(eGameInput.kMovementXPositive) + " to walk";
             }
@@ -161,7 +161,7 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = "Use [XR] to move camera";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Use [MOUSE] to move camera";
             }
@@ -176,7 +176,7 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = "Hold down [XR2] to move faster";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Hold down " + T_408CFC35.GetInlineString(eGameInput.kJog) + " to move faster";
             }
@@ -191,7 +191,7 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = "Approach the fence and press [XAD] to jump it.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Approach the fence, hold down " + T_408CFC35.GetInlineString(eGameInput.kInteract) + ", and press " + T_408CFC35.GetInlineString(eGameInput.kActionDown) + " to jump it.";
             }
@@ -206,7 +206,7 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = "Press and hold [XL2] to view your objective.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse)
+            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Press and hold " + T_408CFC35.GetInlineString(eGameInput.kCheckObjective) + " to view your objective.";
             }
