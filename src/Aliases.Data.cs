@@ -254,3 +254,7 @@ global using DawnFreeRoamModeObject = ALRALIA.T_A0855345;
 // Their tween groups: one tween (T_2C4BC087) or several (T_4609CBAE) replayed from the start.
 global using T_2C4BC087 = ActivateTweenFromBehaviors;
 global using T_4609CBAE = ActivateTweensFromBehaviors;
+// The prompts' label shake, the localized label, and the pooled entries of the dialog side.
+global using T_46F34931 = Jitter;
+global using T_57D0A5F = UILabel;
+global using T_C714B4A0 = PooledObject;

@@ -372,7 +372,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 			}
 			if (m_callback != null)
 			{
-				T_B72FD206.Execute(m_callback);
+				m_callback.Execute();
 			}
 		}
 		if (T_E8819104.Singleton != null)

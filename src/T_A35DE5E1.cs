@@ -101,7 +101,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
         this.m_choiceUI.m_choiceDoneCallback = this.ChoiceButtonPressed;
         for (int i = 0; i < this.m_choiceTweens.Length; i++)
         {
-            this.m_choiceTweens[i].EnableTweens(false, false);
+            this.m_choiceTweens[i].EnableTweens(false);
         }
         this.m_choiceRevealTimer.Init(kChoiceRevealInterval);
         this.m_choice1Position = this.m_choiceUI.m_choices[1].transform.localPosition;
@@ -109,7 +109,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
         this.m_btChoiceUI.m_choiceMadeCallback = this.ChoiceMade;
         this.m_btChoiceUI.m_choiceDoneCallback = this.ChoiceButtonPressed;
         for (int i = 0; i < this.m_btGreenTweens.Length; i++) {
-            this.m_btGreenTweens[i].EnableTweens(false, false);
+            this.m_btGreenTweens[i].EnableTweens(false);
             this.m_btGreenTweens[i].m_playForward = false;
             this.m_btGreenTweens[i].ResetTweens(false);
             for (int j = 0; j < this.m_btGreenTweens[i].m_tweens.Length; j++) {
@@ -117,7 +117,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
             }
         }
         for (int i = 0; i < this.m_btRedTweens.Length; i++) {
-            this.m_btRedTweens[i].EnableTweens(false, false);
+            this.m_btRedTweens[i].EnableTweens(false);
             this.m_btRedTweens[i].m_playForward = false;
             this.m_btRedTweens[i].ResetTweens(false);
             for (int j = 0; j < this.m_btRedTweens[i].m_tweens.Length; j++) {
@@ -125,16 +125,16 @@ public class T_A35DE5E1 : T_A67E7A0 {
             }
         }
         for (int i = 0; i < this.m_resultTweens.Length; i++) {
-            this.m_resultTweens[i].EnableTweens(false, false);
+            this.m_resultTweens[i].EnableTweens(false);
             this.m_resultTweens[i].ResetTweens(false);
         }
         for (int i = 0; i < this.m_winResultTweens.Length; i++) {
-            this.m_winResultTweens[i].EnableTweens(false, false);
+            this.m_winResultTweens[i].EnableTweens(false);
         }
         for (int i = 0; i < this.m_loseResultTweens.Length; i++) {
-            this.m_loseResultTweens[i].EnableTweens(false, false);
+            this.m_loseResultTweens[i].EnableTweens(false);
         }
-        this.m_btTimerTween.EnableTweens(false, false);
+        this.m_btTimerTween.EnableTweens(false);
         this.m_btTimerTween.ResetTweens(false);
         s_btGreenParams = new T_E8819104.CriPlayParams("Check", "Global", null, T_E8819104.ePriorityLevel.High, 1f, 0, 1f, false, null, 0f, global::System.String.Empty, string.Empty);
         s_btRedParams = new T_E8819104.CriPlayParams("X", "Global", null, T_E8819104.ePriorityLevel.High, 1f, 0, 1f, false, null, 0f, global::System.String.Empty, string.Empty);
@@ -456,7 +456,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
                 {
                     // While every option is shown at once, the visible phase starts now instead of
                     // after the staggered reveal in Update.
-                    this.BacktalkManager.m_choicesVisible.Restart(_1776C5AD9.eState.kNone);
+                    this.BacktalkManager.m_choicesVisible.Restart();
                 }
                 // Restarts the duel countdown for this round. The timer display fills back to 1.
                 this.BacktalkManager.m_pointsTimer.Restart();
@@ -573,7 +573,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
                     this.m_choiceRevealTimer.Lap();
                 }
                 else {
-                    this.BacktalkManager.m_choicesVisible.Restart(_1776C5AD9.eState.kNone);
+                    this.BacktalkManager.m_choicesVisible.Restart();
                     this.m_choiceRevealTimer.Reset();
                 }
             }

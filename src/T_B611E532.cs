@@ -102,7 +102,7 @@ public class T_B611E532 : T_9E2FDFCF
 	public override void SetControlType()
 	{
 		bool animatedSprite = false;
-		if (m_button != eInteractMenu.kNone && m_updateSprite)
+		if (m_button != eGameInput.kNone && m_updateSprite)
 		{
 			if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Mouse)
 			{

@@ -35,7 +35,7 @@ public class T_C811E0CD : MonoBehaviour
         // token; otherwise English strings are built inline with the same tokens.
         if (T_A7F32A9D.s_useLocalization)
         {
-            if (m_currentLesson == T_64B68373.eCurrentLesson.kMove)
+            if (m_currentLesson == T_64B68373.eCurrentLesson.kWalk)
             {
                 m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK");
                 
@@ -136,7 +136,7 @@ public class T_C811E0CD : MonoBehaviour
                 m_uiButtonLabel.text = string.Empty;
             }
         }
-        else if (m_currentLesson == T_64B68373.eCurrentLesson.kMove)
+        else if (m_currentLesson == T_64B68373.eCurrentLesson.kWalk)
         {
             if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {

@@ -1697,5 +1697,5 @@ public class UIManager
         }
     }
 
-    public static int s_currentControlState;
+    public static InputUtils.MouseState s_currentControlState;
 }

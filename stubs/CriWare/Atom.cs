@@ -362,6 +362,9 @@ public struct CriAtomExPlayback
 
     internal State state;
 
+    /// <summary>Milliseconds played so far.</summary>
+    public long time => state != null ? state.TimeMs() : 0;
+
     public int GetCurrentBlockIndex()
     {
         return state == null || state.Ended() ? -1 : state.block;

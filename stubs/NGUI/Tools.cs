@@ -71,7 +71,7 @@ public class UIGrid : UITable
 
 public class UIWidgetContainer : MonoBehaviour { }
 
-public class UIProgressBar : UIWidgetContainer
+public partial class UIProgressBar : UIWidgetContainer
 {
     public delegate void OnDragFinished();
 

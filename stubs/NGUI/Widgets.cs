@@ -18,7 +18,7 @@ public class UIRect : MonoBehaviour
     public Transform cachedTransform => transform;
 }
 
-public class UIWidget : UIRect
+public partial class UIWidget : UIRect
 {
     public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
 
@@ -40,13 +40,13 @@ public class UIWidget : UIRect
     public int width
     {
         get { return mWidth; }
-        set { if (mWidth != value) { mWidth = value; onChange?.Invoke(); } }
+        set { if (mWidth != value && keepAspectRatio != AspectRatioSource.BasedOnHeight) SetDimensions(value, mHeight); }
     }
 
     public int height
     {
         get { return mHeight; }
-        set { if (mHeight != value) { mHeight = value; onChange?.Invoke(); } }
+        set { if (mHeight != value && keepAspectRatio != AspectRatioSource.BasedOnWidth) SetDimensions(mWidth, value); }
     }
 
     public Vector2 localSize => new Vector2(mWidth, mHeight);
@@ -77,7 +77,7 @@ public class UIWidget : UIRect
     }
 }
 
-public class UIAtlas : MonoBehaviour
+public partial class UIAtlas : MonoBehaviour
 {
     public List<string> spriteNames = new List<string>();
     public bool HasSprite(string name) => spriteNames.Contains(name);
@@ -88,7 +88,7 @@ public class UIFont : MonoBehaviour
     public int defaultSize = 16;
 }
 
-public class UISprite : UIWidget
+public partial class UISprite : UIWidget
 {
     public UIAtlas atlas;
     public string spriteName;
@@ -106,7 +106,7 @@ public class UI2DSprite : UIWidget
     public Sprite sprite2D;
 }
 
-public class UILabel : UIWidget
+public partial class UILabel : UIWidget
 {
     /// <summary>The game's localization: (sheet, key) → text in the current language. A label with a text key asks it.</summary>
     public static Func<string, string, string> localize;
