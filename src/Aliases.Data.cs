@@ -243,7 +243,8 @@ global using T_10EE1EC3 = _18B699770.BakedObjectInfo;
 
 // The dialog-side windows UIManager.2 and the backtalk duel open, under the names their callers use:
 // dialog choices and duel, subtitles, choice/save indicators, logo and end-card overlay, the free-roam
-// lessons window, the duel tutorial, and the free-roam mode a story command refreshes.
+// lessons window, the duel tutorial, the free-roam mode a story command refreshes, the outfit window and
+// the prompt's mouse cursor.
 global using DialogWindow = T_A35DE5E1;
 global using SubtitleWindow = T_2F0DA2D9;
 global using ConsequenceWindow = T_B6500484;
@@ -251,10 +252,13 @@ global using ImageOverlayWindow = T_94BAC810;
 global using DawnTouchTutorialWindow = T_64B68373;
 global using T_7A847831 = BTTutorialWindow;
 global using DawnFreeRoamModeObject = ALRALIA.T_A0855345;
+global using T_9806DB88 = CustomizationWindow;
+global using T_A9FFC398 = SimpleMover;
 // Their tween groups: one tween (T_2C4BC087) or several (T_4609CBAE) replayed from the start.
 global using T_2C4BC087 = ActivateTweenFromBehaviors;
 global using T_4609CBAE = ActivateTweensFromBehaviors;
 // The prompts' label shake, the localized label, and the pooled entries of the dialog side.
 global using T_46F34931 = Jitter;
 global using T_57D0A5F = UILabel;
+global using T_5D6C057E = UILabel;
 global using T_C714B4A0 = PooledObject;

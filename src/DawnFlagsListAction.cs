@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Game;
-using Game.Timeline;
 using UnityEngine;
 
 /// <summary>
@@ -59,9 +58,9 @@ public class DawnFlagsListAction : IActionParameter
         }
         else if (flags.Contains(flagRefreshHotspots))
         {
-            // Does nothing unless the current graph node is a RootNode whose mode object is the
+            // Does nothing unless the current graph node has a mode object of the
             // free-roam type.
-            Game.Graph.RootNode currentGraphNode = G.Instance.m_graphManager.CurrentGraphNode as Game.Graph.RootNode;
+            StoryGraphNode currentGraphNode = G.Instance.m_graphManager.CurrentGraphNode as StoryGraphNode;
 
             if (currentGraphNode != null)
             {

@@ -219,7 +219,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
 
   public void SetupSubtitle(T_D04D04C8 clipNode, uint voiceId) {
     if (clipNode != null) {
-      SetupSubtitle(clipNode.wav, clipNode.m_token, voiceId);
+      SetupSubtitle(clipNode.wav as T_82A838F2, clipNode.m_token, voiceId);
     }
   }
 

@@ -26,5 +26,16 @@ namespace ALRALIA
 		public ALRALIA.T_35BF8C49 freeroamCamera { get; set; }
 		public float momentumMax { get; set; }
 		public bool hideUnusedVerbButtons { get; set; }
+
+		/// <summary>
+		/// Evaluates the mode's timeline again at its present time, so the hotspots its events switch follow
+		/// the story state as it is now (a story command's "refreshfreeroam").
+		/// </summary>
+		public void RefreshCurrentHotspots()
+		{
+			T_156BDACC timeline = GetTimeline();
+			if (timeline != null)
+				timeline.SetTime(timeline.CurrentTime);
+		}
 	}
 }

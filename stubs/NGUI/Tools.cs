@@ -34,7 +34,7 @@ public static class NGUITools
     }
 }
 
-public class UITable : UIWidgetContainer
+public partial class UITable : UIWidgetContainer
 {
     public int columns;
     public Vector2 padding = Vector2.zero;

@@ -1,6 +1,6 @@
 // Stand-in for the parts of NGUI's widgets that the game's windows call beyond the basics in Widgets.cs: a widget's
 // kept aspect ratio, a sprite's atlas data, fill and gradient, a label's overflow, spacing, printed size and the
-// localized copy the game's labels can carry, a progress bar's foreground, and the UI camera's pointer modes.
+// localized copy the game's labels can carry, a table's laid-out children, a progress bar's foreground, and the UI camera's pointer modes.
 // Nothing is drawn: printed sizes come from a fixed advance per character (the stand-in's fonts have no glyphs).
 using System.Collections.Generic;
 using UnityEngine;
@@ -105,6 +105,22 @@ public partial class UILabel
     {
         Localize();
         if (m_localizedLabel != null) m_localizedLabel.text = text;
+    }
+}
+
+public partial class UITable
+{
+    /// <summary>Fills the list with the children the table lays out (the active ones when it hides inactive), in order.</summary>
+    public List<Transform> GetChildList(List<Transform> list)
+    {
+        if (list == null) list = new List<Transform>();
+        list.Clear();
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            Transform child = transform.GetChild(i);
+            if (!hideInactive || child.gameObject.activeSelf) list.Add(child);
+        }
+        return list;
     }
 }
 
