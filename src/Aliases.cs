@@ -78,6 +78,7 @@ global using T_D90B5C2A = UICamera;
 global using T_84A19CB7 = UICenterOnChild;
 global using T_F5BD26AC = SpringPanel;
 global using T_C7FB308E = UISpriteAnimation;
+global using SpriteSequenceAnimation = UISpriteAnimation;
 global using SpriteAnimater = UISpriteAnimation;
 global using FlexTween = UITweener;
 global using iTween = AnimationOrTween;

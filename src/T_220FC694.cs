@@ -19,24 +19,4 @@ public static class T_220FC694
 		}
 		return t.parent.InverseTransformPoint(t.root.TransformPoint(rootPos));
 	}
-
-	/// <summary>
-	/// Puts the UI element t over the world object target: the target's point on the main camera's screen,
-	/// in t's parent space. A target behind the camera leaves t where it is.
-	/// </summary>
-	public static void OverlayPosition(Transform t, Transform target)
-	{
-		Camera cam = T_34182F31.main;
-		if (cam == null)
-		{
-			return;
-		}
-		Vector3 screen = cam.WorldToScreenPoint(target.position);
-		if (screen.z < 0f)
-		{
-			return;
-		}
-		Vector2 local = new Vector2(screen.x, screen.y).ScreenToParentPixels(t);
-		t.localPosition = new Vector3(local.x, local.y, t.localPosition.z);
-	}
 }
