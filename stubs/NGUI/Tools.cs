@@ -34,7 +34,7 @@ public static class NGUITools
     }
 }
 
-public class UITable : UIWidgetContainer
+public partial class UITable : UIWidgetContainer
 {
     public int columns;
     public Vector2 padding = Vector2.zero;
@@ -71,7 +71,7 @@ public class UIGrid : UITable
 
 public class UIWidgetContainer : MonoBehaviour { }
 
-public class UIProgressBar : UIWidgetContainer
+public partial class UIProgressBar : UIWidgetContainer
 {
     public delegate void OnDragFinished();
 
