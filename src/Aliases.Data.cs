@@ -196,6 +196,22 @@ global using UIDepthUtility = NGUITools;
 global using SpriteImage = UISprite;
 global using MethodNameScrambler = NameScrambler;
 
+// The menu-side windows under the names their callers use: the window base and manager under their
+// old names, the view overlay, the splash, free-roam, title (the "MainMenuWindow" window), inventory,
+// journal, pause and scene-selection windows, and what they show.
+global using UI_Wnd = Window;
+global using BH_GUIManager = WindowManager;
+global using ViewCookie = T_A7F99C25;
+global using T_414288A9 = TweenMain;
+global using SplashScreen = T_EDB11480;
+global using T_36BE1CF4 = GameDataManager;
+global using SpriteSequenceAnimation = UISpriteAnimation;
+global using DawnHudWindow = Window;
+global using ft_Item = ItemModel;
+global using AssetBundleLoadRequest = T_A657315E;
+global using M_AssetBundleManager = AssetBundleLoader;
+global using Globals = AssetManager;
+
 // The level tool: the prototyper/story-teller client, its camera manager, orbit cameras and
 // manipulators, and the scene objects and timelines it selects, under the names its callers use.
 global using T_EBF865AC = PrototyperClient;

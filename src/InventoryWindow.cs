@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using InputControl;
 using UnityEngine;
-using MovieManager;
 /// <summary>
 /// Shows one texture slot per item whose current owner contains "chloe"; slot i always mirrors
 /// m_loadedInventoryArt[i], so list order is display order.

@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using OnlineSuite;
 using UnityEngine;
-using UnityStandardAssets.Campaign;
-using UnityStandardAssets.InferCalled;
 
 /// <summary>
 /// Startup splash window: fades each splash in, holds it, fades it out, then goes to the main menu.

@@ -73,7 +73,7 @@ public class UserInformWindow : UI_Wnd {
 			return;
         }
 		
-		if ( m_isOpened )
+		if ( BH_GUIManager.Singleton.IsWindowOpen( this ) )
 		{
 			if( s_timer.Running )
 			{

@@ -25,4 +25,48 @@ public static class UserManager
     {
         return s_currentUser != null && s_currentUser.m_isSignedIn;
     }
+
+    /// <summary>The rich-presence states the game reports for the user.</summary>
+    public enum eUserPresenceEntries
+    {
+        PlayingLevelString,
+    }
+
+    /// <summary>The presence last reported for the user.</summary>
+    public static eUserPresenceEntries s_currentPresence;
+
+    /// <summary>True while a sign-in request is being answered.</summary>
+    public static bool s_requestingSignIn;
+
+    /// <summary>Set when a sign-in request ended without a valid user: the game goes on without one.</summary>
+    private static bool s_userFunctionsBlocked;
+
+    /// <summary>
+    /// Asks the platform to sign a user in. On this platform the signed-in user is the Steam user,
+    /// read at once, so no sign-in screen is shown whatever the two flags ask; a request that still
+    /// gives no valid user blocks the user functions.
+    /// </summary>
+    public static void RequestSignIn(bool allowGuest, bool forcePrompt)
+    {
+        s_requestingSignIn = true;
+        Initialize();
+        s_requestingSignIn = false;
+        s_userFunctionsBlocked = !HasValidUser();
+    }
+
+    /// <summary>Pause and the journal wait while a sign-in prompt is up.</summary>
+    public static bool BlockingUserForPrompt
+    {
+        get { return s_requestingSignIn; }
+    }
+
+    public static bool UserFunctionsBlocked()
+    {
+        return s_userFunctionsBlocked;
+    }
+
+    public static void SetCurrentUserPresence(eUserPresenceEntries presence)
+    {
+        s_currentPresence = presence;
+    }
 }
