@@ -205,12 +205,16 @@ global using ViewCookie = T_A7F99C25;
 global using T_414288A9 = TweenMain;
 global using SplashScreen = T_EDB11480;
 global using T_36BE1CF4 = GameDataManager;
-global using SpriteSequenceAnimation = UISpriteAnimation;
 global using DawnHudWindow = Window;
 global using ft_Item = ItemModel;
 global using AssetBundleLoadRequest = T_A657315E;
 global using M_AssetBundleManager = AssetBundleLoader;
 global using Globals = AssetManager;
+global using FreeRoamWindow = T_F8FE3E1C;
+global using Interactable = ALRALIA.T_6FD30C1C;
+global using T_6FD30C1C = ALRALIA.T_6FD30C1C;
+global using T_572A4969 = HotspotChoiceUI;
+global using Utils = UIHelpers;
 
 // The level tool: the prototyper/story-teller client, its camera manager, orbit cameras and
 // manipulators, and the scene objects and timelines it selects, under the names its callers use.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using T_21400C76;
 /// <summary>
 /// Overlay that owns the shared trigger list and a pooled set of name tags, picks one interact
 /// target per frame, and drives SMS, graffiti and leave-area prompts.
@@ -96,7 +95,7 @@ public class T_F8FE3E1C : T_A67E7A0 {
 
     public override void UpdateAcceptingInput() {
         base.UpdateAcceptingInput();
-        if (m_isAcceptingInput) {
+        if (m_acceptingInput) {
             if (m_interactUI && m_interactUI.m_choiceUI) {
                 m_interactUI.m_choiceUI.UpdateAcceptingInput(true);
             }
@@ -172,14 +171,14 @@ public class T_F8FE3E1C : T_A67E7A0 {
             RemoveAllTriggers();
             return;
         }
-        if (!m_isAcceptingInput) {
+        if (!m_acceptingInput) {
             return;
         }
 
         // In free look the right action exits the free-roam node through its default target only
         // when key exit is allowed and a target is set.
         if (s_isFreeLook && GameMain.Instance.m_inputManager.GetInputState(eGameInput.kActionRight, true, true, true) == eInputState.kDown) {
-            T_A9F9A880.T_BBB6DDD9 freeroamNode = (T_A9F9A880.T_BBB6DDD9)GameMain.Instance.m_graphManager.CurrentGraphNode;
+            ALRALIA._14FDF87F1.T_BBB6DDD9 freeroamNode = (ALRALIA._14FDF87F1.T_BBB6DDD9)GameMain.Instance.m_graphManager.CurrentGraphNode;
             if (freeroamNode != null) {
                 if (freeroamNode.freeroamObject.canExitWithKey && freeroamNode.freeroamObject.defaultExitTarget != null) {
                     GameMain.Instance.m_graphManager.m_continuousPlayMode = true;
@@ -407,8 +406,8 @@ public class T_F8FE3E1C : T_A67E7A0 {
         m_smsJournal.textKey = "GLOBAL_CODE_JOURNAL";
         m_graffitiJournal.text = "Journal";
         m_graffitiJournal.textKey = "GLOBAL_CODE_JOURNAL";
-        T_408CFC35.SetSprite(m_smsButton, eGameInput.kOpenJournal, true);
-        T_408CFC35.SetSprite(m_graffitiButton, eGameInput.kOpenJournal, true);
+        T_408CFC35.SetSprite(m_smsButton.GetComponent<UISprite>(), eGameInput.kOpenJournal, true);
+        T_408CFC35.SetSprite(m_graffitiButton.GetComponent<UISprite>(), eGameInput.kOpenJournal, true);
         m_smsTables[0].Reposition();
         m_smsTables[1].Reposition();
         m_graffitiTable.Reposition();
