@@ -1,11 +1,9 @@
 using System.Linq;
 using System.Xml.Serialization;
 using BRAROTOR;
-using T_3835D11F;
 using Newtonsoft.Json;
 using UnityEngine;
 using ALRALIA;
-using CodeEnum = T_A7F32A9D.eCode;
 
 /// <summary>
 /// Places the verb menu and a pointing arrow beside one hotspot, keeping both hidden while that

@@ -19,4 +19,15 @@ public static class T_220FC694
 		}
 		return t.parent.InverseTransformPoint(t.root.TransformPoint(rootPos));
 	}
+
+	/// <summary>
+	/// Places t, a UI widget, over target's world position as the main (world) camera sees it; t's z
+	/// is kept.
+	/// </summary>
+	public static void OverlayPosition(Transform t, Transform target)
+	{
+		Vector3 screen = Camera.main.WorldToScreenPoint(target.position);
+		Vector2 local = new Vector2(screen.x, screen.y).ScreenToParentPixels(t);
+		t.localPosition = new Vector3(local.x, local.y, t.localPosition.z);
+	}
 }

@@ -79,25 +79,25 @@ public class T_8F74F848 : T_C714B4A0
         var value = new Vector2(0.0f, 0.0f);
         switch (_hotSpot.m_arrow)
         {
-            case 0:
+            case T_6FD30C1C.T_7714DD66.kQuarterCircle:
                 T_531F2DD3.SetSprite(m_arrow, "Point_Arrow_Line_Quarter_Circle_01", true);
                 m_arrowAnim.namePrefix = "Point_Arrow_Line_Quarter_Circle_0";
                 value.x = 0.0f;
                 value.y = 4.6f;
                 break;
-            case 1:
+            case T_6FD30C1C.T_7714DD66.kFleche:
                 T_531F2DD3.SetSprite(m_arrow, "FlecheB128", true);
                 m_arrowAnim.namePrefix = "FlecheB";
                 value.x = 15.0f;
                 value.y = 32.0f;
                 break;
-            case 2:
+            case T_6FD30C1C.T_7714DD66.kEighthCircle:
                 T_531F2DD3.SetSprite(m_arrow, "Point_Arrow_Line_Eighth_Circle_01", true);
                 m_arrowAnim.namePrefix = "Point_Arrow_Line_Eighth_Circle_0";
                 value.x = 3.5f;
                 value.y = 2.0f;
                 break;
-            case 3:
+            case T_6FD30C1C.T_7714DD66.kSquiggle:
                 T_531F2DD3.SetSprite(m_arrow, "Point_Arrow_Line_Sqiggle_01", true);
                 m_arrowAnim.namePrefix = "Point_Arrow_Line_Sqiggle_0";
                 value.x = 2.0f;

@@ -142,7 +142,7 @@ public class T_F8FE3E1C : T_A67E7A0 {
 
         s_currentTriggers.Add(triggerObj);
         if (triggerObj.m_nameUI == null)
-            triggerObj.m_nameUI = (T_8F74F848)_namePool.GetObject();
+            triggerObj.m_nameUI = (T_8F74F848)_namePool.GetObject(true);
 
         if (triggerObj.m_nameUI != null) {
             triggerObj.m_nameUI.SetHotSpot(triggerObj, disableHInA);

@@ -91,6 +91,9 @@ namespace UnityEngine
             return cameraToWorldMatrix.MultiplyPoint3x4(view);
         }
 
+        /// <summary>Screen pixels as a fraction of the camera's viewport (0..1 inside it); z is kept.</summary>
+        public Vector3 ScreenToViewportPoint(Vector3 position) => new Vector3((position.x - rect.x * Screen.width) / pixelWidth, (position.y - rect.y * Screen.height) / pixelHeight, position.z);
+
         /// <summary>The corners of the view at distance z, in camera space: bottom-left, top-left, top-right, bottom-right.</summary>
         public void CalculateFrustumCorners(Rect viewport, float z, MonoOrStereoscopicEye eye, Vector3[] outCorners)
         {
