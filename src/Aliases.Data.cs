@@ -216,6 +216,8 @@ global using T_6FD30C1C = ALRALIA.T_6FD30C1C;
 global using T_572A4969 = HotspotChoiceUI;
 global using Utils = UIHelpers;
 global using T_FBC7AD3C = UIAtlasSprite;
+global using JournalWindow = T_7F8868E;
+global using JournalEpisodePage = JournalTab;
 
 // The level tool: the prototyper/story-teller client, its camera manager, orbit cameras and
 // manipulators, and the scene objects and timelines it selects, under the names its callers use.

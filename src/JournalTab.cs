@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using BRAROTOR;
-using T_3835D11F;
 using UnityEngine;
 using ALRALIA;
 

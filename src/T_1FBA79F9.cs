@@ -1,6 +1,4 @@
 using UnityEngine;
-using U = ExtensionsModule;
-using S = UISystem;
 using M = UnityEngine.MonoBehaviour;
 
 /// <summary>

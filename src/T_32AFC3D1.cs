@@ -45,6 +45,23 @@ public class T_32AFC3D1 : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Blanks the labels and fills them from the first again, so the entry's text is revealed anew.
+	/// </summary>
+	public void ResetPage()
+	{
+		m_textTriggeredCount = 0;
+		m_initialized = false;
+		for (int i = 0; i < m_labels.Length; i++)
+		{
+			if (m_labels[i] != null)
+			{
+				m_labels[i].text = string.Empty;
+				m_labels[i].textKey = string.Empty;
+			}
+		}
+	}
+
+	/// <summary>
 	/// Fills the labels in call order. Calls after every label is filled are ignored.
 	/// </summary>
 	public void TextTriggered(string s, string textKey)
