@@ -145,6 +145,7 @@ public partial class GameManager : MonoBehaviour
         CreateStateManagers();
         CreateStoryManagers();
         CreateToolManagers();
+        CreatePlatformManagers();
     }
 
     /// <summary>
@@ -162,6 +163,11 @@ public partial class GameManager : MonoBehaviour
     /// The level tool's cameras and manipulators (src/GameManager.Tools.cs).
     /// </summary>
     partial void CreateToolManagers();
+
+    /// <summary>
+    /// The achievement and analytics managers (src/GameManager.Platform.cs).
+    /// </summary>
+    partial void CreatePlatformManagers();
 
     /// <summary>
     /// Pads plugged in or out are mapped again, the rumbles run on the game's time, and the jukebox
