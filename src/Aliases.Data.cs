@@ -209,6 +209,9 @@ global using UIDepthUtility = NGUITools;
 global using SpriteImage = UISprite;
 global using MethodNameScrambler = NameScrambler;
 
+// The game's camera, which the 3D interface camera follows.
+global using CharacterSelector = GameCameras;
+
 // The menu-side windows under the names their callers use: the window base and manager under their
 // old names, the view overlay, the splash, free-roam, title (the "MainMenuWindow" window), inventory,
 // journal, pause and scene-selection windows, and what they show.

@@ -6,3 +6,10 @@ global using T_38305457 = T_AnalyticsManager;
 global using AnalyticsLogger = T_AnalyticsManager;
 global using T_4A9DF98D = AnalyticsManager;
 global using NetworkSEMAccountManager = T_E32F2A84;
+
+// The online-suite manager under the name the analytics back end starts it by (it starts the suite that the back
+// end's metrics go to), the content manager whose content states the session start reports, and the platform user
+// whose change starts a new analytics session.
+global using AnalyticsSetup = T_E32F2A84;
+global using T_4A7785DA = DLCManager;
+global using SteamLibraryManager = UserManager;

@@ -346,15 +346,15 @@ using System.Collections.Generic;
 			if(GameManager.Instance != null && GameManager.Instance.m_levelManager != null && 
 				GameManager.Instance.m_gameDataManager != null && GameManager.Instance.m_gameStateManager != null)
 			{
-				LevelManager.LoadLevel currentLoadLevel = GameManager.Instance.m_levelManager.CurrentLoadedLevel;
+				LoadLevel currentLoadLevel = GameManager.Instance.m_levelManager.CurrentLoadedLevel;
 				
-				GameDataManager.LevelData levelData = GameManager.Instance.m_gameDataManager.GetLevelObjectFromLoadLevel(currentLoadLevel);
+				_1C948E24B.T_D81BBCF4 levelData = GameManager.Instance.m_gameDataManager.GetLevelObjectFromLoadLevel(currentLoadLevel);
 				if(levelData != null)
 				{
 					// A fallback entry whose condition is met records its variable only when that
 					// choice is missing. A non-major entry, or a major entry that is already
 					// recorded, falls through to the minor-choice check.
-					foreach(GameDataManager.AnalyticFallbackEntry entry in levelData.analyticFallbackObjects)
+					foreach(_1C948E24B.T_AFB8A2FB entry in levelData.analyticFallbackObjects)
 					{
 						if(GameManager.Instance.m_gameStateManager.EvaluateConditional(entry.fallbackCondition) && !string.IsNullOrEmpty(entry.fallbackVariable))
 						{

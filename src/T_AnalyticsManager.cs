@@ -109,7 +109,7 @@ public class T_AnalyticsManager : MonoBehaviour
 
     /// <summary>
     /// Writes one b_dlc_ flag per DLC outfit and per episode before the session start event. Both
-    /// the NotPurchased and Purchased states count as 1, and every other state counts as 0.
+    /// the Unpurchased and Purchased states count as 1, and every other state counts as 0.
     /// </summary>
     public static void LogSessionStart(bool isSinglePlayer, bool isDemo)
     {
@@ -131,7 +131,7 @@ public class T_AnalyticsManager : MonoBehaviour
                     // b_dlc_BlueJacket.
                     string contentName = Regex.Replace(outfit.nodeName, @"\s+", string.Empty);
 
-                    if (state == T_4A7785DA.ContentState.NotPurchased || state == T_4A7785DA.ContentState.Purchased)
+                    if (state == T_4A7785DA.ContentState.Unpurchased || state == T_4A7785DA.ContentState.Purchased)
                     {
 
                         T_4A9DF98D.AddMetricToEventLog("b_dlc_" + contentName, 1);
@@ -153,7 +153,7 @@ public class T_AnalyticsManager : MonoBehaviour
 
                 string contentName = Regex.Replace(episode.nodeName, @"\s+", string.Empty);
 
-                if (state == T_4A7785DA.ContentState.NotPurchased || state == T_4A7785DA.ContentState.Purchased)
+                if (state == T_4A7785DA.ContentState.Unpurchased || state == T_4A7785DA.ContentState.Purchased)
                 {
 
                     T_4A9DF98D.AddMetricToEventLog("b_dlc_" + contentName, 1);

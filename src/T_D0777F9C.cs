@@ -103,7 +103,7 @@ public class T_D0777F9C: IGameConfig
 	
     public void LogMessage(string logType, string logText, int logTime)
     {	
-	    GALROLIA3.T_EF48DC26.Msg( "OLS: " + logType + " : " + logText );
+	    T_EF48DC26.Msg( "OLS: " + logType + " : " + logText );
     }
 	
     public string MacAddress()

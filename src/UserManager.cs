@@ -75,6 +75,15 @@ public static class UserManager
         return s_userFunctionsBlocked;
     }
 
+    /// <summary>
+    /// The online functions (news ticker, choice statistics, account, store) are off while the user
+    /// functions are blocked: a sign-in request ended without a valid user.
+    /// </summary>
+    public static bool BlockNetworkFunctionality
+    {
+        get { return s_userFunctionsBlocked; }
+    }
+
     public static void SetCurrentUserPresence(eUserPresenceEntries presence)
     {
         s_currentPresence = presence;

@@ -63,6 +63,14 @@ namespace _1C948E24B
 			}
 		}
 
+		/// <summary>
+		/// The store's id of the episode's content: on this platform the Steam id, as outfits give theirs.
+		/// </summary>
+		public string GetEpisodeProductID()
+		{
+			return prodIdSteam;
+		}
+
 		public override void PostLoad(UnityEngine.Transform root)
 		{
 			base.PostLoad(root);

@@ -21,5 +21,11 @@ namespace _1C948E24B
 		/// their values out of the saved state.
 		/// </summary>
 		public List<BRAROTOR.HierarchicalDataObject> graffitis { get; set; } = new List<BRAROTOR.HierarchicalDataObject>();
+
+		/// <summary>
+		/// The choices this scene records for analytics when it is finished: each one whose condition
+		/// holds and that the player has not made adds its variable to the major or minor choices.
+		/// </summary>
+		public List<T_AFB8A2FB> analyticFallbackObjects { get; set; } = new List<T_AFB8A2FB>();
 	}
 }

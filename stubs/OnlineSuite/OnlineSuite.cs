@@ -192,6 +192,12 @@ namespace OSuite
         {
             OnlineSuite.Instance.Deliver(() => m_callback?.Invoke(OnlineService.Call(m_name, m_parameters, m_body)));
         }
+
+        /// <summary>Sends the call with that HTTP method; the in-process service answers by operation, whatever the method.</summary>
+        public void Execute(HTTPMethod method)
+        {
+            Execute();
+        }
     }
 
     public class SEMAccount

@@ -92,7 +92,7 @@ namespace UnityEngine
         }
     }
 
-    public class GameObject : Object
+    public partial class GameObject : Object
     {
         internal readonly List<Component> m_components = new List<Component>();
         internal bool m_activeSelf = true;
