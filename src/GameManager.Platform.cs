@@ -11,21 +11,23 @@ public partial class GameManager
     /// </summary>
     public IAnalyticsManager m_analytics;
 
-    /// <summary>
-    /// Started after the state part: the back end logs the game state's changes, reads the network
-    /// monitor and the platform user, and starts the online suite (which signs the Steam user in). From
-    /// then on the online-suite manager runs its callbacks each frame: it registers the signed-in player
-    /// with the service, and the suite hands out its answers.
-    /// </summary>
     partial void CreatePlatformManagers()
     {
         m_analytics = new AnalyticsManager();
-        m_analytics.Initialize();
-        StartCoroutine(RunOnlineCallbacks());
+        StartCoroutine(RunPlatformManagers());
     }
 
-    private IEnumerator RunOnlineCallbacks()
+    /// <summary>
+    /// The back end starts on the first frame, after the UI flow has started (its coroutine was started
+    /// first): it logs the game state's changes, reads the network monitor and the platform user, starts
+    /// the online suite (which signs the Steam user in) and writes the news ticker of the title window.
+    /// From then on the online-suite manager runs its callbacks each frame: it registers the signed-in
+    /// player with the service, and the suite hands out its answers.
+    /// </summary>
+    private IEnumerator RunPlatformManagers()
     {
+        yield return null;
+        m_analytics.Initialize();
         while (true)
         {
             T_E32F2A84.UpdateCallbacks();

@@ -52,9 +52,8 @@ public class T_D0777F9C: IGameConfig
         if( T_A6E913D1.Instance != null && T_A6E913D1.Instance.m_gameStateManager != null &&
             T_A6E913D1.Instance.m_gameStateManager.GetCurrentModel() != null )
         {
-            // The cast applies before the multiply, so fractional game time is dropped first: 12.7
-            // becomes 12, then 12000. The int result overflows past about 24.8 days of play time.
-            return (int)T_A6E913D1.Instance.m_gameStateManager.GetCurrentModel().GetGameTime() * 1000;
+            // The int result overflows past about 24.8 days of play time.
+            return (int)(T_A6E913D1.Instance.m_gameStateManager.GetCurrentModel().GetGameTime() * 1000);
         }
         return 0;
     }
@@ -210,15 +209,13 @@ public class T_D0777F9C: IGameConfig
         {
             if(T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.isStandalone)
             {
-                // TrimEnd takes a set of characters, not a suffix, so any trailing run of '.',
-                // 'd', 'p' or 'f' is stripped: "Ward.dpf" becomes "War".
-                return T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0].nodeName.TrimEnd(".dpf".ToCharArray());
+                // The project's ".dpf" extension is removed: "Ward.dpf" becomes "Ward".
+                return Path.ChangeExtension(T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0].nodeName, null);
             }
             else if(T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0] != null)
             {
-                // Same character-set trim as above, then the directory and any remaining extension
-                // are removed.
-                return Path.GetFileNameWithoutExtension(T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0].nodeName.TrimEnd(".dpf".ToCharArray()));
+                // The directory and the extension are removed.
+                return Path.GetFileNameWithoutExtension(T_A6E913D1.Instance.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0].nodeName);
             }
         }
         // Used whenever no level with at least one scene project is loaded.
