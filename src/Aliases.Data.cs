@@ -306,3 +306,49 @@ global using T_46F34931 = Jitter;
 global using T_57D0A5F = UILabel;
 global using T_5D6C057E = UILabel;
 global using T_C714B4A0 = PooledObject;
+
+// The menu windows (round 4) under the names their callers use: the title's inner main menu, the pause,
+// scene-selection and loading windows with their episode and scene-card panels, the button, menu and
+// label bases, the episode/scene records, the content and user checks, and the pooled, tweened and
+// arrow parts of the scene carousel.
+global using MainMenuWindow = T_96E81635;
+global using T_6BD00C7B = TitleWindow;
+global using PauseWindow = T_E7AEA2C5;
+global using SceneSelectionWindow = T_63A31627;
+global using T_SceneSelectionWindow = T_63A31627;
+global using T_4145FB7E = T_EpisodeWindow;
+global using T_41D528F1 = T_SceneSelectWindow;
+global using PauseManager = T_5B2946BB;
+global using ProfileWindow = T_BF041472;
+global using OptionsWindow = AnalyticsManager;
+global using T_MovieWindow = MovieWindow;
+global using T_76C92F3 = T_9E2FDFCF;
+global using T_SelectionMenu = T_51AF6A60;
+global using T_Episode = EpisodeButton;
+global using T_DSceneCard = T_B7D5E671;
+global using T_Label = UILabel;
+global using ProfileLabel = UILabel;
+global using T_FlowManager = UIController;
+global using SubtitleManager = UIController;
+global using T_WindowManager = WindowManager;
+global using GameInput = UICamera;
+global using GameSettings = Localization;
+global using Config = Localization;
+global using D_EpisodeData = _1C948E24B.T_3502BF5D;
+global using D_SceneData = _1C948E24B.T_D81BBCF4;
+global using T_ContentController = DLCManager;
+global using T_UserPresenceController = UserManager;
+global using T_PS4BridgeScript = T_AnalyticsManager;
+global using T_Arrow = UI_Component_Mouse_Interaction;
+global using T_ContainerCollecorGrid = UIGrid;
+global using T_TweenParent = ActivateTweenFromBehaviors;
+global using T_BaseTweenController = PooledObject;
+global using D_ObjectGroup = ObjectPool;
+global using TransformTween = TweenPosition;
+global using T_6E7BA942 = T_9E2FDFCF;
+global using T_5A0702D2 = LanguageSettings;
+global using T_55D727DD = KeyButton;
+global using T_3B86D32F = AddEmailPanel;
+global using UI_DraggableObject = DragDropObject;
+global using DawnWindow = Window;
+global using T_9DE30DF7 = UnityStandardAssets.ImageEffects.DistortEffect;

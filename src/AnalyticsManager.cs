@@ -238,7 +238,7 @@ using System.Collections.Generic;
 			{
                 // When offline or the SDK is not running, the label falls back to the localised
                 // default key.
-                WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = "INFOCAST_DEFAULT";
+                WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = "INFOCAST_DEFAULT";
 				return;
 			}
             
@@ -309,12 +309,12 @@ using System.Collections.Generic;
                 {
                     // The textKey is cleared first so the label shows the raw message rather than
                     // a localised key.
-                    WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = string.Empty;
-                    WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.text  = message.ToString();
+                    WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = string.Empty;
+                    WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.text  = message.ToString();
                 }
                 else
                 {
-                    WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = "INFOCAST_DEFAULT";
+                    WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow").m_mainMenu.m_scrollingLabel.textKey = "INFOCAST_DEFAULT";
                 }
 			}
 		}

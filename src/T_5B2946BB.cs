@@ -21,7 +21,7 @@ public class T_5B2946BB : T_7D0B406F
 
         if (!s_disallowPausing)
         {
-		    T_A6E913D1.Instance.PauseGame(true, T_A6E913D1.ePauseCause.kLoading);
+		    T_A6E913D1.Instance.PauseGame(true, T_A6E913D1.ePauseCause.kLoading, false);
         }
 
 		if(T_A6E913D1.Instance.m_gameModeManager.CurrentMode != eGameMode.kMainMenu) 
@@ -42,7 +42,7 @@ public class T_5B2946BB : T_7D0B406F
         if (!s_disallowPausing)
         {
 		    // Closing clears the pause with kNone.
-		    T_A6E913D1.Instance.PauseGame(false, T_A6E913D1.ePauseCause.kNone);
+		    T_A6E913D1.Instance.PauseGame(false, T_A6E913D1.ePauseCause.kNone, false);
         }
     }
 }

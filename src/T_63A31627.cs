@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using _1FE9A554F;
-using _1556E7C23;
 
 /// <summary>
 /// Window to pick an episode or scene and to restart an episode into a chosen save slot.

@@ -154,7 +154,7 @@ public class T_96E81635 : MonoBehaviour
         // screen opens directly.
         if (T_A6E913D1.Instance.m_networkManager != null)
         {
-            if (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.kConnected)
+            if (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.Online)
             {
                 T_7240AD8F.Singleton.EnablePopup(string.Empty, T_A7F32A9D.Get("CHOICES_CODE_DISCONNECTED").Replace("[Network]", T_408CFC35.GetNetworkString()), T_A7F32A9D.Get("GLOBAL_CODE_CONTINUE"), OnPopupClosed, eGameInput.kMenuSelect);
                 return;
@@ -180,7 +180,7 @@ public class T_96E81635 : MonoBehaviour
     {
         if (T_A6E913D1.Instance.m_networkManager != null)
         {
-            if ((T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.kConnected) || m_seAccountUI.gameObject.activeSelf)
+            if ((T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.Online) || m_seAccountUI.gameObject.activeSelf)
             {
                 BackPressed();
             }
@@ -193,7 +193,7 @@ public class T_96E81635 : MonoBehaviour
     public void HandleConnectionStateChanged(T_4CC5666A.NetworkState state)
     {
         _serverStatusChecked = false;
-        if (state != T_4CC5666A.NetworkState.kConnected)
+        if (state != T_4CC5666A.NetworkState.Online)
         {
             if (!T_745393DF.BlockNetworkFunctionality)
             {
@@ -234,7 +234,7 @@ public class T_96E81635 : MonoBehaviour
         {
             this.m_scrollingLabel.text = T_A7F32A9D.Get("INFOCAST_DEFAULT").Replace("[Network]", T_408CFC35.GetNetworkString());
         }
-        else if ((T_A6E913D1.Instance.m_networkManager != null) && (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.kConnected))
+        else if ((T_A6E913D1.Instance.m_networkManager != null) && (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState != T_4CC5666A.NetworkState.Online))
         {
             this.m_scrollingLabel.text = T_A7F32A9D.Get("CHOICES_CODE_DISCONNECTED").Replace("[Network]", T_408CFC35.GetNetworkString());
         }
@@ -251,7 +251,7 @@ public class T_96E81635 : MonoBehaviour
             // Account button needs network allowed, a connection and a valid user as well as the
             // caller's flag. Unlike the other methods this reads the network manager without a
             // null check.
-            this.m_seAccountBtn.gameObject.SetActive(enable && !T_745393DF.BlockNetworkFunctionality && (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.kConnected) && T_745393DF.HasValidUser());
+            this.m_seAccountBtn.gameObject.SetActive(enable && !T_745393DF.BlockNetworkFunctionality && (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.Online) && T_745393DF.HasValidUser());
             this.m_buttons.RepositionTable();
         }
     }
@@ -283,7 +283,7 @@ public class T_96E81635 : MonoBehaviour
     {
         // Accept is forwarded only while the account screen is shown and either connected or no
         // network manager exists.
-        if (((T_A6E913D1.Instance.m_networkManager == null) || (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.kConnected)) && m_seAccountUI.gameObject.activeInHierarchy)
+        if (((T_A6E913D1.Instance.m_networkManager == null) || (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.Online)) && m_seAccountUI.gameObject.activeInHierarchy)
         {
             m_seAccountUI.AcceptPressed();
         }

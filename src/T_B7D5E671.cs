@@ -87,7 +87,7 @@ public class T_B7D5E671 : T_76C92F3
         {
             // The story folder must point at this scene's node before any checkpoint or level load
             // reads from it.
-            BRAROTOR.T_637DB83B.ReplaceRegisteredBaseFolder("STORY_PATH", Application.streamingAssetsPath + "/" + "Prototype" + "/" + this.m_currentData.nodeName);
+            BRAROTOR.JsonSerializer.ReplaceRegisteredBaseFolder("STORY_PATH", Application.streamingAssetsPath + "/" + "Prototype" + "/" + this.m_currentData.nodeName);
             if (this.m_currentData.loadLevel != null && this.m_currentData.loadLevel.CanLoad())
             {
                 this.m_window.CloseWindow();
@@ -113,7 +113,7 @@ public class T_B7D5E671 : T_76C92F3
                 }
                 // The presence update runs in the completion callback, so it only fires once the
                 // level switch finishes.
-                T_A6E913D1.Instance.m_levelManager.SwitchToLevel(m_currentData.loadLevel, playPauseMenuTransition: true, delegate
+                T_A6E913D1.Instance.m_levelManager.SwitchToLevel(m_currentData.loadLevel, fadeIn: true, delegate
                 {
                     T_745393DF.SetCurrentUserPresence(T_745393DF.eUserPresenceEntries.PlayingLevelString);
                 });

@@ -108,10 +108,10 @@ public class T_CCEFA2EA : T_A67E7A0
 	{
 		base.UpdateAcceptingInput ();
 		
-		m_buttons.UpdateAcceptingInput(IsAcceptingInput);
-		m_videoSettings.UpdateAcceptingInput(IsAcceptingInput);
-		m_saveSelection.UpdateAcceptingInput(IsAcceptingInput);
-		m_options.UpdateAcceptingInput(IsAcceptingInput);
+		m_buttons.UpdateAcceptingInput(AcceptingInput);
+		m_videoSettings.UpdateAcceptingInput(AcceptingInput);
+		m_saveSelection.UpdateAcceptingInput(AcceptingInput);
+		m_options.UpdateAcceptingInput(AcceptingInput);
 	}
 	
 	public void SetControlScheme ()
@@ -235,7 +235,7 @@ public class T_CCEFA2EA : T_A67E7A0
 	public override void Back()
 	{
 		// Ignores Back while input is disabled, for example during transitions.
-		if (!IsAcceptingInput)
+		if (!AcceptingInput)
 			return;
 
 		// Only the first active panel handles Back. The base menu returns only when the panel

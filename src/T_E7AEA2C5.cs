@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CriWareFacade;
-using Sirenix.Utilities;
 using UnityEngine;
-using UnityStandardAssets.Campaign;
 using UnityStandardAssets._1CC59503E;
 
 /// <summary>
@@ -50,7 +47,7 @@ public class T_E7AEA2C5 : T_7D0B406F
 			// than stacking pause music each time the menu opens.
 			T_E7AEA2C5.s_pauseMenuTokenID = T_E8819104.Singleton.PlaySound(T_E7AEA2C5.s_pauseMenuMusic, ref T_E7AEA2C5.m_pauseMenuToken, T_E7AEA2C5.s_pauseMenuTokenID, 0L, 0.3f, false);
 		}
-		T_E8819104.T_41023B3E majorChoicetoken = T_9DE30DF7.s_MajorChoicetoken;
+		T_E8819104.PlayBackToken majorChoicetoken = T_9DE30DF7.s_MajorChoicetoken;
 		// A playing major-choice voice is paused so it does not run under the menu; _Close resumes
 		// it.
 		if (majorChoicetoken != null && majorChoicetoken.GetVoice(T_9DE30DF7.s_MajorChoiceTokenID) != null)
@@ -158,8 +155,8 @@ public class T_E7AEA2C5 : T_7D0B406F
 	public override void UpdateAcceptingInput()
 	{
 		base.UpdateAcceptingInput();
-		this.m_buttons.UpdateAcceptingInput(this._113C1A8F5);
-		this.m_options.UpdateAcceptingInput(this._113C1A8F5);
+		this.m_buttons.UpdateAcceptingInput(this.AcceptingInput);
+		this.m_options.UpdateAcceptingInput(this.AcceptingInput);
 	}
 
 	public void ExitPressed()
@@ -300,7 +297,7 @@ public class T_E7AEA2C5 : T_7D0B406F
 			// Fades the pause music out over 0.3 s, matching the fade-in used when opening.
 			T_E7AEA2C5.m_pauseMenuToken.GetVoice(T_E7AEA2C5.s_pauseMenuTokenID).Stop(T_E7AEA2C5.s_pauseMenuTokenID, 0.3f);
 		}
-		T_E8819104.T_41023B3E majorChoicetoken = T_9DE30DF7.s_MajorChoicetoken;
+		T_E8819104.PlayBackToken majorChoicetoken = T_9DE30DF7.s_MajorChoicetoken;
 		uint majorChoiceTokenID = T_9DE30DF7.s_MajorChoiceTokenID;
 		if (majorChoicetoken != null && majorChoicetoken.GetVoice(majorChoiceTokenID) != null)
 		{
@@ -327,7 +324,7 @@ public class T_E7AEA2C5 : T_7D0B406F
 
 	public static T_E8819104.CriPlayParams s_pauseMenuMusic;
 
-	public static T_E8819104.T_41023B3E m_pauseMenuToken;
+	public static T_E8819104.PlayBackToken m_pauseMenuToken;
 
 	public static uint s_pauseMenuTokenID;
 

@@ -177,7 +177,7 @@ public class T_EpisodeWindow : MonoBehaviour
 				}
 				else
 				{
-					bool flag7 = episodeState == EpisodePlaythroughModel.eEpisodePlayState.kUnstarted;
+					bool flag7 = episodeState == EpisodePlaythroughModel.eEpisodePlayState.kNotPlayed;
 					if (flag7)
 					{
 						this.m_episodeStatus.text = string.Empty;

@@ -1503,7 +1503,7 @@ public class UIManager
 
     public void SetupPlayerProfileDisplay()
     {
-        var window = WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow");
+        var window = WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow");
         if (window != null)
         {
             if (PlatformUserManager.HasValidUser())
@@ -1587,7 +1587,7 @@ public class UIManager
         m_controllerOpenedPause = false;
         // The window on top of the stack gets the first chance to restore its own state.
         WindowManager.Singleton.CurrentWindow.HandleControllerUnpause();
-        var _menu = WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow");
+        var _menu = WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow");
         _menu.m_titleContinue.gameObject.SetActive(true);
         var pause = WindowManager.Singleton.GetWindow<PauseWindow>("PauseWindow");
         if (pause)
@@ -1680,7 +1680,7 @@ public class UIManager
         else
             PopupWindow.Singleton.EnablePopup("Controller Disconnected!", "The controller has been disconnected. Please reconnect it to continue.", "Continue", ControllerUnpause, eGameInput.kMenuSelect);
 
-        var _menu = WindowManager.Singleton.GetWindow<MainMenuWindow>("MainMenuWindow");
+        var _menu = WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow");
         // The title's continue entry is hidden while the popup is up. ControllerUnpause makes it
         // active again.
         _menu.m_titleContinue.gameObject.SetActive(false);

@@ -1,6 +1,4 @@
 using UnityEngine;
-using OnlineSuite;
-using ProfileManagement;
 
 
 public class TitleWindow : UIWindow
@@ -9,8 +7,8 @@ public class TitleWindow : UIWindow
     public GameObject m_title;
     public GameObject m_titleProfileSwitcher;
     public ProfileLabel m_profileLabel;
-    public UIButton m_titleContinue;
-    public UIButton m_titleProfileSwitcherButton;
+    public T_9E2FDFCF m_titleContinue;
+    public T_9E2FDFCF m_titleProfileSwitcherButton;
     public MainMenuWindow m_mainMenu;
     public bool m_continued;
     public override void Awake()
@@ -42,7 +40,7 @@ public class TitleWindow : UIWindow
         {
             // Continuing only when this is the current window; otherwise another window sits above
             // it, so only the main menu view is restored.
-            if(UIManager.Singleton.CurrentWindow == this)
+            if(WindowManager.Singleton.CurrentWindow == this)
             {
                 ContinueFromTitle();
             }
