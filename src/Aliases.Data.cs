@@ -349,6 +349,5 @@ global using T_6E7BA942 = T_9E2FDFCF;
 global using T_5A0702D2 = LanguageSettings;
 global using T_55D727DD = KeyButton;
 global using T_3B86D32F = AddEmailPanel;
-global using UI_DraggableObject = DragDropObject;
 global using DawnWindow = Window;
 global using T_9DE30DF7 = UnityStandardAssets.ImageEffects.DistortEffect;

@@ -1,10 +1,8 @@
 using System.Xml.Serialization;
 using BRAROTOR;
-using T_3835D11F;
 using Newtonsoft.Json;
 using UnityEngine;
 using ALRALIA;
-using CodeEnum = T_A7F32A9D.eCode;
 
 /// <summary>
 /// Episode picker button that shows small key art and pushes its episode to the window when

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using BRAROTOR;
-using T_3835D11F;
 using Newtonsoft.Json;
 using UnityEngine;
 using ALRALIA;
-using CodeEnum = T_A7F32A9D.eCode;
 
 /// <summary>
 /// Binds the language and subtitle option controls to the stored settings.

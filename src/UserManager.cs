@@ -36,6 +36,15 @@ public static class UserManager
         return s_currentUser != null && s_currentUser.m_isSignedIn;
     }
 
+    /// <summary>
+    /// Whether the player must be told that no user is signed in: until a sign-in request has ended
+    /// without a user; after that the player has already gone on without one.
+    /// </summary>
+    public static bool UserPromptNeeded()
+    {
+        return !s_userFunctionsBlocked;
+    }
+
     /// <summary>The rich-presence states the game reports for the user.</summary>
     public enum eUserPresenceEntries
     {

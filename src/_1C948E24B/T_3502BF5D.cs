@@ -17,6 +17,20 @@ namespace _1C948E24B
 		public string keyArtSmall { get; set; }
 
 		/// <summary>
+		/// The key art and its small form (the episode button's) as textures, loaded by name from the
+		/// resources; null when the episode names none.
+		/// </summary>
+		public UnityEngine.Texture keyArtTexture
+		{
+			get { return string.IsNullOrEmpty(keyArt) ? null : UnityEngine.Resources.Load<UnityEngine.Texture>(keyArt); }
+		}
+
+		public UnityEngine.Texture keyArtSmallTexture
+		{
+			get { return string.IsNullOrEmpty(keyArtSmall) ? null : UnityEngine.Resources.Load<UnityEngine.Texture>(keyArtSmall); }
+		}
+
+		/// <summary>
 		/// The episode's number in the season (1 for the first), as the data gives it.
 		/// </summary>
 		public int episodeNumber { get; set; }

@@ -21,5 +21,31 @@ namespace _1C948E24B
 		/// their values out of the saved state.
 		/// </summary>
 		public List<BRAROTOR.HierarchicalDataObject> graffitis { get; set; } = new List<BRAROTOR.HierarchicalDataObject>();
+
+		/// <summary>
+		/// The scene's key art as a texture, loaded by name from the resources; null when it names none.
+		/// </summary>
+		public UnityEngine.Texture keyArtTexture
+		{
+			get { return string.IsNullOrEmpty(keyArt) ? null : UnityEngine.Resources.Load<UnityEngine.Texture>(keyArt); }
+		}
+
+		/// <summary>
+		/// How many of the scene's graffiti spots are done: a spot's game variable holds the chosen
+		/// graffiti and is 0 until one is placed (or after it is reset).
+		/// </summary>
+		public int NumCompletedGraffiti()
+		{
+			GameStateModel model = GameManager.Instance.m_gameStateManager.GetCurrentModel();
+			int count = 0;
+			for (int i = 0; i < graffitis.Count; i++)
+			{
+				if (model != null && model.GetVal(graffitis[i].nodeName) > 0)
+				{
+					count++;
+				}
+			}
+			return count;
+		}
 	}
 }

@@ -157,6 +157,9 @@ public class UIPanel : UIRect
     public Vector4 baseClipRegion;
     public Vector2 clipOffset;
 
+    /// <summary>The panel's view width: its clip region's when it clips, else the screen's in UI units.</summary>
+    public float width => clipping != UIDrawCall.Clipping.None ? baseClipRegion.z : Screen.width * UIRoot.GetPixelSizeAdjustment(gameObject);
+
     /// <summary>Rebuilds the panel's draw calls; nothing is drawn here.</summary>
     public void Refresh() { }
 }
