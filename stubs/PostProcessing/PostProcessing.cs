@@ -114,6 +114,7 @@ namespace UnityEngine._1F1547F66
         public T_FF0B35F2 userLut = new T_FF0B35F2();
         public T_77E5517E debugViews = new T_77E5517E();
         public T_6B7A8BE0 colorStrokes = new T_6B7A8BE0();
+        public BloomModel bloom = new BloomModel();
     }
 
     /// <summary>The behaviour on a camera that applies its profile.</summary>

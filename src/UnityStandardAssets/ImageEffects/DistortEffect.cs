@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Rendering;
-using UnityEngine.XR;
 
 
 namespace UnityStandardAssets.ImageEffects
@@ -34,11 +33,11 @@ namespace UnityStandardAssets.ImageEffects
         /// <summary>
         /// Static so the cue started by one instance can be stopped through the same token and id.
         /// </summary>
-        public static AtomStaticSoundControl.SoundToken s_MajorChoicetoken;
+        public static AtomStaticSoundControl.PlayBackToken s_MajorChoicetoken;
         public static uint s_MajorChoiceTokenID;
         AtomStaticSoundControl.CriPlayParams m_CriPlayParams;
 
-        private UnityEngine.PostProcessing.PostProcessingBehaviour _PostProcessingBehaviour;
+        private UnityEngine._1F1547F66.T_190FC323 _PostProcessingBehaviour;
         private State _DistortState;
         private float _DistortRatio;
         private float _DistortVelocity;
@@ -321,7 +320,7 @@ namespace UnityStandardAssets.ImageEffects
 
         void Awake()
         {
-            _PostProcessingBehaviour = GetComponent<UnityEngine.PostProcessing.PostProcessingBehaviour>();
+            _PostProcessingBehaviour = GetComponent<UnityEngine._1F1547F66.T_190FC323>();
         }
 
         void OnEnable()
