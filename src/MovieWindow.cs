@@ -69,7 +69,7 @@ public class MovieWindow : DawnWindow {
     public override void UpdateAcceptingInput() {
         base.UpdateAcceptingInput();
         // Playback pauses whenever the window stops taking input, e.g. under a pause menu.
-        PauseMovie(m_LocalAcceptingInput == false);
+        PauseMovie(AcceptingInput == false);
     }
 
     public override void _Close() {
