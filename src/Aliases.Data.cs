@@ -306,3 +306,33 @@ global using T_46F34931 = Jitter;
 global using T_57D0A5F = UILabel;
 global using T_5D6C057E = UILabel;
 global using T_C714B4A0 = PooledObject;
+
+// The journal side under the names its callers use: the SMS tab's arrow buttons (the mouse-interaction
+// button with click and hold callbacks) and the drag item it lets drop, the poster window, and NGUI's
+// text layout.
+global using T_16F32CBD = UI_Component_Mouse_Interaction;
+global using UI_DraggableObject = DragDropObject;
+global using T_2CD30DA2 = PosterWindow;
+global using T_20054F35 = NGUIText;
+// The poster window's names: its window base, arrows and option buttons, the data manager and project
+// it loads posters with, the localization, and the story data it shows: a poster (an entry), the
+// posters mode (the bulletin board) and its graph node, the graph mode and entry bases.
+global using DawnMenuWindow = Window;
+global using UIArrow = UI_Component_Mouse_Interaction;
+global using UIDialogControl = T_1FBA79F9;
+global using SchemeManager = UICamera;
+global using DataManager = GameDataManager;
+global using DsProject = BRAROTOR.T_1C4E8E29;
+global using Language = Localization;
+global using MemTablePoster = ALRALIA.T_76D7E5BB;
+global using MemTablePosterGroup = ALRALIA.T_951AB390;
+global using BulletinBoardMode = ALRALIA.T_951AB390;
+global using MemTablePosterNode = ALRALIA._14FDF87F1.T_292E8302;
+global using MemTableGraphMode = BRAROTOR.T_F53DDC15;
+global using MemTableEntryObject = ALRALIA.T_311FD922;
+// The drag item's helpers: the window manager holding the screen-wide drag panel, the tween group it
+// pauses, the UI helpers that re-panel a moved widget and NGUI's tools that find a layer's camera.
+global using HUDManager = WindowManager;
+global using ActivateTweens = ActivateTweensFromBehaviors;
+global using WidgetUtils = UIHelpers;
+global using TUtil = NGUITools;

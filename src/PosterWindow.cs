@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using InputControl;
 using UnityEngine;
 
 /// <summary>
@@ -22,7 +21,7 @@ public class PosterWindow : DawnMenuWindow {
     public UIDialogControl m_options;
 
     public List<Poster_data> m_currentPosters = new List<Poster_data>();
-    public TableObjectPool<Poster_data> m_objectPool;
+    public ObjectPool<Poster_data> m_objectPool;
 
     private bool m_reading;
     private bool m_axisHeld;
@@ -36,7 +35,7 @@ public class PosterWindow : DawnMenuWindow {
     public override void Awake() {
         base.Awake();
         SchemeManager.onSchemeChange += SetControlType;
-        m_objectPool = new TableObjectPool<Poster_data>();
+        m_objectPool = new ObjectPool<Poster_data>();
         m_objectPool.Init(c_poolSize);
 
         LoadData();
@@ -168,7 +167,7 @@ public class PosterWindow : DawnMenuWindow {
     public void Update() {
         m_changedThisFrame = false;
 
-        if (m_LocalAcceptingInput) {
+        if (AcceptingInput) {
             float x = GameHub.Instance.m_inputManager.GetAxis(eGameInput.kMenuNavigateX);
             // m_maxTime acts as a dead zone: the stick must return inside ±0.2 before another page
             // turn.
@@ -340,7 +339,7 @@ public class PosterWindow : DawnMenuWindow {
 
     public override void UpdateAcceptingInput() {
         base.UpdateAcceptingInput();
-        m_options.UpdateAcceptingInput(m_LocalAcceptingInput);
+        m_options.UpdateAcceptingInput(AcceptingInput);
     }
 
     public void TextTriggered(MemTablePoster poster, string trans, string key) {

@@ -119,7 +119,7 @@ public partial class T_1928221C : MonoBehaviour
 		}
 		// Text is only captured when both managers exist; otherwise the existing texture, blank on
 		// first use, is still handed to the reminder.
-		if (T_A6E913D1.Instance != null && T_A6E913D1.Instance.m_gameStateManager != null && T_C9B30F6A<T_A2D0A005>.Instance != null)
+		if (T_A6E913D1.Instance != null && T_A6E913D1.Instance.m_gameStateManager != null && Singleton<TextOverlay>.Instance != null)
 		{
 			string content = string.Empty;
 			// In jukebox mode the reminder texture is not updated at all.
@@ -128,7 +128,7 @@ public partial class T_1928221C : MonoBehaviour
 				return;
 			}
 			content = T_A7F32A9D.Get(T_A6E913D1.Instance.m_gameStateManager.GetCurrentModel().GetCurrentObjective());
-			T_C9B30F6A<T_A2D0A005>.Instance.CaptureText(content, m_textToTexture);
+			Singleton<TextOverlay>.Instance.CaptureText(content, m_textToTexture);
 			this.m_prevObjText = content;
 		}
 

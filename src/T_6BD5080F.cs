@@ -3,13 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using T_C0DC30D6;
-using ___1FB90EEC;
-using _5345ECE4;
-using Boid;
-using T_036E2F35;
-using T_2A79093F;
-using T_A5461031;
 
 /// <summary>
 /// Phone menu tab: builds the contact list from SMS data, then shows one contact's messages with a
@@ -51,6 +44,12 @@ public class T_6BD5080F : T_87122939
 
     bool m_firstSetup = true;
 
+    // The shown contacts' names (lowercased), in button order; the selected one; the contact whose
+    // messages are shown.
+    List<string> m_tabNames = new List<string>();
+    int m_tabIndex;
+    string m_currentContact;
+
     ALRALIA.T_BFD9C065 m_reciever;
 
     Coroutine m_animMessages;
@@ -66,7 +65,7 @@ public class T_6BD5080F : T_87122939
 
     const float c_contactSize = 111f;
 
-    T_E8819104.T_41023B3E m_smsSpeech;
+    T_E8819104.PlayBackToken m_smsSpeech;
     uint m_smsVoice;
 
     public override void Init()
@@ -482,7 +481,7 @@ public class T_6BD5080F : T_87122939
     public void AddContact(string _name,
         int _unreadMessages)
     {
-        GameObject obj = m_contactObjPool.GetGameObject();
+        GameObject obj = m_contactObjPool.GetGameObject(true);
 
         T_EF99895D newContact = obj.GetComponent<T_EF99895D>();
 
@@ -529,7 +528,7 @@ public class T_6BD5080F : T_87122939
 
     public void AddMessage(ALRALIA.T_200B34A4 _data)
     {
-        GameObject obj = m_messageObjPool.GetGameObject();
+        GameObject obj = m_messageObjPool.GetGameObject(true);
 
         T_AD5CB3F7 message = obj.GetComponent<T_AD5CB3F7>();
 

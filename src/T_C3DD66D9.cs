@@ -1,9 +1,11 @@
+using System;
 using UnityEngine;
 
 /// <summary>
-/// The main character, held by the central manager as m_mainCharacter. Only what the cameras, effects
-/// and sound zones call is here: its object, which they follow, face, flee from or compare with what
-/// enters them.
+/// The main character, held by the central manager as m_mainCharacter. Only what the cameras, effects,
+/// sound zones and the objective look call is here: its object, which they follow, face, flee from or compare
+/// with what enters them, and the move its animation plays. Each move's animation is the state of the
+/// character's Animation named as the move without its "k" ("ObjectiveLookEnter").
 /// </summary>
 public class T_C3DD66D9 : MonoBehaviour
 {
@@ -12,4 +14,69 @@ public class T_C3DD66D9 : MonoBehaviour
     /// position again the next time it is enabled, even when it already stands somewhere.
     /// </summary>
     public static bool s_forceRelocateNextEnable;
+
+    /// <summary>The move the character's animation plays.</summary>
+    public T_7C97EEE2.eCharMoveAnim m_charAnimState;
+
+    /// <summary>The animation state of each move, indexed by the move; null where the character has none.</summary>
+    public AnimationState[] m_animStates;
+
+    /// <summary>True while the character pushes something; nothing in the present code starts a push.</summary>
+    public bool m_pushAnim;
+
+    private Animation m_animation;
+
+    public void Awake()
+    {
+        m_animation = GetComponentInChildren<Animation>();
+        Array moves = Enum.GetValues(typeof(T_7C97EEE2.eCharMoveAnim));
+        m_animStates = new AnimationState[moves.Length];
+        foreach (T_7C97EEE2.eCharMoveAnim move in moves)
+        {
+            m_animStates[(int)move] = m_animation != null ? m_animation[move.ToString().Substring(1)] : null;
+        }
+    }
+
+    public bool IsAnimValid(T_7C97EEE2.eCharMoveAnim move)
+    {
+        return m_animStates != null && (int)move < m_animStates.Length && m_animStates[(int)move] != null;
+    }
+
+    /// <summary>
+    /// Plays a move of the objective look (enter, exit). Entering goes on to holding the look when its animation
+    /// ends, exiting back to idle; a move without an animation ends at once. The exit plays the same whether or not
+    /// the camera was locked (cameraNeverLocked).
+    /// </summary>
+    public void LaunchObjectiveReminderMotion(T_7C97EEE2.eCharMoveAnim move, bool cameraNeverLocked)
+    {
+        PlayMove(move);
+    }
+
+    private void PlayMove(T_7C97EEE2.eCharMoveAnim move)
+    {
+        m_charAnimState = move;
+        if (IsAnimValid(move))
+        {
+            m_animation.Play(m_animStates[(int)move].name);
+        }
+    }
+
+    /// <summary>Advances the playing move's animation and, at its end, goes on to the next move of the look.</summary>
+    public void Update()
+    {
+        AnimationState state = IsAnimValid(m_charAnimState) ? m_animStates[(int)m_charAnimState] : null;
+        if (state != null)
+        {
+            state.time += Time.deltaTime * state.speed;
+        }
+        bool ended = state == null || state.time >= state.length;
+        if (ended && m_charAnimState == T_7C97EEE2.eCharMoveAnim.kObjectiveLookEnter)
+        {
+            PlayMove(T_7C97EEE2.eCharMoveAnim.kObjectiveLookHold);
+        }
+        else if (ended && m_charAnimState == T_7C97EEE2.eCharMoveAnim.kObjectiveLookExit)
+        {
+            PlayMove(T_7C97EEE2.eCharMoveAnim.kIdle);
+        }
+    }
 }

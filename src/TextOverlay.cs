@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Logging;
 
 /// <summary>
 /// Class that is the component for the TextWriter prefab.  It provides the functionality to render text

@@ -21,6 +21,14 @@ public static class UserManager
         CurrentSceneStat = scene;
     }
 
+    /// <summary>The number of choices the user has made, as the platform's stats count them.</summary>
+    public static int ChoicesStat { get; private set; }
+
+    public static void AddChoiceToChoicesStat()
+    {
+        ChoicesStat++;
+    }
+
     /// <summary>
     /// Reads the current user from the platform and tells the listeners.
     /// </summary>

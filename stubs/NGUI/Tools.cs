@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class NGUITools
+public static partial class NGUITools
 {
     public static T FindInParents<T>(GameObject go) where T : Component => go == null ? null : go.GetComponentInParent<T>();
     public static T FindInParents<T>(Transform t) where T : Component => t == null ? null : t.GetComponentInParent<T>();
@@ -105,7 +105,7 @@ public class UIScrollBar : UISlider
     public float barSize = 1f;
 }
 
-public class UIScrollView : MonoBehaviour
+public partial class UIScrollView : MonoBehaviour
 {
     public bool canMoveHorizontally = true;
     public bool canMoveVertically = true;

@@ -100,11 +100,12 @@ public partial class UILabel
         return new Vector2(longest * (fontSize * 0.5f + sx), lines.Length * fontSize + (lines.Length - 1) * sy);
     }
 
-    /// <summary>Re-reads the text for the key and hands the label's text to its localized copy.</summary>
+    /// <summary>Re-reads the text for the key, hands the label's text to its localized copy and prepares NGUIText's layout with this label.</summary>
     public void UpdateIdolNguiText()
     {
         Localize();
         if (m_localizedLabel != null) m_localizedLabel.text = text;
+        NGUIText.Prepare(this);
     }
 }
 

@@ -150,7 +150,7 @@ public partial class UILabel : UIWidget
     }
 }
 
-public class UIPanel : UIRect
+public partial class UIPanel : UIRect
 {
     public int depth;
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public enum MonoOrStereoscopicEye { Left, Right, Mono }
 
@@ -108,7 +108,7 @@ namespace UnityEngine
         }
     }
 
-    public class RenderTexture : Texture
+    public partial class RenderTexture : Texture
     {
         public int depth { get; set; }
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
