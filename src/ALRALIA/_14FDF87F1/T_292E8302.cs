@@ -11,9 +11,11 @@ namespace ALRALIA._14FDF87F1
 		/// <summary>Set by the poster window when it closes (PosterWindow._Close).</summary>
 		public bool m_posterClosed;
 
+		/// <summary>Switches to the poster view, which opens the poster window, as the backtalk node does for dialog.</summary>
 		protected override bool OnEnter()
 		{
 			m_posterClosed = false;
+			T_A6E913D1.Instance.m_gameModeManager.SetMode(eGameMode.kPosterView);
 			return base.OnEnter();
 		}
 
