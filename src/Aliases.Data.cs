@@ -391,3 +391,11 @@ global using HUDManager = WindowManager;
 global using ActivateTweens = ActivateTweensFromBehaviors;
 global using WidgetUtils = UIHelpers;
 global using TUtil = NGUITools;
+// The settings panels' names: the advanced panel's revert countdown (the stopwatch), the resize event
+// it raises (the UI camera's), the button menu it registers its rows with; the brightness page's camera
+// image effects (the Standard Assets effect base) and post-processing models (the stack's model base).
+global using CooldownTimer = StopWatch;
+global using ScreenResizeNotifier = UICamera;
+global using IGoKeySelect = T_51AF6A60;
+global using T_4BFD0084 = UnityStandardAssets.ImageEffects.PostEffectsBase;
+global using T_46CC3035 = UnityEngine._1F1547F66.PostProcessingModel;

@@ -180,9 +180,9 @@ public class SettingsAdvancedPanel : MonoBehaviour
 	private IEnumerator SetCurrentScreenResolution ()
 	{
 		yield return null;
-		UIManager.Instance.SetDisplayMode(m_renderSettings.m_displayMode, false);
+		T_1005C221.T_A00AC79F.SetDisplayMode(m_renderSettings.m_displayMode, false);
 		yield return null;
-		UIManager.Instance.SetScreenResolution(m_renderSettings.m_currentResolution, false);
+		T_1005C221.T_A00AC79F.SetScreenResolution(m_renderSettings.m_currentResolution, false);
 		yield return null;
 		ScreenResizeNotifier.onScreenResize.Invoke();
 	}
@@ -194,9 +194,9 @@ public class SettingsAdvancedPanel : MonoBehaviour
 	private IEnumerator SetIdolPrefResolution ()
 	{
 		yield return null;
-		UIManager.Instance.SetDisplayMode(UIManager.Instance.GetIdolPrefDisplayMode(), false);
+		T_1005C221.T_A00AC79F.SetDisplayMode(T_1005C221.T_A00AC79F.GetIdolPrefDisplayMode(), false);
 		yield return null;
-		UIManager.Instance.SetScreenResolution(UIManager.Instance.GetIdolPrefResolution(), false);
+		T_1005C221.T_A00AC79F.SetScreenResolution(T_1005C221.T_A00AC79F.GetIdolPrefResolution(), false);
 		yield return null;
 		ScreenResizeNotifier.onScreenResize.Invoke();
 	}
@@ -289,7 +289,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 	/// </summary>
 	private void SetQualityLevelUp (int _quality)
 	{
-		m_renderSettings.SetDetailMode((UIManager.QualityLevels)(_quality));
+		m_renderSettings.SetDetailMode((T_1005C221.QualityLevels)(_quality));
 		
 		SettingHasChanged();
 		UpdateText();
@@ -297,7 +297,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 
 	private void SetQualityLevelDown (int _quality)
 	{
-		m_renderSettings.SetDetailMode((UIManager.QualityLevels)(_quality));
+		m_renderSettings.SetDetailMode((T_1005C221.QualityLevels)(_quality));
 		
 		SettingHasChanged();
 		UpdateText();
@@ -395,7 +395,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		}
 		else
 		{
-			SetDetailModeUI(m_detailModeUI, (int)UIManager.Instance.CheckQualityLevel());
+			SetDetailModeUI(m_detailModeUI, (int)T_1005C221.T_A00AC79F.CheckQualityLevel());
 		}
 	}
 
@@ -433,7 +433,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 	public IEnumerator ResetDefaults()
 	{
 		Debug.Log("*******************Begin Reset**********************");
-		UIManager.Instance.SetInitialSettings();
+		T_1005C221.T_A00AC79F.SetInitialSettings();
 
 		Debug.Log("Reading from WelteVex");
 		//wait a frame before querying qualitysettings - some stops didn't update right otherwise
@@ -622,7 +622,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		
 		public void GenerateResolutions()
 		{
-			m_currentResolution = UIManager.Instance.GetCurrentScreenResolution();
+			m_currentResolution = T_1005C221.T_A00AC79F.GetCurrentScreenResolution();
 
 			//generate resolutions and remove duplicates w/ different refresh rates
 			if(m_resolutions == null) {
@@ -665,14 +665,14 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		
 		public void ReadSettingsFromWelteVex()
 		{
-			m_currentResolution = UIManager.Instance.GetCurrentScreenResolution();
-			m_displayMode = UIManager.Instance.GetDisplayMode();
-			m_vSync = UIManager.Instance.GetVSync();
+			m_currentResolution = T_1005C221.T_A00AC79F.GetCurrentScreenResolution();
+			m_displayMode = T_1005C221.T_A00AC79F.GetDisplayMode();
+			m_vSync = T_1005C221.T_A00AC79F.GetVSync();
 			// UIManager stores the mapped FXAA value, so it is converted back to a UI option index
 			// here.
-			m_FXAALevel = qualityToSetting[UIManager.Instance.GetFXAA()];
-			m_effectsLevel = UIManager.Instance.GetEffectsQuality();
-			m_shadowLevel = UIManager.Instance.GetShadowQuality();
+			m_FXAALevel = qualityToSetting[T_1005C221.T_A00AC79F.GetFXAA()];
+			m_effectsLevel = T_1005C221.T_A00AC79F.GetEffectsQuality();
+			m_shadowLevel = T_1005C221.T_A00AC79F.GetShadowQuality();
 		}
 		
 		
@@ -714,52 +714,52 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		}
 		
 		//detect quality mode from settings
-		public UIManager.QualityLevels CheckQualityLevel()
+		public T_1005C221.QualityLevels CheckQualityLevel()
 		{
 			// A preset matches only when the mapped FXAA value, effects and shadows are all equal
 			// and vsync is on. Example: FXAA option 2 maps to 1, so effects 1, shadows 1 and vsync
 			// 1 give level 1.
 			if (settingToQuality[m_FXAALevel] == m_effectsLevel && m_effectsLevel == m_shadowLevel && m_vSync == 1) {
-				return (UIManager.QualityLevels)m_shadowLevel;
+				return (T_1005C221.QualityLevels)m_shadowLevel;
 			}
 			// The low preset needs its own check because its FXAA option (qualityToSetting[4] = 0)
 			// maps to 4, so the first test can never match it with effects and shadows at 0.
 			if (m_FXAALevel == qualityToSetting[4] && m_effectsLevel == m_shadowLevel && m_effectsLevel == 0 && m_vSync == 0) { //fxaa off
-				return UIManager.QualityLevels.kLow;
+				return T_1005C221.QualityLevels.kLow;
 			}
-			return UIManager.QualityLevels.kCustom;
+			return T_1005C221.QualityLevels.kCustom;
 		}
 		
 		//Preset change settings
-		public void SetDetailMode(UIManager.QualityLevels _quality) 
+		public void SetDetailMode(T_1005C221.QualityLevels _quality) 
 		{
 			switch (_quality)
 			{
-				case UIManager.QualityLevels.kLow:
+				case T_1005C221.QualityLevels.kLow:
 					m_FXAALevel = qualityToSetting[4];
 					m_effectsLevel = 0;
 					m_shadowLevel = 0;
 					m_vSync = 0;
 					break;
-				case UIManager.QualityLevels.kMedium:
+				case T_1005C221.QualityLevels.kMedium:
 					m_FXAALevel = qualityToSetting[1];
 					m_effectsLevel = 1;
 					m_shadowLevel = 1;
 					m_vSync = 1;
 					break;
-				case UIManager.QualityLevels.kHigh:
+				case T_1005C221.QualityLevels.kHigh:
 					m_FXAALevel = qualityToSetting[2];
 					m_effectsLevel = 2;
 					m_shadowLevel = 2;
 					m_vSync = 1;
 					break;
-				case UIManager.QualityLevels.kHella:
+				case T_1005C221.QualityLevels.kHella:
 					m_FXAALevel = qualityToSetting[3];
 					m_effectsLevel = 3;
 					m_shadowLevel = 3;
 					m_vSync = 1;
 					break;
-				case UIManager.QualityLevels.kCustom:
+				case T_1005C221.QualityLevels.kCustom:
 					break;
 			}
 		}
@@ -775,17 +775,17 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		
 		public void SetAntiAlisasingFXAA(int _level) //FXAA
 		{
-			SetDetailMode(UIManager.QualityLevels.kCustom);
+			SetDetailMode(T_1005C221.QualityLevels.kCustom);
 			m_FXAALevel = _level;
 		}
 		public void SetEffectsQuality(int _level) //Eff
 		{
-			SetDetailMode(UIManager.QualityLevels.kCustom);
+			SetDetailMode(T_1005C221.QualityLevels.kCustom);
 			m_effectsLevel = _level;
 		}
 		public void SetShadowQuality(int _level) //Shad
 		{
-			SetDetailMode(UIManager.QualityLevels.kCustom);
+			SetDetailMode(T_1005C221.QualityLevels.kCustom);
 			m_shadowLevel = _level;
 		}
 		
@@ -799,20 +799,20 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		//choose parameters
 		public void ApplySettings()
 		{
-			UIManager.Instance.SetVSync(m_vSync, false);
-			UIManager.Instance.SetFXAA(settingToQuality[m_FXAALevel], false); //offset done here
-			UIManager.Instance.SetEffectsQuality(m_effectsLevel, false);
-			UIManager.Instance.SetShadowQuality(m_shadowLevel, false);
+			T_1005C221.T_A00AC79F.SetVSync(m_vSync, false);
+			T_1005C221.T_A00AC79F.SetFXAA(settingToQuality[m_FXAALevel], false); //offset done here
+			T_1005C221.T_A00AC79F.SetEffectsQuality(m_effectsLevel, false);
+			T_1005C221.T_A00AC79F.SetShadowQuality(m_shadowLevel, false);
 		}
 		
 		public void SaveSettings()
 		{
-			UIManager.Instance.SaveSettings();
+			T_1005C221.T_A00AC79F.SaveSettings();
 		}
 		
 		public void RevertSettings()
 		{
-			UIManager.Instance.ResetAllSettingsFromPrefs();
+			T_1005C221.T_A00AC79F.ResetAllSettingsFromPrefs();
 		}
 	}
 }

@@ -159,7 +159,7 @@ public class T_32770A6A : MonoBehaviour
 
 	public void SetControlType()
 	{
-		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardMouse)
+		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
 		{
 			m_directions.text = T_A7F32A9D.Get("SETTINGS_CODE_BRIGHTNESS_DIRECTIONS_PC");
 			m_applyIconLabel.text = string.Empty;

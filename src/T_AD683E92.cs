@@ -9,6 +9,12 @@ public class T_AD683E92 : T_9E2FDFCF
 {
 	public T_5B491CA4 m_slider;
 
+	/// <summary>
+	/// The collider of the row's parent, switched off with the row's own while a press is tested so
+	/// the raycast reaches the slider.
+	/// </summary>
+	private Collider m_parentCollider => transform.parent != null ? transform.parent.GetComponent<Collider>() : null;
+
 	public override float SelectTweenTo
 	{
 		get
@@ -57,7 +63,7 @@ public class T_AD683E92 : T_9E2FDFCF
 	{
 		// Only one highlight state change is allowed per frame, and repeating the current state
 		// does nothing; LateUpdate clears the flag.
-		if (!m_highlightedThisFrame && _1794DA80E != highlighted)
+		if (!m_highlightedThisFrame && m_selected != highlighted)
 		{
 			base.Highlight(highlighted, instant, force);
 			m_highlightedThisFrame = true;
@@ -102,9 +108,9 @@ public class T_AD683E92 : T_9E2FDFCF
 	{
 		// Both colliders are switched off so the raycast can reach the slider underneath this row
 		// instead of hitting the row itself.
-		if (m_collider != null)
+		if (m_BoxCollider != null)
 		{
-			m_collider.enabled = false;
+			m_BoxCollider.enabled = false;
 		}
 
 		if (m_parentCollider != null)
@@ -134,9 +140,9 @@ public class T_AD683E92 : T_9E2FDFCF
 
 		// The colliders are turned back on, and the raycast that follows refreshes the last hit
 		// with them in place.
-		if (m_collider != null)
+		if (m_BoxCollider != null)
 		{
-			m_collider.enabled = true;
+			m_BoxCollider.enabled = true;
 		}
 
 		if (m_parentCollider != null)

@@ -94,7 +94,7 @@ public partial class UIProgressBar : UIWidgetContainer
     }
 }
 
-public class UISlider : UIProgressBar
+public partial class UISlider : UIProgressBar
 {
     /// <summary>NGUI's pan message (pad stick): moves the value a step along the slider.</summary>
     public void OnPan(Vector2 delta) { value += delta.x * 0.25f; }

@@ -6,6 +6,9 @@ namespace UnityEngine._1F1547F66
     public abstract class PostProcessingModel
     {
         public bool enabled { get; set; }
+
+        /// <summary>The game's hold on a model: a blocked model is not drawn, its enabled flag left as set.</summary>
+        public bool blocked { get; set; }
     }
 
     /// <summary>Depth of field.</summary>
@@ -115,6 +118,13 @@ namespace UnityEngine._1F1547F66
         public T_77E5517E debugViews = new T_77E5517E();
         public T_6B7A8BE0 colorStrokes = new T_6B7A8BE0();
         public BloomModel bloom = new BloomModel();
+        public AmbientOcclusionModel ambientOcclusion = new AmbientOcclusionModel();
+        public AntialiasingModel antialiasing = new AntialiasingModel();
+        public EyeAdaptationModel eyeAdaptation = new EyeAdaptationModel();
+        public FogModel fog = new FogModel();
+        public MotionBlurModel motionBlur = new MotionBlurModel();
+        public ScreenSpaceReflectionModel screenSpaceReflection = new ScreenSpaceReflectionModel();
+        public VolumetricFogModel vfog = new VolumetricFogModel();
     }
 
     /// <summary>The behaviour on a camera that applies its profile.</summary>
