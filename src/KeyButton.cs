@@ -84,7 +84,7 @@ public class KeyButton : MonoBehaviour
     public static bool IsBound(KeyCode key)
     {
         //If currently bound key, return true
-        if (InputManager.Instance != null)
+        if (GameManager.Instance != null)
         {
             // Looks at every registered button, not just open ones, so a key held by a disabled
             // button still counts as bound.
@@ -177,11 +177,11 @@ public class KeyButton : MonoBehaviour
     /// </summary>
     private void BindKey(eGameInput input, KeyCode key)
     {
-        if (InputManager.Instance != null)
+        if (GameManager.Instance != null)
         {
             m_boundKey = key;
             List<KeyCode> keys = BuildKeyList((int)m_boundKey);
-            m_keyBinding = InputManager.Instance.m_inputManager.GetKeyBinding(input);
+            m_keyBinding = GameManager.Instance.m_inputManager.GetKeyBinding(input);
             m_keyBinding.m_key = keys;
             m_keyBinding.m_mouse = new List<eMouseInput>();
             m_keyBinding.m_input = input;
@@ -591,7 +591,7 @@ public class KeyButton : MonoBehaviour
     {
         // Rebinding starts only on the button the UI has selected, and only if it is not already
         // rebinding.
-        if (!m_isKeybinding && UIButton.selectedObject == base.gameObject)
+        if (!m_isKeybinding && UICamera.selectedObject == base.gameObject)
         {
             // Menu input stays paused until a key is bound or rejected, so the key press does not
             // also move through the menu.
@@ -696,31 +696,31 @@ public class KeyButton : MonoBehaviour
         switch (text)
         {
             case "119":
-                m_keyBinding = PersistentData.KeyBindings.GetForward();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetForward();
                 break;
             case "115":
-                m_keyBinding = PersistentData.KeyBindings.GetBack();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetBack();
                 break;
             case "97":
-                m_keyBinding = PersistentData.KeyBindings.GetLeft();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetLeft();
                 break;
             case "100":
-                m_keyBinding = PersistentData.KeyBindings.GetRight();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetRight();
                 break;
             case "304":
-                m_keyBinding = PersistentData.KeyBindings.GetJog();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetJog();
                 break;
             case "9":
-                m_keyBinding = PersistentData.KeyBindings.GetOpenJournal();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetOpenJournal();
                 break;
             case "324":
-                m_keyBinding = PersistentData.KeyBindings.GetCheckReminder();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetCheckReminder();
                 break;
             case "32":
-                m_keyBinding = PersistentData.KeyBindings.GetSkipCutscene();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetSkipCutscene();
                 break;
             case "323":
-                m_keyBinding = PersistentData.KeyBindings.GetInteract();
+                m_keyBinding = T_1005C221.T_542F8CA7.GetInteract();
                 break;
             default:
                 break;
@@ -748,31 +748,31 @@ public class KeyButton : MonoBehaviour
         switch (text)
         {
             case "119":
-                PersistentData.KeyBindings.SetForward(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetForward(m_keyBinding);
                 break;
             case "115":
-                PersistentData.KeyBindings.SetBack(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetBack(m_keyBinding);
                 break;
             case "97":
-                PersistentData.KeyBindings.SetLeft(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetLeft(m_keyBinding);
                 break;
             case "100":
-                PersistentData.KeyBindings.SetRight(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetRight(m_keyBinding);
                 break;
             case "304":
-                PersistentData.KeyBindings.SetJog(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetJog(m_keyBinding);
                 break;
             case "9":
-                PersistentData.KeyBindings.SetOpenJournal(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetOpenJournal(m_keyBinding);
                 break;
             case "324":
-                PersistentData.KeyBindings.SetCheckReminder(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetCheckReminder(m_keyBinding);
                 break;
             case "32":
-                PersistentData.KeyBindings.SetSkipCutscene(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetSkipCutscene(m_keyBinding);
                 break;
             case "323":
-                PersistentData.KeyBindings.SetInteract(m_keyBinding);
+                T_1005C221.T_542F8CA7.SetInteract(m_keyBinding);
                 break;
             default:
                 break;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using U = ExtensionsModule;
-using S = UISystem;
 using M = UnityEngine.MonoBehaviour;
 
 /// <summary>
@@ -96,7 +94,7 @@ public class T_12B4FFCA : T_9E2FDFCF {
             // kept for the click test below.
             m_raycastHits = Physics.RaycastAll( ray.origin, ray.direction, 1000, 32 );
         }
-        if( m_focused && Selected ) {
+        if( Application.isFocused && Selected ) {
             if( T_A6E913D1.Instance.m_inputManager.GetInputState( eGameInput.kMenuNavigateLeft, true, true ) == eInputState.kDown ) {
                 // m_canNavigate allows one step per press; it resets only when the stick returns
                 // inside the 0.3 dead zone.

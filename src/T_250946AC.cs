@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using U = ExtensionsModule;
-using S = UISystem;
 using M = UnityEngine.MonoBehaviour;
 
 /// <summary>
@@ -60,7 +58,7 @@ public class T_250946AC : MonoBehaviour
 
     public void SetControlType()
     {
-        if(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardAndMouse) {
+        if(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse) {
             m_directions.text = T_A7F32A9D.Get(kDirectionsPcKey);
             m_applyIconLabel.text = string.Empty;
         } else if(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller) {
