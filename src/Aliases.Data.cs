@@ -362,6 +362,20 @@ global using VideoSettingsPanel = T_B690063F;
 global using AlertPanel = UIController;
 global using DynamicInputButton = KeyButton;
 
+// The key-rebinding and settings panels (round 5) under the names their callers use: the selection menu
+// whose input a rebind pauses, the game's sprite/label/widget names, the key-hint glyphs (UIManager's
+// static part), the popup, the window manager that tints the mouse, and the localization.
+global using ConfirmationButton = T_51AF6A60;
+global using GenericSelectionController = T_51AF6A60;
+global using UIComponent_Sprite = UISprite;
+global using UIComponent = UIWidget;
+global using UITextField = UILabel;
+global using UITextLabelMessage = UILabel;
+global using KeyButtonHints = UIManager;
+global using SuperTouchDetector = UIController;
+global using ControlsUIManager = WindowManager;
+global using Localizer = Localization;
+
 // The journal side under the names its callers use: the SMS tab's arrow buttons (the mouse-interaction
 // button with click and hold callbacks) and the drag item it lets drop, the poster window, and NGUI's
 // text layout.
@@ -391,17 +405,3 @@ global using HUDManager = WindowManager;
 global using ActivateTweens = ActivateTweensFromBehaviors;
 global using WidgetUtils = UIHelpers;
 global using TUtil = NGUITools;
-
-// The key-rebinding and settings panels (round 5) under the names their callers use: the selection menu
-// whose input a rebind pauses, the game's sprite/label/widget names, the key-hint glyphs (UIManager's
-// static part), the popup, the window manager that tints the mouse, and the localization.
-global using ConfirmationButton = T_51AF6A60;
-global using GenericSelectionController = T_51AF6A60;
-global using UIComponent_Sprite = UISprite;
-global using UIComponent = UIWidget;
-global using UITextField = UILabel;
-global using UITextLabelMessage = UILabel;
-global using KeyButtonHints = UIManager;
-global using SuperTouchDetector = UIController;
-global using ControlsUIManager = WindowManager;
-global using Localizer = Localization;

@@ -1,16 +1,7 @@
 // Stand-in for Unity's 3D physics queries: a ray from a camera through a screen point is computed for real;
-// the scene has no physics world, so a raycast hits nothing.
+// the scene has no physics world, so a raycast hits nothing (RaycastHit.cs).
 namespace UnityEngine
 {
-    /// <summary>One hit of a raycast: the collider hit, where, and how far along the ray.</summary>
-    public struct RaycastHit
-    {
-        public Collider collider;
-        public Vector3 point;
-        public Vector3 normal;
-        public float distance;
-    }
-
     public static class Physics
     {
         /// <summary>Every collider on the ray within the distance on the masked layers; there are none to hit.</summary>
