@@ -42,9 +42,11 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The first scene: an object carrying the game's central manager, which starts everything else.</summary>
+    /// <summary>The first scene: its main camera, and an object carrying the game's central manager, which starts
+    /// everything else.</summary>
     public static void BuildFirstScene()
     {
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         new GameObject("GameManager").AddComponent<GameManager>();
     }
 

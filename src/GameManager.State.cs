@@ -33,7 +33,8 @@ public partial class GameManager
     /// <summary>
     /// The platform user first (saves and content checks need one), then the preference defaults
     /// (written before the stored preferences are merged over them), the game state built from the
-    /// initial data, the content manager that the game data asks for installed packages, the game
+    /// initial data (binding it asks the game data, made just before, whether its episodes are
+    /// loaded yet), the content manager that the game data asks for installed packages, the game
     /// data, and last the save manager: it reads the stored preferences, which tell the game state
     /// its slot, and then the slot headers, after which the game state loads or creates its slot.
     /// On a first run (no preferences yet) the first-run settings are applied.
@@ -45,11 +46,11 @@ public partial class GameManager
         GamePrefsDefaults.InitDefaults();
 
         m_gameStateManager = new GameStateManager();
+        m_gameDataManager = new GameDataManager();
         m_gameStateManager.Initialize();
 
         m_levelManager = new LevelManager();
 
-        m_gameDataManager = new GameDataManager();
         m_dlcManager = new SteamDLCManager();
         m_dlcManager.Init(m_gameDataManager.OnDLCInstalled);
         m_gameDataManager.Initialize();
