@@ -422,6 +422,8 @@ namespace UnityEngine
                     if (b is MonoBehaviour mb) Engine.StopCoroutines(mb, r => true);
                 }
             }
+            // An object that turned itself off while waking (a window registering in Awake) leaves its children asleep.
+            if (active && !go.activeInHierarchy) return;
             foreach (Transform child in go.transform.m_children.ToArray())
                 if (child.gameObject.m_activeSelf) ActiveChanged(child.gameObject, active);
         }

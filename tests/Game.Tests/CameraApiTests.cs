@@ -17,7 +17,7 @@ namespace Game.Tests
             T_421B9CDF.ResetAffectedCameras();
             T_421B9CDF.SurroundViewFOVPercent = 1f;
             var rig = new GameObject("Rig");
-            m_main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            m_main = Camera.main;
             m_main.transform.SetParent(rig.transform);
             m_child = new GameObject("Overlay").AddComponent<Camera>();
             m_child.transform.SetParent(m_main.transform);

@@ -12,11 +12,12 @@ namespace Game.Tests
             return GameManager.Instance;
         }
 
+        /// <summary>The first scene's main camera once the game has started, else a new one.</summary>
         private static Camera MainCamera(Vector3 position)
         {
-            var go = new GameObject("Main Camera") { tag = "MainCamera" };
-            go.transform.position = position;
-            return go.AddComponent<Camera>();
+            Camera camera = Camera.main ?? new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.transform.position = position;
+            return camera;
         }
 
         private static T_C3DD66D9 Character(GameManager game, Vector3 position)

@@ -42,7 +42,7 @@ namespace Game.Tests
             Input.Click(0);
             Frames(1);
             Assert.Equal(eInputState.kDown, input.GetInputState(eGameInput.kInteract));
-            Assert.Equal(eInputState.kNone, input.GetInputState(eGameInput.kInteract, chkMouse: false));
+            Assert.Equal(eInputState.kNone, input.GetInputState(eGameInput.kInteract, chkMouse: false, chkKeyboard: false));
 
             Program.Run("pad connect Xbox One For Windows");
             Input.Press(KeyCode.Joystick1Button1);

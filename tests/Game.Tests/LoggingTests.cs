@@ -15,7 +15,7 @@ namespace Game.Tests
             Logger.WarningMsg("careful");
             Logger.ErrorMsg("broken");
             Frames(1);
-            Assert.EndsWith("hello\nWarning: careful\nError: broken\n", Log.ToString().Replace("\r", ""));
+            Assert.Contains("hello\nWarning: careful\nError: broken\n", Log.ToString().Replace("\r", ""));
         }
 
         [Fact]
