@@ -15,8 +15,25 @@ namespace Game.Tests
             Assert.True(Input.GetKeyUp(KeyCode.Escape));
             Program.Run("show");
             Assert.Contains("GameManager [GameManager, Output, MouseInput, SteamManager, CriAudioManager]", Log.ToString());
+            Assert.Contains("UIRoot(Clone) [UIRoot]\n  Camera [Camera, UICamera]\n    FreeRoamWindow [UIPanel, T_F8FE3E1C]", Log.ToString().Replace("\r", ""));
             Program.Run("quit");
             Assert.True(Engine.QuitRequested);
+        }
+
+        [Fact]
+        public void ThePopupOpensOverTheStartWithItsTitleMessageAndButton()
+        {
+            Program.BuildFirstScene();
+            Program.Run("frames 2");
+            UIController.Singleton.EnablePopup("Saved", "All done", "Okay", () => { });
+            Program.Run("frames 1");
+            Program.Run("show");
+            string shown = Log.ToString();
+            Assert.Contains("ModalPopup [UIPanel, BadgeCheckPopup]", shown);
+            Assert.Contains("Title [UILabel] \"Saved\"", shown);
+            Assert.Contains("Text [UILabel] \"All done\"", shown);
+            Assert.Contains("Label [UILabel] \"Okay\"", shown);
+            Assert.True(UIController.Singleton.PopupEnabled());
         }
     }
 }
