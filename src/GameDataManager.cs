@@ -32,12 +32,12 @@ public partial class GameDataManager
     List<_1C948E24B.T_3502BF5D> m_episodes = null;
     List<_1C948E24B.T_50C082ED> m_outfits = null;
     List<_1C948E24B.T_B29E3980> m_achievements = null;
-    List<_1C948E24B.T_FDC26BEF> m_songs = null;
+    List<_1C948E24B.BacktalkCue> m_songs = null;
 
     public List<_1C948E24B.T_3502BF5D> episodes { get { return m_episodes; } }
     public List<_1C948E24B.T_50C082ED> outfits { get { return m_outfits; } }
     public List<_1C948E24B.T_B29E3980> achievements { get { return m_achievements; } }
-    public List<_1C948E24B.T_FDC26BEF> songs { get { return m_songs; } }
+    public List<_1C948E24B.BacktalkCue> songs { get { return m_songs; } }
 
     private bool m_hasLoadedAEpisode = false;
 
@@ -102,8 +102,8 @@ public partial class GameDataManager
         m_achievements = new List<_1C948E24B.T_B29E3980>();
         saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_B29E3980>(m_achievements);
 
-        m_songs = new List<_1C948E24B.T_FDC26BEF>();
-        saveData.GetChildrenOfTypeRecursively<_1C948E24B.T_FDC26BEF>(m_songs);
+        m_songs = new List<_1C948E24B.BacktalkCue>();
+        saveData.GetChildrenOfTypeRecursively<_1C948E24B.BacktalkCue>(m_songs);
 
         // By default, these are not loaded from the data project, so this establishes the initial pointers.  This data will be
         // replaced when the saved game state is loaded.  For asset restore purposes, the default is used

@@ -10,13 +10,13 @@ public class MixtapePlayer
     private uint m_voiceId;
     private bool m_playing;
 
-    private List<_1C948E24B.T_FDC26BEF> m_songs = new List<_1C948E24B.T_FDC26BEF>();
+    private List<_1C948E24B.BacktalkCue> m_songs = new List<_1C948E24B.BacktalkCue>();
 
     /// <summary>
     /// Copies the list, so later changes to the caller's list do not affect the playlist. An empty
     /// list makes PlayNextSong index out of range.
     /// </summary>
-    public void Start(List<_1C948E24B.T_FDC26BEF> songs)
+    public void Start(List<_1C948E24B.BacktalkCue> songs)
     {
         if (T_E8819104.Singleton)
         {

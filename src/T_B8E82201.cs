@@ -119,7 +119,7 @@ public class T_B8E82201 : MonoBehaviour
         }
     }
 
-    private bool IsSongListed(_1C948E24B.T_FDC26BEF song)
+    private bool IsSongListed(_1C948E24B.BacktalkCue song)
     {
         for (int i = 0; i < this.m_songs.Count; ++i)
         {
@@ -134,7 +134,7 @@ public class T_B8E82201 : MonoBehaviour
         return false;
     }
 
-    private bool IsInCurrentSheet(_1C948E24B.T_FDC26BEF song)
+    private bool IsInCurrentSheet(_1C948E24B.BacktalkCue song)
     {
         return song.sheetName == m_sheetName;
     }

@@ -1705,7 +1705,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 236 (DataEditor.CoreMode.BacktalkMode in the data description): 1 = DrainRate, 2 = StartValue, 3 = SucceedValue, 4 = RequiredPoints, 5 = PointsPossible, 6 = BacktalkEnd, 7 = Opponent; then parent id 30 (DataEditor.ModeObject) through _11D074555.
 	/// </summary>
-	private static void _11CEDCF78(_1C948E24B.T_C86EEDC7 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _11CEDCF78(_1C948E24B.BacktalkPuzzle obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{
@@ -1730,7 +1730,7 @@ public partial class T_E1035FC4
 					obj.PointsPossible = pr.ReadInt32(wireType);
 					break;
 				case 6:
-					obj.BacktalkEnd = pr.ReadPointer(typeof(_1C948E24B.T_C86EEDC7), "BacktalkEnd", obj, -1, -1) as _1C948E24B._14FDF87F1.T_4A9FCA5A;
+					obj.BacktalkEnd = pr.ReadPointer(typeof(_1C948E24B.BacktalkPuzzle), "BacktalkEnd", obj, -1, -1) as _1C948E24B._14FDF87F1.T_4A9FCA5A;
 					break;
 				case 7:
 					obj.Opponent = pr.ReadString();
@@ -1769,7 +1769,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 3:
-					obj.backtalk = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_4A9FCA5A), "backtalk", obj, -1, -1) as _1C948E24B.T_C86EEDC7;
+					obj.backtalk = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_4A9FCA5A), "backtalk", obj, -1, -1) as _1C948E24B.BacktalkPuzzle;
 					break;
 				case 0:
 					{
@@ -3681,7 +3681,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 360 (ContentData.SongData in the data description): 1 = cueName, 2 = sheetName, 3 = songName, 4 = artist; then parent id 333 (PrototyperData.GameDataObject) through ReadGameDataObject.
 	/// </summary>
-	private static void _1BD084FA8(_1C948E24B.T_FDC26BEF obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1BD084FA8(_1C948E24B.BacktalkCue obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

@@ -734,9 +734,9 @@ public partial class T_E1035FC4
 			_17896E998(result as ALRALIA._1BC36F1AC.T_524DBAE5, reader);
 			break;
 		case 236u:
-			result = new _1C948E24B.T_C86EEDC7();
+			result = new _1C948E24B.BacktalkPuzzle();
 			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
-			_11CEDCF78(result as _1C948E24B.T_C86EEDC7, reader);
+			_11CEDCF78(result as _1C948E24B.BacktalkPuzzle, reader);
 			break;
 		case 237u:
 			result = new _1C948E24B._14FDF87F1.T_4A9FCA5A();
@@ -933,9 +933,9 @@ public partial class T_E1035FC4
 			_141B91687(result as _1C948E24B.T_429B21AA, reader);
 			break;
 		case 360u:
-			result = new _1C948E24B.T_FDC26BEF();
+			result = new _1C948E24B.BacktalkCue();
 			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
-			_1BD084FA8(result as _1C948E24B.T_FDC26BEF, reader);
+			_1BD084FA8(result as _1C948E24B.BacktalkCue, reader);
 			break;
 		case 364u:
 			result = new _1C948E24B.T_AFB8A2FB();
@@ -1498,7 +1498,7 @@ public partial class T_E1035FC4
 			_17896E998(target as ALRALIA._1BC36F1AC.T_524DBAE5, reader);
 			break;
 		case 236U:
-			_11CEDCF78(target as _1C948E24B.T_C86EEDC7, reader);
+			_11CEDCF78(target as _1C948E24B.BacktalkPuzzle, reader);
 			break;
 		case 237U:
 			_1F221068E(target as _1C948E24B._14FDF87F1.T_4A9FCA5A, reader);
@@ -1639,7 +1639,7 @@ public partial class T_E1035FC4
 			_141B91687(target as _1C948E24B.T_429B21AA, reader);
 			break;
 		case 360U:
-			_1BD084FA8(target as _1C948E24B.T_FDC26BEF, reader);
+			_1BD084FA8(target as _1C948E24B.BacktalkCue, reader);
 			break;
 		case 361U:
 			_17E9D42F5(target as ALRALIA.T_1E7C15EA, reader);

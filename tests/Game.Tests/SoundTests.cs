@@ -225,10 +225,10 @@ namespace Game.Tests
         public void TheMixtapePlaysItsSongsInOrderAndFollowsThePause()
         {
             CriAudioManager audio = StartGame();
-            var songs = new List<_1C948E24B.T_FDC26BEF>
+            var songs = new List<_1C948E24B.BacktalkCue>
             {
-                new _1C948E24B.T_FDC26BEF { cueName = "Song_01", sheetName = "E1Mixtape" },
-                new _1C948E24B.T_FDC26BEF { cueName = "Song_02", sheetName = "E1Mixtape" },
+                new _1C948E24B.BacktalkCue { cueName = "Song_01", sheetName = "E1Mixtape" },
+                new _1C948E24B.BacktalkCue { cueName = "Song_02", sheetName = "E1Mixtape" },
             };
             GameManager.Instance.m_zenJukebox.Start(songs);
             Assert.Equal(eGameMode.kVideo, GameManager.Instance.m_gameModeManager.CurrentMode);

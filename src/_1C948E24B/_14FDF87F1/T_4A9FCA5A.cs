@@ -5,7 +5,7 @@ namespace _1C948E24B._14FDF87F1
 	/// </summary>
 	public class T_4A9FCA5A : BRAROTOR._165972D5F.T_F21F6473
 	{
-		public _1C948E24B.T_C86EEDC7 backtalk { get; set; }
+		public _1C948E24B.BacktalkPuzzle backtalk { get; set; }
 		/// <summary>Whether the backtalk that led here was won (set by the backtalk manager).</summary>
 		public bool m_succeeded;
 

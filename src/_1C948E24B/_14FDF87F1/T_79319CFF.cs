@@ -6,9 +6,9 @@ namespace _1C948E24B._14FDF87F1
 	public class T_79319CFF : BRAROTOR._165972D5F.T_F21F6473
 	{
 		/// <summary>The backtalk the node plays: its mode object.</summary>
-		public _1C948E24B.T_C86EEDC7 backtalk
+		public _1C948E24B.BacktalkPuzzle backtalk
 		{
-			get { return modeObject as _1C948E24B.T_C86EEDC7; }
+			get { return modeObject as _1C948E24B.BacktalkPuzzle; }
 		}
 
 		/// <summary>True: the backtalk manager leaves the node (SetNextAndExitCurrent, NextNode) when the duel ends.</summary>
