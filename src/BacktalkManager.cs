@@ -34,7 +34,7 @@ public class BacktalkManager
     /// <summary>
     /// Assigning a node starts the duel; assigning null ends it.
     /// </summary>
-    public _1C948E24B._14FDF87F1.T_79319CFF CurrentBTNode
+    public Cutscenes.Nodes.BacktalkCutscene CurrentBTNode
     {
         get { return m_currentBTNode; }
         set
@@ -46,7 +46,7 @@ public class BacktalkManager
                 EndBacktalk();
         }
     }
-    private _1C948E24B._14FDF87F1.T_79319CFF m_currentBTNode = null;
+    private Cutscenes.Nodes.BacktalkCutscene m_currentBTNode = null;
 
     public int Version
     {

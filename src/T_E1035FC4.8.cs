@@ -1831,7 +1831,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 239 (DataEditor.CoreMode.BacktalkMode.Singular in the data description): no fields of its own; then parent id 37 (DataEditor.Graph.EditableDataObjectGraphed) through _1A9F9ACBA.
 	/// </summary>
-	private static void _1D5C0F6F3(_1C948E24B._14FDF87F1.T_79319CFF obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1D5C0F6F3(Cutscenes.Nodes.BacktalkCutscene obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

@@ -748,8 +748,8 @@ public partial class T_E1035FC4
 			_1867BEB9D(result as _1C948E24B.T_B5C3F8AC, reader);
 			break;
 		case 239u:
-			result = new _1C948E24B._14FDF87F1.T_79319CFF();
-			_1D5C0F6F3(result as _1C948E24B._14FDF87F1.T_79319CFF, reader);
+			result = new Cutscenes.Nodes.BacktalkCutscene();
+			_1D5C0F6F3(result as Cutscenes.Nodes.BacktalkCutscene, reader);
 			break;
 		case 240u:
 			result = new _1C948E24B._14FDF87F1.T_20C23D();
@@ -1507,7 +1507,7 @@ public partial class T_E1035FC4
 			_1867BEB9D(target as _1C948E24B.T_B5C3F8AC, reader);
 			break;
 		case 239U:
-			_1D5C0F6F3(target as _1C948E24B._14FDF87F1.T_79319CFF, reader);
+			_1D5C0F6F3(target as Cutscenes.Nodes.BacktalkCutscene, reader);
 			break;
 		case 240U:
 			_1FD976409(target as _1C948E24B._14FDF87F1.T_20C23D, reader);

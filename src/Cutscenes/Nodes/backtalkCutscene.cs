@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Cutscenes.Nodes
 {
-	public class BacktalkCutscene : NodeGraph.Nodes.ModeNode
+	public class BacktalkCutscene : BRAROTOR._165972D5F.T_F21F6473
 	{
 		[NodeGraph.Exposed]
 		[NodeGraph.Serialized]
@@ -41,7 +41,7 @@ namespace Cutscenes.Nodes
 			return base.OnEnter();
 		}
 
-		protected override void OnExit()
+		protected override void _191A4D8E6()
 		{
 		}
 	}
