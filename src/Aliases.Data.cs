@@ -249,8 +249,8 @@ global using CameraInstance = ALRALIA.T_35BF8C49;
 global using Manipulator3dTools = T_145450CB;
 global using RotateTool = T_56946844;
 global using ScaleTools = T_EAA6F03B;
-global using EditorInfo = ALRALIA.T_D5646611;
-global using T_5C8B3A76 = ALRALIA.T_D5646611;
+global using EditorInfo = ALRALIA10_Gizmos.SceneObjectBaseEditor;
+global using T_5C8B3A76 = ALRALIA10_Gizmos.SceneObjectBaseEditor;
 global using EditorInfoComponent = ALRALIA.T_1963E2B7;
 global using ActorModelHandle = ALRALIA.T_FD77464D;
 global using ActorLookAtEventGraphic = ALRALIA.T_30AB365F;
@@ -417,3 +417,17 @@ global using T_46CC3035 = UnityEngine._1F1547F66.PostProcessingModel;
 // The backtalk node's mode object (the puzzle) and its end node, as backtalkCutscene.cs names them.
 global using BacktalkSequence = _1C948E24B.BacktalkPuzzle;
 global using BacktalkEndNode = _1C948E24B._14FDF87F1.T_4A9FCA5A;
+
+// The scene-object editors (ALRALIA10_Gizmos) under the names the editor classes and handles call them
+// and their parts by: the property editor base, the bound scene object, the gizmo base, the translate
+// handle (which passes itself on committing a change), the edited-class attribute, the object helpers
+// and the logger.
+global using T_D5646611 = ALRALIA10_Gizmos.SceneObjectBaseEditor;
+global using PropertyGridObject = BRAROTOR.InstancePropertyEditor;
+global using XmlMutableObject = BRAROTOR.T_4B84CB26;
+global using GizmoClassBase = T_CBB1CC20;
+global using TranslateManipulator = T_145450CB;
+global using AttributeUndoStack = T_5574121B;
+global using PxmlProvider = BRAROTOR.EditClassAttribute;
+global using ObjectUtils = GameObjectUtils;
+global using Log = CoreUtils.Logger;

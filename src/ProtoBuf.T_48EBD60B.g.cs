@@ -3,7 +3,6 @@ using System;
 // creates under each id of the switches below.
 using ProtoSerializer = T_E1035FC4;
 using ProtoBuffer = GALVALOR.T_D5BEB1FC;
-using Log = CoreUtils.Logger;
 using TimelineDurationEvent = BRAROTOR.T_7EEB648C;
 using CameraTransitionEvent = ALRALIA.T_54CA09FB;
 using CameraShakeEvent = ALRALIA.T_572354F6;

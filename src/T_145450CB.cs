@@ -58,8 +58,8 @@ public class T_145450CB : T_5574121B
         componentName = null;
         attributeIndex = -1;
         m_boundParentObject = null;
-        boundEditor = m_boundObject.m_boundEditor as ALRALIA.T_FF17406A;
-        boundSceneEditor = m_boundObject.m_boundEditor as ALRALIA.T_D5646611;
+        boundEditor = m_boundObject.m_boundEditor as ALRALIA10_Gizmos.GizmoEditorBase;
+        boundSceneEditor = m_boundObject.m_boundEditor as ALRALIA10_Gizmos.SceneObjectBaseEditor;
         // The suppression keeps the initial read from being written straight back to the editor.
         suppressSetAttribute = true;
         RefreshValue();
@@ -68,7 +68,7 @@ public class T_145450CB : T_5574121B
 
     }
 
-    public void BindToComponent(ALRALIA.T_D5646611 editor, string attribute, string component, int index)
+    public void BindToComponent(ALRALIA10_Gizmos.SceneObjectBaseEditor editor, string attribute, string component, int index)
     {
 
         attributeName = attribute;

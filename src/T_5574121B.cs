@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class T_5574121B : MonoBehaviour
 {
-	protected ALRALIA.T_FF17406A boundEditor;
+	protected ALRALIA10_Gizmos.GizmoEditorBase boundEditor;
 	protected string attributeName;
 	protected string componentName;
 	protected int attributeIndex;
-	protected ALRALIA.T_D5646611 boundSceneEditor;
+	protected ALRALIA10_Gizmos.SceneObjectBaseEditor boundSceneEditor;
 
 
-	public ALRALIA.T_D5646611 m_boundGameObject;
+	public ALRALIA10_Gizmos.SceneObjectBaseEditor m_boundGameObject;
 
 	public GameObject m_boundParentObject;
 

@@ -53,8 +53,8 @@ public class T_56946844 : T_5574121B
     {
         boundObject = sceneObject;
 
-        boundEditor = sceneObject.m_boundEditor as ALRALIA.T_FF17406A;
-        boundSceneEditor = sceneObject.m_boundEditor as ALRALIA.T_D5646611;
+        boundEditor = sceneObject.m_boundEditor as ALRALIA10_Gizmos.GizmoEditorBase;
+        boundSceneEditor = sceneObject.m_boundEditor as ALRALIA10_Gizmos.SceneObjectBaseEditor;
 
 
         if (boundObject == null)

@@ -10,14 +10,14 @@ public class T_C64674DE : MonoBehaviour
 	public bool billboard = false;
 	GameObject children;
 	Quaternion defaultRot;
-	private ALRALIA.T_D5646611 boundObject;
+	private ALRALIA10_Gizmos.SceneObjectBaseEditor boundObject;
 
-	public ALRALIA.T_D5646611 boundSceneObject
+	public ALRALIA10_Gizmos.SceneObjectBaseEditor boundSceneObject
 	{
 		get { return boundObject; }
 	}
 
-	public virtual void BindToObject(ALRALIA.T_D5646611 sceneObject)
+	public virtual void BindToObject(ALRALIA10_Gizmos.SceneObjectBaseEditor sceneObject)
 	{
 		boundObject = sceneObject;
 	}

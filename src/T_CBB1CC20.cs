@@ -9,14 +9,14 @@ public class T_CBB1CC20 : MonoBehaviour
 	public bool billboard = false;
 	GameObject children;
 	Quaternion defaultRot;
-	private ALRALIA.T_D5646611 boundObject;
+	private ALRALIA10_Gizmos.SceneObjectBaseEditor boundObject;
 
-	public ALRALIA.T_D5646611 boundSceneObject
+	public ALRALIA10_Gizmos.SceneObjectBaseEditor boundSceneObject
 	{
 		get { return boundObject; }
 	}
 
-	public virtual void BindToObject(ALRALIA.T_D5646611 sceneObject)
+	public virtual void BindToObject(ALRALIA10_Gizmos.SceneObjectBaseEditor sceneObject)
 	{
 		boundObject = sceneObject;
 	}
@@ -71,7 +71,7 @@ public class T_CBB1CC20 : MonoBehaviour
 
             Quaternion lookRot = Quaternion.LookRotation(dir);
 
-            GALROLIA3.T_6FECCC3F.Assert(children != null);
+            CoreUtils.AssertUtil.Assert(children != null);
 
             // The mesh faces the camera with its authored local rotation kept on top.
             children.transform.rotation = lookRot * defaultRot;

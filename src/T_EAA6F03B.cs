@@ -39,8 +39,8 @@ public class T_EAA6F03B : T_5574121B
 
 	public void BindToScale( BRAROTOR.T_4B84CB26 binding )
 	{
-		boundEditor = binding.m_boundEditor as ALRALIA.T_FF17406A;
-		boundSceneEditor = binding.m_boundEditor as ALRALIA.T_D5646611;
+		boundEditor = binding.m_boundEditor as ALRALIA10_Gizmos.GizmoEditorBase;
+		boundSceneEditor = binding.m_boundEditor as ALRALIA10_Gizmos.SceneObjectBaseEditor;
 		
 		attributeName = "localScale";
 		componentName = null;

@@ -10,6 +10,6 @@ namespace ALRALIA
         /// <summary>
         /// Gives the base track class the fixed name "Camera".
         /// </summary>
-        protected override String _132D508DF { get { return "Camera"; } }
+        protected override String GizmoGameObjectName { get { return "Camera"; } }
     }
 }

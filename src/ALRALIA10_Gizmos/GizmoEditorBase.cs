@@ -1,7 +1,3 @@
-using GALROLIA313_Editor;
-using GALROLIA12_XmlMutable;
-using BRAROTOR8_SceneBase;
-
 namespace ALRALIA10_Gizmos
 {
 	/// <summary>

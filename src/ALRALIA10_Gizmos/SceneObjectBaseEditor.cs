@@ -1,20 +1,6 @@
 using UnityEngine;
 using System;
 
-using GALROLIA313_Editor;
-using GALROLIA316_InputGenerator;
-
-using ALRALIA1_SceneBase.SceneObject;
-using ALRALIA9_Components;
-
-using GALROLIA11_Editor.Manipulator;
-using GALROLIA12_XmlMutable;
-using GALROLIA13_ValueTypes;
-using GALROLIA1_Debug;
-
-using BRAROTOR7_Xml;
-using BRAROTOR8_SceneBase;
-
 namespace ALRALIA10_Gizmos
 {
 	/// <summary>
@@ -54,7 +40,7 @@ namespace ALRALIA10_Gizmos
 			get { return m_boundSceneObject; }
 		}
 		
-		public override void BoundData(PropertyGridEditor.BindData data)
+		public override void BoundData(BRAROTOR.EditableDataObject data)
 		{
 			base.BoundData(data);
 			
