@@ -431,3 +431,6 @@ global using AttributeUndoStack = T_5574121B;
 global using PxmlProvider = BRAROTOR.EditClassAttribute;
 global using ObjectUtils = GameObjectUtils;
 global using Log = CoreUtils.Logger;
+
+// The character component the wrinkle events (FaceWrinkleProperties) pass their weights to.
+global using T_AFD88E6E = VibrantEffect;

@@ -2203,7 +2203,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 250 (PrototyperData.BlendWeights.Wrinkles.WrinkledCharacter.TimelineWrinkleEvent in the data description): 1 = WrinkleWeight0, 2 = WrinkleWeight1, 3 = WrinkleWeight2, 4 = WrinkleWeight3, 5 = WrinkleWeight4, 6 = WrinkleWeight5, 7 = WrinkleWeight6, 8 = WrinkleWeight7; then parent id 45 (DataEditor.TimelineDurationEvent) through _1A29051CC.
 	/// </summary>
-	private static void _1FE0B6F60(ALRALIA.T_10FFE2D1 obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1FE0B6F60(ALRALIA.FaceWrinkleProperties obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

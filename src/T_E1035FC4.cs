@@ -784,8 +784,8 @@ public partial class T_E1035FC4
 			_151E628E7(result as _1C948E24B._19184704F.T_F296587D, reader);
 			break;
 		case 250u:
-			result = new ALRALIA.T_10FFE2D1();
-			_1FE0B6F60(result as ALRALIA.T_10FFE2D1, reader);
+			result = new ALRALIA.FaceWrinkleProperties();
+			_1FE0B6F60(result as ALRALIA.FaceWrinkleProperties, reader);
 			break;
 		case 251u:
 			result = new CurveSystem.PropertyBinding();
@@ -1534,7 +1534,7 @@ public partial class T_E1035FC4
 			_151E628E7(target as _1C948E24B._19184704F.T_F296587D, reader);
 			break;
 		case 250U:
-			_1FE0B6F60(target as ALRALIA.T_10FFE2D1, reader);
+			_1FE0B6F60(target as ALRALIA.FaceWrinkleProperties, reader);
 			break;
 		case 251U:
 			_1311449DC(target as CurveSystem.PropertyBinding, reader);
