@@ -434,3 +434,9 @@ global using Log = CoreUtils.Logger;
 
 // The character component the wrinkle events (FaceWrinkleProperties) pass their weights to.
 global using T_AFD88E6E = VibrantEffect;
+
+// The story's condition node (StoryEngine/ConditionNode.cs) under the name the action nodes test for,
+// and its base and condition under the names it calls them by.
+global using T_9C3E8EFE = StoryEngine.ConditionNode;
+global using StoryNode = ALRALIA.T_1E7C15EA;
+global using Conditional = T_D6554573;

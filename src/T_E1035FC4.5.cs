@@ -1075,7 +1075,7 @@ public partial class T_E1035FC4
     /// <summary>
     /// Reads a T_9C3E8EFE, which holds an inline condition and an active flag, with parent id 361.
     /// </summary>
-    static void _11AE159(ALRALIA.T_9C3E8EFE obj, GALVALOR.T_D5BEB1FC pr)
+    static void _11AE159(StoryEngine.ConditionNode obj, GALVALOR.T_D5BEB1FC pr)
     {
         for (;;)
         {

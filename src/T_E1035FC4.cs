@@ -562,9 +562,9 @@ public partial class T_E1035FC4
 			_1A99EAD4C(result as ALRALIA.T_5B75ACD9, reader);
 			break;
 		case 165u:
-			result = new ALRALIA.T_9C3E8EFE();
+			result = new StoryEngine.ConditionNode();
 			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
-			_11AE159(result as ALRALIA.T_9C3E8EFE, reader);
+			_11AE159(result as StoryEngine.ConditionNode, reader);
 			break;
 		case 166u:
 			result = new ALRALIA.T_A6A72625();
@@ -1381,7 +1381,7 @@ public partial class T_E1035FC4
 			_1A99EAD4C(target as ALRALIA.T_5B75ACD9, reader);
 			break;
 		case 165U:
-			_11AE159(target as ALRALIA.T_9C3E8EFE, reader);
+			_11AE159(target as StoryEngine.ConditionNode, reader);
 			break;
 		case 166U:
 			_1F4CDB1EC(target as ALRALIA.T_A6A72625, reader);
