@@ -488,7 +488,7 @@ namespace BRAROTOR
 				}
 				else
 				{
-					arrayList.Add(value);
+					arrayList.Add(t.IsEnum ? value.ToString() : value);
 				}
 			}
 

@@ -129,6 +129,7 @@ namespace Game.Tests
             Assert.NotNull(back);
             Assert.Equal(save.uniqueId, back.uniqueId);
             Assert.Equal(save.saveDate, back.saveDate);
+            Assert.Equal(save.cachedEpisodes, back.cachedEpisodes);
         }
 
         [Fact]
