@@ -876,6 +876,7 @@ namespace BRAROTOR
 							if (elementType == typeof(object))
 								elementType = item.Value.GetType();
 							object val = CreateElement(item.Value, property, elementType, serializedObject, null, project, -1, -1)!;
+							if (elementType == typeof(string) && T_919A0028.HasAttribute(property, typeof(T_47CEFDA))) val = MakeAbsoluteFilename(val as string)!;
 							property.SetValue(serializedObject, val, null);
 							
 							//If the object is addressable in the dataportal, we need to handle

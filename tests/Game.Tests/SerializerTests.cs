@@ -146,6 +146,7 @@ namespace Game.Tests
 
             var back = (FileRefs)JsonSerializer.CreateObject(typeof(FileRefs), (Hashtable)Json.jsonDecode(text), null, null, null);
             Assert.Equal(refs.sounds, back.sounds);
+            Assert.Equal(refs.icon, back.icon);
         }
 
         // ---------------------------------------------------------------- PBL
