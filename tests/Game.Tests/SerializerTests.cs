@@ -175,6 +175,7 @@ namespace Game.Tests
             Assert.Equal(("Light", "intensité"), (back.ScriptType, back.PropertyName));
             Assert.Equal(ALRALIA.T_49982C9.ePropertyType.kInt, back.PropertyType);
             Assert.Equal((-2.5f, 300), (back.FloatValue, back.IntValue));
+            Assert.Equal(new Color32(1, 2, 3, 4), back.ColorValue);
 
             // A dictionary keyed by scene objects stores the keys' unique ids; its entry appears once the key object
             // is loaded. Its list holds an event of a class the reader does not know (id 3): that one is skipped.
