@@ -19,6 +19,8 @@ namespace GALVALOR { public class T_80271CE0 {
 	/// </summary>
 	public void PostLoad (T_88C054AC context) {
 		_12410D281=FindType(className);
+		// The base link, as AddClassDescription sets it: the nearest non-abstract base the schema holds.
+		Type baseType=_12410D281?.BaseType; while (baseType!=null && baseType.IsAbstract) baseType=baseType.BaseType; _147E84831=baseType==null ? null : context.GetClassDesc(baseType);
 		_1E885AB5D=new Dictionary<int, T_8B095F59>();
 		_119DEA7D3=new Dictionary<string, T_8B095F59>();
 		foreach (T_8B095F59 property in properties) {

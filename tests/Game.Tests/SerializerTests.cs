@@ -213,10 +213,11 @@ namespace Game.Tests
         [Fact]
         public void SignedFieldsReadBackWhetherWrittenPlainOrZigzag()
         {
-            T_88C054AC schema = SchemaFile(Desc("BRAROTOR._165972D5F.T_7808CA07", 36, "1 fromProp", "3 toProp"));
-            var link = new T_7808CA07 { fromProp = -2, toProp = 5 };
+            T_88C054AC schema = SchemaFile(Desc("BRAROTOR._165972D5F.T_7808CA07", 36, "1 fromProp", "3 toProp"), Desc("BRAROTOR.EditableDataObject", 4, "1 uniqueId"));
+            var link = new T_7808CA07 { uniqueId = "c", fromProp = -2, toProp = 5 };
             var back = (T_7808CA07)T_E1035FC4.DeserializeFromBytes(ProtoWriter.SerializeToBytes(schema, link, link.GetType()));
             Assert.Equal((-2, 5), (back.fromProp, back.toProp));
+            Assert.Equal("c", back.uniqueId); // inherited, written in the base class's block
         }
 
         // ---------------------------------------------------------------- keyed values
