@@ -10,8 +10,9 @@ using _16E58E206;
 namespace BRAROTOR
 {
 	// Base of all editable data objects.
-	public class EditableDataObject
+	public class EditableDataObject : GALVALOR.IHasUniqueId
 	{
+		string GALVALOR.IHasUniqueId.UniqueId { get { return uniqueId; } }
 		public HierarchicalDataObject m_owningProject;
 		// convenience variable to keep track of what editor is bound to me
 		public T_604335FF m_boundEditor;
