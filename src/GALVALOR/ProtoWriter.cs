@@ -287,15 +287,15 @@ namespace GALVALOR
                 WriteVarint(9);
                 Color32 v = (Color32)value;
 
-                // Packs the colour as r,g,b,a with red in the top byte. For example, (1,2,3,4)
-                // becomes 0x01020304, which is then written little-endian as 04 03 02 01.
-                uint packed = v.r;
-                packed <<= 8;
-                packed |= v.g;
+                // Packs the colour as the readers unpack it, red in the low byte. For example,
+                // (1,2,3,4) becomes 0x04030201, which is then written little-endian as 01 02 03 04.
+                uint packed = v.a;
                 packed <<= 8;
                 packed |= v.b;
                 packed <<= 8;
-                packed |= v.a;
+                packed |= v.g;
+                packed <<= 8;
+                packed |= v.r;
 
                 WriteFixedUInt32(packed);
             }

@@ -208,6 +208,7 @@ namespace Game.Tests
             Assert.Equal(2.5f, RoundTrip(2.5f));
             Assert.Equal(true, RoundTrip(true));
             Assert.Equal(7u, RoundTrip(7u));
+            Assert.Equal(new Color32(1, 2, 3, 4), RoundTrip(new Color32(1, 2, 3, 4)));
         }
 
         [Fact]
