@@ -162,7 +162,7 @@ namespace GALVALOR
 				case T_88C054AC.GenericTypeIds.kByte:
 					return (byte)ReadVarUInt();
 				case T_88C054AC.GenericTypeIds.kChar:
-					return (char)ReadVarInt();
+					return (char)ReadVarIntZ();
 				case T_88C054AC.GenericTypeIds.kColor: {
 					// Colour is packed little-endian, with red in the low byte. For example,
 					// 0x80FF0000 gives r=0, g=0, b=255, a=128.
@@ -183,11 +183,11 @@ namespace GALVALOR
 				case T_88C054AC.GenericTypeIds.kFloat:
 					return ReadFloat();
 				case T_88C054AC.GenericTypeIds.kInt16:
-					return (Int16)ReadVarInt();
+					return (Int16)ReadVarIntZ();
 				case T_88C054AC.GenericTypeIds.kInt32:
-					return (Int32)ReadVarInt();
+					return (Int32)ReadVarIntZ();
 				case T_88C054AC.GenericTypeIds.kInt64:
-					return ReadVarInt();
+					return ReadVarIntZ();
                 // Known types are read without their own size, because the generic size was
                 // already consumed above.
                 case T_88C054AC.GenericTypeIds.kKnownType:

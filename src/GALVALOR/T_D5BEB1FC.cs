@@ -509,7 +509,7 @@ namespace GALVALOR
                     return (byte)ReadVarUInt();
 
                 case T_88C054AC.GenericTypeIds.kChar:
-                    return (Char)ReadVarInt();
+                    return (Char)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kColor:
                     // Colour is one fixed 32-bit word with red in the lowest byte and alpha in the
@@ -530,13 +530,13 @@ namespace GALVALOR
                     return ReadFloat();
 
                 case T_88C054AC.GenericTypeIds.kInt16:
-                    return (Int16)ReadVarInt();
+                    return (Int16)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kInt32:
-                    return (Int32)ReadVarInt();
+                    return (Int32)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kInt64:
-                    return ReadVarInt();
+                    return ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kKnownType:
                     // The owner is passed on only when it is of the expected type; otherwise null

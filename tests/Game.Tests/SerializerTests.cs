@@ -198,8 +198,10 @@ namespace Game.Tests
             object RoundTrip(object value)
             {
                 var binding = new CurveSystem.PropertyBinding { className = "Light", propertyName = "color", propertyType = PropertyType.Color, propertyValue = value };
-                var back = (CurveSystem.PropertyBinding)T_E1035FC4.DeserializeFromBytes(ProtoWriter.SerializeToBytes(schema, binding, binding.GetType()));
+                byte[] bytes = ProtoWriter.SerializeToBytes(schema, binding, binding.GetType());
+                var back = (CurveSystem.PropertyBinding)T_E1035FC4.DeserializeFromBytes(bytes);
                 Assert.Equal(("Light", "color", PropertyType.Color), (back.className, back.propertyName, back.propertyType));
+                Assert.Equal(back.propertyValue, T_92B7B381.DeserializeFromBytes<CurveSystem.PropertyBinding>(schema, bytes).propertyValue); // the schema-driven reader agrees
                 return back.propertyValue;
             }
 
@@ -209,6 +211,7 @@ namespace Game.Tests
             Assert.Equal(true, RoundTrip(true));
             Assert.Equal(7u, RoundTrip(7u));
             Assert.Equal(new Color32(1, 2, 3, 4), RoundTrip(new Color32(1, 2, 3, 4)));
+            Assert.Equal(-3, RoundTrip(-3));
         }
 
         [Fact]
