@@ -188,7 +188,7 @@ namespace GALVALOR
 
             ProtoSchema.GenericTypeIds genericTypeId = ProtoSchema.GenericTypeIds.kInvalid;
 
-            if (type == typeof(ulong))
+            if (type == typeof(ulong) || type.IsEnum)
             {
                 genericTypeId = ProtoSchema.GenericTypeIds.kUInt64;
             }
@@ -301,7 +301,7 @@ namespace GALVALOR
             }
             else if (type == typeof(ulong) || type == typeof(uint) || type == typeof(ushort) || type.IsEnum || type == typeof(bool) || type == typeof(byte))
             {
-                // Enums share the unsigned path. Convert.ToUInt64 throws on a negative enum value.
+                // Enums share the unsigned path, as uint64. Convert.ToUInt64 throws on a negative enum value.
                 UInt64 number = System.Convert.ToUInt64(value);
 
                 WriteVarint((int)genericTypeId);
