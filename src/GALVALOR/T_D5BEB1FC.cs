@@ -317,7 +317,7 @@ namespace GALVALOR
             do
             {
                 b = m_data[m_pos++];
-                result |= (uint)((b & 0x7F) << shift);
+                result |= (long)(b & 0x7F) << shift;
                 shift += 7;
             } while ((b & 0x80) == 0x80);
 
@@ -333,7 +333,7 @@ namespace GALVALOR
             do
             {
                 b = m_data[m_pos++];
-                result |= (uint)((b & 0x7F) << shift);
+                result |= (ulong)(b & 0x7F) << shift;
                 shift += 7;
             } while ((b & 0x80) == 0x80);
 

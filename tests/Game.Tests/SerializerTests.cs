@@ -212,6 +212,7 @@ namespace Game.Tests
             Assert.Equal(7u, RoundTrip(7u));
             Assert.Equal(new Color32(1, 2, 3, 4), RoundTrip(new Color32(1, 2, 3, 4)));
             Assert.Equal(-3, RoundTrip(-3));
+            Assert.Equal((-(1L << 40), 1UL << 40), (RoundTrip(-(1L << 40)), RoundTrip(1UL << 40))); // varints beyond 32 bits
             Assert.Equal((int)PropertyType.Int, Convert.ToInt32(RoundTrip(PropertyType.Int))); // an enum comes back as its number
         }
 
