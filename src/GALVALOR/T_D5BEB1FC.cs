@@ -227,7 +227,8 @@ namespace GALVALOR
                     m_pos += 8;
                     return true;
                 case WireType.kVarLen:
-                    m_pos += (int)ReadVarInt() + 1;
+                    int length = (int)ReadVarInt();
+                    m_pos += length;
                     return true;
                 default:
                     CoreUtils.Logger.ErrorMsg("Error, invalid wiretype for SkipProperty");
