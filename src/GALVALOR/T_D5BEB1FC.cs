@@ -241,7 +241,9 @@ namespace GALVALOR
 
         public void SkipObject(int size)
         {
-            m_pos += size + 1;
+            // The size counts from the class id, just read after it: step back to the id's first byte.
+            int start = m_pos - 1; while ((m_data[start - 1] & 0x80) != 0) start--;
+            m_pos = start + size;
         }
 
         /// <summary>

@@ -219,12 +219,14 @@ namespace Game.Tests
         [Fact]
         public void ConnectionReadsBackItsSignedFieldsInheritedIdAndLinks()
         {
-            // Field 9 is one the generated reader does not know: it is skipped by its length (here two bytes long).
-            T_88C054AC schema = SchemaFile(Desc("BRAROTOR._165972D5F.T_7808CA07", 36, "1 fromProp", "2 from ref", "3 toProp", "4 to ref", "9 nodeName"), Desc("BRAROTOR.EditableDataObject", 4, "1 uniqueId"));
+            // Field 9 is one the generated reader does not know: it is skipped by its length (here two bytes long);
+            // so is the conditional, of a class id (3) the reader does not know: it is skipped by its record's size.
+            T_88C054AC schema = SchemaFile(Desc("BRAROTOR._165972D5F.T_7808CA07", 36, "1 fromProp", "2 from ref", "3 toProp", "4 to ref", "5 conditional", "9 nodeName"),
+                Desc("BRAROTOR.EditableDataObject", 4, "1 uniqueId"), Desc("T_D6554573", 3));
             T_9C232202 a = Node(null, "a"), b = Node(null, "b");
             DataObjectRegistry.RegisterObject(a);
             DataObjectRegistry.RegisterObject(b);
-            var link = new T_7808CA07 { uniqueId = "c", nodeName = new string('A', 200), fromProp = -2, toProp = 5, from = a, to = b };
+            var link = new T_7808CA07 { uniqueId = "c", nodeName = new string('A', 200), fromProp = -2, toProp = 5, from = a, to = b, conditional = new T_D6554573() };
             var back = (T_7808CA07)T_E1035FC4.DeserializeFromBytes(ProtoWriter.SerializeToBytes(schema, link, link.GetType()));
             Assert.Equal((-2, 5), (back.fromProp, back.toProp));
             Assert.Equal(("c", null), (back.uniqueId, back.nodeName)); // uniqueId inherited, written in the base class's block
