@@ -25,8 +25,6 @@ public static class AsyncSerializer {
     BRAROTOR.EditableDataObject copy;
     if (duplicate) {
       System.DateTime start = System.DateTime.Now;
-      // BinaryFormatter needs the whole object graph to be serializable, or this throws on the
-      // caller's thread.
       copy = AsyncSerializer.DeepCopy<BRAROTOR.EditableDataObject>(source);
       double elapsed = (System.DateTime.Now - start).TotalMilliseconds;
       UnityEngine.Debug.Log((object) string.Format("DN_AsyncSerializer took {0} miliseconds to duplicate the source object", (object) elapsed));
@@ -45,12 +43,7 @@ public static class AsyncSerializer {
   }
 
   public static T DeepCopy<T>(T source) {
-    using (System.IO.MemoryStream stream = new System.IO.MemoryStream()) {
-      System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-      formatter.Serialize((System.IO.Stream) stream, (object) (T) source);
-      stream.Position = 0L;
-      return (T) formatter.Deserialize((System.IO.Stream) stream);
-    }
+    return BRAROTOR.JsonSerializer.DeserializeJsonObject<T>(BRAROTOR.JsonSerializer.SerializeObject((object) source));
   }
 
   private static void InitWorker() {

@@ -278,7 +278,9 @@ namespace Game.Tests
             int mainThread = Environment.CurrentManagedThreadId, callbackThread = -1;
             AsyncSerializer.FinishedSerialization? result = null;
             Assert.False(AsyncSerializer.Serialize(null));
-            Assert.True(AsyncSerializer.Serialize(episode, r => { result = r; callbackThread = Environment.CurrentManagedThreadId; }, false));
+            // By default a deep copy is queued: a change made once Serialize returns is not in the result.
+            Assert.True(AsyncSerializer.Serialize(episode, r => { result = r; callbackThread = Environment.CurrentManagedThreadId; }));
+            episode.episodeState = EpisodePlaythroughModel.eEpisodePlayState.kFinished;
 
             Assert.NotNull(AwaitCallback(() => result));
             Assert.Equal(mainThread, callbackThread);
