@@ -188,7 +188,7 @@ namespace GALVALOR
 
             ProtoSchema.GenericTypeIds genericTypeId = ProtoSchema.GenericTypeIds.kInvalid;
 
-            if (type == typeof(ulong))
+            if (type == typeof(ulong) || type.IsEnum)
             {
                 genericTypeId = ProtoSchema.GenericTypeIds.kUInt64;
             }
@@ -287,21 +287,21 @@ namespace GALVALOR
                 WriteVarint(9);
                 Color32 v = (Color32)value;
 
-                // Packs the colour as r,g,b,a with red in the top byte. For example, (1,2,3,4)
-                // becomes 0x01020304, which is then written little-endian as 04 03 02 01.
-                uint packed = v.r;
-                packed <<= 8;
-                packed |= v.g;
+                // Packs the colour as the readers unpack it, red in the low byte. For example,
+                // (1,2,3,4) becomes 0x04030201, which is then written little-endian as 01 02 03 04.
+                uint packed = v.a;
                 packed <<= 8;
                 packed |= v.b;
                 packed <<= 8;
-                packed |= v.a;
+                packed |= v.g;
+                packed <<= 8;
+                packed |= v.r;
 
                 WriteFixedUInt32(packed);
             }
             else if (type == typeof(ulong) || type == typeof(uint) || type == typeof(ushort) || type.IsEnum || type == typeof(bool) || type == typeof(byte))
             {
-                // Enums share the unsigned path. Convert.ToUInt64 throws on a negative enum value.
+                // Enums share the unsigned path, as uint64. Convert.ToUInt64 throws on a negative enum value.
                 UInt64 number = System.Convert.ToUInt64(value);
 
                 WriteVarint((int)genericTypeId);

@@ -227,7 +227,8 @@ namespace GALVALOR
                     m_pos += 8;
                     return true;
                 case WireType.kVarLen:
-                    m_pos += (int)ReadVarInt() + 1;
+                    int length = (int)ReadVarInt();
+                    m_pos += length;
                     return true;
                 default:
                     CoreUtils.Logger.ErrorMsg("Error, invalid wiretype for SkipProperty");
@@ -240,7 +241,9 @@ namespace GALVALOR
 
         public void SkipObject(int size)
         {
-            m_pos += size + 1;
+            // The size counts from the class id, just read after it: step back to the id's first byte.
+            int start = m_pos - 1; while ((m_data[start - 1] & 0x80) != 0) start--;
+            m_pos = start + size;
         }
 
         /// <summary>
@@ -317,7 +320,7 @@ namespace GALVALOR
             do
             {
                 b = m_data[m_pos++];
-                result |= (uint)((b & 0x7F) << shift);
+                result |= (long)(b & 0x7F) << shift;
                 shift += 7;
             } while ((b & 0x80) == 0x80);
 
@@ -333,7 +336,7 @@ namespace GALVALOR
             do
             {
                 b = m_data[m_pos++];
-                result |= (uint)((b & 0x7F) << shift);
+                result |= (ulong)(b & 0x7F) << shift;
                 shift += 7;
             } while ((b & 0x80) == 0x80);
 
@@ -509,7 +512,7 @@ namespace GALVALOR
                     return (byte)ReadVarUInt();
 
                 case T_88C054AC.GenericTypeIds.kChar:
-                    return (Char)ReadVarInt();
+                    return (Char)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kColor:
                     // Colour is one fixed 32-bit word with red in the lowest byte and alpha in the
@@ -530,13 +533,13 @@ namespace GALVALOR
                     return ReadFloat();
 
                 case T_88C054AC.GenericTypeIds.kInt16:
-                    return (Int16)ReadVarInt();
+                    return (Int16)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kInt32:
-                    return (Int32)ReadVarInt();
+                    return (Int32)ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kInt64:
-                    return ReadVarInt();
+                    return ReadVarIntZ();
 
                 case T_88C054AC.GenericTypeIds.kKnownType:
                     // The owner is passed on only when it is of the expected type; otherwise null
