@@ -170,8 +170,8 @@ public partial class GameManager : MonoBehaviour
     partial void CreatePlatformManagers();
 
     /// <summary>
-    /// Pads plugged in or out are mapped again, the rumbles run on the game's time, and the jukebox
-    /// plays on.
+    /// Pads plugged in or out are mapped again, the rumbles run on the game's time, the jukebox
+    /// plays on, and the finished background serializations call back on the main thread.
     /// </summary>
     void Update()
     {
@@ -181,6 +181,7 @@ public partial class GameManager : MonoBehaviour
             m_rumbleManager.Update(Time.deltaTime);
         }
         m_zenJukebox.Update();
+        AsyncSerializerCallbacks.Update();
     }
 
     /// <summary>

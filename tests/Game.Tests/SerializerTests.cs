@@ -262,11 +262,11 @@ namespace Game.Tests
 
         private static AsyncSerializer.FinishedSerialization? AwaitCallback(Func<AsyncSerializer.FinishedSerialization?> result)
         {
-            // The main thread's pump: the callbacks the worker queued run inside AsyncSerializerCallbacks.Update.
+            // The main thread's pump: the game manager's Update runs the callbacks the worker queued.
             for (int i = 0; i < 500 && result() == null; i++)
             {
                 System.Threading.Thread.Sleep(10);
-                AsyncSerializerCallbacks.Update();
+                Engine.Frame();
             }
             return result();
         }
@@ -274,6 +274,7 @@ namespace Game.Tests
         [Fact]
         public void AsyncSerializerWritesJsonOnItsWorkerAndCallsBackOnTheMainThread()
         {
+            Program.BuildFirstScene();
             var episode = new EpisodePlaythroughModel("E3") { episodeState = EpisodePlaythroughModel.eEpisodePlayState.kInProgress };
             int mainThread = Environment.CurrentManagedThreadId, callbackThread = -1;
             AsyncSerializer.FinishedSerialization? result = null;
