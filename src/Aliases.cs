@@ -125,7 +125,7 @@ global using ActivatableEffect = T_5AFFB32B;
 // The screen fade, under the name the camera API calls it.
 global using Utility_Fading = ScreenFade;
 
-// Input: the pad manager, the key binding, the injected-key source and the mouse tracker.
+// Input: the pad manager, the key binding, the injected-key source, the mouse tracker and the menu camera's holder.
 global using C_XInput_Wrapper = ControllerMapping;
 global using KeyBinding = C_InputKeyBinding;
 global using T_9005A419 = C_InputKeyBinding;
@@ -133,6 +133,7 @@ global using C_KeyEventGenerator = TKeyboard;
 global using T_7642E9D5 = TKeyboard;
 global using InputControl = TKeyboard;
 global using C_MouseDriverPublisher = MouseInput;
+global using C_MenuCamera = UIController;
 
 // Platform: the Steam session and the network-status monitor (the central manager's m_networkManager).
 global using T_BED54664 = SteamManager;

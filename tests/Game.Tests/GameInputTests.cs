@@ -22,8 +22,6 @@ namespace Game.Tests
             return GameManager.Instance.m_inputManager;
         }
 
-        private static UICamera AddUICamera() => new GameObject("Camera").AddComponent<UICamera>();
-
         [Fact]
         public void EachGameInputReadsDownHeldAndUpFromItsKeyMouseAndPadBindings()
         {
@@ -55,7 +53,6 @@ namespace Game.Tests
         public void AxesReadFromKeysSticksAndTheMouse()
         {
             C_InputManager input = Start();
-            AddUICamera();
             Input.Hold(KeyCode.D);
             Frames(1);
             Assert.Equal(0.5f, input.GetAxis(eGameInput.kMovementXPositive));
@@ -82,19 +79,18 @@ namespace Game.Tests
         public void BlockedInputReadsAsIdleAndHidesTheMenuCameraUntilUnblocked()
         {
             C_InputManager input = Start();
-            C_MenuCamera.s_uiCamera = AddUICamera();
             input.BlockInput(true);
             Input.Hold(KeyCode.Return);
             Input.SetAxis("Mouse X", 1f);
             Frames(1);
             Assert.True(input.InputBlocked);
-            Assert.False(C_MenuCamera.s_uiCamera.enabled);
+            Assert.False(UIController.s_uiCamera.enabled);
             Assert.Equal(eInputState.kNone, input.GetInputState(eGameInput.kMenuSelect));
             Assert.Equal(0f, input.GetAxis(eGameInput.kCameraXMouse));
 
             input.BlockInput(false);
             Frames(1);
-            Assert.True(C_MenuCamera.s_uiCamera.enabled);
+            Assert.True(UIController.s_uiCamera.enabled);
             Assert.Equal(eInputState.kHeld, input.GetInputState(eGameInput.kMenuSelect));
             Assert.Equal(1f, input.GetAxis(eGameInput.kCameraXMouse));
         }
@@ -103,7 +99,6 @@ namespace Game.Tests
         public void APadIsKnownByItsNameAndMapsItsButtonsAndAxesByType()
         {
             C_InputManager input = Start();
-            AddUICamera();
             Program.Run("pad connect Wireless Controller");
             Program.Run("pad connect Generic USB Joystick");
             Input.Press(KeyCode.Joystick1Button2);
@@ -137,7 +132,6 @@ namespace Game.Tests
         public void MovingBetweenKeyboardMouseAndAPadSwitchesTheSchemeAndTellsItsListeners()
         {
             C_InputManager input = Start();
-            AddUICamera();
             GameManager.Instance.gameObject.AddComponent<InputDebug>().m_checkKeys = false;
             int told = 0;
             UICamera.onSchemeChange += () => told++;
