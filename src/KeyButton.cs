@@ -111,7 +111,7 @@ public class KeyButton : MonoBehaviour
     {
         for (int i = 0; i < s_OpenKeys.Count; ++i)
         {
-            if (s_OpenKeys[i].m_boundKey == key)
+            if (s_OpenKeys[i].m_keyBinding.m_key.Contains(key))
             {
                 return i;
             }
