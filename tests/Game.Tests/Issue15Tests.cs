@@ -198,5 +198,139 @@ namespace Game.Tests
             Frames(30);
             Assert.False(first.gameObject.activeSelf);
         }
+
+        /// <summary>A character with the objective look's animations and its reminder, followed by the main camera, in free roam.</summary>
+        private static T_1928221C ObjectiveLook(GameManager game, out FollowCamera follow, out PostProcessingProfile profile)
+        {
+            var body = new GameObject("Character");
+            body.SetActive(false);
+            var animation = body.AddComponent<Animation>();
+            foreach (string move in new[] { "ObjectiveLookEnter", "ObjectiveLookHold", "ObjectiveLookExit" })
+            {
+                animation.AddClip(new AnimationClip { length = 0.5f }, move);
+            }
+            var character = body.AddComponent<T_C3DD66D9>();
+            T_1928221C reminder = body.AddComponent<T_1928221C>();
+            var shoulder = new GameObject("ShoulderCam");
+            shoulder.transform.SetParent(body.transform);
+            shoulder.transform.localPosition = new Vector3(0.5f, 1.6f, -0.3f);
+            body.SetActive(true);
+            game.SetMainCharacter(character);
+
+            Camera main = Camera.main;
+            profile = ScriptableObject.CreateInstance<PostProcessingProfile>();
+            main.gameObject.AddComponent<T_190FC323>().profile = profile;
+            follow = main.gameObject.AddComponent<FollowCamera>();
+            game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
+            Frames(62);
+            return reminder;
+        }
+
+        [Fact]
+        public void HoldingTheObjectiveKeyLocksAndZoomsTheCameraAndLettingGoReturnsIt()
+        {
+            GameManager game = StartGame();
+            T_1928221C reminder = ObjectiveLook(game, out FollowCamera follow, out PostProcessingProfile profile);
+            Camera main = Camera.main;
+            float fov = main.fieldOfView;
+            Vector3 shoulder = reminder.transform.Find("ShoulderCam").position;
+
+            Input.Hold(KeyCode.Mouse1);
+            Frames(60);
+            Assert.True(T_1928221C.IsCameraLocked());
+            Assert.Equal(shoulder, follow.transform.position);
+            Assert.InRange(main.fieldOfView, 9f, 10f);
+            Assert.True(profile.depthOfField.enabled);
+            Assert.Equal(120f, profile.depthOfField.settings.focalLength);
+
+            Input.Release(KeyCode.Mouse1);
+            Frames(2);
+            Assert.False(T_1928221C.IsCameraLocked());
+            Assert.Equal(fov, main.fieldOfView);
+            Assert.False(profile.depthOfField.enabled);
+            Assert.False(follow.m_isPointLocked);
+            Assert.False(game.m_gameModeManager.blockInput);
+        }
+
+        [Fact]
+        public void TheObjectiveLookWaitsForItsAnimationAndAPushEndsIt()
+        {
+            GameManager game = StartGame();
+            ObjectiveLook(game, out FollowCamera follow, out _);
+            ForceMove cart = Pusher(new Vector3(5f, 0f, 5f));
+            Input.Hold(KeyCode.Mouse1);
+            Frames(10);
+            Assert.Equal(T_7C97EEE2.eCharMoveAnim.kObjectiveLookEnter, game.m_mainCharacter.m_charAnimState);
+            Assert.False(T_1928221C.IsCameraLocked());
+            Frames(20);
+            Assert.True(T_1928221C.IsCameraLocked());
+
+            cart.transform.position += Vector3.right;
+            Frames(1);
+            game.m_mainCharacter.m_nearestChar = cart;
+            game.m_mainCharacter.m_pushAnim = true;
+            Frames(1);
+            Assert.False(T_1928221C.IsCameraLocked());
+            Assert.Equal(T_7C97EEE2.eCharMoveAnim.kObjectiveLookExit, game.m_mainCharacter.m_charAnimState);
+            Assert.False(follow.m_isPointLocked);
+        }
+
+        private static ForceMove Pusher(Vector3 position)
+        {
+            var pusher = new GameObject("Cart").AddComponent<ForceMove>();
+            pusher.m_obstacle = pusher.gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+            pusher.m_collider = pusher.gameObject.AddComponent<CapsuleCollider>();
+            pusher.transform.position = position;
+            return pusher;
+        }
+
+        [Fact]
+        public void AMovingObjectBecomesATriggerInFreeRoamAndPushesTheCharacterAheadOfIt()
+        {
+            GameManager game = StartGame();
+            var character = new GameObject("Character").AddComponent<T_C3DD66D9>();
+            character.transform.position = new Vector3(0.2f, 0f, 0.1f);
+            game.SetMainCharacter(character);
+            ForceMove pusher = Pusher(Vector3.zero);
+            Frames(3);
+            Assert.True(pusher.m_obstacle.enabled);
+            Assert.False(pusher.m_collider.enabled);
+
+            game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
+            pusher.transform.position = new Vector3(0.1f, 0f, 0f);
+            Frames(1);
+            Assert.False(pusher.m_obstacle.enabled);
+            Assert.True(pusher.m_collider.enabled);
+            pusher.OnTriggerEnter(character.GetComponent<Collider>() ?? character.gameObject.AddComponent<CapsuleCollider>());
+            Assert.True(character.m_pushAnim);
+            Assert.Equal(pusher.m_radius, Vector3.Distance(pusher.transform.position, character.transform.position), 4);
+            Assert.Equal(0.1f, character.transform.position.z, 4);
+
+            Frames(3);
+            Assert.True(pusher.m_obstacle.enabled);
+            Assert.False(character.m_pushAnim);
+        }
+
+        [Fact]
+        public void APushFromBehindIsDroppedAndAStillObjectStaysAnObstacleOutsideFreeRoam()
+        {
+            GameManager game = StartGame();
+            var character = new GameObject("Character").AddComponent<T_C3DD66D9>();
+            Collider body = character.gameObject.AddComponent<CapsuleCollider>();
+            character.transform.position = new Vector3(-0.2f, 0f, 0f);
+            game.SetMainCharacter(character);
+            ForceMove pusher = Pusher(Vector3.zero);
+            Frames(3);
+            pusher.transform.position = new Vector3(0.1f, 0f, 0f);
+            Frames(1);
+            Assert.True(pusher.m_obstacle.enabled);
+            pusher.OnTriggerEnter(body);
+            Assert.False(character.m_pushAnim);
+            Assert.Equal(new Vector3(-0.2f, 0f, 0f), character.transform.position);
+
+            var stranger = new GameObject("Other").AddComponent<T_C3DD66D9>();
+            pusher.OnTriggerEnter(stranger.gameObject.AddComponent<CapsuleCollider>());
+            Assert.False(stranger.m_pushAnim);
+        }
     }
 }
