@@ -418,6 +418,9 @@ global using T_46CC3035 = UnityEngine._1F1547F66.PostProcessingModel;
 global using BacktalkSequence = _1C948E24B.BacktalkPuzzle;
 global using BacktalkEndNode = _1C948E24B._14FDF87F1.T_4A9FCA5A;
 
+// The backtalk result (the value a choice gives the duel), as the dialog window names it.
+global using T_B5C3F8AC = _1C948E24B.BacktalkResult;
+
 // The scene-object editors (ALRALIA10_Gizmos) under the names the editor classes and handles call them
 // and their parts by: the property editor base, the bound scene object, the gizmo base, the translate
 // handle (which passes itself on committing a change), the edited-class attribute, the object helpers

@@ -59,7 +59,7 @@ public class BacktalkManager
 
     private float m_currentValue = 0f;
 
-    private List<_1C948E24B.T_B5C3F8AC> m_valueCheckers = new List<_1C948E24B.T_B5C3F8AC>();
+    private List<_1C948E24B.BacktalkResult> m_valueCheckers = new List<_1C948E24B.BacktalkResult>();
 
     public bool InBacktalk
     {
@@ -464,7 +464,7 @@ public class BacktalkManager
             m_valueCheckers.Clear();
             // Only the first value checker under the choice counts. A choice without one counts as
             // 0, which is a lost point in versions 2 and 3.
-            m_choice.GetChildrenOfType<_1C948E24B.T_B5C3F8AC>(m_valueCheckers);
+            m_choice.GetChildrenOfType<_1C948E24B.BacktalkResult>(m_valueCheckers);
             float backtalkValue = 0f;
             if (m_valueCheckers != null && m_valueCheckers.Count > 0)
             {

@@ -1795,7 +1795,7 @@ public partial class T_E1035FC4
 	/// <summary>
 	/// Reads id 238 (DataEditor.CoreMode.ModeObjectTree in the data description): 1 = BacktalkValue; then parent id 5 (DataEditor.EditableDataObjectTreed) through _163A7C700.
 	/// </summary>
-	private static void _1867BEB9D(_1C948E24B.T_B5C3F8AC obj, GALVALOR.T_D5BEB1FC pr)
+	private static void _1867BEB9D(_1C948E24B.BacktalkResult obj, GALVALOR.T_D5BEB1FC pr)
 	{
 		while (true)
 		{

@@ -743,9 +743,9 @@ public partial class T_E1035FC4
 			_1F221068E(result as _1C948E24B._14FDF87F1.T_4A9FCA5A, reader);
 			break;
 		case 238u:
-			result = new _1C948E24B.T_B5C3F8AC();
+			result = new _1C948E24B.BacktalkResult();
 			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
-			_1867BEB9D(result as _1C948E24B.T_B5C3F8AC, reader);
+			_1867BEB9D(result as _1C948E24B.BacktalkResult, reader);
 			break;
 		case 239u:
 			result = new Cutscenes.Nodes.BacktalkCutscene();
@@ -1504,7 +1504,7 @@ public partial class T_E1035FC4
 			_1F221068E(target as _1C948E24B._14FDF87F1.T_4A9FCA5A, reader);
 			break;
 		case 238U:
-			_1867BEB9D(target as _1C948E24B.T_B5C3F8AC, reader);
+			_1867BEB9D(target as _1C948E24B.BacktalkResult, reader);
 			break;
 		case 239U:
 			_1D5C0F6F3(target as Cutscenes.Nodes.BacktalkCutscene, reader);
