@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The story side of the central manager: the UI root with its window manager, the game's UI
 /// flow (m_dawnUI), the graph manager that walks the story graph, the backtalk duel and the
-/// ambient entries. The UI comes first, as the others open windows; the UI flow starts once
+/// ambient entries, and the timeline manager that plays the scenes' sequences. The UI comes first, as the others open windows; the UI flow starts once
 /// every manager is made, and the story managers are run each frame after the scripts' updates.
 /// </summary>
 public partial class GameManager
@@ -17,6 +17,7 @@ public partial class GameManager
 	partial void CreateStoryManagers()
 	{
 		UIController.Create(false);
+		gameObject.AddComponent<TimelineManager>();
 		m_graphManager = new GraphTraversal();
 		m_backtalkManager = new BacktalkManager();
 		m_ambientManager = new AmbientManager();

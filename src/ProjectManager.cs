@@ -81,8 +81,8 @@ public class ProjectManager
 	}
 
 	/// <summary>
-	/// Loads a prototype project file (a path under the streaming assets, or a full path), puts its
-	/// objects under the parent, fixes its pointers and hands it to the callback with param; the
+	/// Loads a prototype project file (a path under the streaming assets, or a full path), fixes its
+	/// pointers (a graph node collects its connections through its graph), puts its objects under the parent and hands it to the callback with param; the
 	/// holder gets the project (null, and no callback, when the file is missing or unreadable). The
 	/// caller runs its late load once everything it needs is loaded.
 	/// </summary>
@@ -97,8 +97,8 @@ public class ProjectManager
 			T_EF48DC26.ErrorMsg("ProjectManager.LoadProject: could not load " + path);
 			return;
 		}
-		loaded.PostLoad(parent);
 		T_FC8F80C9.FixupPointers();
+		loaded.PostLoad(parent);
 		Singleton.m_loadedProjects[loaded.nodeName ?? fileName] = loaded;
 		if (callback != null)
 			callback(loaded, param);

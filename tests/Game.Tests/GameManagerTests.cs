@@ -23,7 +23,7 @@ namespace Game.Tests
         {
             GameManager game = Start();
             Program.Run("show");
-            Assert.Contains("GameManager [GameManager, Output, MouseInput, SteamManager, CriAudioManager]", Log.ToString());
+            Assert.Contains("GameManager [GameManager, Output, MouseInput, SteamManager, CriAudioManager, TimelineManager, TimelineRenderer]", Log.ToString());
             Assert.NotNull(game.m_gameModeManager);
             Assert.NotNull(game.m_eventManager);
             Assert.NotNull(game.m_tagManager);

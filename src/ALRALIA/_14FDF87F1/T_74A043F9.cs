@@ -21,10 +21,12 @@ namespace ALRALIA._14FDF87F1
 			get { return dialogChoice != null && dialogChoice.autoComplete; }
 		}
 
+		/// <summary>Switches to dialog, which lays the node's choices out in the dialog window, as the backtalk node does.</summary>
 		protected override bool OnEnter()
 		{
 			m_choiceMade = null;
 			m_useFallbackExit = false;
+			T_A6E913D1.Instance.m_gameModeManager.SetMode(eGameMode.kDialog);
 			return base.OnEnter();
 		}
 
