@@ -40,6 +40,7 @@ global using IMTag = TaggedObject;
 
 // More names of the logger.
 global using GameLog = CoreUtils.Logger;
+global using DebugMsg = CoreUtils.Logger;
 
 // Data: the JSON text reader and writer, and the names the obfuscator gave.
 global using T_30B8C6F6 = Json;
@@ -164,3 +165,6 @@ global using T_F284DAA1 = CriAtomEx3dSource;
 global using T_29D30053 = CriAtomEx;
 global using T_AC397823 = CriAtomExAcb;
 global using T_D64D8004 = CriAtom;
+
+// Profiling: the helper's timing hooks.
+global using ProfilerHelper = T_7BE56BD9;

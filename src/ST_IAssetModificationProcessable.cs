@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 public interface ST_IAssetModificationProcessable
 {
-    void OnPreWriteAsset();
+    void ProcessAssetModification();
 }

@@ -140,7 +140,7 @@ namespace UnityEngine
         public static void Vertex3(float x, float y, float z) { }
     }
 
-    public static class RenderSettings
+    public static partial class RenderSettings
     {
         public static bool fog { get; set; }
         public static Color fogColor { get; set; } = new Color(0.5f, 0.5f, 0.5f, 1f);

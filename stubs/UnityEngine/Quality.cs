@@ -10,7 +10,7 @@ namespace UnityEngine
         VeryHigh
     }
 
-    public static class QualitySettings
+    public static partial class QualitySettings
     {
         public static int vSyncCount { get; set; } = 1;
         public static ShadowResolution shadowResolution { get; set; } = ShadowResolution.High;

@@ -87,7 +87,7 @@ namespace UnityEngine
         public Mesh sharedMesh { get => mesh; set => mesh = value; }
     }
 
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         public bool enabled { get; set; } = true;
         public bool isVisible => enabled && gameObject.activeInHierarchy;
