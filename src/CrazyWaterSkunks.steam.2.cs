@@ -33,10 +33,7 @@ public class SteamDLCManager : DLCManager
 		public override void UnmountPackage() { }
 	}
 	private Steamworks.Callback<Steamworks.DlcInstalled_t> m_dlcInstalled;
-	/// <summary>
-	/// Backslash separator, so the path built from it follows Windows form.
-	/// </summary>
-	private const string c_dlcFolder = "\\DLC";
+	private const string c_dlcFolder = "/DLC";
 	
 	public override void Init(DLCManager.OnNewDLCInstalled onNewDLCInstalled) {
 		// The callback object is kept in a field so it stays referenced while Steam can still
@@ -61,7 +58,7 @@ public class SteamDLCManager : DLCManager
 		
 		if(dlcPackage != null)
 		{
-			actualFileName = dlcPackage.m_baseFolder + "\\" + name;
+			actualFileName = dlcPackage.m_baseFolder + "/" + name;
 			// Adds ".bytes" unless the name already ends with it in any letter case.
 			if(!actualFileName.EndsWith(".BYTES", StringComparison.OrdinalIgnoreCase))
 			{

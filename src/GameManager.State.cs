@@ -1,4 +1,5 @@
 using System.Collections;
+using UnityEngine;
 
 /// <summary>
 /// The central manager's state part: the save manager, the game state, the game data, the levels
@@ -35,7 +36,8 @@ public partial class GameManager
     /// (written before the stored preferences are merged over them), the game state built from the
     /// initial data (binding it asks the game data, made just before, whether its episodes are
     /// loaded yet), the content manager that the game data asks for installed packages, the game
-    /// data, and last the save manager: it reads the stored preferences, which tell the game state
+    /// data (before it, the timeline manager whose main timeline a level primes and plays, and the
+    /// level manager), and last the save manager: it reads the stored preferences, which tell the game state
     /// its slot, and then the slot headers, after which the game state loads or creates its slot.
     /// On a first run (no preferences yet) the first-run settings are applied.
     /// </summary>
@@ -49,6 +51,7 @@ public partial class GameManager
         m_gameDataManager = new GameDataManager();
         m_gameStateManager.Initialize();
 
+        DontDestroyOnLoad(new GameObject("TimelineManager").AddComponent<TimelineManager>().gameObject);
         m_levelManager = new LevelManager();
 
         m_dlcManager = new SteamDLCManager();

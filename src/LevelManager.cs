@@ -207,6 +207,7 @@ public class LevelManager
         if( level.m_sceneProjects == null || level.m_sceneProjects.Count == 0 )
         {
             T_EF48DC26.ErrorMsg("Error in LevelManager.CR_SwitchToLevel - loaded project doesn't have a scene project.");
+            _loadRoutine = null;
             yield break;
         }
 
