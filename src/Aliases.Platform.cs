@@ -1,5 +1,4 @@
-// Names of the platform wrappers (analytics, online suite) that wait out of the build with them: their files need
-// the game state, game data, windows and input (see README). This file comes into the build with them.
+// Names of the platform wrappers (analytics, online suite, achievements) under which their callers call them.
 
 // The analytics event logger, the DeltaDNA back end, and the online-suite manager that links the email.
 global using T_38305457 = T_AnalyticsManager;
@@ -13,3 +12,7 @@ global using NetworkSEMAccountManager = T_E32F2A84;
 global using AnalyticsSetup = T_E32F2A84;
 global using T_4A7785DA = DLCManager;
 global using SteamLibraryManager = UserManager;
+
+// An achievement's data (ContentData.AchievementData in the data description) and the achievement manager.
+global using AchievementData = _1C948E24B.T_B29E3980;
+global using T_FE49EC5B = AchievementManager;

@@ -11,8 +11,15 @@ public partial class GameManager
     /// </summary>
     public IAnalyticsManager m_analytics;
 
+    /// <summary>
+    /// Unlocks the achievements whose conditions the game state's changes meet.
+    /// </summary>
+    public AchievementManager m_achievementManager;
+
     partial void CreatePlatformManagers()
     {
+        m_achievementManager = new AchievementManager();
+        m_achievementManager.InitAchievements();
         m_analytics = new AnalyticsManager();
         StartCoroutine(RunPlatformManagers());
     }
