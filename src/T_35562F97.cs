@@ -541,9 +541,9 @@ public class T_35562F97 : T_7D0B406F
 			}
 			catch (Exception e)
 			{
-				GALROLIA3.T_EF48DC26.ErrorMsg("Handled exception in OnGetFriendChoices: " + e.ToString());
-				GALROLIA3.T_EF48DC26.ErrorMsg(e.Message);
-				GALROLIA3.T_EF48DC26.ErrorMsg(e.StackTrace);
+				T_EF48DC26.ErrorMsg("Handled exception in OnGetFriendChoices: " + e.ToString());
+				T_EF48DC26.ErrorMsg(e.Message);
+				T_EF48DC26.ErrorMsg(e.StackTrace);
 
 				m_requestFailed = true;
 			}
@@ -557,11 +557,11 @@ public class T_35562F97 : T_7D0B406F
 		// so a failed request runs at most 4 times before the budget resets for the next one.
 		if (m_requestFailed && m_retriesLeft > 0)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("Friend Choices: Recieved null context, retrying: " + m_retriesLeft + " attempts left.");
+			T_EF48DC26.ErrorMsg("Friend Choices: Recieved null context, retrying: " + m_retriesLeft + " attempts left.");
 
 			if (OSuite.AuthenticationManager.Instance.PlayerAccount != null)
 			{
-				GALROLIA3.T_EF48DC26.ErrorMsg("PlayerAccount.IsSignedIn() == " + OSuite.AuthenticationManager.Instance.PlayerAccount.IsSignedIn());
+				T_EF48DC26.ErrorMsg("PlayerAccount.IsSignedIn() == " + OSuite.AuthenticationManager.Instance.PlayerAccount.IsSignedIn());
 			}
 
             T_38305457.GetFriendChoices(new Action<ResponseContext>(OnGetFriendChoices), EpisodeNumber);
@@ -587,7 +587,7 @@ public class T_35562F97 : T_7D0B406F
             choiceID = choice["s_factID"].ToString();
             factPercent = choice["f_rate"].ToString();
 			episodeNumber = (double)choice["i16_ep"];
-            GALROLIA3.T_EF48DC26.Msg(choiceID + ": " + factPercent);
+            T_EF48DC26.Msg(choiceID + ": " + factPercent);
 
             if (!string.IsNullOrEmpty(choiceID) && !string.IsNullOrEmpty(factPercent))
             {
@@ -631,9 +631,9 @@ public class T_35562F97 : T_7D0B406F
 			}
 			catch (Exception e)
 			{
-				GALROLIA3.T_EF48DC26.ErrorMsg("Handled exception in OnGetWorldChoices: " + e.ToString());
-				GALROLIA3.T_EF48DC26.ErrorMsg(e.Message);
-				GALROLIA3.T_EF48DC26.ErrorMsg(e.StackTrace);
+				T_EF48DC26.ErrorMsg("Handled exception in OnGetWorldChoices: " + e.ToString());
+				T_EF48DC26.ErrorMsg(e.Message);
+				T_EF48DC26.ErrorMsg(e.StackTrace);
 
 				m_requestFailed = true;
 			}
@@ -646,11 +646,11 @@ public class T_35562F97 : T_7D0B406F
 		// Same retry rule as the friend request: up to 3 retries, with the count reset afterwards.
 		if (m_requestFailed && m_retriesLeft > 0)
 		{
-			GALROLIA3.T_EF48DC26.ErrorMsg("World Choices: Recieved null context, retrying: " + m_retriesLeft + " attempts left");
+			T_EF48DC26.ErrorMsg("World Choices: Recieved null context, retrying: " + m_retriesLeft + " attempts left");
 
 			if (OSuite.AuthenticationManager.Instance.PlayerAccount != null)
 			{
-				GALROLIA3.T_EF48DC26.ErrorMsg("PlayerAccount.IsSignedIn() == " + OSuite.AuthenticationManager.Instance.PlayerAccount.IsSignedIn());
+				T_EF48DC26.ErrorMsg("PlayerAccount.IsSignedIn() == " + OSuite.AuthenticationManager.Instance.PlayerAccount.IsSignedIn());
 			}
 
 			T_38305457.GetWorldChoices(OnGetWorldChoices, EpisodeNumber);

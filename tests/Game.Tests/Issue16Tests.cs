@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Steamworks;
 using UnityEngine;
@@ -87,6 +88,47 @@ namespace Game.Tests
             panel.AcceptPressed();
             Frames(2);
             Assert.Equal("Please enter a valid email address.", panel.m_outputLabel.text);
+        }
+    
+        private static T_35562F97 OpenChoicesWindow()
+        {
+            GameManager game = Start();
+            Frames(3);
+            game.m_gameStateManager.GetCurrentModel().SetValue("E1_S01B_STATS_ATTACKGUY", 2);
+            T_AnalyticsManager.SendChoicesToServer(new List<string> { "E1_S01B_STATS_ATTACKGUY" }, new List<string>());
+            WindowManager.Singleton.OpenWindow("ChoicesWindow");
+            Frames(2);
+            return WindowManager.Singleton.GetWindow<T_35562F97>("ChoicesWindow");
+        }
+
+        [Fact]
+        public void TheChoicesWindowShowsWorldAndFriendsPercentsAndMarksThePlayersPick()
+        {
+            T_35562F97 window = OpenChoicesWindow();
+            T_ButlerArrow ran = window.m_majorChoices[0].m_choices[0].m_options[0];
+            T_ButlerArrow attacked = window.m_majorChoices[0].m_choices[0].m_options[1];
+
+            Assert.Equal("First Day", window.m_episodeTitle.text);
+            Assert.Equal(new[] { "0%", "100%" }, new[] { ran.m_percent.text, attacked.m_percent.text });
+            Assert.True(attacked.m_percent.enabled);
+            Assert.Equal(1f, attacked.m_chosen.alpha);
+            Assert.Equal(0f, ran.m_chosen.alpha);
+
+            window.FriendsStatsPressed();
+            Frames(2);
+            Assert.Equal(new[] { "0%", "0%" }, new[] { ran.m_percent.text, attacked.m_percent.text });
+        }
+
+        [Fact]
+        public void TheChoicesWindowShowsItsOfflineMessageWhenTheConnectionDrops()
+        {
+            T_35562F97 window = OpenChoicesWindow();
+            SteamClient.DisconnectServers();
+            Frames(2);
+
+            Assert.True(window.m_scrollingPanel.gameObject.activeSelf);
+            Assert.StartsWith("You are offline", window.m_scrollingLabel.text);
+            Assert.True(UIController.Singleton.PopupEnabled());
         }
     }
 }
