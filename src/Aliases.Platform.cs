@@ -16,3 +16,7 @@ global using SteamLibraryManager = UserManager;
 // An achievement's data (ContentData.AchievementData in the data description) and the achievement manager.
 global using AchievementData = _1C948E24B.T_B29E3980;
 global using T_FE49EC5B = AchievementManager;
+
+// The web requests' retry popup: the UI flow that shows it and the window manager that closes the screen blocker.
+global using Main = UIController;
+global using Scoreboard = WindowManager;

@@ -1,8 +1,10 @@
 using System.Collections;
+using UnityEngine;
 
 /// <summary>
-/// The central manager's platform part: the analytics back end, which starts the online suite that its
-/// metrics also go to, and the online-suite manager's callbacks, run every frame.
+/// The central manager's platform part: the achievements, the web requests' manager, the analytics back end,
+/// which starts the online suite that its metrics also go to, and the online-suite manager's callbacks, run
+/// every frame.
 /// </summary>
 public partial class GameManager
 {
@@ -20,6 +22,9 @@ public partial class GameManager
     {
         m_achievementManager = new AchievementManager();
         m_achievementManager.InitAchievements();
+        var web = new GameObject("WWWManager");
+        web.transform.parent = transform;
+        web.AddComponent<WWWManager>();
         m_analytics = new AnalyticsManager();
         StartCoroutine(RunPlatformManagers());
     }

@@ -381,8 +381,7 @@ public class WWWManager : MonoBehaviour
 				request.m_finished = true;
 				return;
 			}
-
-			Debug.LogError ("UNHANDLED RESULTS");
+			request.m_results = Newtonsoft.Json.JsonConvert.DeserializeObject<ServerResponse>(m_json);
 
 			if(request.m_status != ServerResults.Success)
 			{

@@ -130,5 +130,88 @@ namespace Game.Tests
             Assert.StartsWith("You are offline", window.m_scrollingLabel.text);
             Assert.True(UIController.Singleton.PopupEnabled());
         }
+    
+        /// <summary>A server on this machine that answers each request with the next of its replies and keeps what it was sent.</summary>
+        private sealed class LoopbackServer : System.IDisposable
+        {
+            private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
+            public readonly List<string> Received = new List<string>();
+            public readonly string Url;
+
+            public LoopbackServer(params (int status, string body)[] replies)
+            {
+                var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Url = "http://127.0.0.1:" + port + "/service/";
+                m_listener.Prefixes.Add(Url);
+                m_listener.Start();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    foreach (var (status, body) in replies)
+                    {
+                        var context = m_listener.GetContext();
+                        using (var reader = new System.IO.StreamReader(context.Request.InputStream)) Received.Add(reader.ReadToEnd());
+                        context.Response.StatusCode = status;
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                });
+            }
+
+            public void Dispose() => m_listener.Close();
+        }
+
+        private static void RunUntil(System.Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Engine.Frame();
+                System.Threading.Thread.Sleep(2);
+            }
+        }
+
+        [Fact]
+        public void AWebRequestSendsItsFormToThisMachineAndReadsTheResultCode()
+        {
+            Start();
+            using var server = new LoopbackServer((200, "{\"status\": 1}"), (200, "{\"status\": -1000}"));
+            var form = new WWWForm();
+            form.AddField("player", "max");
+            WWWManager.WebRequest request = WWWManager.Singleton.GetWebRequestInstance();
+            WWWManager.Singleton.StartCoroutine(WWWManager.Singleton.CR_WWWRequest(server.Url, form, request));
+            RunUntil(() => request.m_finished);
+
+            Assert.True(request.m_success);
+            Assert.Equal(ServerResults.Success, request.m_status);
+            Assert.Equal("player=max", server.Received[0]);
+
+            WWWManager.WebRequest refused = WWWManager.Singleton.GetWebRequestInstance();
+            WWWManager.Singleton.StartCoroutine(WWWManager.Singleton.CR_WWWRequest(server.Url, new byte[] { 65 }, refused));
+            RunUntil(() => refused.m_finished);
+            Assert.False(refused.m_success);
+            Assert.Equal(ServerResults.Error_BadData, refused.m_status);
+        }
+
+        [Fact]
+        public void AFailedWebRequestAsksThroughItsPopupAndSendsAgainOnRetry()
+        {
+            Start();
+            using var server = new LoopbackServer((500, "down"), (200, "{\"status\": 1}"));
+            WWWManager.WebRequest request = WWWManager.Singleton.GetWebRequestInstance();
+            WWWManager.Singleton.StartCoroutine(WWWManager.Singleton.CR_WWWRequest(server.Url, new byte[] { 65 }, request));
+            RunUntil(() => UIController.Singleton.IsPopupActive());
+
+            Assert.False(WWWManager.isConnected);
+            Assert.Equal("Retry", UIController.Singleton.m_popup.m_buttons[0].m_label.text);
+            UIController.Singleton.m_popup.Button1Clicked();
+            RunUntil(() => request.m_finished);
+
+            Assert.True(request.m_success);
+            Assert.True(WWWManager.isConnected);
+            Assert.Equal(new[] { "A", "A" }, server.Received);
+        }
     }
 }
