@@ -1,8 +1,10 @@
 using System.Collections;
+using UnityEngine;
 
 /// <summary>
-/// The central manager's platform part: the analytics back end, which starts the online suite that its
-/// metrics also go to, and the online-suite manager's callbacks, run every frame.
+/// The central manager's platform part: the achievements, the web requests' manager, the analytics back end,
+/// which starts the online suite that its metrics also go to, and the online-suite manager's callbacks, run
+/// every frame.
 /// </summary>
 public partial class GameManager
 {
@@ -11,8 +13,18 @@ public partial class GameManager
     /// </summary>
     public IAnalyticsManager m_analytics;
 
+    /// <summary>
+    /// Unlocks the achievements whose conditions the game state's changes meet.
+    /// </summary>
+    public AchievementManager m_achievementManager;
+
     partial void CreatePlatformManagers()
     {
+        m_achievementManager = new AchievementManager();
+        m_achievementManager.InitAchievements();
+        var web = new GameObject("WWWManager");
+        web.transform.parent = transform;
+        web.AddComponent<WWWManager>();
         m_analytics = new AnalyticsManager();
         StartCoroutine(RunPlatformManagers());
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,7 +26,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "Episode1", "Episode2" }, data.episodes.ConvertAll(e => e.nodeName));
             Assert.Equal(2, data.outfits.Count);
             Assert.Equal(new[] { "First Song", "Second Song" }, data.songs.ConvertAll(s => s.songName));
-            Assert.Single(data.achievements);
+            Assert.Equal(new[] { "ACH_FIRST_LEVEL", "ACH_TALKATIVE" }, data.achievements.Select(a => a.idKey));
             Assert.True(data.HasOutfit(0));
             Assert.False(data.HasOutfit(1));
             GameManager.Instance.m_gameStateManager.GetCurrentModel().SetValue("E1_DoorOpened", 1);
