@@ -93,6 +93,10 @@ global using InputManager = UICamera;
 global using InputUtils = UICamera;
 global using UI_ControlSchemeProvider = UICamera;
 
+// The UI root's other names (the item panel, the facing rule) and the object helpers' (the item panel's clones).
+global using UI_Anchor_Helper = UIController;
+global using SceneLookupSupport = GameObjectUtils;
+
 // UI helpers and timers.
 global using T_531F2DD3 = UIHelpers;
 global using UIHelper = UIHelpers;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GALROLIA12_XmlMutable;
-using BRAROTOR8_SceneBase;
 
 /// <summary>
 /// Places this object at a world point derived from an offset taken from a screen anchor.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ToastWindow : PopupWindow
+public class ToastWindow : Window
 {
 	public override eWindowType WindowType{get{return eWindowType.kOverlay;}}
 
