@@ -29,7 +29,8 @@ public partial class GameManager
     /// The client's object is built inactive and woken last, because its Awake hands the PIP camera
     /// and the navigator to the camera manager, which reads the main camera. The main camera is the
     /// client's base camera; one is made when the scene has none. The manipulators start hidden, as
-    /// the client's Start leaves them.
+    /// the client's Start leaves them. The aspect-ratio manager, which fits the client's cameras to the
+    /// chosen ratio, sits beside it.
     /// </summary>
     private void CreateStoryTellerClient()
     {
@@ -53,6 +54,7 @@ public partial class GameManager
         client.m_translateManipulator = CreateToolChild<T_145450CB>(root, "TranslateManipulator", false);
         client.m_rotateManipulator = CreateToolChild<T_56946844>(root, "RotateManipulator", false);
         client.m_scaleManipulator = CreateToolChild<T_EAA6F03B>(root, "ScaleManipulator", false);
+        root.AddComponent<AspectRatioMgr>();
 
         root.SetActive(true);
     }

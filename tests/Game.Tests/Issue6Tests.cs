@@ -89,5 +89,141 @@ namespace Game.Tests
             ui.DisableWaitingUI();
             Assert.False(WindowManager.Singleton.IsWindowOpen("ModalPopup"));
         }
+
+        [Fact]
+        public void ToastShowsItsMessageAndClosesOnItsTimerOrOnDismiss()
+        {
+            Program.BuildFirstScene();
+            WindowManager wm = WindowManager.Singleton;
+            Assert.True(UserInformWindow.ShowInformMessage("Saved", 1f));
+            Program.Run("frames 1");
+            Program.Run("show");
+            Assert.Contains("Label [UILabel] \"Saved\"", Log.ToString());
+            UserInformWindow.UpdateInformMessage("Saved again");
+            Program.Run("frames 40");
+            Assert.Equal("Saved again", wm.GetWindow<UserInformWindow>("UserInformWindow").m_displayLabel.text);
+            Assert.True(wm.IsWindowOpen("UserInformWindow"));
+            Program.Run("frames 40");
+            Assert.False(wm.IsWindowOpen("UserInformWindow"));
+            Assert.False(UserInformWindow.InformMessageRunning());
+
+            int dismissed = 0;
+            Assert.True(UserInformWindow.ShowInformMessage("Press Escape", 0f, null, eGameInput.kMenuBack, () => dismissed++));
+            Program.Run("frames 100");
+            Assert.True(wm.IsWindowOpen("UserInformWindow"));
+            Program.Run("key Escape");
+            Program.Run("frames 20");
+            Assert.Equal(1, dismissed);
+            Assert.False(wm.IsWindowOpen("UserInformWindow"));
+        }
+
+        private static T_51AF6A60 Menu(int count, System.Action<int> chosen)
+        {
+            var go = new GameObject("Menu");
+            go.SetActive(false);
+            var buttons = new System.Collections.Generic.List<T_9E2FDFCF>();
+            for (int i = 0; i < count; i++)
+            {
+                int index = i;
+                var b = new GameObject("Button" + i);
+                b.transform.SetParent(go.transform, false);
+                buttons.Add(b.AddComponent<T_9E2FDFCF>());
+                buttons[i].m_callback = new EventDelegate(() => chosen(index));
+            }
+            T_51AF6A60 menu = go.AddComponent<T_51AF6A60>();
+            menu.m_buttons = buttons;
+            go.SetActive(true);
+            return menu;
+        }
+
+        [Fact]
+        public void MenuMovesWithKeysAndStickRepeatingWhileHeldAndSelectChooses()
+        {
+            Program.BuildFirstScene();
+            int chosen = -1;
+            T_51AF6A60 menu = Menu(3, i => chosen = i);
+            Program.Run("frames 1");
+            Assert.Equal(0, menu.SelectedButtonIndex);
+            Assert.True(menu.SelectedButton.Selected);
+
+            Input.Hold(KeyCode.DownArrow);
+            Program.Run("frames 2");
+            Assert.Equal(1, menu.SelectedButtonIndex);
+            Program.Run("frames 20");
+            Assert.Equal(1, menu.SelectedButtonIndex);
+            Program.Run("frames 15");
+            Assert.Equal(2, menu.SelectedButtonIndex);
+            Program.Run("frames 31");
+            Assert.Equal(0, menu.SelectedButtonIndex);
+            Input.Release(KeyCode.DownArrow);
+            Program.Run("frames 2");
+
+            Program.Run("pad connect Xbox One For Windows");
+            Program.Run("pad axis 2 1");
+            Assert.Equal(2, menu.SelectedButtonIndex);
+            Program.Run("pad axis 2 0");
+            Program.Run("key UpArrow");
+            Assert.Equal(1, menu.SelectedButtonIndex);
+            Program.Run("key Return");
+            Assert.Equal(1, chosen);
+        }
+
+        [Fact]
+        public void OptionCyclerStepsLeftAndRightWithinItsOptions()
+        {
+            Program.BuildFirstScene();
+            var go = new GameObject("Quality");
+            go.SetActive(false);
+            T_12B4FFCA cycler = go.AddComponent<T_12B4FFCA>();
+            cycler.m_label = new GameObject("Label").AddComponent<UILabel>();
+            cycler.m_leftArrow = new GameObject("Left").AddComponent<UISprite>();
+            cycler.m_rightArrow = new GameObject("Right").AddComponent<UISprite>();
+            cycler.m_optionText = new[] { "Low", "Medium", "High" };
+            cycler.m_optionTextKeys = new string[0];
+            int changes = 0;
+            cycler.m_changedCallback = i => changes++;
+            go.SetActive(true);
+            cycler.Highlight(true);
+            Assert.Equal("Low", cycler.m_label.text);
+            Assert.False(cycler.m_leftArrow.gameObject.activeSelf);
+
+            Program.Run("key RightArrow");
+            Assert.Equal("Medium", cycler.m_label.text);
+            Assert.True(cycler.m_leftArrow.gameObject.activeSelf && cycler.m_rightArrow.gameObject.activeSelf);
+            Program.Run("key RightArrow");
+            Program.Run("key RightArrow");
+            Assert.Equal(2, cycler.CurrentOption);
+            Assert.False(cycler.m_rightArrow.gameObject.activeSelf);
+            Program.Run("key LeftArrow");
+            Assert.Equal("Medium", cycler.m_label.text);
+            Assert.Equal(3, changes);
+
+            cycler.m_lastItemSelectable = false;
+            Program.Run("key RightArrow");
+            Assert.Equal(1, cycler.CurrentOption);
+        }
+
+        [Fact]
+        public void AspectRatioManagerBoxesTheCamerasToTheChosenRatio()
+        {
+            Program.BuildFirstScene();
+            Program.Run("frames 1");
+            Camera main = Camera.main;
+            Assert.Equal(new Rect(0f, 0f, 1f, 1f), main.rect);
+
+            AspectRatioMgr.SetAspectRatioMode(eAspectRatioMode.kFourByThree);
+            Assert.Equal(0.125f, main.rect.x, 3);
+            Assert.Equal(0.75f, main.rect.width, 3);
+            Assert.Equal(1f, main.rect.height, 3);
+
+            AspectRatioMgr.SetAspectRatioMode(eAspectRatioMode.kTwoPointThreeNineByOne);
+            Assert.Equal(0f, main.rect.x, 3);
+            Assert.Equal(1.7778f / 2.39f, main.rect.height, 3);
+            Assert.Equal((1f - 1.7778f / 2.39f) / 2f, main.rect.y, 3);
+
+            AspectRatioMgr.SetAspectRatioMode(eAspectRatioMode.kSixteenByNine);
+            AspectRatioMgr.s_instance.setClippingVariance(0.9f);
+            Assert.Equal(new Rect(0.05f, 0.05f, 0.9f, 0.9f).ToString(), main.rect.ToString());
+        }
     }
 }
