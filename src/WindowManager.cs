@@ -989,7 +989,7 @@ public class WindowManager : MonoBehaviour
 						}
 						for (int j = m_windowStack.Peek().Count - 1; j >= i; j--)
 						{
-							m_windowStack.Peek()[i].Back();
+							m_windowStack.Peek()[j].Back();
 						}
 					}
 					break;

@@ -44,6 +44,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ABackgroundClickBacksOutOfTheTopModalOnly()
+        {
+            Program.BuildFirstScene();
+            WindowManager wm = WindowManager.Singleton;
+            T_7D0B406F lower = NewWindow<T_7D0B406F>("Lower"), upper = NewWindow<T_7D0B406F>("Upper");
+            NewWindow<Window>("Over");
+            upper.m_closeOnBGClicked = true;
+            wm.OpenWindow("Lower");
+            wm.OpenWindow("Upper");
+            wm.OpenWindow("Over");
+            wm.ColliderClicked();
+            Assert.False(upper.gameObject.activeSelf);
+            Assert.Same(lower, wm.CurrentWindow);
+            Assert.True(lower.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void PopupButtonsRunTheirCallbackAndClose()
         {
             Program.BuildFirstScene();
