@@ -232,6 +232,7 @@ namespace Game.Tests
             Assert.Equal(0.125f, main.rect.x, 3);
             Assert.Equal(0.75f, main.rect.width, 3);
             Assert.Equal(1f, main.rect.height, 3);
+            Assert.Equal(main.rect, UIController.s_uiCamera3D.rect);
 
             AspectRatioMgr.SetAspectRatioMode(eAspectRatioMode.kTwoPointThreeNineByOne);
             Assert.Equal(0f, main.rect.x, 3);
