@@ -164,3 +164,16 @@ global using T_F284DAA1 = CriAtomEx3dSource;
 global using T_29D30053 = CriAtomEx;
 global using T_AC397823 = CriAtomExAcb;
 global using T_D64D8004 = CriAtom;
+
+// Sound: the jukebox window, its playlist and a playlist row, with the row's tweens, pool entry and level.
+global using T_2433FC36 = JukeboxWindow;
+global using UIPlaylistControl = T_B8E82201;
+global using MusicPlaylistControl = T_B8E82201;
+global using T_56ACC4BC = MusicPlayListSong;
+global using TweenComponent = ActivateTweenFromBehaviors;
+global using ResizeCurve = TweenScale;
+global using Tween = UITweener;
+global using PoolObject = PooledObject;
+global using AmbientLevel = T_BC4FDA9D;
+global using InformUI = UserInformWindow;
+global using SchemeSettings = UIManager;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using InputControl;
 using UnityEngine;
 
 /// <summary>
@@ -40,7 +39,7 @@ public class JukeboxWindow : DawnWindow {
     public void LevelSwitchComplete() {
         // Copies songs in list order once the level has finished loading; starting earlier would
         // play over the load.
-        List<SongData.SongInfo> playlist = new List<SongData.SongInfo>();
+        List<_1C948E24B.BacktalkCue> playlist = new List<_1C948E24B.BacktalkCue>();
         for (int i = 0; i < m_playlist.Playlist.Count; i++) {
             playlist.Add(m_playlist.Playlist[i].Song);
         }
@@ -50,7 +49,7 @@ public class JukeboxWindow : DawnWindow {
     private void Update() {
         // Input counts only while in jukebox mode and outside loading; the back input leaves at
         // once.
-        if (m_LocalAcceptingInput && GameHub.Instance != null && GameHub.Instance.m_gameModeManager.zenJukeboxMode && WindowManager.Singleton.IsWindowOpen("LoadingWindow") == false) {
+        if (m_acceptingInput && GameHub.Instance != null && GameHub.Instance.m_gameModeManager.zenJukeboxMode && WindowManager.Singleton.IsWindowOpen("LoadingWindow") == false) {
             if (GameHub.Instance.m_inputManager.GetInputState(eGameInput.kZenMomentBack, true, true, true) == eInputState.kDown) {
                 LeaveZenPressed();
             }
@@ -65,7 +64,7 @@ public class JukeboxWindow : DawnWindow {
                     else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.Controller && (GameHub.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || GameHub.Instance.m_inputManager.GetControlType() == eControlType.kPS4)) {
                         InformUI.ShowInformMessage("[PAR] " + trans, 5f, GameHub.Instance.m_graphManager.CurrentGraphNode, eGameInput.kZenMomentBack, new Action(LeaveZenPressed));
                     }
-                    else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.KeyboardAndMouse) {
+                    else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.Mouse) {
                         InformUI.ShowInformMessage("[SPACE] " + trans, 5f, GameHub.Instance.m_graphManager.CurrentGraphNode, eGameInput.kZenMomentBack, new Action(LeaveZenPressed));
                     }
                 }
@@ -75,7 +74,7 @@ public class JukeboxWindow : DawnWindow {
                 else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.Controller && (GameHub.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || GameHub.Instance.m_inputManager.GetControlType() == eControlType.kPS4)) {
                     InformUI.UpdateInformMessage("[PAR] " + trans);
                 }
-                else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.KeyboardAndMouse) {
+                else if (SchemeSettings.CurrentScheme == SchemeManager.ControlScheme.Mouse) {
                     InformUI.UpdateInformMessage("[SPACE] " + trans);
                 }
             }
@@ -101,7 +100,7 @@ public class JukeboxWindow : DawnWindow {
 
     public override void UpdateAcceptingInput() {
         base.UpdateAcceptingInput();
-        m_playlist.UpdateAcceptingInput(m_LocalAcceptingInput);
+        m_playlist.UpdateAcceptingInput(m_acceptingInput);
     }
 
     public override void Back() {
@@ -109,7 +108,7 @@ public class JukeboxWindow : DawnWindow {
         if (m_inZenMode == false) { 
             CloseWindow();
             // Unloads the jukebox level if any load was started, even one still in progress.
-            if (s_jukeboxLevel.m_currentLoadState != AmbientLevel.eLoadState.kUnloaded) {
+            if (s_jukeboxLevel.m_currentLoadState != AmbientLevel.eLoadState.kNotLoaded) {
                 GameHub.Instance.m_levelManager.UnloadCurrentLevel(true);
             }
         }

@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class MusicPlayListSong : ShinyOptionBar
 {
-    private MusicData.SongInfo m_song;
+    private _1C948E24B.BacktalkCue m_song;
     public UITextField m_title;
     public UITextField m_artist;
     public UITextField m_number;
@@ -23,7 +23,7 @@ public class MusicPlayListSong : ShinyOptionBar
     [HideInInspector]
     public int m_index;
 
-    public MusicData.SongInfo Song => m_song;
+    public _1C948E24B.BacktalkCue Song => m_song;
 
     /// <summary>
     /// The base bar's own tweens are turned off; this row drives its own select and pulse tweens
@@ -85,7 +85,7 @@ public class MusicPlayListSong : ShinyOptionBar
         }
     }
 
-    public void Setup(int index, MusicData.SongInfo song)
+    public void Setup(int index, _1C948E24B.BacktalkCue song)
     {
         Init();
         m_index = index;

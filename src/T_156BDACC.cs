@@ -36,6 +36,8 @@ public class T_156BDACC
 	List<BRAROTOR.T_4B84CB26> m_sceneObjects = new List<BRAROTOR.T_4B84CB26>();
 	List<BRAROTOR.T_4B84CB26> m_evaluateBuffer = new List<BRAROTOR.T_4B84CB26>();
 	Action<TimelineInfo> m_onPlayModeChanged;
+	Action<TimelineInfo> m_onTimeChanged;
+	Action<TimelineInfo> m_onPostTimeChange;
 	bool m_loop;
 	bool m_stopQueued;
 
@@ -81,6 +83,37 @@ public class T_156BDACC
 		m_onPlayModeChanged += callback;
 	}
 
+	/// <summary>
+	/// The callbacks are told each time the timeline is set, with its scene objects (either may be
+	/// null).
+	/// </summary>
+	public void RegisterForTimeChange(Action<TimelineInfo> timeChanged, Action<TimelineInfo> postTimeChange)
+	{
+		UnregisterForTimeChange(timeChanged, postTimeChange);
+		m_onTimeChanged += timeChanged;
+		m_onPostTimeChange += postTimeChange;
+	}
+
+	public void UnregisterForTimeChange(Action<TimelineInfo> timeChanged, Action<TimelineInfo> postTimeChange)
+	{
+		m_onTimeChanged -= timeChanged;
+		m_onPostTimeChange -= postTimeChange;
+	}
+
+	/// <summary>
+	/// Scrubbed (set by hand) while not playing; while playing, continuous in the game's continuous
+	/// play mode, else one sequence.
+	/// </summary>
+	public TimelineMode CurrentPlayMode
+	{
+		get
+		{
+			if (!m_info.IsPlaying())
+				return TimelineMode.kScrub;
+			return GameManager.Instance != null && GameManager.Instance.m_graphManager != null && GameManager.Instance.m_graphManager.m_continuousPlayMode ? TimelineMode.kPlayContinuous : TimelineMode.kPlaySingle;
+		}
+	}
+
 	public void ClearCallbacks()
 	{
 		m_onPlayModeChanged = null;
@@ -108,8 +141,12 @@ public class T_156BDACC
 		m_evaluateBuffer.AddRange(m_sceneObjects);
 		for (int i = 0; i < m_evaluateBuffer.Count; i++)
 			m_evaluateBuffer[i].TimeChanged(m_info);
+		if (m_onTimeChanged != null)
+			m_onTimeChanged(m_info);
 		for (int i = 0; i < m_evaluateBuffer.Count; i++)
 			m_evaluateBuffer[i].PostTimeChange(m_info);
+		if (m_onPostTimeChange != null)
+			m_onPostTimeChange(m_info);
 		m_evaluateBuffer.Clear();
 	}
 

@@ -319,7 +319,7 @@ public class T_B8E82201 : MonoBehaviour
 
     public void SelectSelected()
     {
-        this.m_selectedSong.Select(true);
+        this.m_selectedSong.Select(true, false);
         this.m_buttons.enabled = false;
         this.SongHighlighted(this.m_selectedSong, true, false);
         this.RefreshNumbers();
@@ -360,7 +360,7 @@ public class T_B8E82201 : MonoBehaviour
     public void DonePressed()
     {
         T_56ACC4BC previous = this.m_selectedSong;
-        this.m_selectedSong.Select(false);
+        this.m_selectedSong.Select(false, false);
         this.m_buttons.enabled = true;
         this.m_buttons.SelectedButton = this.m_selectedSong;
         this.m_selectedSong = null;

@@ -40,6 +40,19 @@ public class T_BC4FDA9D : T_78CE2E9C
     public List<ALRALIA.T_8BE82202> m_sceneProjects = new List<ALRALIA.T_8BE82202>();
     public List<BRAROTOR.T_1C4E8E29> m_referencedProjects = new List<BRAROTOR.T_1C4E8E29>();
 
+    public T_BC4FDA9D() { }
+
+    /// <summary>
+    /// A level of its own, outside the game data (the jukebox's): its bundle and localization bundle.
+    /// </summary>
+    public T_BC4FDA9D(string bundleFilename, string bundleLocFilename, bool standalone)
+    {
+        Name = bundleFilename;
+        BundleFilename = bundleFilename;
+        BundleLocFilename = bundleLocFilename;
+        isStandalone = standalone;
+    }
+
     /// <summary>
     /// The level's bundle (loc: its localization bundle), under the mounted package's folder when
     /// the content manager has it registered.
