@@ -11,6 +11,10 @@ public class MovieWindow : DawnWindow {
     private bool m_isPlaying;
     private bool m_pauseDuringMovie = true;
     /// <summary>
+    /// Told when a movie has played to its end or was skipped, after the window closed.
+    /// </summary>
+    public static System.Action OnMovieFinished;
+    /// <summary>
     /// Opens the window first so the player has its parent shown, then closes it again if playback
     /// fails to start.
     /// </summary>

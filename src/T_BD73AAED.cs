@@ -23,10 +23,10 @@ public class T_BD73AAED : MonoBehaviour
 	{
 		if ( m_movie != null)
 		{
-			bool altKeyDown = Input.GetKeyDown ( KeyCode.LeftAlt) || Input.GetKeyDown (KeyCode.RightAlt) || T_7642E9D5.s_instance.GetKeyDown(KeyCode.LeftAlt) || T_7642E9D5.s_instance.GetKeyDown(KeyCode.RightAlt);
+			bool altKeyDown = Input.GetKey ( KeyCode.LeftAlt) || Input.GetKey (KeyCode.RightAlt) || T_7642E9D5.s_instance.GetKey(KeyCode.LeftAlt) || T_7642E9D5.s_instance.GetKey(KeyCode.RightAlt);
 			bool vKeyDown = Input.GetKeyDown ( KeyCode.V) || T_7642E9D5.s_instance.GetKeyDown(KeyCode.V);
 			
-			// Alt and V must both go down in the same frame.
+			// V going down while Alt is held.
 			if ( altKeyDown && vKeyDown)
 			{
 				if(m_movie != null && m_movie.isPlaying)

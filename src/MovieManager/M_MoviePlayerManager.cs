@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -7,8 +8,9 @@ namespace MovieManager
     /// <summary>
     /// The movie players that show a movie on the movie window's quad. The window gives them its
     /// material, renderer, foreground fade and parent widget when it wakes; one player is current at
-    /// a time. Nothing decodes the movie here: a player plays (or is paused) from PlayQuad until it is
-    /// reset.
+    /// a time. Nothing decodes the movie here: the movie file gives its length in seconds, and a player
+    /// (M_MoviePlayer on the parent widget) plays it to its end or until the skip input, then stops,
+    /// closes the movie window and tells MovieWindow.OnMovieFinished.
     /// </summary>
     public class M_MoviePlayerManager
     {
@@ -24,6 +26,8 @@ namespace MovieManager
         public bool m_isPlaying;
         public bool m_isPaused;
         public bool m_blurBackground;
+        public float m_length;
+        public float m_time;
 
         /// <summary>
         /// Makes a player that is not playing the current one, making a new player when all play.
@@ -55,6 +59,8 @@ namespace MovieManager
                 return false;
             }
             m_movieName = name;
+            m_length = M_Manager.ReadLength(name);
+            m_time = 0f;
             m_blurBackground = blurBackground;
             m_isPlaying = true;
             m_isPaused = false;
@@ -68,7 +74,35 @@ namespace MovieManager
                 s_foregroundTween.ResetToBeginning();
                 s_foregroundTween.enabled = true;
             }
+            if (s_moviePlayerParent != null && s_moviePlayerParent.GetComponent<M_MoviePlayer>() == null)
+            {
+                s_moviePlayerParent.gameObject.AddComponent<M_MoviePlayer>();
+            }
             return true;
+        }
+
+        /// <summary>
+        /// The movie has ended or was skipped: the player stops, the quad hides, the movie window
+        /// closes and then the listeners are told.
+        /// </summary>
+        public void Finish()
+        {
+            m_isPlaying = false;
+            m_isPaused = false;
+            m_movieName = null;
+            if (s_renderer != null)
+            {
+                s_renderer.enabled = false;
+            }
+            MovieWindow window = s_moviePlayerParent != null ? s_moviePlayerParent.GetComponentInParent<MovieWindow>() : null;
+            if (window != null)
+            {
+                window.CloseWindow();
+            }
+            if (MovieWindow.OnMovieFinished != null)
+            {
+                MovieWindow.OnMovieFinished();
+            }
         }
 
         public void PauseQuad(bool pause)
@@ -103,6 +137,46 @@ namespace MovieManager
         public static bool FileExists(string name)
         {
             return !string.IsNullOrEmpty(name) && File.Exists(Path.Combine(Application.streamingAssetsPath, name));
+        }
+
+        /// <summary>
+        /// The movie's length in seconds: the first line of its file that is not empty or a # comment.
+        /// A movie whose length can't be read plays until skipped.
+        /// </summary>
+        public static float ReadLength(string name)
+        {
+            foreach (string line in File.ReadLines(Path.Combine(Application.streamingAssetsPath, name)))
+            {
+                string text = line.Trim();
+                if (text.Length == 0 || text.StartsWith("#"))
+                {
+                    continue;
+                }
+                return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) ? seconds : float.PositiveInfinity;
+            }
+            return float.PositiveInfinity;
+        }
+    }
+
+    /// <summary>
+    /// Plays the current movie, one frame at a time, while it plays and is not paused: at its end, or
+    /// when the skip input goes down, the movie finishes.
+    /// </summary>
+    public class M_MoviePlayer : MonoBehaviour
+    {
+        private void Update()
+        {
+            M_MoviePlayerManager player = M_MoviePlayerManager.Current();
+            if (player == null || !player.m_isPlaying || player.m_isPaused)
+            {
+                return;
+            }
+            player.m_time += Time.deltaTime;
+            bool skipped = GameManager.Instance != null && GameManager.Instance.m_inputManager.GetInputState(eGameInput.kSkipCutscene, true, true, true) == eInputState.kDown;
+            if (skipped || player.m_time >= player.m_length)
+            {
+                player.Finish();
+            }
         }
     }
 }
