@@ -315,9 +315,11 @@ public class GameDataBackupManager {
 	}
 	/// <summary>
 	/// Deletes the oldest backups until there is room for one more, e.g. with three existing it
-	/// deletes one so the new write leaves three.
+	/// deletes one so the new write leaves three. It starts a frame later, so it is never done
+	/// before SaveBackup has stored it.
 	/// </summary>
 	private static System.Collections.IEnumerator SaveBackupRoutine(int slot) { //SaveBackup
+		yield return null;
 		List<TitleValues> backupSlotValues = GetBackupsForSlot(slot);
 		while(backupSlotValues.Count >= c_maxBackupsPerSlot) {
 			GameManager.Instance.m_saveManager.TrashSlot(backupSlotValues[0].m_name);
