@@ -137,7 +137,12 @@ namespace Game.Tests
             State.SetCurrentSaveSlot(1);
             Model.SetValue("E1_DoorOpened", 7);
             Model.SetFlag("MetWarren", true);
-            SaveAndWait();
+            Assert.True(State.SaveCurrentModel());
+            Engine.Frame();
+            GameObject saving = GameObject.Find("UIRoot(Clone)/Camera/ConsequenceWindow/Saving");
+            Assert.True(saving.activeInHierarchy);
+            Frames(10);
+            Assert.False(saving.activeSelf);
 
             Assert.True(Saves.LoadAllHeaders(), Saves.m_waitingForLoadCallback + " " + Saves.m_waitingForSaveCallback + Log);
             Frames(2);
