@@ -239,8 +239,46 @@ namespace Game.Tests
             Frames(30);
             Program.Run("show");
             Assert.Contains("Title [UILabel] \"Save recovered!\"", Log.ToString());
+            Program.Run("click " + Popup + "Buttons/Button1");
+            Assert.False(UIController.Singleton.PopupEnabled());
             Assert.Equal(4, Model.GetVal("E1_DoorOpened"));
             Assert.Equal(4, SaveManagerRead(0));
+        }
+
+        [Fact]
+        public void ASaveIsRefusedWhileAnotherRunsOrTheModelIsLockedAndDefaultPreferencesStay()
+        {
+            StartSecondRun();
+            Assert.True(State.SaveCurrentModel());
+            Assert.True(Model.IsLocked);
+            Assert.False(State.SaveCurrentModel());
+            Assert.False(Saves.SaveToSlot(2));
+            Assert.False(Saves.LoadFromSlot(0));
+            Model.SetValue("E1_DoorOpened", 5);
+            Frames(10);
+            Assert.False(Model.IsLocked);
+            Assert.Equal(5, Model.GetVal("E1_DoorOpened"));
+            Assert.False(Directory.Exists(Path.Combine(SaveFolder, "Slot_2")));
+
+            Assert.False(WelteVex.RemoveNumber("MASTER_VOLUME"));
+            WelteVex.WriteNumber("Custom", 1f);
+            Assert.True(WelteVex.RemoveNumber("Custom"));
+        }
+
+        [Fact]
+        public void DecliningTheRecoveryTrashesTheCorruptSlotAndStartsOver()
+        {
+            StartSecondRun();
+            Model.SetValue("E1_DoorOpened", 3);
+            SaveAndWait();
+            File.WriteAllText(Path.Combine(SaveFolder, "Slot_0", "header.bytes"), "");
+            StartProgram();
+            Assert.True(Saves.RecentCheckResultedInCorrupt);
+            Program.Run("click " + Popup + "Buttons/Button2");
+            Frames(5);
+            Assert.False(Saves.SlotExists(0));
+            Assert.Equal(0, Model.GetVal("E1_DoorOpened"));
+            Assert.Equal(eGameMode.kMainMenu, Game.m_gameModeManager.CurrentMode);
         }
 
         private int SaveManagerRead(int slot)
