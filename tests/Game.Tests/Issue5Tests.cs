@@ -116,7 +116,14 @@ namespace Game.Tests
             Model.AddValue("E1_TalkedToNeighbour", 1);
             Model.Take("Key");
             Model.SetFlag("MetWarren", true);
+            State.SetFloatValue("JournalPage", 3f);
+            Model.ModifyAddInfoCastValue("News", "Storm");
+            Model.SetGameTime(12f);
             Assert.Equal(2, Model.GetVal("E1_TalkedToNeighbour"));
+            Assert.Equal(3f, State.GetFloatValue("JournalPage"));
+            Assert.Equal("Storm", Model.GetInfoCastValue("News", ""));
+            Assert.Equal(12f, Model.GetGameTime());
+            Assert.Equal(0f, Model.gameTime);
             Assert.Equal("", Model.GetOwner("Key"));
             Assert.True(Model.GetFlag("MetWarren"));
             Assert.Equal(0, Model.variables.First(v => v.Name() == "E1_TalkedToNeighbour").currentValue);
@@ -126,6 +133,9 @@ namespace Game.Tests
             Assert.Equal(2, Model.GetVal("E1_TalkedToNeighbour"));
             Assert.Equal("", Model.GetOwner("Key"));
             Assert.Contains("MetWarren", Model.flags);
+            Assert.Equal(3f, Model.floatValuesDict["JournalPage"]);
+            Assert.Equal("Storm", Model.infoCastCache["News"]);
+            Assert.Equal(12f, Model.gameTime);
             Assert.Equal(new[] { "E1_TalkedToNeighbour", "E1_TalkedToNeighbour", "Key", "MetWarren=True" }, changes);
         }
 
