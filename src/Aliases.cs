@@ -186,3 +186,20 @@ global using PoolObject = PooledObject;
 global using AmbientLevel = T_BC4FDA9D;
 global using InformUI = UserInformWindow;
 global using SchemeSettings = UIManager;
+
+// The in-game tool's names for the scene objects its gizmo editors edit (actor, locator) and for the
+// tool itself (the prototyper client, which holds the manipulators and the focus rule).
+global using Actor = ALRALIA.T_FD77464D;
+global using Locator = ALRALIA.T_8F250E48;
+global using TransformEditor = PrototyperClient;
+
+// The gizmo component (T_CBB1CC20) under the names the debug objects and the free-roam gizmo list use.
+global using DebugObject = T_CBB1CC20;
+global using GizmoObject = T_CBB1CC20;
+
+// The path gizmo's parts as PathGizmo names them: each point's pointer to its path and point index, and
+// its pointer to the path's editor; the look-at event the gaze debug object reads; the assert helper.
+global using SubObjectGizmoIndex = RotaryHeart.Lib.ObjectPointer;
+global using PathGizmoGizmo = ALRALIA.T_1963E2B7;
+global using LookAtTimeLineEvent = ALRALIA.T_42CF4D9A;
+global using AssertUtils = CoreUtils.AssertUtil;

@@ -1,15 +1,5 @@
-using GALROLIA313_Editor;
-using GALROLIA314_Scene;
-using TELLANIX1_MeshUtil;
-using GALROLIA13_ValueTypes;
-using ALRALIA8_Timeline;
-using ALRALIA9_Components;
 using ALRALIA10_Gizmos;
-using ALRALIA32_DebugUtils;
-using ALRALIA4_Scene;
 using UnityEngine;
-using GALROLIA1_Debug;
-using GALROLIA312_PropertyXmlControlled;
 
 /// <summary>
 /// Draws lines from each eye of the bound actor to its look-at target at the current timeline time.
@@ -40,10 +30,10 @@ public class DebugObjectGazeGizmo : DebugObject
 			return;
 		}
 
-		ALRALIA10_Gizmos.Actor actor = boundSceneObject.boundSceneObject as ALRALIA10_Gizmos.Actor;
+		Actor actor = boundSceneObject.boundSceneObject as Actor;
 		AssertUtils.Assert(actor);
 
-	    LookAtTimeLineEvent	LookAtEvent = actor.GetLookAtEventAtTime(Timeline.GetTimeline().CurrentTime) as LookAtTimeLineEvent;
+	    LookAtTimeLineEvent	LookAtEvent = actor.GetLookAtEventAtTime(TimelineManager.GetTimeline().CurrentTime) as LookAtTimeLineEvent;
 
 		// Nothing is drawn without an enabled look-at event that has an active target.
 		if (LookAtEvent == null ||
@@ -57,10 +47,10 @@ public class DebugObjectGazeGizmo : DebugObject
 		bool targetIsTrackable;
 
 		// Get the point the LookAt based on.
-		Vector3 targetPosition = actor.GetLookAtTargetPositionAtTime(Timeline.GetTimeline().CurrentTime, out targetIsTrackable, true);
+		Vector3 targetPosition = actor.GetLookAtTargetPositionAtTime(TimelineManager.GetTimeline().CurrentTime, out targetIsTrackable, true);
 
 		// Get the positions of the eyes about 'targetPosition'.
-		System.Collections.Generic.List<Vector3> eyePositions = actor.GetEyePositions(Timeline.GetTimeline().CurrentTime);
+		System.Collections.Generic.List<Vector3> eyePositions = actor.GetEyePositions(TimelineManager.GetTimeline().CurrentTime);
 
 		foreach (var item in eyePositions)
 		{

@@ -1,12 +1,5 @@
-using GALROLIA313_Editor;
-using GALROLIA314_Scene;
-using TELLANIX1_MeshUtil;
-using GALROLIA13_ValueTypes;
-using ALRALIA8_Timeline;
 using ALRALIA10_Gizmos;
-using ALRALIA4_Scene;
 using UnityEngine;
-using GALROLIA312_PropertyXmlControlled;
 
 /// <summary>
 /// Holds references for drawing where an actor looks.

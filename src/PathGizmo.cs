@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using GALROLIA313_Editor;
-using TELLANIX1_MeshUtil;
 using ALRALIA10_Gizmos;
 
-using ALRALIA814_Bezier;
 
-using ALRALIA17_Curve;
-using ALRALIA19_Curve_Components;
 
 /// <summary>
 /// Draws a bezier path with GL lines and makes a clickable sphere for each control point.

@@ -1,4 +1,3 @@
-using GALROLIA13_ValueTypes;
 using UnityEngine;
 
 public class PathGizmoPoint : MonoBehaviour

@@ -127,6 +127,48 @@ namespace ALRALIA
 		}
 
 		/// <summary>
+		/// The actor's look-at event when it is active at the time; null otherwise.
+		/// </summary>
+		public ALRALIA.T_42CF4D9A GetLookAtEventAtTime(float time)
+		{
+			ALRALIA.T_42CF4D9A lookAt = currentLookAtEvent;
+			return lookAt != null && lookAt._1A93291DB(time) ? lookAt : null;
+		}
+
+		/// <summary>
+		/// Where the actor looks at the time: its look-at target (an actor's sub-target bone, else the
+		/// target object) plus the event's offset. Not trackable, and the actor's own position, without
+		/// an active event with a target.
+		/// </summary>
+		public Vector3 GetLookAtTargetPositionAtTime(float time, out bool targetIsTrackable, bool sampleFlag)
+		{
+			ALRALIA.T_42CF4D9A lookAt = GetLookAtEventAtTime(time);
+			targetIsTrackable = lookAt != null && lookAt.target != null;
+			if (!targetIsTrackable)
+				return localPosition;
+			T_FD77464D targetActor = lookAt.target as T_FD77464D;
+			Vector3 targetPosition = targetActor != null ? targetActor.GetTransformPositionAtTime(time, lookAt.subTarget, sampleFlag)
+				: lookAt.target.Instance != null ? lookAt.target.Instance.transform.position : lookAt.target.localPosition;
+			return targetPosition + lookAt.offset;
+		}
+
+		/// <summary>
+		/// The positions of the actor's eye bones (the bones of its rig named with "Eye") at the time.
+		/// </summary>
+		public List<Vector3> GetEyePositions(float time)
+		{
+			List<Vector3> eyePositions = new List<Vector3>();
+			if (LookAtComponent == null)
+				return eyePositions;
+			foreach (Transform bone in LookAtComponent.GetComponentsInChildren<Transform>())
+			{
+				if (bone.name.IndexOf("Eye", System.StringComparison.OrdinalIgnoreCase) >= 0)
+					eyePositions.Add(GetTransformPositionAtTime(time, bone.name));
+			}
+			return eyePositions;
+		}
+
+		/// <summary>
 		/// The dialog handler: the line the actor speaks, at its time.
 		/// </summary>
 		public void HandleDialogObject(T_BDDE6CE0 dialog, float time)

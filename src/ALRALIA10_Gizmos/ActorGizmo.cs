@@ -1,9 +1,4 @@
 using UnityEngine;
-using ALRALIA4_Scene;
-using ALRALIA1_SceneBase.SceneObject;
-using ALRALIA9_Components;
-using GALROLIA12_XmlMutable;
-using GALROLIA13_ValueTypes;
 
 namespace ALRALIA10_Gizmos
 {

@@ -1,13 +1,10 @@
-using GALROLIA316_InputGenerator;
-using GALROLIA12_XmlMutable;
-using TELLANIX1_MeshUtil;
 
 namespace ALRALIA10_Gizmos
 {
 	/// <summary>
 	/// Light objects use the "Light" gizmo prefab.
 	/// </summary>
-	[PxmlProvider(typeof(Light))]
+	[PxmlProvider(typeof(ALRALIA.T_933DDD42))]
 	public class LightGizmo : SceneObjectBaseEditor
 	{
 		protected override string GizmoGameObjectName { get { return "Light"; } }

@@ -1,8 +1,4 @@
 using UnityEngine;
-using GALROLIA12_XmlMutable;
-using GALROLIA13_ValueTypes;
-using BRAROTOR8_SceneBase;
-using ALRALIA9_Components;
 
 namespace ALRALIA10_Gizmos
 {

@@ -1,10 +1,5 @@
 using UnityEngine;
 using System;
-using GALROLIA312_PropertyXmlControlled;
-using TELLANIX1_MeshUtil;
-using GALROLIA13_ValueTypes;
-using BRAROTOR8_SceneBase;
-using LANVAVIO2_Bezier;
 
 namespace ALRALIA10_Gizmos
 {
@@ -12,11 +7,11 @@ namespace ALRALIA10_Gizmos
 	/// Editor for Path scene objects; sub-object indices address single bezier control points,
 	/// where every third index is a knot and the rest are tangents.
 	/// </summary>
-	[PxmlProvider(typeof(Path))]
+	[PxmlProvider(typeof(BRAROTOR.T_2C991095))]
 	public class Path3DGizmo : SceneObjectBaseEditor
 	{
 		protected override string GizmoGameObjectName { get { return "Path3DGizmo"; } }
-		public Path boundPath { get { return this.m_boundObj as Path; } }
+		public BRAROTOR.T_2C991095 boundPath { get { return this.m_boundObj as BRAROTOR.T_2C991095; } }
 		public PathGizmo pathGizmo { get { return this.m_boundGizmo as PathGizmo; } }
 
 		#region - OVERRIDES / CTORS -

@@ -353,7 +353,7 @@ namespace UnityEngine
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, PS4 = 25, XboxOne = 27, Switch = 32 }
     public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Japanese = 22, Spanish = 34, Unknown = 42 }
 
-    public static class Application
+    public static partial class Application
     {
         private static string s_dataPath = Path.GetFullPath("data");
         private static string s_persistentDataPath = Path.GetFullPath("persistent");
