@@ -17,6 +17,7 @@ public partial class GameManager
 	partial void CreateStoryManagers()
 	{
 		UIController.Create(false);
+		GALVALOR.T_88C054AC.LoadGlobalSchema(System.IO.Path.Combine(Application.streamingAssetsPath, "Data/GlobalSchema.pbl"));
 		gameObject.AddComponent<TimelineManager>();
 		m_graphManager = new GraphTraversal();
 		m_backtalkManager = new BacktalkManager();
@@ -35,11 +36,30 @@ public partial class GameManager
 		m_dawnUI.Start();
 		while (true)
 		{
+			if (LevelPlaying)
+			{
+				TimelineManager.UpdateCurrentTimelinesForFrame();
+			}
 			m_graphManager.Update();
 			m_backtalkManager.Update();
 			m_ambientManager.Update(Time.deltaTime);
 			m_dawnUI.Update();
 			yield return null;
+		}
+	}
+
+	/// <summary>The scene clock runs while a loaded level plays, not on the menus or while a level loads.</summary>
+	private bool LevelPlaying
+	{
+		get { return m_levelManager != null && m_levelManager.CurrentLoadedLevel != null && !m_levelManager.LoadInProgress; }
+	}
+
+	/// <summary>The timelines' late update, with the pending time jumps of loop and end markers.</summary>
+	private void LateUpdate()
+	{
+		if (LevelPlaying)
+		{
+			TimelineManager.UpdateLateCurrentTimelinesForFrame();
 		}
 	}
 

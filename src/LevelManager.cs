@@ -580,6 +580,8 @@ public class LevelManager
                 }
             }
 
+            // Links are fixed up before PostLoad, which reads them (as ProjectManager.LoadProject does).
+            T_FC8F80C9.FixupPointers();
             for(int i = 0; i < level.m_sceneProjects.Count; i++)
             {
                 // This runs in reverse because matched separates are removed from the list while
@@ -616,7 +618,7 @@ public class LevelManager
                 T_E714B491.Singleton.m_loadedProjects.Add(level.m_referencedProjects[i].nodeName, level.m_referencedProjects[i]);
             }
 
-            // Pointers are fixed up once, after every deserialized object exists.
+            // Pointers left pending (to objects of the separates) are fixed up once more.
             T_FC8F80C9.FixupPointers();
             T_7BE56BD9.EndProfile("CR_LevelInstantiate");
         }

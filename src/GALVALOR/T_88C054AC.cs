@@ -110,10 +110,10 @@ namespace GALVALOR
 			}
 			for( int i=0; i<keys.Count; i++ ) {
 				if( !string.IsNullOrEmpty( keys[i] ) ) {
-					// Each class is also reachable under its scrambled name. Add throws if that
-					// name already exists as a key.
+					// Each class is also reachable under its scrambled name (the same name when it is
+					// already scrambled).
 					string scrambledName = NameScrambler.ScrambleClassname(keys[i]);
-					classDescriptionsDict.Add( scrambledName, values[i] );
+					classDescriptionsDict[scrambledName] = values[i];
 				}
 			}
 		}
