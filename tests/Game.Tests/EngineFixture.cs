@@ -17,6 +17,8 @@ namespace Game.Tests
         protected EngineTest()
         {
             Engine.Reset();
+            // A fresh program starts with no registered data objects.
+            BRAROTOR.DataObjectRegistry.Clear();
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
             Console.SetOut(Log);
         }
