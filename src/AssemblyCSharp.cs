@@ -34,14 +34,14 @@ public abstract class Welsalor
             }
             catch (System.Exception ex)
             {
-                GameLogging.Logger.ErrorMsg(
+                CoreUtils.Logger.ErrorMsg(
                     "Exception caught in Welsalor.LogEvent while reporting an event of type " + eventType +
                     " - Exception: " + ex.Message + ", Stack Trace: " + ex.StackTrace.ToString());
             }
         }
         else
         {
-            GameLogging.Logger.WarningMsg(
+            CoreUtils.Logger.WarningMsg(
                 "Warning in Welsalor.LogEvent - trying to log an event before analytics platforms have been initialized.");
         }
     }
@@ -59,7 +59,7 @@ public abstract class Welsalor
         }
         catch (System.Exception ex)
         {
-            GameLogging.Logger.ErrorMsg("Exception caught in Welsalor.OnApplicationFocus - " + ex.Message);
+            CoreUtils.Logger.ErrorMsg("Exception caught in Welsalor.OnApplicationFocus - " + ex.Message);
         }
     }
 
@@ -73,7 +73,7 @@ public abstract class Welsalor
             }
             catch (System.Exception ex)
             {
-                GameLogging.Logger.ErrorMsg("Exception caught in Game.OnApplicationPause while logging analytics - " +
+                CoreUtils.Logger.ErrorMsg("Exception caught in Game.OnApplicationPause while logging analytics - " +
                                                ex.Message);
             }
         }

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class T_FBE2EFC2 : MonoBehaviour
 {
+    public Transform m_mouthRoot;
+
     /// <summary>
     /// The names from the scene root down to the transform, joined by '/'.
     /// </summary>

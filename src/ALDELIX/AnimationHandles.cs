@@ -88,12 +88,12 @@ namespace ALDELIX
 	/// Float version of the Vector3 track, with the same key scan and weighting. It has no
 	/// IgnoreInterpolate step.
 	/// </summary>
-	public class FloatAnimation : T_653D51BC<T_4FBFA493<float>>
+	public class FloatAnimation : T_653D51BC<Sample<float>>
 	{
 		public float GetInterpolatedValueAtTime(float checkTime)
 		{
-			T_4FBFA493<float> left = _1DA6CCC00[0];
-			T_4FBFA493<float> right = _1DA6CCC00[0];
+			Sample<float> left = _1DA6CCC00[0];
+			Sample<float> right = _1DA6CCC00[0];
 
 			if (_1DA6CCC00[_1DA6CCC00.Count - 1].Time <= checkTime)	// if we're after the last animation, just return the final position
 			{

@@ -31,17 +31,17 @@ namespace ALDELIX
     /// </summary>
     public class BlendedVector3Sample : Sample<Vector3>
     {
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public int NumSamples { get; set; }
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public float CombinedWeight { get; set; }
     }
 
     public class BlendedQuaternionSample : Sample<Quaternion>
     {
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public int NumSamples { get; set; }
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public float CombinedWeight { get; set; }
     }
 
@@ -49,9 +49,9 @@ namespace ALDELIX
 
     public class AccumulatedVector3Sample : Vector3Sample
     {
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public int NumSamples { get; set; }
-        [BRAROTOR.T_4AB6F8E1]
+        [BRAROTOR.PropertyTagC]
         public float CombinedWeight { get; set; }
     }
 

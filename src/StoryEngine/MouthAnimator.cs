@@ -1,3 +1,4 @@
+using ALRALIA;
 namespace StoryEngine {
     /// <summary>
     /// Maps per-frame viseme weights onto additive speech clips on one layer, masked to the mouth
@@ -35,8 +36,8 @@ namespace StoryEngine {
             }
             if (mouthRoot == null) {
                 m_enabled = false;
-                Utils.DebugLog.WarningMsg("Problem with dialog for model: " + m_actorModel.nodeName);
-                Utils.DebugLog.WarningMsg("Cannot animate this character's mouth since it can't find the corresponding mouth root: " + mouthRootPath);
+                CoreUtils.Logger.WarningMsg("Problem with dialog for model: " + m_actorModel.nodeName);
+                CoreUtils.Logger.WarningMsg("Cannot animate this character's mouth since it can't find the corresponding mouth root: " + mouthRootPath);
                 return;
             }
             // Throws unless exactly one VisemeSet sits under the actor model, so construction can
@@ -60,8 +61,8 @@ namespace StoryEngine {
                     try {
                         animInfo.m_state.AddMixingTransform(mouthRoot);
                     } catch (System.Exception ex) {
-                        Utils.DebugLog.WarningMsg("Error while trying to mix anim: " + animInfo.m_name);
-                        Utils.DebugLog.WarningMsg(ex.Message);
+                        CoreUtils.Logger.WarningMsg("Error while trying to mix anim: " + animInfo.m_name);
+                        CoreUtils.Logger.WarningMsg(ex.Message);
                     }
                 }
             }
@@ -89,7 +90,7 @@ namespace StoryEngine {
                     animInfos[m_visemeAnimIndices[i]].m_weight = System.Math.Max(m_visemeWeights[i], animInfos[m_visemeAnimIndices[i]].m_weight);
                     if (animInfos[m_visemeAnimIndices[i]].m_weight > 0f) {
                         float feather = visemeSet.Visemes[i].featherSetModifier * animInfos[m_visemeAnimIndices[i]].m_weight;
-                        if (Utils.MathHelper.FloatEqual(featherWeight, -1f, 0.0001f)) {
+                        if (CoreUtils.CompareFloatingPoint.FloatEqual(featherWeight, -1f, 0.0001f)) {
                             featherWeight = feather;
                         } else {
                             featherWeight = featherWeight + feather;
@@ -97,7 +98,7 @@ namespace StoryEngine {
                     }
                 }
             }
-            if (Utils.MathHelper.FloatEqual(featherWeight, -1f, 0.0001f)) {
+            if (CoreUtils.CompareFloatingPoint.FloatEqual(featherWeight, -1f, 0.0001f)) {
                 featherWeight = 1f;
             }
             featherWeight = System.Math.Max(featherWeight, 0f);
@@ -116,7 +117,7 @@ namespace StoryEngine {
                 getVisemeWeights(time, m_visemeWeights);
                 ApplyVisemeWeights(ref animInfos, ref featherWeight);
             } catch (System.Exception ex) {
-                Utils.DebugLog.ErrorMsg("HandleDialog: " + ex.Message);
+                CoreUtils.Logger.ErrorMsg("HandleDialog: " + ex.Message);
             }
         }
         /// <summary>
@@ -139,7 +140,7 @@ namespace StoryEngine {
         /// </summary>
         private int SetupVisemeAnimation(ref System.Collections.Generic.List<AnimInfo> animInfos, ActorAnimation animation) {
             if (animation == null) {
-                Utils.DebugLog.WarningMsg("An Viseme animation is not set correctly for this model: " + m_actorModel.nodeName);
+                CoreUtils.Logger.WarningMsg("An Viseme animation is not set correctly for this model: " + m_actorModel.nodeName);
                 m_enabled = false;
                 return -1;
             }
@@ -150,7 +151,7 @@ namespace StoryEngine {
                 throw new System.InvalidOperationException("m_unityAnimation is null");
             }
             if (animation.clip == null) {
-                Utils.DebugLog.WarningMsg("A Viseme doesn't have a clip, do you need to redo the Meta file?");
+                CoreUtils.Logger.WarningMsg("A Viseme doesn't have a clip, do you need to redo the Meta file?");
                 m_enabled = false;
                 return -1;
             }

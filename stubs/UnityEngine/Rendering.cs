@@ -155,6 +155,9 @@ namespace UnityEngine
         public float length => clip != null ? clip.length : 0f;
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
+        public AnimationBlendMode blendMode { get; set; }
+        public readonly List<Transform> mixingTransforms = new List<Transform>();
+        public void AddMixingTransform(Transform mix) { mixingTransforms.Add(mix); }
     }
 
     /// <summary>Legacy animation: keeps its clips and which of them play; time advances with the engine's frames only through the caller.</summary>
