@@ -62,12 +62,11 @@ namespace ALDELIX
 				float betw = checkTime - left.Time;
 
 				// For keys at 1 s and 3 s and a query at 1.5 s, betw = 0.5 and the weights are
-				// 0.25 for left and 0.75 for right. That is, the left value gets the fraction of
-				// time already passed.
+				// 0.75 for left and 0.25 for right.
 				float cvalue_time = betw * inv_timeBetw;
 				float t_value_time = 1f - (betw * inv_timeBetw);
-				posWeights.Add(cvalue_time);
 				posWeights.Add(t_value_time);
+				posWeights.Add(cvalue_time);
 
 				return T_DBF67E56.Blend(pos, posWeights);
 			}
