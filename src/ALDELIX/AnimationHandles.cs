@@ -62,12 +62,11 @@ namespace ALDELIX
 				float betw = checkTime - left.Time;
 
 				// For keys at 1 s and 3 s and a query at 1.5 s, betw = 0.5 and the weights are
-				// 0.25 for left and 0.75 for right. That is, the left value gets the fraction of
-				// time already passed.
+				// 0.75 for left and 0.25 for right.
 				float cvalue_time = betw * inv_timeBetw;
 				float t_value_time = 1f - (betw * inv_timeBetw);
-				posWeights.Add(cvalue_time);
 				posWeights.Add(t_value_time);
+				posWeights.Add(cvalue_time);
 
 				return T_DBF67E56.Blend(pos, posWeights);
 			}
@@ -88,12 +87,12 @@ namespace ALDELIX
 	/// Float version of the Vector3 track, with the same key scan and weighting. It has no
 	/// IgnoreInterpolate step.
 	/// </summary>
-	public class FloatAnimation : T_653D51BC<T_4FBFA493<float>>
+	public class FloatAnimation : T_653D51BC<Sample<float>>
 	{
 		public float GetInterpolatedValueAtTime(float checkTime)
 		{
-			T_4FBFA493<float> left = _1DA6CCC00[0];
-			T_4FBFA493<float> right = _1DA6CCC00[0];
+			Sample<float> left = _1DA6CCC00[0];
+			Sample<float> right = _1DA6CCC00[0];
 
 			if (_1DA6CCC00[_1DA6CCC00.Count - 1].Time <= checkTime)	// if we're after the last animation, just return the final position
 			{
