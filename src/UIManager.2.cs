@@ -121,9 +121,9 @@ public class UIManager
 
     void OpenStartWindow()
     {
-		// On consoles, the splash screen needs a signed-in user, or user functions must be
-		// blocked. On PC the game opens straight into the free-roam window.
-		if (GameManager.Instance.m_buildTarget != GameManager.eBuildTarget.kStandaloneGame)
+		// The game opens on the splash screen, which needs a signed-in user, or user functions
+		// must be blocked. The prototype opens straight into the free-roam window.
+		if (GameManager.Instance.m_buildTarget != GameManager.eBuildTarget.kPrototype)
 		{
 			if (PlatformUserManager.UserFunctionsBlocked() || PlatformUserManager.HasValidUser())
 			{

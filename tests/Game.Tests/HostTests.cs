@@ -15,7 +15,7 @@ namespace Game.Tests
             Assert.True(Input.GetKeyUp(KeyCode.Escape));
             Program.Run("show");
             Assert.Contains("GameManager [GameManager, Output, MouseInput, SteamManager, CriAudioManager, TimelineManager, TimelineRenderer]", Log.ToString());
-            Assert.Contains("UIRoot(Clone) [UIRoot]\n  Camera [Camera, UICamera]\n    FreeRoamWindow [UIPanel, T_F8FE3E1C]", Log.ToString().Replace("\r", ""));
+            Assert.Contains("UIRoot(Clone) [UIRoot]\n  Camera [Camera, UICamera]\n    SplashScreenWindow [UIPanel, T_EDB11480]", Log.ToString().Replace("\r", ""));
             Program.Run("quit");
             Assert.True(Engine.QuitRequested);
         }

@@ -64,6 +64,7 @@ namespace Game.Tests
         public void PopupButtonsRunTheirCallbackAndClose()
         {
             Program.BuildFirstScene();
+            Program.Run("frames 1"); // the splash window opens first and closes what is open
             int confirmed = 0, cancelled = 0;
             UIController ui = UIController.Singleton;
             ui.EnablePopup("Quit?", "Quit game?", "Confirm", "Cancel", () => confirmed++, () => cancelled++);
@@ -87,6 +88,7 @@ namespace Game.Tests
         public void APopupWithoutButtonsIgnoresBackAndLoadingAndWaitingShowAndHide()
         {
             Program.BuildFirstScene();
+            Program.Run("frames 1"); // the splash window opens first and closes what is open
             UIController ui = UIController.Singleton;
             ui.EnablePopup("Please wait", "Saving…");
             Program.Run("frames 1");
@@ -111,6 +113,7 @@ namespace Game.Tests
         public void ToastShowsItsMessageAndClosesOnItsTimerOrOnDismiss()
         {
             Program.BuildFirstScene();
+            Program.Run("frames 1"); // the splash window opens first and closes what is open
             WindowManager wm = WindowManager.Singleton;
             Assert.True(UserInformWindow.ShowInformMessage("Saved", 1f));
             Program.Run("frames 1");
