@@ -63,5 +63,21 @@ namespace Game.Tests
             Assert.False(WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow").IsOnEngagementScreen());
             Assert.Equal(0, game.m_gameStateManager.currentSlot);
         }
+    
+
+        [Fact]
+        public void EscapeInPlayOpensThePauseMenuWhichPausesUntilResumed()
+        {
+            GameManager game = Start();
+            game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
+            Program.Run("key Escape");
+            Frames(1);
+            Assert.True(WindowManager.Singleton.IsWindowOpen("PauseWindow"));
+            Assert.True(game.Paused);
+            Program.Run("click UIRoot(Clone)/Camera/PauseWindow/Buttons/Resume");
+            Frames(1);
+            Assert.False(WindowManager.Singleton.IsWindowOpen("PauseWindow"));
+            Assert.False(game.Paused);
+        }
     }
 }
