@@ -57,11 +57,5 @@ namespace UnityEngine
             }
             buffers.Add(buffer);
         }
-
-        /// <summary>The buffers added at that point of the camera's rendering, in order.</summary>
-        public Rendering.CommandBuffer[] GetCommandBuffers(Rendering.CameraEvent evt)
-        {
-            return m_commandBuffers.TryGetValue(evt, out List<Rendering.CommandBuffer> buffers) ? buffers.ToArray() : new Rendering.CommandBuffer[0];
-        }
     }
 }

@@ -39,17 +39,6 @@ namespace UnityEngine
             FlushDestroys();
         }
 
-        /// <summary>Runs frames until the condition holds or the count is used up; true if it held.</summary>
-        public static bool RunUntil(Func<bool> condition, int maxFrames)
-        {
-            for (int i = 0; i < maxFrames; i++)
-            {
-                if (condition()) return true;
-                Frame();
-            }
-            return condition();
-        }
-
         /// <summary>Sends OnApplicationQuit, destroys every object and sets the clock, input and data back to the start.</summary>
         public static void Reset()
         {

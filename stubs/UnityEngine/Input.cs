@@ -33,6 +33,9 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
         private static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+        // The axes as each of the last two frames began, so a button (an axis the host sets) can go down or up.
+        private static Dictionary<string, float> s_frameAxes = new Dictionary<string, float>();
+        private static Dictionary<string, float> s_lastFrameAxes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; private set; }
         public static Vector2 mouseScrollDelta => Vector2.zero;
@@ -53,6 +56,8 @@ namespace UnityEngine
             s_down.Clear();
             s_up.Clear();
             inputString = "";
+            s_lastFrameAxes = s_frameAxes;
+            s_frameAxes = new Dictionary<string, float>(s_axes);
             foreach (KeyCode k in s_held) s_up.Add(k);
             s_held.Clear();
             foreach (KeyCode k in s_holding) if (s_up.Remove(k)) s_held.Add(k);
@@ -74,6 +79,8 @@ namespace UnityEngine
             s_down.Clear();
             s_up.Clear();
             s_axes.Clear();
+            s_frameAxes.Clear();
+            s_lastFrameAxes.Clear();
             s_joystickNames.Clear();
             s_holding.Clear();
             mousePosition = Vector3.zero;
@@ -95,8 +102,9 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float v) ? v : 0f;
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
         public static bool GetButton(string buttonName) => GetAxis(buttonName) != 0f;
-        public static bool GetButtonDown(string buttonName) => false;
-        public static bool GetButtonUp(string buttonName) => false;
+        public static bool GetButtonDown(string buttonName) => FrameValue(s_frameAxes, buttonName) != 0f && FrameValue(s_lastFrameAxes, buttonName) == 0f;
+        public static bool GetButtonUp(string buttonName) => FrameValue(s_frameAxes, buttonName) == 0f && FrameValue(s_lastFrameAxes, buttonName) != 0f;
+        private static float FrameValue(Dictionary<string, float> axes, string name) => axes.TryGetValue(name, out float v) ? v : 0f;
         public static string[] GetJoystickNames() => s_joystickNames.ToArray();
         public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); }
     }

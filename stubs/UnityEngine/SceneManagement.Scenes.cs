@@ -16,8 +16,12 @@ namespace UnityEngine.SceneManagement
 
         public bool isLoaded => IsValid();
 
-        /// <summary>The scene's own root objects: none, as engine scenes are not written.</summary>
-        public GameObject[] GetRootGameObjects() => new GameObject[0];
+        /// <summary>The root objects that belong to this scene (engine scenes add none of their own).</summary>
+        public GameObject[] GetRootGameObjects()
+        {
+            string sceneName = m_name;
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(UnityEngine.Scene.Roots(), g => g.scene.name == sceneName));
+        }
 
         public override string ToString() => m_name ?? "(no scene)";
     }
