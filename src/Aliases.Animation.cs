@@ -10,3 +10,19 @@ global using T_DBF67E56 = Blending.BlendUtilities;
 global using VisemeSet = ALRALIA.T_A12C79C4;
 global using ActorAnimation = ALRALIA.T_8F32748D;
 global using CharacterRig = T_FBE2EFC2;
+
+// Baked animation: the writer, the chunk streamer and the skeleton under the names their callers use, the
+// parts of the baked file (BakedFileData.cs) as the test streamer names them, and the async file loader.
+global using T_34C28110 = _18B699770.AnimationBaker;
+global using AnimationBaker = _18B699770.AnimationBaker;
+global using StreamedAnimationPlayer = _18B699770.BakedAnimStreamer;
+global using AnimatedSkeleton = T_FBE2EFC2;
+global using MemoryBlockReader = BinaryBufferReader;
+global using BakedAnimHeader = _18B699770.AnimSequenceFileHeader;
+global using ObjectDataHeader = _18B699770.BakedFrame;
+global using BoneDataHeader = _18B699770.BakedObjectData;
+global using FrameEntry = _18B699770.FrameEntry;
+global using T_FCDC1F18 = _18B699770.ChunkEntry;
+global using T_A667289F = AnimationBaking.FileLoadRequest;
+global using T_D20FB1BE = AnimationBaking.BakedAnimFile;
+global using T_38770746 = AnimationBaking.IBakedAnimSource;

@@ -96,7 +96,7 @@ public class T_E44544F2 : MonoBehaviour
 		}
 		
 		// Deserialize the motion data
-		m_motionData = motionDataTextAsset.text.DeserializeJsonObject<T_EA18063B>();
+		m_motionData = BRAROTOR.JsonSerializer.DeserializeJsonObject<T_EA18063B>(motionDataTextAsset.text);
 		
 		// Make sure the motion data was loaded
 		if(m_motionData == null)

@@ -26,9 +26,24 @@ public class T_FBE2EFC2 : MonoBehaviour
     /// </summary>
     public Transform[] GetBakedBones()
     {
+        UpdateBoneList(false);
+        return m_bakedBones;
+    }
+
+    private Transform[] m_bakedBones;
+
+    /// <summary>
+    /// Collects the baked bones from the hierarchy below: the first time, or again when force is set
+    /// (after bones were added or removed).
+    /// </summary>
+    public void UpdateBoneList(bool force)
+    {
+        if (m_bakedBones != null && !force)
+        {
+            return;
+        }
         Transform[] all = GetComponentsInChildren<Transform>(true);
-        Transform[] bones = new Transform[all.Length - 1];
-        System.Array.Copy(all, 1, bones, 0, bones.Length);
-        return bones;
+        m_bakedBones = new Transform[all.Length - 1];
+        System.Array.Copy(all, 1, m_bakedBones, 0, m_bakedBones.Length);
     }
 }

@@ -53,7 +53,7 @@ namespace AnimationBaking
 				case FileLoadRequest.Status.Loading:
 					break;
 				default:
-					DebugTools.DebugLog.Msg("Error with file load");
+					DebugLog.Msg("Error with file load");
 					break;
 				}
 		    }
@@ -233,7 +233,7 @@ namespace AnimationBaking
 		    int size = (int)m_file.GetFileSize(baseFilename);
 		    if (size <= 0) 
 		    {
-			    DebugTools.DebugLog.ErrorMsg("Error opening file " + baseFilename);
+			    DebugLog.ErrorMsg("Error opening file " + baseFilename);
 			    return;
 		    }
 

@@ -63,7 +63,7 @@ namespace _18B699770
 			}
 			// The index is the order of addition; BakeFrame and the sequence lists refer to
 			// objects by this index.
-			oh.m_objectIndex = (ushort)this.m_animObjectHeaders.Count;
+			oh.m_typeId = (ushort)this.m_animObjectHeaders.Count;
 			m_animObjectHeaders.Add( oh );
 
 			// bake the bone names ...
@@ -73,10 +73,10 @@ namespace _18B699770
 			{
 				names.Add( (bones[ i ] as Transform).name );
 			}
-			oh.m_animIndexToName = names;
+			oh.m_boneNames = names;
 
             this.m_objectHeaders.Add( oh );
-			return oh.m_objectIndex;
+			return oh.m_typeId;
         }
 
 /**
@@ -246,7 +246,7 @@ namespace _18B699770
             {
                 m_sceneData.Write( binWriter );
             }
-            Logger.T_EF48DC26.Msg( "Wrote test baked anim file " + this.m_outputPath );
+            T_EF48DC26.Msg( "Wrote test baked anim file " + this.m_outputPath );
         }
     }
 }
