@@ -33,7 +33,7 @@ public class AnimationDataBaker : MonoBehaviour
 
 		AnimationDataStreamer dataStreamer = GetComponent<AnimationDataStreamer>();
 		
-		m_baker.StartBakeScene("J:/tmp/TestBakedAnim");
+		m_baker.StartBakeScene(Application.persistentDataPath + "/TestBakedAnim");
 		for (int i=0; i<m_skeletons.Length; i++) 
 		{
 			AnimatedSkeleton skel = m_skeletons[i];
@@ -111,11 +111,11 @@ public class AnimationDataBaker : MonoBehaviour
 			AnimationDataStreamer dataStreamer = GetComponent<AnimationDataStreamer>();
 			if (!m_testAnimation) 
 			{
-				dataStreamer.ActivateSequence("J:/tmp/TestBakedAnim.bin");
+				dataStreamer.ActivateSequence(Application.persistentDataPath + "/TestBakedAnim.bin");
 			} 
 			else 
 			{
-				m_dataStreamer.ActivateSequence("J:/tmp/TestBakedAnim.str.bin");
+				m_dataStreamer.ActivateSequence(Application.persistentDataPath + "/TestBakedAnim.str.bin");
 				m_curFrameNum = 0;
 			}
 			m_state = State.kTesting;

@@ -8,7 +8,11 @@ using GALROLIA3;
 namespace _18B699770
 {
 	public class SceneAnimBaker {
-		const string                                c_defaultBakePath      = "J:/LifeIsStrange/UnityProjects/Dawn/Assets/BakedAnimations/";
+		/// <summary>
+		/// Where a bake is written unless the command line names a file (saveFilename): the machine's
+		/// persistent data folder.
+		/// </summary>
+		static string                               c_defaultBakePath      { get { return Application.persistentDataPath + "/"; } }
 		/// <summary>
 		/// The loader and streamer hard-code or reference this rate to convert time to frames;
 		/// changing it invalidates all baked files.

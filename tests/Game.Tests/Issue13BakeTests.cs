@@ -1,0 +1,176 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using _18B699770;
+using ALRALIA;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Baked animation: the scene baker, the bundled player, the chunk streamer; the trigger animation hotspot.</summary>
+    public class Issue13BakeTests : EngineTest
+    {
+        private class Persona : T_FD77464D { public void MakeInstance() => _1DF89EC9C(); }
+
+        /// <summary>Stands in for the engine's animation: poses the bone from the main timeline's time.</summary>
+        private class Pose : MonoBehaviour
+        {
+            public Transform bone;
+            private void Update()
+            {
+                float t = TimelineManager.GetTimeline(null).CurrentTime;
+                bone.localPosition = new Vector3(t, 1f, 0f);
+                bone.localRotation = Quaternion.Euler(0f, t * 90f, 0f);
+            }
+        }
+
+        private T_8BE82202 m_scene;
+        private T_58A5E6E2 m_sequence;
+        private Transform m_jaw;
+
+        public override void Dispose()
+        {
+            BRAROTOR.DataObjectRegistry.Clear();
+            base.Dispose();
+        }
+
+        /// <summary>Bakes a half-second sequence of one actor whose jaw moves 1 unit and turns 90° a second; returns the file's base path.</summary>
+        private string Bake()
+        {
+            Directory.CreateDirectory(Persistent);
+            Program.BuildFirstScene();
+            Frames(5);
+            m_scene = new T_8BE82202 { uniqueId = "bake-scene", nodeName = "Bake" };
+            var max = new Persona { uniqueId = "bake-max", nodeName = "Max" };
+            max.MakeInstance();
+            max.Instance.AddComponent<T_FBE2EFC2>();
+            max.Instance.AddComponent<RotaryHeart.Lib.ObjectPointer>().SceneObject = max;
+            var head = new GameObject("Head").transform;
+            head.parent = max.Instance.transform;
+            m_jaw = new GameObject("Jaw").transform;
+            m_jaw.parent = head;
+            max.Instance.AddComponent<Pose>().bone = m_jaw;
+            m_sequence = new T_58A5E6E2 { uniqueId = "bake-seq", nodeName = "Talk", sequenceStartTime = 0f, sequenceEndTime = 0.5f };
+            m_sequence.timelineEventsPerSceneObject = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>>
+            {
+                { max, new List<BRAROTOR.TimelineEvent> { new T_2188093C { uniqueId = "bake-emotion" }, new T_15BE0465 { uniqueId = "bake-checkpoint" } } },
+            };
+            m_scene.AddChild(max);
+            m_scene.AddChild(m_sequence);
+            BRAROTOR.DataObjectRegistry.RegisterObject(max);
+
+            bool done = false;
+            SceneAnimBaker.BakeScene(m_scene, () => done = true);
+            for (int i = 0; i < 200 && !done; i++) Frames(1);
+            Assert.True(done);
+            return Path.Combine(Persistent, "ANIM_Bake");
+        }
+
+        [Fact]
+        public void TheBakerStepsTheSequenceAt60FpsAndWritesEachBoneFrame()
+        {
+            string path = Bake();
+            var reader = new BinaryBufferReader(File.ReadAllBytes(path + ".str.bytes"));
+            var header = new AnimSequenceFileHeader();
+            header.Read(reader);
+            Assert.InRange(header.m_numFrames, 30, 31);
+            var frame = new BakedFrame();
+            var obj = new BakedObjectData();
+            Vector3 pos = Vector3.zero;
+            Quaternion rot = Quaternion.identity;
+            reader.Seek((int)header.m_frameEntries[12].m_offset, SeekOrigin.Begin);
+            frame.Read(reader);
+            obj.Read(reader);
+            Assert.Equal((1u, 4 + 2 * 12), (frame.numObjects, (int)obj.m_size)); // Head and Jaw
+            obj.ReadTranslate(ref pos, reader);
+            obj.ReadRotate(ref rot, reader);
+            obj.ReadTranslate(ref pos, reader);
+            Assert.Equal(0.2f, pos.x, 3); // frame 12 = 0.2 s
+            Assert.Equal(1f, pos.y, 3);
+            obj.ReadRotate(ref rot, reader);
+            Assert.Equal(18f, rot.eulerAngles.y, 0);
+
+            var scene = new BakedSceneData();
+            scene.Read(new BinaryBufferReader(File.ReadAllBytes(path + ".bytes")));
+            Assert.Equal(new List<string> { "bake-seq" }, scene.m_sequenceIds);
+            Assert.Single(scene.m_objects);
+        }
+
+        [Fact]
+        public void TheBundledDataSamplesEachBoneBetweenItsFrames()
+        {
+            string path = Bake();
+            var data = BundledBakedAnimData.LoadFromBytes(File.ReadAllBytes(path + ".bytes"), File.ReadAllBytes(path + ".str.bytes"));
+            Assert.True(data.Initialize(m_scene));
+            m_jaw.localPosition = Vector3.zero;
+            data.UpdateFrame(m_sequence, 0.125f); // half way between frames 7 and 8
+            Assert.Equal(0.125f, m_jaw.localPosition.x, 3);
+            Assert.InRange(m_jaw.localRotation.eulerAngles.y, 11.2f, 11.3f);
+            data.UpdateFrame(m_sequence, 9f); // past the end: the last frame
+            Assert.InRange(m_jaw.localPosition.x, 0.48f, 0.51f); // 29 or 30 frames on: the float clock may drop the one at the end time
+        }
+
+        [Fact]
+        public void AFileThatIsNotBakedDataGivesNoProvider()
+        {
+            Assert.Null(BundledBakedAnimData.LoadFromBytes(new byte[] { 1 }, new byte[0]));
+        }
+
+        private static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void TheStreamerLoadsTheSameFramesChunkByChunk()
+        {
+            string path = Bake() + ".str.bytes";
+            byte[] file = File.ReadAllBytes(path);
+            var streamer = new BakedAnimStreamer();
+            streamer.Init();
+            BakedAnimSequenceInfo info = streamer.ActivateSequence(path);
+            BakedAnimChunkInfo chunk = null;
+            for (int i = 0; i < 500 && chunk == null; i++)
+            {
+                streamer.Update();
+                Assert.True(streamer.SetSequenceTime(0.2f) != 0f);
+                var active = (BakedAnimChunkInfo[])Field(info, "m_activeChunks");
+                if (active[0] != null && Field(active[0], "m_state").ToString() == "kInUse")
+                    chunk = active[0];
+                System.Threading.Thread.Sleep(1);
+            }
+            Assert.NotNull(chunk);
+            Assert.Equal(29f / 60f, streamer.SetSequenceTime(0f), 3);
+            FrameEntry entry = info.m_sequenceHeader.m_frameEntries[12];
+            var reader = new BinaryBufferReader();
+            reader.Setup(chunk.m_dataBuffer, (int)chunk.m_chunkEntry.m_offset);
+            reader.Seek((int)entry.m_offset, SeekOrigin.Begin);
+            var fromChunk = new byte[34];
+            reader.Read(fromChunk, 0, fromChunk.Length);
+            Assert.Equal(new System.ArraySegment<byte>(file, (int)entry.m_offset, 34).ToArray(), fromChunk);
+        }
+
+        [Fact]
+        public void TheTriggerHotspotPlaysOnEnterStopsOnExitAndWaitsOutItsDelay()
+        {
+            var go = new GameObject("Door");
+            go.AddComponent<BoxCollider>();
+            var anim = go.AddComponent<Animation>();
+            var clip = new AnimationClip { name = "Swing", length = 2f };
+            anim.AddClip(clip, "Swing");
+            anim.clip = clip;
+            var hotspot = go.AddComponent<AnimationTriggerHotspot>();
+            hotspot.m_animation = anim;
+            hotspot.m_stopOnExit = true;
+            Frames(1);
+            hotspot.OnTriggerEnter(null);
+            Assert.True(anim.IsPlaying("Swing"));
+            hotspot.OnTriggerExit(null);
+            Assert.False(anim.IsPlaying("Swing"));
+            hotspot.OnTriggerEnter(null); // inside the one-second delay: nothing
+            Assert.False(anim.IsPlaying("Swing"));
+            hotspot.OnTriggerExit(null);
+            Frames(61);
+            hotspot.OnTriggerEnter(null);
+            Assert.True(anim.IsPlaying("Swing"));
+        }
+    }
+}
