@@ -161,7 +161,7 @@ namespace _18B699770
 		/// Helper function to index into the scene objects using an index.
 		/// </summary>
 		T_FBE2EFC2       GetObject(int index) {
-			if (m_sceneObjects != null && index >= 0 && index < m_sceneObjects.Count) {
+			if (m_sceneObjects != null && index >= 0 && index < m_sceneObjects.Count && m_sceneObjects[index] != null) {
 				return m_sceneObjects[index].Skeleton;
 			}
 			return null;

@@ -112,9 +112,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AFileThatIsNotBakedDataGivesNoProvider()
+        public void TheBundledDataRefusesBadBytesAndNoSceneAndSkipsObjectsTheSceneLacks()
         {
             Assert.Null(BundledBakedAnimData.LoadFromBytes(new byte[] { 1 }, new byte[0]));
+            string path = Bake();
+            BRAROTOR.DataObjectRegistry.Clear();
+            var data = BundledBakedAnimData.LoadFromBytes(File.ReadAllBytes(path + ".bytes"), File.ReadAllBytes(path + ".str.bytes"));
+            Assert.False(data.Initialize(null));
+            Assert.True(data.Initialize(m_scene));
+            m_jaw.localPosition = Vector3.zero;
+            data.UpdateFrame(m_sequence, 0.2f);
+            Assert.Equal(Vector3.zero, m_jaw.localPosition);
         }
 
         private static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -138,7 +146,7 @@ namespace Game.Tests
                 System.Threading.Thread.Sleep(1);
             }
             Assert.NotNull(chunk);
-            Assert.Equal(29f / 60f, streamer.SetSequenceTime(0f), 3);
+            Assert.Equal((info.m_sequenceHeader.m_numFrames - 1) / 60f, streamer.SetSequenceTime(0f), 3); // the time left from the start
             FrameEntry entry = info.m_sequenceHeader.m_frameEntries[12];
             var reader = new BinaryBufferReader();
             reader.Setup(chunk.m_dataBuffer, (int)chunk.m_chunkEntry.m_offset);
