@@ -149,6 +149,9 @@ namespace _18B699770
 			m_sequenceObjectIds.Clear();                     // Collect of scene ids with authored animations
 			foreach (var kv in m_bakedObjects) {
 				List<T_198FE454> objectTimeline = kv.Value.GetTimelineEventsForMode(sequence);
+				if (objectTimeline == null) {
+					continue;
+				}
 				bool        found      = false;
 				foreach (var objectTimelineEvent in objectTimeline) {
 					if (IsAnimationEvent(objectTimelineEvent)) {

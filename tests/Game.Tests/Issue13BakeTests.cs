@@ -35,36 +35,50 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        /// <summary>Bakes a half-second sequence of one actor whose jaw moves 1 unit and turns 90° a second; returns the file's base path.</summary>
+        /// <summary>Bakes a scene of two actors whose jaws move 1 unit and turn 90° a second, each in its own half-second sequence, and a sequence where none animates; returns the file's base path.</summary>
         private string Bake()
         {
             Directory.CreateDirectory(Persistent);
             Program.BuildFirstScene();
             Frames(5);
             m_scene = new T_8BE82202 { uniqueId = "bake-scene", nodeName = "Bake" };
-            var max = new Persona { uniqueId = "bake-max", nodeName = "Max" };
-            max.MakeInstance();
-            max.Instance.AddComponent<T_FBE2EFC2>();
-            max.Instance.AddComponent<RotaryHeart.Lib.ObjectPointer>().SceneObject = max;
-            var head = new GameObject("Head").transform;
-            head.parent = max.Instance.transform;
-            m_jaw = new GameObject("Jaw").transform;
-            m_jaw.parent = head;
-            max.Instance.AddComponent<Pose>().bone = m_jaw;
-            m_sequence = new T_58A5E6E2 { uniqueId = "bake-seq", nodeName = "Talk", sequenceStartTime = 0f, sequenceEndTime = 0.5f };
-            m_sequence.timelineEventsPerSceneObject = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>>
-            {
-                { max, new List<BRAROTOR.TimelineEvent> { new T_2188093C { uniqueId = "bake-emotion" }, new T_15BE0465 { uniqueId = "bake-checkpoint" } } },
-            };
-            m_scene.AddChild(max);
+            Persona max = Actor("bake-max", "Max", out m_jaw);
+            Persona kate = Actor("bake-kate", "Kate", out _);
+            m_sequence = Sequence("bake-seq", max);
             m_scene.AddChild(m_sequence);
-            BRAROTOR.DataObjectRegistry.RegisterObject(max);
-
+            m_scene.AddChild(Sequence("bake-kate-seq", kate)); // Max does not animate in it
+            m_scene.AddChild(Sequence("bake-still", null)); // no actor animates in it: left out of the file
             bool done = false;
             SceneAnimBaker.BakeScene(m_scene, () => done = true);
             for (int i = 0; i < 200 && !done; i++) Frames(1);
             Assert.True(done);
             return Path.Combine(Persistent, "ANIM_Bake");
+        }
+
+        private Persona Actor(string id, string name, out Transform jaw)
+        {
+            var actor = new Persona { uniqueId = id, nodeName = name };
+            actor.MakeInstance();
+            actor.Instance.AddComponent<T_FBE2EFC2>();
+            actor.Instance.AddComponent<RotaryHeart.Lib.ObjectPointer>().SceneObject = actor;
+            var head = new GameObject("Head").transform;
+            head.parent = actor.Instance.transform;
+            jaw = new GameObject("Jaw").transform;
+            jaw.parent = head;
+            actor.Instance.AddComponent<Pose>().bone = jaw;
+            m_scene.AddChild(actor);
+            BRAROTOR.DataObjectRegistry.RegisterObject(actor);
+            return actor;
+        }
+
+        /// <summary>A half-second sequence in which the actor (if any) has an emotion and a checkpoint event.</summary>
+        private static T_58A5E6E2 Sequence(string id, Persona actor)
+        {
+            var sequence = new T_58A5E6E2 { uniqueId = id, nodeName = id, sequenceStartTime = 0f, sequenceEndTime = 0.5f };
+            sequence.timelineEventsPerSceneObject = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>>();
+            if (actor != null)
+                sequence.timelineEventsPerSceneObject[actor] = new List<BRAROTOR.TimelineEvent> { new T_2188093C { uniqueId = id + "-emotion" }, new T_15BE0465 { uniqueId = id + "-checkpoint" } };
+            return sequence;
         }
 
         [Fact]
@@ -93,8 +107,8 @@ namespace Game.Tests
 
             var scene = new BakedSceneData();
             scene.Read(new BinaryBufferReader(File.ReadAllBytes(path + ".bytes")));
-            Assert.Equal(new List<string> { "bake-seq" }, scene.m_sequenceIds);
-            Assert.Single(scene.m_objects);
+            Assert.Equal(new List<string> { "bake-seq", "bake-kate-seq" }, scene.m_sequenceIds);
+            Assert.Equal(2, scene.m_objects.Count);
         }
 
         [Fact]
