@@ -386,6 +386,7 @@ namespace _18B699770
 			// Cleared to empty rather than null so later name checks on this slot do not
 			// dereference null.
 			m_filename = string.Empty;
+			m_lastLoadedChunk = -1;
 			m_state = State.kAvailable;
 		}
 		

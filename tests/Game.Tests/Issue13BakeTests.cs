@@ -141,6 +141,21 @@ namespace Game.Tests
 
         private static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
+        /// <summary>Runs the streamer at 0.2 s into the sequence until its first chunk is loaded; null if it never is.</summary>
+        private static BakedAnimChunkInfo Stream(BakedAnimStreamer streamer, BakedAnimSequenceInfo info)
+        {
+            for (int i = 0; i < 500; i++)
+            {
+                streamer.Update();
+                Assert.True(streamer.SetSequenceTime(0.2f) != 0f);
+                var active = (BakedAnimChunkInfo[])Field(info, "m_activeChunks");
+                if (active[0] != null && Field(active[0], "m_state").ToString() == "kInUse")
+                    return active[0];
+                System.Threading.Thread.Sleep(1);
+            }
+            return null;
+        }
+
         [Fact]
         public void TheStreamerLoadsTheSameFramesChunkByChunk()
         {
@@ -149,16 +164,7 @@ namespace Game.Tests
             var streamer = new BakedAnimStreamer();
             streamer.Init();
             BakedAnimSequenceInfo info = streamer.ActivateSequence(path);
-            BakedAnimChunkInfo chunk = null;
-            for (int i = 0; i < 500 && chunk == null; i++)
-            {
-                streamer.Update();
-                Assert.True(streamer.SetSequenceTime(0.2f) != 0f);
-                var active = (BakedAnimChunkInfo[])Field(info, "m_activeChunks");
-                if (active[0] != null && Field(active[0], "m_state").ToString() == "kInUse")
-                    chunk = active[0];
-                System.Threading.Thread.Sleep(1);
-            }
+            BakedAnimChunkInfo chunk = Stream(streamer, info);
             Assert.NotNull(chunk);
             Assert.Equal((info.m_sequenceHeader.m_numFrames - 1) / 60f, streamer.SetSequenceTime(0f), 3); // the time left from the start
             FrameEntry entry = info.m_sequenceHeader.m_frameEntries[12];
@@ -168,6 +174,22 @@ namespace Game.Tests
             var fromChunk = new byte[34];
             reader.Read(fromChunk, 0, fromChunk.Length);
             Assert.Equal(new System.ArraySegment<byte>(file, (int)entry.m_offset, 34).ToArray(), fromChunk);
+        }
+
+        [Fact]
+        public void SwitchingSequencesKeepsTheActiveOneAndStreamsTheNextOneIntoTheFreedSlot()
+        {
+            string path = Bake() + ".str.bytes";
+            string next = Path.Combine(Persistent, "next.str.bytes");
+            File.Copy(path, next);
+            var streamer = new BakedAnimStreamer();
+            streamer.Init();
+            BakedAnimSequenceInfo first = streamer.ActivateSequence(path);
+            Assert.NotNull(Stream(streamer, first));
+            Assert.Same(first, streamer.ActivateSequence(path));
+            BakedAnimSequenceInfo second = streamer.ActivateSequence(next);
+            Assert.Same(first, second); // the first's slot, freed
+            Assert.NotNull(Stream(streamer, second));
         }
 
         [Fact]
