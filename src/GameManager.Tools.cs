@@ -28,8 +28,8 @@ public partial class GameManager
     /// <summary>
     /// The client's object is built inactive and woken last, because its Awake hands the PIP camera
     /// and the navigator to the camera manager, which reads the main camera. The main camera is the
-    /// client's base camera; one is made when the scene has none. The manipulators start hidden, as
-    /// the client's Start leaves them. The aspect-ratio manager, which fits the client's cameras to the
+    /// client's base camera; one is made when the scene has none. The manipulators are the handle
+    /// views (Gizmos/<name>) and start hidden, as the client's Start leaves them. The aspect-ratio manager, which fits the client's cameras to the
     /// chosen ratio, sits beside it.
     /// </summary>
     private void CreateStoryTellerClient()
@@ -51,12 +51,23 @@ public partial class GameManager
         client.m_storyTellerBaseCamera = mainCamera;
         client.m_pipCamera = CreateToolChild<Camera>(root, "PIPCamera", true);
         client.m_camNav = root.AddComponent<CameraMover>();
-        client.m_translateManipulator = CreateToolChild<T_145450CB>(root, "TranslateManipulator", false);
-        client.m_rotateManipulator = CreateToolChild<T_56946844>(root, "RotateManipulator", false);
-        client.m_scaleManipulator = CreateToolChild<T_EAA6F03B>(root, "ScaleManipulator", false);
+        client.m_translateManipulator = LoadToolChild<T_145450CB>(root, "TranslateManipulator");
+        client.m_rotateManipulator = LoadToolChild<T_56946844>(root, "RotateManipulator");
+        client.m_scaleManipulator = LoadToolChild<T_EAA6F03B>(root, "ScaleManipulator");
         root.AddComponent<AspectRatioMgr>();
 
         root.SetActive(true);
+    }
+
+    /// <summary>
+    /// A handle built from its view: the handle and its parts (free, X, Y, Z), each part forwarding
+    /// the mouse to the handle with its index.
+    /// </summary>
+    private static T LoadToolChild<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject child = Object.Instantiate(GameObjectLibrary.GetGizmoPrefab(name), parent.transform, false);
+        child.name = name;
+        return child.GetComponent<T>();
     }
 
     private static T CreateToolChild<T>(GameObject parent, string name, bool active) where T : Component

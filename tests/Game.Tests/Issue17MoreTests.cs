@@ -1,0 +1,112 @@
+using ALRALIA10_Gizmos;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The level tool's selection, gizmos and handles; the debug hot-keys; the gaze gizmo.</summary>
+    public class Issue17MoreTests : EngineTest
+    {
+        public override void Dispose()
+        {
+            GizmoEditorBase.UseGizmos = false;
+            base.Dispose();
+        }
+
+        /// <summary>
+        /// The game started with gizmos on (as the tool turns them on), and a locator "Box" ten units ahead of
+        /// the camera, registered, with its editor and gizmo built.
+        /// </summary>
+        private static ALRALIA.T_8F250E48 StartToolWithBox()
+        {
+            GizmoEditorBase.UseGizmos = true;
+            Program.BuildFirstScene();
+            Engine.Frame();
+            var box = new ALRALIA.T_8F250E48 { nodeName = "Box", uniqueId = "Box", localPosition = new Vector3(0f, 0f, 10f) };
+            box.InitEnabled(true);
+            box.CreateEditor(typeof(Locator3DGizmo));
+            BRAROTOR.DataObjectRegistry.RegisterObject(box);
+            box.PostCreate();
+            return box;
+        }
+
+        /// <summary>Moves the host's mouse and lets the pointer reach it.</summary>
+        private static void MouseTo(float x, float y)
+        {
+            Input.SetMousePosition(new Vector3(x, y, 0f));
+            Frames(8);
+        }
+
+        /// <summary>Shows the handle (as the tool does) and returns its part at that index (free, X, Y, Z).</summary>
+        private static T_AE266B44 ShowHandle(T_5574121B handle, int part)
+        {
+            handle.gameObject.SetActive(true);
+            Engine.Frame();
+            return handle.transform.GetChild(part).GetComponent<T_AE266B44>();
+        }
+
+        [Fact]
+        public void SelectingAnObjectShowsItsGizmoAndDraggingTheMoveHandleMovesItAlongItsAxis()
+        {
+            ALRALIA.T_8F250E48 box = StartToolWithBox();
+            var editor = (Locator3DGizmo)box.m_boundEditor;
+            Assert.Same(box.Instance.transform, editor.m_gizmo.transform.parent);
+            Assert.False(editor.m_gizmo.activeSelf);
+            box.SetAttribute("gizmoVisible", true, -1);
+            Assert.True(editor.m_gizmo.activeSelf);
+
+            PrototyperClient client = PrototyperClient.s_instance;
+            Assert.True(client.Select("Box"));
+            T_145450CB handle = client.m_translateManipulator;
+            Assert.Equal(new Vector3(0f, 0f, 10f), handle.transform.position);
+
+            T_AE266B44 xPart = ShowHandle(handle, 1);
+            MouseTo(Screen.width / 2f, Screen.height / 2f);
+            xPart.MouseDown();
+            MouseTo(Screen.width / 2f + 100f, Screen.height / 2f + 50f);
+            xPart.MouseDrag();
+            Assert.Equal(T_145450CB.DragMode.kDragging, handle.m_dragMode);
+            Assert.True(box.localPosition.x > 0.5f);
+            Assert.Equal(0f, box.localPosition.y, 4);
+            Assert.Equal(10f, box.localPosition.z, 4);
+            Assert.Equal(box.localPosition, box.Instance.transform.position);
+            Assert.Equal(box.localPosition, editor.m_gizmo.transform.position);
+
+            Vector3 dropped = box.localPosition;
+            xPart.MouseUp();
+            Assert.Equal(T_145450CB.DragMode.kIdle, handle.m_dragMode);
+            Assert.Equal(dropped, box.localPosition);
+        }
+
+        [Fact]
+        public void DraggingTheRotateAndScaleHandlesTurnsAndStretchesTheObjectAndReleaseKeepsTheResult()
+        {
+            ALRALIA.T_8F250E48 box = StartToolWithBox();
+            PrototyperClient client = PrototyperClient.s_instance;
+            client.Select("Box");
+
+            T_AE266B44 yRing = ShowHandle(client.m_rotateManipulator, 2);
+            MouseTo(Screen.width / 2f, Screen.height / 2f);
+            yRing.MouseDown();
+            yRing.MouseDrag();
+            MouseTo(Screen.width / 2f - 100f, Screen.height / 2f);
+            yRing.MouseDrag();
+            Assert.Equal(20f, box.localRotation.eulerAngles.y, 2);
+            Assert.Equal(box.localRotation, box.Instance.transform.rotation);
+            yRing.MouseUp();
+            Assert.False(client.m_rotateManipulator.m_dragging);
+
+            T_AE266B44 free = ShowHandle(client.m_scaleManipulator, 0);
+            MouseTo(Screen.width / 2f, Screen.height / 2f);
+            free.MouseDown();
+            MouseTo(Screen.width / 2f + 40f, Screen.height / 2f);
+            free.MouseDrag();
+            Assert.Equal(new Vector3(11f, 11f, 11f), box.localScale);
+            Assert.Equal(new Vector3(11f, 11f, 11f), client.m_scaleManipulator.transform.GetChild(0).localScale);
+            free.MouseUp();
+            Assert.Equal(Vector3.one, client.m_scaleManipulator.transform.GetChild(0).localScale);
+            Assert.Equal(new Vector3(11f, 11f, 11f), box.localScale);
+            Assert.Equal(box.localScale, box.Instance.transform.localScale);
+        }
+    }
+}
