@@ -10,6 +10,7 @@ namespace Game.Tests
         public override void Dispose()
         {
             GizmoEditorBase.UseGizmos = false;
+            T_F8FE3E1C.s_hideUI = false;
             base.Dispose();
         }
 
@@ -107,6 +108,44 @@ namespace Game.Tests
             Assert.Equal(Vector3.one, client.m_scaleManipulator.transform.GetChild(0).localScale);
             Assert.Equal(new Vector3(11f, 11f, 11f), box.localScale);
             Assert.Equal(box.localScale, box.Instance.transform.localScale);
+        }
+
+        [Fact]
+        public void WithADebugPackageTheHotKeysOpenTheDebugAndInfoWindowsToggleTheFrameCounterAndHideTheUI()
+        {
+            Program.BuildFirstScene();
+            Engine.Frame();
+            GameManager game = GameManager.Instance;
+            Camera.main.gameObject.AddComponent<FollowCamera>();
+            WindowManager.Singleton.CacheWindow("FreeRoamWindow");
+            game.HasDebugPackage = true;
+            game.m_inputManager.RestoreDefaults();
+            game.SetupDebugUI();
+            Frames(1);
+
+            Input.Press(KeyCode.BackQuote);
+            Frames(2);
+            Assert.True(WindowManager.Singleton.IsWindowOpen("DebugWindow"));
+            Assert.True(game.m_gameModeManager.isDebug);
+            Assert.True(game.m_followCamera.m_isInteractionBlocked);
+            Input.Press(KeyCode.BackQuote);
+            Frames(2);
+            Assert.False(WindowManager.Singleton.IsWindowOpen("DebugWindow"));
+            Assert.False(game.m_followCamera.m_isInteractionBlocked);
+
+            Input.Press(KeyCode.Y);
+            Frames(2);
+            Assert.True(WindowManager.Singleton.IsWindowOpen("STInfoWindow"));
+
+            Assert.False(game.GetComponent<T_7BE56BD9>().enabled);
+            Input.Press(KeyCode.F6);
+            Frames(2);
+            Assert.True(game.GetComponent<T_7BE56BD9>().enabled);
+
+            Input.Press(KeyCode.Delete);
+            Frames(2);
+            Assert.False(UIController.Singleton.m_root.activeSelf);
+            Assert.True(T_F8FE3E1C.s_hideUI);
         }
     }
 }
