@@ -46,6 +46,22 @@ namespace ALRALIA
 		}
 
 		/// <summary>
+		/// The actor's instance is a copy of its model prefab, made before the base step so its editor
+		/// builds the gizmo on it.
+		/// </summary>
+		public override void PostLoadLate()
+		{
+			_19A3AB6E9(actor);
+			base.PostLoadLate();
+		}
+
+		public override void PostCreate()
+		{
+			_19A3AB6E9(actor);
+			base.PostCreate();
+		}
+
+		/// <summary>
 		/// The actor's animated skeleton on its instance; null without an instance or a skeleton.
 		/// </summary>
 		public T_FBE2EFC2 Skeleton

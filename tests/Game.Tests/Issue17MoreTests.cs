@@ -147,5 +147,45 @@ namespace Game.Tests
             Assert.False(UIController.Singleton.m_root.activeSelf);
             Assert.True(T_F8FE3E1C.s_hideUI);
         }
+
+        [Fact]
+        public void TheGazeGizmoDrawsALineFromEachEyeOfTheActorToWhereItLooks()
+        {
+            Program.BuildFirstScene();
+            new GameObject("Timelines").AddComponent<TimelineManager>();
+            Engine.Frame();
+            var model = new GameObject("AnnModel");
+            var reference = new GameObject("Reference");
+            reference.transform.SetParent(model.transform, false);
+            foreach (float x in new[] { -0.1f, 0.1f })
+            {
+                var eye = new GameObject(x < 0 ? "LeftEye" : "RightEye");
+                eye.transform.SetParent(reference.transform, false);
+                eye.transform.localPosition = new Vector3(x, 1.6f, 0f);
+            }
+            var door = new ALRALIA.T_8F250E48 { nodeName = "Door", localPosition = new Vector3(0f, 1f, 5f) };
+            door.PostCreate();
+            var look = new ALRALIA.T_42CF4D9A { target = door, duration = 10f, offset = new Vector3(0f, 0.5f, 0f) };
+            var ann = new ALRALIA.T_FD77464D
+            {
+                nodeName = "Ann", gizmoVisible = true, currentLookAtEvent = look,
+                actor = new ALRALIA.T_84CA9E43 { m_prefabAsset = new BRAROTOR.T_1FCDEA54 { m_asset = model } },
+            };
+            ann.InitEnabled(true);
+            ann.CreateEditor(typeof(ActorGizmo));
+            ann.PostCreate();
+            var gaze = new GameObject("Gaze").AddComponent<DebugObjectGazeGizmo>();
+            gaze.BindToObject((ActorGizmo)ann.m_boundEditor);
+
+            DebugObjects.Singleton.RenderAll();
+            Assert.Equal(2, DebugRender.Lines.Count);
+            Assert.Equal(new Vector3(-0.1f, 1.6f, 0f), DebugRender.Lines[0].start);
+            Assert.Equal(new Vector3(0.1f, 1.6f, 0f), DebugRender.Lines[1].start);
+            Assert.All(DebugRender.Lines, line => Assert.Equal(new Vector3(0f, 1.5f, 5f), line.end));
+
+            look.enabled = false;
+            DebugObjects.Singleton.RenderAll();
+            Assert.Empty(DebugRender.Lines);
+        }
     }
 }
