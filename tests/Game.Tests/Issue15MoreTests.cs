@@ -8,6 +8,14 @@ namespace Game.Tests
     /// level); the wandering flame.</summary>
     public class Issue15MoreTests : EngineTest
     {
+        public override void Dispose()
+        {
+            // A fresh program's pointer is at the origin.
+            MousePointer.Position = Vector3.zero;
+            MousePointer.Update(1f);
+            base.Dispose();
+        }
+
         /// <summary>
         /// The level tool's frames: the tool drives the navigator each frame (Navigate, then UpdateTime). Nothing in
         /// the game calls Navigate (the standalone start leaves the navigator off), so the tool's call is made here.

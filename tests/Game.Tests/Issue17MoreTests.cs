@@ -11,6 +11,9 @@ namespace Game.Tests
         {
             GizmoEditorBase.UseGizmos = false;
             T_F8FE3E1C.s_hideUI = false;
+            // A fresh program's pointer is at the origin.
+            MousePointer.Position = Vector3.zero;
+            MousePointer.Update(1f);
             base.Dispose();
         }
 
