@@ -114,6 +114,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ANameNotYetRegisteredIsSelectedOnceItIsAndAltHeldLeavesTheHandlesToTheCamera()
+        {
+            GizmoEditorBase.UseGizmos = true;
+            Program.BuildFirstScene();
+            Engine.Frame();
+            PrototyperClient client = PrototyperClient.s_instance;
+            Assert.False(client.Select("Box"));
+            var box = new ALRALIA.T_8F250E48 { nodeName = "Box", uniqueId = "Box", localPosition = new Vector3(0f, 0f, 10f) };
+            box.CreateEditor(typeof(Locator3DGizmo));
+            box.PostCreate();
+            Engine.Frame();
+            Assert.Null(client.GetSelectedObject());
+            BRAROTOR.DataObjectRegistry.RegisterObject(box);
+            Engine.Frame();
+            Assert.Same(box, client.GetSelectedObject());
+
+            T_AE266B44 xPart = ShowHandle(client.m_translateManipulator, 1);
+            MouseTo(Screen.width / 2f, Screen.height / 2f);
+            xPart.MouseDown();
+            Input.Hold(KeyCode.LeftAlt);
+            MouseTo(Screen.width / 2f + 100f, Screen.height / 2f);
+            xPart.MouseDrag();
+            Assert.Equal(new Vector3(0f, 0f, 10f), box.localPosition);
+        }
+
+        [Fact]
         public void WithADebugPackageTheHotKeysOpenTheDebugAndInfoWindowsToggleTheFrameCounterAndHideTheUI()
         {
             Program.BuildFirstScene();
