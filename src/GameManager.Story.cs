@@ -28,7 +28,8 @@ public partial class GameManager
 
 	/// <summary>
 	/// The UI flow starts on the first frame, when every manager made in Awake is there; then the
-	/// graph, the duel, the ambient and the UI flow update once a frame.
+	/// graph (while a level is loaded: an unloaded scene's graph is not walked), the duel, the
+	/// ambient and the UI flow update once a frame.
 	/// </summary>
 	private IEnumerator RunStoryManagers()
 	{
@@ -40,7 +41,10 @@ public partial class GameManager
 			{
 				TimelineManager.UpdateCurrentTimelinesForFrame();
 			}
-			m_graphManager.Update();
+			if (m_levelManager != null && m_levelManager.CurrentLoadedLevel != null)
+			{
+				m_graphManager.Update();
+			}
 			m_backtalkManager.Update();
 			m_ambientManager.Update(Time.deltaTime);
 			m_dawnUI.Update();

@@ -99,8 +99,13 @@ public class CriAtom : MonoBehaviour
         return sheet;
     }
 
+    /// <summary>Releasing a sheet stops the playbacks of its cues, as releasing an ACB does.</summary>
     public static void RemoveCueSheet(string name)
     {
+        foreach (CriAtomCueSheet sheet in s_cueSheets.FindAll(s => s.name == name && s.acb != null))
+        {
+            sheet.acb.m_playing.ForEach(p => p.stopped = true);
+        }
         s_cueSheets.RemoveAll(s => s.name == name);
     }
 
@@ -140,6 +145,7 @@ public class CriAtomExAcb
     }
 
     private readonly List<Cue> m_cues = new List<Cue>();
+    internal readonly List<CriAtomExPlayback.State> m_playing = new List<CriAtomExPlayback.State>();
 
     internal static CriAtomExAcb LoadAcbFile(string path)
     {
@@ -442,6 +448,8 @@ public class CriAtomExPlayer
         };
         m_playbacks.RemoveAll(p => p.Ended());
         m_playbacks.Add(state);
+        acb.m_playing.RemoveAll(p => p.Ended());
+        acb.m_playing.Add(state);
         return new CriAtomExPlayback { state = state };
     }
 
