@@ -1,6 +1,6 @@
 // The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
 // frames, reading the user's part from standard input or a file, one command a line:
-//   frames N | key NAME | click PATH | type PATH TEXT | pad … (host/Pads.cs) | show | quit
+//   frames N | key NAME | click PATH | type PATH TEXT | pad … (host/Pads.cs) | net off|on | show | quit
 using System;
 using System.IO;
 using System.Linq;
@@ -74,6 +74,12 @@ public static class Program
                 break;
             case "pad":
                 Pads.Run(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
+                break;
+            case "net":
+                // The machine's connection to Steam's servers drops (off) or comes back (on).
+                if (parts.Length > 1 && parts[1] == "off") Steamworks.SteamClient.DisconnectServers();
+                else Steamworks.SteamClient.ConnectServers();
+                Engine.Frame();
                 break;
             case "show":
                 foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
