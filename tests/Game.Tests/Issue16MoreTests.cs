@@ -5,6 +5,13 @@ namespace Game.Tests
     /// <summary>The main menu's online state follows the connection to Steam's servers.</summary>
     public class Issue16MoreTests : EngineTest
     {
+        /// <summary>The save headers' setup state is static: a fresh program starts uninitialized (as the first-run test expects).</summary>
+        public override void Dispose()
+        {
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
+            base.Dispose();
+        }
+
         [Fact]
         public void TheMainMenusOnlineStateFollowsTheLossAndReturnOfTheConnection()
         {
@@ -28,6 +35,8 @@ namespace Game.Tests
             Program.Run("frames 2");
             Assert.Equal("No news for now.", menu.m_scrollingLabel.text);
             Assert.True(menu.m_seAccountBtn.gameObject.activeSelf);
+            Program.Run("click UIRoot(Clone)/Camera/ModalPopup/Message/Buttons/Button1");
+            Assert.False(UIController.Singleton.IsModalActive());
         }
     }
 }
