@@ -9,6 +9,13 @@ namespace Game.Tests
     {
         private const string Jukebox = "UIRoot(Clone)/Camera/JukeboxWindow/Playlist/";
 
+        /// <summary>The game's preferences are static: a fresh program starts with none (the playlist's tests expect an empty one).</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            WelteVex.m_currentPrefs = new WelteVex();
+        }
+
         private static bool Playing(string song) => CriAudioManager.Singleton.isSoundPlaying(
             new CriAudioManager.CriPlayParams(song, CriAudioManager.E1_MIXTAPE, null, CriAudioManager.ePriorityLevel.High, 1f, 0, 1f, false));
 
@@ -48,6 +55,25 @@ namespace Game.Tests
             Assert.True(WindowManager.Singleton.IsWindowOpen("JukeboxWindow"));
             Assert.True(WindowManager.Singleton.GetWindow<JukeboxWindow>("JukeboxWindow").m_playlist.gameObject.activeSelf);
             Assert.DoesNotContain("Exception", Log.ToString());  // the story loop went on after the level was left
+        }
+
+        [Fact]
+        public void StartIsOfferedOnlyForASongAndALeavePressWhileTheLevelLoadsIsIgnored()
+        {
+            Program.BuildFirstScene();
+            Engine.Frame();
+            WindowManager.Singleton.OpenWindow("JukeboxWindow", false);
+            Engine.Frame();
+            Assert.Throws<System.ArgumentException>(() => Program.Run("click " + Jukebox + "Options/Start"));
+            Program.Run("key Return");
+            Program.Run("click " + Jukebox + "Options/Done");
+            Program.Run("click " + Jukebox + "Options/Start");
+            Program.Run("key Space");
+            for (int i = 0; i < 300 && !Playing("Song_01"); i++) Engine.Frame();
+
+            Assert.True(Playing("Song_01"));
+            Assert.True(GameManager.Instance.m_gameModeManager.zenJukeboxMode);
+            Assert.NotNull(GameManager.Instance.m_levelManager.CurrentLoadedLevel);
         }
     }
 }

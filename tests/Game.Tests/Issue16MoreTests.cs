@@ -8,8 +8,8 @@ namespace Game.Tests
         /// <summary>The save headers' setup state is static: a fresh program starts uninitialized (as the first-run test expects).</summary>
         public override void Dispose()
         {
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             base.Dispose();
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
         }
 
         [Fact]
