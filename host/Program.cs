@@ -42,11 +42,13 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The first scene: its main camera, and an object carrying the game's central manager, which starts
-    /// everything else.</summary>
+    /// <summary>The first scene: its main camera (with its post-processing profile), and an object carrying the game's
+    /// central manager, which starts everything else.</summary>
     public static void BuildFirstScene()
     {
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UnityEngine._1F1547F66.T_190FC323>().profile = ScriptableObject.CreateInstance<UnityEngine._1F1547F66.PostProcessingProfile>();
         new GameObject("GameManager").AddComponent<GameManager>();
     }
 

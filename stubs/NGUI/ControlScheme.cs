@@ -46,5 +46,6 @@ public partial class UICamera
             currentScheme = ControlScheme.Controller;
         else if (Input.anyKeyDown || mouseMoved)
             currentScheme = ControlScheme.Mouse;
+        SendKeys();
     }
 }

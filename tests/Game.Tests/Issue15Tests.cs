@@ -218,8 +218,7 @@ namespace Game.Tests
             game.SetMainCharacter(character);
 
             Camera main = Camera.main;
-            profile = ScriptableObject.CreateInstance<PostProcessingProfile>();
-            main.gameObject.AddComponent<T_190FC323>().profile = profile;
+            profile = main.GetComponent<T_190FC323>().profile;
             follow = main.gameObject.AddComponent<FollowCamera>();
             game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
             Frames(62);
