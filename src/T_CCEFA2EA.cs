@@ -274,7 +274,7 @@ public class T_CCEFA2EA : T_A67E7A0
 		}
 		else
         {
-            base.Back();
+            CloseWindow();
 
 		    // After closing, the menu that opened this one is shown again.
 		    if ( T_E7B3064D.Singleton.IsWindowOpen("PauseWindow") )

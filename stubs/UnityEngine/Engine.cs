@@ -391,15 +391,13 @@ namespace UnityEngine
 
     public static class Screen
     {
-        // The player keeps its window in its own preferences, as Unity's does, so a restart opens it as it was left.
-        private const string c_width = "Screenmanager Resolution Width", c_height = "Screenmanager Resolution Height", c_full = "Screenmanager Is Fullscreen mode";
-        public static int width => PlayerPrefs.GetInt(c_width, 1920);
-        public static int height => PlayerPrefs.GetInt(c_height, 1080);
-        public static bool fullScreen { get => PlayerPrefs.GetInt(c_full, 1) == 1; set { PlayerPrefs.SetInt(c_full, value ? 1 : 0); PlayerPrefs.Save(); } }
+        public static int width { get; private set; } = 1920;
+        public static int height { get; private set; } = 1080;
+        public static bool fullScreen { get; set; } = true;
         public static float dpi => 96f;
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
         public static Resolution[] resolutions => new[] { new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
-        public static void SetResolution(int w, int h, bool full) { PlayerPrefs.SetInt(c_width, w); PlayerPrefs.SetInt(c_height, h); fullScreen = full; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
         public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
     }
 }

@@ -95,5 +95,45 @@ namespace Game.Tests
             Restart();
             Assert.Equal((ImGraphicsSettings.QualitySetting.kLow, ShadowResolution.Medium), (ImGraphicsSettings.s_imGraphicsSettings.shadowQuality, QualitySettings.shadowResolution));
         }
+
+        [Fact]
+        public void SettingsOpenFromTheMainMenuAndFromThePauseMenuAndBackReturnsToEach()
+        {
+            ToSettings("Video");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("SettingsWindow"));
+            Keys("Escape");
+            Assert.Null(GameObject.Find(Window + "Video"));
+            Keys("Escape");
+            Assert.False(WindowManager.Singleton.IsWindowOpen("SettingsWindow"));
+            Assert.NotNull(GameObject.Find("UIRoot(Clone)/Camera/MainMenuWindow/MainMenu/Buttons/Play"));
+
+            GameManager.Instance.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
+            Keys("Escape");
+            Program.Run("click UIRoot(Clone)/Camera/PauseWindow/Buttons/Settings");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("DarkSettingsWindow"));
+            Assert.NotNull(GameObject.Find("UIRoot(Clone)/Camera/DarkSettingsWindow/Options/Exit"));
+            Keys("Escape");
+            Assert.False(WindowManager.Singleton.IsWindowOpen("DarkSettingsWindow"));
+            Assert.NotNull(GameObject.Find("UIRoot(Clone)/Camera/PauseWindow/Buttons/Resume"));
+            Assert.True(GameManager.Instance.Paused);
+        }
+
+        [Fact]
+        public void ResetToDefaultsBringsTheFirstRunVideoSettingsBackOnceConfirmed()
+        {
+            ToSettings("Video");
+            Keys("DownArrow", 2);
+            Keys("RightArrow");
+            Program.Run("click " + Window + "Options/Apply");
+            Keys("Return");
+            Assert.Equal((ImGraphicsSettings.QualitySetting.kHigh, ShadowResolution.High), (ImGraphicsSettings.s_imGraphicsSettings.fxQuality, QualitySettings.shadowResolution));
+
+            Program.Run("click " + Window + "Buttons/Video");
+            Program.Run("click " + Window + "Video/Buttons/Reset");
+            Frames(2);
+            Keys("Return");
+            Assert.Equal((ImGraphicsSettings.QualitySetting.kMed, ShadowResolution.High), (ImGraphicsSettings.s_imGraphicsSettings.fxQuality, QualitySettings.shadowResolution));
+            Assert.Equal(T_1005C221.QualityLevels.kMedium, T_1005C221.T_A00AC79F.GetQualityLevel());
+        }
     }
 }
