@@ -26,6 +26,7 @@ namespace Game.Tests
             base.Dispose();
             WelteVex.m_currentPrefs = new WelteVex();
             ImGraphicsSettings.s_imGraphicsSettings = new ImGraphicsSettings();
+            Localization.s_language = LanguageCode.EN;
         }
 
         /// <summary>A fresh program (its static settings as a new process has them), on the title screen.</summary>
@@ -62,6 +63,9 @@ namespace Game.Tests
             KeyButton.s_OpenKeys = new List<KeyButton>();
             return ToTitle();
         }
+
+        private static readonly IEqualityComparer<(float, float)> Near =
+            EqualityComparer<(float, float)>.Create((a, b) => Mathf.Abs(a.Item1 - b.Item1) < 1e-4f && Mathf.Abs(a.Item2 - b.Item2) < 1e-4f, _ => 0);
 
         private static void Keys(string key, int times = 1)
         {
@@ -134,6 +138,102 @@ namespace Game.Tests
             Keys("Return");
             Assert.Equal((ImGraphicsSettings.QualitySetting.kMed, ShadowResolution.High), (ImGraphicsSettings.s_imGraphicsSettings.fxQuality, QualitySettings.shadowResolution));
             Assert.Equal(T_1005C221.QualityLevels.kMedium, T_1005C221.T_A00AC79F.GetQualityLevel());
+        }
+
+        [Fact]
+        public void BrightnessAndScreenSizeSetTheCameraAndAreKeptAfterARestart()
+        {
+            ToSettings("Video");
+            Program.Run("click " + Window + "Video/Buttons/Brightness");
+            Keys("RightArrow");
+            PostProcessingProfile profile = Camera.main.GetComponent<T_190FC323>().profile;
+            Assert.Equal(1.1875f, profile.colorGrading.settings.basic.brightnessAdjust, 4);
+            Keys("Return");
+            Assert.Null(GameObject.Find(Window + "Video/Brightness"));
+
+            Program.Run("click " + Window + "Video/Buttons/ScreenSize");
+            Keys("LeftArrow");
+            Assert.Equal((0.95f, 0.025f), (Camera.main.rect.width, Camera.main.rect.x), Near);
+            Keys("Return");
+
+            Restart();
+            Assert.Equal(1.1875f, Camera.main.GetComponent<T_190FC323>().profile.colorGrading.settings.basic.brightnessAdjust, 4);
+            Assert.Equal((0.95f, 0.025f), (Camera.main.rect.width, Camera.main.rect.x), Near);
+        }
+
+        [Fact]
+        public void VolumesSubtitlesAndLanguageApplyAtOnceAndTheAudioPanelKeepsThemAfterARestart()
+        {
+            ToSettings("Audio");
+            Keys("LeftArrow", 2);
+            Assert.Equal(0.75f, CriAudioManager.Singleton.masterVolume);
+            Keys("DownArrow", 4);
+            Keys("RightArrow");
+            Assert.Equal((LanguageCode.FR, "FR"), (Localization.s_language, Text("Audio/Buttons/Language")));
+            Keys("DownArrow");
+            Keys("LeftArrow");
+            Keys("DownArrow");
+            Keys("RightArrow");
+            Assert.Equal((false, eSubtitleSize.kLarge), (T_2F0DA2D9.ShowSubtitles, T_2F0DA2D9.SubtitleSize));
+            Keys("Escape");
+
+            Localization.s_language = LanguageCode.EN;
+            T_2F0DA2D9.ShowSubtitles = true;
+            Restart();
+            Assert.Equal((0.75f, false, eSubtitleSize.kLarge), (CriAudioManager.Singleton.masterVolume, T_2F0DA2D9.ShowSubtitles, T_2F0DA2D9.SubtitleSize));
+        }
+
+        [Fact]
+        public void ControlSettingsSetVibrationAndTheLookAndAreKeptAfterARestart()
+        {
+            GameManager game = ToSettings("Controls");
+            Keys("LeftArrow");
+            Assert.True(game.m_rumbleManager.Disable);
+            Keys("DownArrow", 2);
+            Keys("RightArrow");
+            Keys("DownArrow");
+            Keys("LeftArrow");
+            Assert.Equal((1, T_B2F04CEA.Sensitivity(T_B2F04CEA.InvertSensitivity(0.97f) - 0.125f)), (T_1005C221.T_B89B96BC.GetInvertY(), T_1005C221.T_B89B96BC.GetLookSensitivity()));
+            Keys("Escape");
+
+            game = Restart();
+            Assert.True(game.m_rumbleManager.Disable);
+            Assert.Equal(1, T_1005C221.T_B89B96BC.GetInvertY());
+        }
+
+        /// <summary>Issue 7's rebinding from the controls' key tab: a click on a key's button and the next key pressed
+        /// rebind it, a key bound elsewhere swaps, Reset brings the defaults back, and Back keeps the bindings.</summary>
+        [Fact]
+        public void TheKeyTabRebindsOnClickAndKeySwapsAKeyBoundElsewhereResetsAndKeepsTheBindings()
+        {
+            const string KeyTab = Window + "Controls/Keys/Buttons/";
+            C_InputManager input = ToSettings("Controls").m_inputManager;
+            Program.Run("click " + Window + "Controls/Buttons/KeyBindings");
+            Program.Run("click " + KeyTab + "Forward");
+            Assert.True(KeyButton.IsKeybinding());
+            Keys("K");
+            Assert.Equal("K", Text("Controls/Keys/Buttons/Forward"));
+            Assert.Equal(new[] { KeyCode.K }, input.GetKeyBinding(eGameInput.kMovementYPositive).m_key);
+
+            // Select the Left key's button, as a move down the menu does, whichever button rebinding left selected.
+            var menu = GameObject.Find(Window + "Controls/Keys/Buttons").GetComponent<T_51AF6A60>();
+            while (menu.SelectedButton.name != "Left") Keys("DownArrow");
+            Program.Run("click " + KeyTab + "Left");
+            Keys("K");
+            Assert.Equal(new[] { KeyCode.A }, input.GetKeyBinding(eGameInput.kMovementYPositive).m_key);
+            Assert.Equal(new[] { KeyCode.K }, input.GetKeyBinding(eGameInput.kMovementXNegative).m_key);
+
+            Program.Run("click " + KeyTab + "Reset");
+            Assert.Equal(("W", "A"), (Text("Controls/Keys/Buttons/Forward"), Text("Controls/Keys/Buttons/Left")));
+            while (menu.SelectedButton.name != "Forward") Keys("UpArrow");
+            Program.Run("click " + KeyTab + "Forward");
+            Keys("I");
+            Keys("Escape");
+            Assert.NotNull(GameObject.Find(Window + "Controls/Buttons"));
+
+            input = Restart().m_inputManager;
+            Frames(5);
+            Assert.Equal(new[] { KeyCode.I }, input.GetKeyBinding(eGameInput.kMovementYPositive).m_key);
         }
     }
 }
