@@ -27,6 +27,7 @@ namespace Game.Tests
             WelteVex.m_currentPrefs = new WelteVex();
             ImGraphicsSettings.s_imGraphicsSettings = new ImGraphicsSettings();
             Localization.s_language = LanguageCode.EN;
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
         }
 
         /// <summary>A fresh program (its static settings as a new process has them), on the title screen.</summary>
@@ -35,6 +36,7 @@ namespace Game.Tests
             typeof(T_EDB11480).GetField("s_currentAlpha", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
             WelteVex.m_currentPrefs = new WelteVex();
             ImGraphicsSettings.s_imGraphicsSettings = new ImGraphicsSettings();
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             Program.BuildFirstScene();
             Engine.Frame();
             Frames(1400);
