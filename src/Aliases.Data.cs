@@ -443,3 +443,9 @@ global using T_AFD88E6E = VibrantEffect;
 global using T_9C3E8EFE = StoryEngine.ConditionNode;
 global using StoryNode = ALRALIA.T_1E7C15EA;
 global using Conditional = T_D6554573;
+
+// The menus' last part (round 5): the menu-button base under the name the pause restart and the
+// show-available buttons derive from.
+global using GenericMenuButton = T_9E2FDFCF;
+global using T_27B78397 = MovieWindow;
+global using T_EF88A416 = MovieWindow;

@@ -1,8 +1,6 @@
 using System;
 
 using UnityEngine;
-using U = ExtensionsModule;
-using S = UISystem;
 using M = UnityEngine.MonoBehaviour;
 
 /// <summary>

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using ALRALIA;
 using _1C948E24B;
-using UnityEngine.Serialization;
 public class T_6025074F : T_7D0B406F
 {
     private struct Credit
@@ -28,7 +27,7 @@ public class T_6025074F : T_7D0B406F
     public string m_FileDirectory = string.Empty;
 
     private T_E8819104.CriPlayParams m_TestParams;
-    private T_E8819104.T_41023B3E speakerData;
+    private T_E8819104.PlayBackToken speakerData;
     private uint soundID;
 
     public string localizationKey = string.Empty;

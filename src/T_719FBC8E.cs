@@ -1,12 +1,6 @@
 using UnityEngine;
-using T_614D49BC;
-using _5345ECE4;
-using Boid;
-using T_BCB76E40;
-using T_74027A0D;
 using System.Runtime;
 using Newtonsoft.Json;
-using T_92EF0FA3;
 using UnityEngine.SceneManagement;
 
 

@@ -131,7 +131,7 @@ public class T_CF3FA5DC : T_7D0B406F
 	{
 		base.UpdateAcceptingInput ();
 		
-		m_options.UpdateAcceptingInput(IsAcceptingInput);
+		m_options.UpdateAcceptingInput(AcceptingInput);
 	}
 	
 	private void UpdateControlText()
@@ -177,7 +177,7 @@ public class T_CF3FA5DC : T_7D0B406F
 				m_pageText[m_currentPage].text = textStr;
 			}
 		}
-		else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardMouse)
+		else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
 		{
 			if ( m_currentPage == 0 )
 			{

@@ -15,7 +15,7 @@ public class T_ShowAvailableButton : GenericMenuButton
 	public override void Init()
 	{
 		// Init runs its body once; repeated calls do nothing.
-		if (!m_initialized)
+		if (!m_bInitialized)
 		{
 			if (m_highlight != null)
 			{
