@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -123,6 +124,86 @@ namespace Game.Tests
             Assert.True(Engine.QuitRequested);
             Program.Run("click " + Pause + "Buttons/Reload");
             Assert.True(game.m_levelManager.LoadInProgress);
+        }
+    
+        /// <summary>The main menu's Play: the episode window on the first unfinished episode.</summary>
+        private static GameManager ToEpisodes()
+        {
+            GameManager game = ToMainMenu();
+            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Play");
+            Frames(1);
+            return game;
+        }
+
+        /// <summary>Records a scene checkpoint in the episode's first scene, as the story does on reaching one.</summary>
+        private static void SceneCheckpoint(GameManager game, int episode, string name)
+        {
+            game.m_gameDataManager.currentEpisode = game.m_gameDataManager.episodes[episode];
+            game.m_gameDataManager.currentScene = game.m_gameDataManager.episodes[episode].levels[0];
+            game.m_gameStateManager.GetCurrentModel().SceneCheckpointCurrentModel(name, name, true);
+        }
+
+        private static string[] Buttons() => new[] { "Continue", "CollectorMode", "Start", "Restart", "Download", "PurchaseSeason" }
+            .Where(b => Shown(Episodes + "EpisodeSelect/Buttons/" + b)).ToArray();
+
+        [Fact]
+        public void AnEpisodesButtonsFollowItsPlayStateAndWhetherItsContentIsOwned()
+        {
+            GameManager game = ToEpisodes();
+            Assert.Equal(new[] { "CollectorMode", "Start" }, Buttons());
+            SceneCheckpoint(game, 0, "E1_S01_A");
+            Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode1");
+            Assert.Equal(new[] { "Continue", "CollectorMode", "Restart" }, Buttons());
+            Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode2");
+            Assert.Equal("Episode2", game.m_gameDataManager.currentEpisode.nodeName);
+            Assert.Equal(new[] { "CollectorMode", "Download" }, Buttons());
+        }
+
+        [Fact]
+        public void RestartingAnEpisodeAfterItsPopupClearsItsAndLaterEpisodesCheckpointsAndStartsIt()
+        {
+            GameManager game = ToEpisodes();
+            GameStateModel model = game.m_gameStateManager.GetCurrentModel();
+            SceneCheckpoint(game, 1, "E2_S01_A");
+            SceneCheckpoint(game, 0, "E1_S01_A");
+            Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode1");
+            Program.Run("click " + Episodes + "EpisodeSelect/Buttons/Restart");
+            Program.Run("click " + Episodes + "RestartSlots/Slot1");
+            Program.Run("click " + Cancel);
+            Assert.True(model.HasCheckpoint("E1_S01_A"));
+            Program.Run("click " + Episodes + "EpisodeSelect/Buttons/Restart");
+            Program.Run("click " + Episodes + "RestartSlots/Slot1");
+            Program.Run("click " + Confirm);
+            model = game.m_gameStateManager.GetCurrentModel();
+            Assert.False(model.HasCheckpoint("E1_S01_A"));
+            Assert.False(model.HasCheckpoint("E2_S01_A"));
+            Assert.False(model.HasCurrentCheckpoint());
+            Frames(120);
+            Assert.Equal("E1_Level1", game.m_levelManager.CurrentLoadedLevel.Name);
+        }
+
+        [Fact]
+        public void CollectorModeReplaysAChosenSceneAfterItsPopup()
+        {
+            GameManager game = ToEpisodes();
+            Program.Run("click " + Episodes + "EpisodeSelect/Buttons/CollectorMode");
+            string card = Episodes + "SceneSelect/Slider/Grid/Scene00";
+            Assert.Equal("E1_Level1", GameObject.Find(card).GetComponent<T_B7D5E671>().CurrentData.loadLevel.Name);
+            Program.Run("click " + card);
+            Program.Run("click " + Confirm);
+            Frames(120);
+            Assert.True(game.m_gameModeManager.collectableMode);
+            Assert.Equal("E1_Level1", game.m_levelManager.CurrentLoadedLevel.Name);
+        }
+
+        [Fact]
+        public void QuitOnTheMainMenuEndsTheProgramOnceItsPopupIsConfirmed()
+        {
+            ToMainMenu();
+            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Exit");
+            Assert.False(Engine.QuitRequested);
+            Program.Run("click " + Confirm);
+            Assert.True(Engine.QuitRequested);
         }
     }
 }
