@@ -205,5 +205,22 @@ namespace Game.Tests
             Program.Run("click " + Confirm);
             Assert.True(Engine.QuitRequested);
         }
+    
+        [Fact]
+        public void WithTheDebugKeysTheQuoteKeyOpensThePlaybackWindowWhichShowsTheVersionWhileHeld()
+        {
+            GameManager game = ToMainMenu();
+            game.SetupDebugUI();
+            Input.Press(KeyCode.Quote);
+            Frames(1);
+            var playback = WindowManager.Singleton.GetWindow<T_17C5D012>("PlaybackWindow");
+            Assert.True(WindowManager.Singleton.IsWindowOpen(playback));
+            Frames(1);
+            Input.Press(KeyCode.Quote);
+            Frames(1);
+            Assert.Equal(GameManager.GAME_VERSION, playback.m_versionNumber.text);
+            Frames(1);
+            Assert.Equal(string.Empty, playback.m_versionNumber.text);
+        }
     }
 }
