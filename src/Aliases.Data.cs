@@ -449,3 +449,4 @@ global using Conditional = T_D6554573;
 global using GenericMenuButton = T_9E2FDFCF;
 global using T_27B78397 = MovieWindow;
 global using T_EF88A416 = MovieWindow;
+global using UIButtonRouter = T_51AF6A60;

@@ -39,11 +39,11 @@ public class Episode_TrailerSelect : UIWindow
 
     public void continueClicked()
     {
-        if (UIManager.Singleton != null)
+        if (WindowManager.Singleton != null)
         {
-            UIWindow mainWindow = UIManager.Singleton.GetWindow("MainMenuWindow");
+            UIWindow mainWindow = WindowManager.Singleton.GetWindow("MainMenuWindow");
 
-            UIManager.Singleton.OpenWindow(mainWindow, false);
+            WindowManager.Singleton.OpenWindow(mainWindow, false);
 
             // The title must be continued first so the main menu is set up before episode select
             // opens on it.
@@ -64,7 +64,7 @@ public class Episode_TrailerSelect : UIWindow
 
             if (m_movieDirectories[m_movieIndex] != null)
             {
-                MovieWindow movie = UIManager.Singleton.GetWindow<MovieWindow>("MovieWindow");
+                MovieWindow movie = WindowManager.Singleton.GetWindow<MovieWindow>("MovieWindow");
                 movie.PlayMovie(m_movieDirectories[m_movieIndex], false, true);
                 // Buttons stay hidden until OnMovieFinished shows them again.
                 this.m_buttons.gameObject.SetActive(false);

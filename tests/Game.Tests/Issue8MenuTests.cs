@@ -222,5 +222,21 @@ namespace Game.Tests
             Frames(1);
             Assert.Equal(string.Empty, playback.m_versionNumber.text);
         }
+    
+        [Fact]
+        public void ExtrasPlaysTheTrailerThenGivesItsButtonsBackAndContinuesToTheEpisodes()
+        {
+            ToMainMenu();
+            const string Extras = Root + "ExtrasWindow/Buttons/";
+            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Extras");
+            Program.Run("click " + Extras + "Trailer");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("MovieWindow"));
+            Assert.False(Shown(Extras + "Trailer"));
+            Frames(130);
+            Assert.False(WindowManager.Singleton.IsWindowOpen("MovieWindow"));
+            Program.Run("click " + Extras + "Continue");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));
+            Assert.False(WindowManager.Singleton.IsWindowOpen("ExtrasWindow"));
+        }
     }
 }
