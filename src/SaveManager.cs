@@ -218,6 +218,7 @@ public class SaveManager
         }
         SaveRequest request = new SaveRequest();
         GameDataSave header = null;
+        byte[] headerData = null;
         if (model == null)
         {
             request.saveableData = PlayerPrefsManager.WriteToBuffer();
@@ -227,14 +228,15 @@ public class SaveManager
             header = new GameDataSave();
             header.stateModel = model;
             request.saveableData = model.WriteToBuffer();
+            headerData = header.WriteToBuffer();
             model.LockOutPropertyChanges();
         }
         m_waitingForSaveCallback = true;
-        GameManager.Instance.StartCoroutine(SaveRoutine(request, dataPath, model, header, headerFolder));
+        GameManager.Instance.StartCoroutine(SaveRoutine(request, dataPath, model, header, headerData, headerFolder));
         return true;
     }
 
-    private IEnumerator SaveRoutine(SaveRequest request, string dataPath, GameStateModel model, GameDataSave header, string headerFolder)
+    private IEnumerator SaveRoutine(SaveRequest request, string dataPath, GameStateModel model, GameDataSave header, byte[] headerData, string headerFolder)
     {
         yield return null;
         try
@@ -242,7 +244,7 @@ public class SaveManager
             Directory.CreateDirectory(Path.GetDirectoryName(dataPath));
             if (header != null)
             {
-                File.WriteAllBytes(Path.Combine(Path.GetDirectoryName(dataPath), c_headerFile), header.WriteToBuffer());
+                File.WriteAllBytes(Path.Combine(Path.GetDirectoryName(dataPath), c_headerFile), headerData);
             }
             using (request.fileStream = new FileStream(dataPath, FileMode.Create, FileAccess.Write))
             {

@@ -238,5 +238,16 @@ namespace Game.Tests
             Assert.True(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));
             Assert.False(WindowManager.Singleton.IsWindowOpen("ExtrasWindow"));
         }
+    
+        [Fact]
+        public void ACheckpointReachedWhileASaveRunsDoesNotSpoilThatSavesHeader()
+        {
+            GameManager game = ToEpisodes();
+            Assert.True(game.m_saveManager.SaveToSlot(0));
+            SceneCheckpoint(game, 0, "E1_S01_A");
+            Frames(3);
+            Assert.DoesNotContain("could not write", Log.ToString());
+            Assert.True(game.m_gameStateManager.GetCurrentModel().HasCheckpoint("E1_S01_A"));
+        }
     }
 }
