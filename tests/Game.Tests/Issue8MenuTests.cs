@@ -147,7 +147,7 @@ namespace Game.Tests
             .Where(b => Shown(Episodes + "EpisodeSelect/Buttons/" + b)).ToArray();
 
         [Fact]
-        public void AnEpisodesButtonsFollowItsPlayStateAndWhetherItsContentIsOwned()
+        public void AnEpisodesButtonsFollowItsPlayStateAndWhetherItsContentIsOwnedAndBackReturnsToTheMainMenu()
         {
             GameManager game = ToEpisodes();
             Assert.Equal(new[] { "CollectorMode", "Start" }, Buttons());
@@ -157,6 +157,9 @@ namespace Game.Tests
             Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode2");
             Assert.Equal("Episode2", game.m_gameDataManager.currentEpisode.nodeName);
             Assert.Equal(new[] { "CollectorMode", "Download" }, Buttons());
+            Program.Run("click " + Episodes + "Options/Back");
+            Assert.False(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));
+            Assert.True(Shown(Root + "MainMenuWindow/MainMenu/Buttons/Play"));
         }
 
         [Fact]
