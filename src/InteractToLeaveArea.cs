@@ -21,7 +21,7 @@ public class InteractToLeaveArea : MonoBehaviour {
 
         if (m_hotspot == null)
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg("InteractToLeaveArea: No ST_Hotspot component was set or found on the game object, please add one.");
+            T_EF48DC26.ErrorMsg("InteractToLeaveArea: No ST_Hotspot component was set or found on the game object, please add one.");
         }
 	}
 
@@ -56,7 +56,7 @@ public class InteractToLeaveArea : MonoBehaviour {
 
         if (!string.IsNullOrEmpty(_msg))
         {
-            GALROLIA3.T_EF48DC26.ErrorMsg(string.Format("InteractToLeave: Trigger entered, but {0}", _msg));
+            T_EF48DC26.ErrorMsg(string.Format("InteractToLeave: Trigger entered, but {0}", _msg));
         }
     }
 

@@ -152,7 +152,7 @@ public class JournalTab : T_87122939
 	{
 		base.SetupSpecific();
 		// Page arrows are shown only when there is more than one visible page.
-		m_window.ShowOptions(_12F798639 > 1, _12F798639 > 1, false, true, "Global_UI_Select", true);
+		m_window.ShowOptions(m_page > 1, m_page > 1, false, true, "Global_UI_Select", true);
 	}
 
 	public void SetCurrentPageFromDataScriptName(string nodeName)
@@ -168,7 +168,7 @@ public class JournalTab : T_87122939
 			// change the filter.
 			if (m_visiblePages[i].Data.nodeName.Equals(nodeName, System.StringComparison.InvariantCultureIgnoreCase))
 			{
-				_155466495 = i;
+				m_whichPoster = i;
 				T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(PageKey, i);
 				break;
 			}
@@ -184,50 +184,50 @@ public class JournalTab : T_87122939
 		{
 			m_window.PeopleTabClicked();
 		}
-		else if (_155466495 < m_visiblePages.Count && _155466495 >= 0)
+		else if (m_whichPoster < m_visiblePages.Count && m_whichPoster >= 0)
 		{
 			// An index past the count falls back to the day's first page, then to page 0.
-			if (_155466495 >= _12F798639)
+			if (m_whichPoster >= m_page)
 			{
-				_155466495 = m_dayFirstPage[_1FFADF57A];
-				if (_155466495 >= _12F798639)
+				m_whichPoster = m_dayFirstPage[m_whichMap];
+				if (m_whichPoster >= m_page)
 				{
-					_155466495 = 0;
+					m_whichPoster = 0;
 				}
 			}
-			if (!m_visiblePages[_155466495].Initialized || !m_visiblePages[_155466495].Data.Seen)
+			if (!m_visiblePages[m_whichPoster].Initialized || !m_visiblePages[m_whichPoster].Data.Seen)
 			{
-				m_visiblePages[_155466495].ResetPage();
+				m_visiblePages[m_whichPoster].ResetPage();
 				T_F53DDC15 currentMode = null;
 				if (T_A6E913D1.Instance.m_graphManager.currentMode is T_A0855345)
 				{
 					currentMode = T_A6E913D1.Instance.m_graphManager.currentMode;
 				}
-				T_A6E913D1.Instance.m_ambientManager.HandleGenericEntryObject(m_visiblePages[_155466495].Data, true, currentMode);
+				T_A6E913D1.Instance.m_ambientManager.HandleGenericEntryObject(m_visiblePages[m_whichPoster].Data, true, currentMode);
 			}
-			m_visiblePages[_155466495].gameObject.SetActive(true);
+			m_visiblePages[m_whichPoster].gameObject.SetActive(true);
 			// Dream pages are never marked seen or stored as the last page.
 			if (!InDreamScene)
 			{
-				T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(PageKey, _155466495);
-				m_visiblePages[_155466495].Data.Seen = true;
+				T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(PageKey, m_whichPoster);
+				m_visiblePages[m_whichPoster].Data.Seen = true;
 			}
 			UpdateUnread();
 		}
-		else if (_155466495 < 0)
+		else if (m_whichPoster < 0)
 		{
-			_155466495 = 0;
+			m_whichPoster = 0;
 			SetupPage();
 			return;
 		}
 		else
 		{
-			_155466495 = m_visiblePages.Count - 1;
+			m_whichPoster = m_visiblePages.Count - 1;
 			SetupPage();
 			return;
 		}
 		// Shown 1-based; index 0 of 5 reads as page 1/5.
-		m_pageNum.text = T_A7F32A9D.Get("DIARYTAB_CODE_PAGE") + " " + (_155466495 + 1) + "/" + _12F798639;
+		m_pageNum.text = T_A7F32A9D.Get("DIARYTAB_CODE_PAGE") + " " + (m_whichPoster + 1) + "/" + m_page;
 	}
 
 	public override void UpdateUnread()
@@ -274,18 +274,18 @@ public class JournalTab : T_87122939
 
 	public override void LeftInSpecific()
 	{
-		if (_155466495 < m_visiblePages.Count && _12F798639 > 1)
+		if (m_whichPoster < m_visiblePages.Count && m_page > 1)
 		{
-			m_visiblePages[_155466495].gameObject.SetActive(false);
+			m_visiblePages[m_whichPoster].gameObject.SetActive(false);
 		}
 		base.LeftInSpecific();
 	}
 
 	public override void RightInSpecific()
 	{
-		if (_155466495 < m_visiblePages.Count && _12F798639 > 1)
+		if (m_whichPoster < m_visiblePages.Count && m_page > 1)
 		{
-			m_visiblePages[_155466495].gameObject.SetActive(false);
+			m_visiblePages[m_whichPoster].gameObject.SetActive(false);
 		}
 		base.RightInSpecific();
 	}
@@ -293,9 +293,9 @@ public class JournalTab : T_87122939
 	public override void TextTriggered(T_311FD922 entry, string textKey, string textValue)
 	{
 		base.TextTriggered(entry, textKey, textValue);
-		if (m_visiblePages[_155466495].Data == entry)
+		if (m_visiblePages[m_whichPoster].Data == entry)
 		{
-			m_visiblePages[_155466495].TextTriggered(textKey, textValue);
+			m_visiblePages[m_whichPoster].TextTriggered(textKey, textValue);
 		}
 	}
 
@@ -342,7 +342,7 @@ public class JournalTab : T_87122939
 				}
 			}
 		}
-		_12F798639 = m_visiblePages.Count;
+		m_page = m_visiblePages.Count;
 	}
 
 	public override void ResetTab()
@@ -359,8 +359,8 @@ public class JournalTab : T_87122939
 		// Dream scenes always start on the first page and ignore the stored episode and page.
 		if (InDreamScene)
 		{
-			_1FFADF57A = 0;
-			_155466495 = 0;
+			m_whichMap = 0;
+			m_whichPoster = 0;
 			return;
 		}
 		int currentEpisodeNumber = T_A6E913D1.Instance.m_gameDataManager.currentEpisodeNumber;
@@ -368,20 +368,20 @@ public class JournalTab : T_87122939
 		// Same episode as last time resumes at the stored page.
 		if (num == currentEpisodeNumber)
 		{
-			_1FFADF57A = num;
-			_155466495 = (int)T_A6E913D1.Instance.m_gameStateManager.GetFloatValue(PageKey, 0f);
+			m_whichMap = num;
+			m_whichPoster = (int)T_A6E913D1.Instance.m_gameStateManager.GetFloatValue(PageKey, 0f);
 			return;
 		}
 		T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(EpisodeKey, currentEpisodeNumber);
-		_1FFADF57A = currentEpisodeNumber;
+		m_whichMap = currentEpisodeNumber;
 		// Episode numbers outside the four days fall back to day 0.
-		if (_1FFADF57A < 0 || _1FFADF57A >= m_dayFirstPage.Length)
+		if (m_whichMap < 0 || m_whichMap >= m_dayFirstPage.Length)
 		{
-			_1FFADF57A = 0;
+			m_whichMap = 0;
 		}
 		// The day's first page is a 1-based position and 999 for an empty day; SetupPage corrects
 		// an out-of-range index later.
-		_155466495 = m_dayFirstPage[_1FFADF57A];
-		T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(PageKey, _155466495);
+		m_whichPoster = m_dayFirstPage[m_whichMap];
+		T_A6E913D1.Instance.m_gameStateManager.SetFloatValue(PageKey, m_whichPoster);
 	}
 }

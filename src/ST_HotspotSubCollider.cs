@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ST_Logging;
 
 /// <summary>
 /// Extra trigger zone for an ST_Hotspot; passes its tag's friendly name on contact and can switch

@@ -7,7 +7,7 @@ using UnityEngine;
 /// with what enters them, and the move its animation plays. Each move's animation is the state of the
 /// character's Animation named as the move without its "k" ("ObjectiveLookEnter").
 /// </summary>
-public class T_C3DD66D9 : MonoBehaviour
+public partial class T_C3DD66D9 : MonoBehaviour
 {
     /// <summary>
     /// Set when the chosen camera start marker asks for it: the character is placed at its start

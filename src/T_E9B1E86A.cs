@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Rewired;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityStandardAssets.Campaign;
 
 /// <summary>
 /// Journal window with two pages, SMS and journal, cycled by horizontal input.

@@ -20,13 +20,13 @@ public class T_EE22C7E6 : T_A8FCC1F5
     /// </summary>
     protected override void Update()
     {
-        if (m_isSelected && !_177005F5E)
+        if (m_isSelected && !m_previousSelected)
         {
             if (T_4679B25C.s_highlightManager != null)
             {
                 T_4679B25C.s_highlightManager.SelectObject(this);
             }
-            _177005F5E = m_isSelected;
+            m_previousSelected = m_isSelected;
         }
     }
 
@@ -36,13 +36,13 @@ public class T_EE22C7E6 : T_A8FCC1F5
     /// </summary>
     protected void LateUpdate()
     {
-        if (!m_isSelected && _177005F5E)
+        if (!m_isSelected && m_previousSelected)
         {
             if (T_4679B25C.s_highlightManager != null)
             {
                 T_4679B25C.s_highlightManager.DeselectObject(this);
             }
-            _177005F5E = m_isSelected;
+            m_previousSelected = m_isSelected;
         }
     }
 

@@ -10,9 +10,9 @@ public class T_PosterWindow : T_WindowsTab
 	public UITexture m_texture;
 	public UILabel m_readLabel;
 	public GameObject m_readParent;
-	private List<XmlController.T_posterData> _objects = new List<XmlController.T_posterData>();
+	private List<XmlController.Poster_data> _objects = new List<XmlController.Poster_data>();
 	
-	public ObjectPool<XmlController.T_posterData> m_objectPool;
+	public ObjectPool<XmlController.Poster_data> m_objectPool;
 	
 	private const int _MaxPosterHeight = 570;
 	private const int _MaxPosterWidth = 1000;
@@ -25,7 +25,7 @@ public class T_PosterWindow : T_WindowsTab
 		
 		if (m_objectPool == null) 
 		{
-			m_objectPool = new ObjectPool<XmlController.T_posterData>();
+			m_objectPool = new ObjectPool<XmlController.Poster_data>();
 			// The pool is created only if none was assigned, so a pool set up elsewhere is kept.
 			m_objectPool.Init(_PosterListSize);
 		}
@@ -236,7 +236,7 @@ public class T_PosterWindow : T_WindowsTab
 	/// </summary>
 	public bool PosterArtLoaded(AssetBundle bundle, object context)
 	{
-		var data = context as XmlController.T_posterData;
+		var data = context as XmlController.Poster_data;
 		if (data == null)
             return true;
 

@@ -70,6 +70,42 @@ namespace ALRALIA
 		}
 
 		/// <summary>
+		/// The main character came into the hot spot's trigger, or into one of its sub colliders (named by
+		/// its tag): while the hot spot stands for an enabled scene object in free roam, the free-roam
+		/// window takes it as in range (its name label shows, and it can be picked). False when the hot
+		/// spot is not active, so the collider that called can switch itself off.
+		/// </summary>
+		public bool Interact(string tagName)
+		{
+			if (m_hotspotObj == null || !m_hotspotObj.Enabled)
+			{
+				return false;
+			}
+			if (!T_F8FE3E1C.HasTrigger(this))
+			{
+				T_F8FE3E1C.AddTrigger(this);
+			}
+			return true;
+		}
+
+		public void OnTriggerEnter(Collider other)
+		{
+			if (other.GetComponent<T_C3DD66D9>() != null)
+			{
+				Interact(m_friendlyName);
+			}
+		}
+
+		/// <summary>The main character left the trigger: the hot spot is out of range.</summary>
+		public void OnTriggerExit(Collider other)
+		{
+			if (other.GetComponent<T_C3DD66D9>() != null && T_F8FE3E1C.HasTrigger(this))
+			{
+				T_F8FE3E1C.RemoveTrigger(this);
+			}
+		}
+
+		/// <summary>
 		/// Runs the active verb in the chosen menu position. Story verbs carry no action of their own
 		/// here; a verb with an exit target ends the current free-roam node there, as the free-roam
 		/// window's exit key does.
