@@ -34,6 +34,7 @@ public partial class T_C3DD66D9 : MonoBehaviour
 
     public void Awake()
     {
+        if (GameManager.Instance != null) GameManager.Instance.SetMainCharacter(this);
         m_animation = GetComponentInChildren<Animation>();
         Array moves = Enum.GetValues(typeof(T_7C97EEE2.eCharMoveAnim));
         m_animStates = new AnimationState[moves.Length];

@@ -96,6 +96,15 @@ namespace ALRALIA
 			}
 		}
 
+		/// <summary>A hot spot made active while the main character already stands in its trigger comes into range.</summary>
+		public void OnTriggerStay(Collider other)
+		{
+			if (other.GetComponent<T_C3DD66D9>() != null && m_hotspotObj != null && !T_F8FE3E1C.HasTrigger(this))
+			{
+				Interact(m_friendlyName);
+			}
+		}
+
 		/// <summary>The main character left the trigger: the hot spot is out of range.</summary>
 		public void OnTriggerExit(Collider other)
 		{

@@ -30,6 +30,7 @@ namespace UnityEngine
             Input.BeginFrame();
             RunStarts();
             ForEachBehaviour("FixedUpdate");
+            Triggers.Step();
             ForEachBehaviour("Update");
             RunStarts();
             RunTimers();
@@ -52,6 +53,7 @@ namespace UnityEngine
             QuitRequested = false;
             Time.ResetClock();
             Input.Clear();
+            Triggers.Forget();
             PlayerPrefs.Forget();
             Resources.Forget();
         }

@@ -1,0 +1,60 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Free roam: hot spots, the journal, the phone, posters, graffiti and the inventory.</summary>
+    public class Issue10Tests : EngineTest
+    {
+        public Issue10Tests()
+        {
+            BRAROTOR.DataObjectRegistry.Clear();
+        }
+
+        public override void Dispose()
+        {
+            BRAROTOR.DataObjectRegistry.Clear();
+            base.Dispose();
+        }
+
+        /// <summary>Starts the program and switches to the free-roam level (its bundle), as the episode window does.</summary>
+        private GameManager PlayFreeRoam()
+        {
+            Program.BuildFirstScene();
+            Frames(2);
+            GameManager game = GameManager.Instance;
+            game.m_levelManager.SwitchToLevel(new T_BC4FDA9D { Name = "E1_FreeRoam", BundleFilename = "e1_freeroam.unity3d", BundleLocFilename = "e1_freeroam_loc.unity3d" });
+            for (int i = 0; i < 300 && game.m_levelManager.LoadInProgress; i++) Frames(1);
+            Frames(2);
+            return game;
+        }
+
+        [Fact]
+        public void WalkingIntoAHotspotShowsItsNameAndVerbsAndTheVerbRunsItsNode()
+        {
+            GameManager game = PlayFreeRoam();
+            Assert.Equal(eGameMode.kFreeRoam, game.m_gameModeManager.CurrentMode);
+            var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
+            var hotspot = Object.FindObjectOfType<ALRALIA.T_6FD30C1C>();
+            Assert.Empty(T_F8FE3E1C.s_currentTriggers);
+
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f);
+            Frames(2);
+            Assert.Equal("Door", hotspot.m_nameUI.m_name.text);
+            Assert.Same(hotspot, window.m_interactUI.hotSpotObj);
+            Assert.Equal("Open", window.m_interactUI.m_choiceUI.m_choices[(int)eInteractMenu.kLeft].m_label.text);
+
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, -5f);
+            Frames(2);
+            Assert.Empty(T_F8FE3E1C.s_currentTriggers);
+            Assert.False(window.m_interactUI.gameObject.activeSelf);
+
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f);
+            Frames(2);
+            Input.Press(KeyCode.A);
+            Frames(120);
+            Assert.Equal("EndOpen", game.m_graphManager.CurrentGraphNode.nodeName);
+        }
+    }
+}
