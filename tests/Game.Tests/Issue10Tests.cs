@@ -10,6 +10,8 @@ namespace Game.Tests
         public Issue10Tests()
         {
             BRAROTOR.DataObjectRegistry.Clear();
+            // A fresh program starts with no hot spot in range.
+            T_F8FE3E1C.s_currentTriggers.Clear();
         }
 
         public override void Dispose()
@@ -36,7 +38,7 @@ namespace Game.Tests
             GameManager game = PlayFreeRoam();
             Assert.Equal(eGameMode.kFreeRoam, game.m_gameModeManager.CurrentMode);
             var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
-            var hotspot = Object.FindObjectOfType<ALRALIA.T_6FD30C1C>();
+            var hotspot = GameObject.Find("Door").GetComponent<ALRALIA.T_6FD30C1C>();
             Assert.Empty(T_F8FE3E1C.s_currentTriggers);
 
             game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f);
@@ -55,6 +57,24 @@ namespace Game.Tests
             Input.Press(KeyCode.A);
             Frames(120);
             Assert.Equal("EndOpen", game.m_graphManager.CurrentGraphNode.nodeName);
+        }
+
+        [Fact]
+        public void ALeaveAreaPromptsToLeaveAndTheLeaveInputTakesItsOneVerb()
+        {
+            GameManager game = PlayFreeRoam();
+            var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
+            Assert.False(window.m_interactToLeave.gameObject.activeSelf);
+
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, -6f);
+            Frames(2);
+            Assert.True(window.m_interactToLeave.gameObject.activeSelf);
+            Assert.Equal("Leave the street", window.m_interactToLeave.m_label.text);
+            Assert.Empty(T_F8FE3E1C.s_currentTriggers); // a trigger only: no name label, no verb menu
+
+            Input.Press(KeyCode.Mouse0);
+            Frames(2);
+            Assert.Equal("EndLeave", game.m_graphManager.CurrentGraphNode.nodeName);
         }
     }
 }
