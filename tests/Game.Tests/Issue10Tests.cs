@@ -76,5 +76,27 @@ namespace Game.Tests
             Frames(2);
             Assert.Equal("EndLeave", game.m_graphManager.CurrentGraphNode.nodeName);
         }
+
+        [Fact]
+        public void AGraffitiSpotShowsTheVariantItsValueNamesCountsTowardItsAchievementAndSavesInCollectableMode()
+        {
+            GameManager game = PlayFreeRoam();
+            game.m_gameDataManager.achievements.Add(new _1C948E24B.T_B29E3980 { idKey = "E1_GRAFFITI1" });
+            var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
+            var renderer = GameObject.Find("GraffitiWall").GetComponent<MeshRenderer>();
+            Assert.False(renderer.enabled);
+
+            game.m_gameModeManager.collectableMode = true;
+            game.m_gameStateManager.GetCurrentModel().SetValue("E1_Graffiti1", 2);
+            Frames(10);
+            Assert.True(renderer.enabled);
+            Assert.Equal("E1_Graffiti1_Skull", renderer.sharedMaterial.name);
+            Assert.Equal(1f, game.m_gameStateManager.GetFloatValue("E1_GRAFFITI1", -1));
+            Assert.Equal(1f, game.m_gameStateManager.GetFloatValue("i32_Tgraffiti", 0));
+            Assert.Equal(1, game.m_gameStateManager.GetCurrentModel().m_graffitiSinceLastBoundary);
+            Assert.True(window.m_graffitiAlertNotification.gameObject.activeSelf);
+            string saved = System.IO.Path.Combine(Persistent, "Saves", "Slot_" + game.m_gameStateManager.currentSlot, "data.bytes");
+            Assert.Equal(2, GameStateModel.ReadFromBuffer(System.IO.File.ReadAllBytes(saved)).variables.First(v => v.Name() == "E1_Graffiti1").currentValue);
+        }
     }
 }
