@@ -10,7 +10,8 @@ namespace Game.Tests
         public Issue10Tests()
         {
             BRAROTOR.DataObjectRegistry.Clear();
-            // A fresh program starts with no hot spot in range.
+            // A fresh program starts with no project loaded and no hot spot in range.
+            ProjectManager.Singleton.m_loadedProjects.Clear();
             T_F8FE3E1C.s_currentTriggers.Clear();
         }
 
@@ -97,6 +98,26 @@ namespace Game.Tests
             Assert.True(window.m_graffitiAlertNotification.gameObject.activeSelf);
             string saved = System.IO.Path.Combine(Persistent, "Saves", "Slot_" + game.m_gameStateManager.currentSlot, "data.bytes");
             Assert.Equal(2, GameStateModel.ReadFromBuffer(System.IO.File.ReadAllBytes(saved)).variables.First(v => v.Name() == "E1_Graffiti1").currentValue);
+        }
+
+        [Fact]
+        public void TheInventoryShowsTheItemsChloeOwnsAndFollowsGiveAndTake()
+        {
+            GameManager game = PlayFreeRoam();
+            var inventory = WindowManager.Singleton.GetWindow<InventoryWindow>("InventoryWindow");
+            Assert.False(inventory.gameObject.activeSelf);
+
+            game.m_gameStateManager.GetCurrentModel().Give("Photo", "Chloe");
+            Frames(10);
+            Assert.True(WindowManager.Singleton.IsWindowOpen(inventory));
+            Assert.True(inventory.m_inventoryTextures[0].gameObject.activeSelf);
+            Assert.Equal("photo", inventory.m_inventoryTextures[0].mainTexture.name);
+            Assert.False(inventory.m_inventoryTextures[1].gameObject.activeSelf);
+
+            game.m_gameStateManager.GetCurrentModel().Take("Photo");
+            Frames(2);
+            Assert.False(inventory.m_inventoryTextures[0].gameObject.activeSelf);
+            Assert.False(WindowManager.Singleton.IsWindowOpen(inventory));
         }
     }
 }
