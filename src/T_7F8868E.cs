@@ -104,6 +104,36 @@ public class T_7F8868E : T_A67E7A0
 		m_tabs[(int)m_currentTab].UpdateAcceptingInput(AcceptingInput);
 	}
 
+	/// <summary>
+	/// While it takes input, the menu keys work the shown tab: left and right page its specific view,
+	/// select picks in its list, back (or the journal key again) goes back.
+	/// </summary>
+	public void Update()
+	{
+		if (!AcceptingInput)
+		{
+			return;
+		}
+		C_InputManager input = GameManager.Instance.m_inputManager;
+		T_87122939 tab = m_tabs[(int)m_currentTab];
+		if (input.GetInputState(eGameInput.kMenuBack, true, true, true) == eInputState.kDown || input.GetInputState(eGameInput.kOpenJournal, true, true, true) == eInputState.kDown)
+		{
+			tab.BackInSpecific();
+		}
+		else if (input.GetInputState(eGameInput.kMenuNavigateLeft, true, true, true) == eInputState.kDown)
+		{
+			tab.LeftInSpecific();
+		}
+		else if (input.GetInputState(eGameInput.kMenuNavigateRight, true, true, true) == eInputState.kDown)
+		{
+			tab.RightInSpecific();
+		}
+		else if (input.GetInputState(eGameInput.kMenuSelect, true, true, true) == eInputState.kDown)
+		{
+			tab.SelectInSpecific();
+		}
+	}
+
 	/// <summary>Back closes the journal.</summary>
 	public override void Back()
 	{

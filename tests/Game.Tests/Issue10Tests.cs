@@ -119,5 +119,35 @@ namespace Game.Tests
             Assert.False(inventory.m_inventoryTextures[0].gameObject.activeSelf);
             Assert.False(WindowManager.Singleton.IsWindowOpen(inventory));
         }
+
+        [Fact]
+        public void TheJournalKeyOpensTheDiaryOnItsUnlockedPagesWhichPageAndKeepTheLastRead()
+        {
+            GameManager game = PlayFreeRoam();
+            game.m_gameStateManager.GetCurrentModel().SetFlag("Show_PageE1_Diary_03", true);
+            Input.Press(KeyCode.Tab);
+            Frames(3);
+            var journal = WindowManager.Singleton.GetWindow<T_7F8868E>("JournalWindow");
+            Assert.True(WindowManager.Singleton.IsWindowOpen(journal));
+            var diary = (JournalTab)journal.m_tabs[(int)eJournalTab.kDiary];
+            Assert.Equal("Page 1/2", diary.m_pageNum.text); // the day-0 page and the unlocked one, not the locked E1_Diary_02
+            Assert.True(diary.m_unreadSprite.gameObject.activeSelf);
+
+            Input.Press(KeyCode.RightArrow);
+            Frames(2);
+            Assert.Equal("Page 2/2", diary.m_pageNum.text);
+            Assert.True(game.m_gameStateManager.GetCurrentModel().GetFlag("Seen_PageE1_Diary_03"));
+            Assert.False(diary.m_unreadSprite.gameObject.activeSelf);
+            Input.Press(KeyCode.RightArrow);
+            Frames(2);
+            Assert.Equal("Page 1/2", diary.m_pageNum.text); // wraps
+
+            Input.Press(KeyCode.LeftArrow);
+            Frames(2);
+            Input.Press(KeyCode.Escape);
+            Frames(2);
+            Assert.False(WindowManager.Singleton.IsWindowOpen(journal));
+            Assert.Equal(1f, game.m_gameStateManager.GetFloatValue("DiaryPage", 0f));
+        }
     }
 }
