@@ -19,6 +19,8 @@ namespace Game.Tests
             Engine.Reset();
             // A fresh program starts with no registered data objects.
             BRAROTOR.DataObjectRegistry.Clear();
+            // Nor journal pages, which the journal loads once per program.
+            JournalTab.s_journalData.Clear();
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
             Console.SetOut(Log);
         }
