@@ -98,6 +98,12 @@ namespace Game.Tests
             Assert.True(window.m_graffitiAlertNotification.gameObject.activeSelf);
             string saved = System.IO.Path.Combine(Persistent, "Saves", "Slot_" + game.m_gameStateManager.currentSlot, "data.bytes");
             Assert.Equal(2, GameStateModel.ReadFromBuffer(System.IO.File.ReadAllBytes(saved)).variables.First(v => v.Name() == "E1_Graffiti1").currentValue);
+
+            Input.Press(KeyCode.Tab); // the journal opens on the graffiti found
+            Frames(3);
+            var journal = WindowManager.Singleton.GetWindow<T_7F8868E>("JournalWindow");
+            Assert.True(journal.m_tabs[(int)eJournalTab.kGraffiti].gameObject.activeSelf);
+            Assert.True(journal.transform.Find("Graffiti/Page/E1_Graffiti1").gameObject.activeInHierarchy);
         }
 
         [Fact]
