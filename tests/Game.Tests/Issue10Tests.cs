@@ -18,6 +18,7 @@ namespace Game.Tests
         public override void Dispose()
         {
             BRAROTOR.DataObjectRegistry.Clear();
+            CheckpointEventLog.OnLevelUnload(); // the level's logged events go with it
             base.Dispose();
         }
 
