@@ -156,5 +156,34 @@ namespace Game.Tests
             Assert.False(WindowManager.Singleton.IsWindowOpen(journal));
             Assert.Equal(1f, game.m_gameStateManager.GetFloatValue("DiaryPage", 0f));
         }
+
+        private static string[] Shown(T_6BD5080F phone)
+            => phone.GetComponentsInChildren<T_AD5CB3F7>().Where(m => m.gameObject.activeSelf && m.sender != null).OrderBy(m => m.name).Select(m => m.m_messageLabel.text).ToArray();
+
+        [Fact]
+        public void ANewMessageRaisesTheSMSNotificationAndThePhoneTypesItsMessages()
+        {
+            GameManager game = PlayFreeRoam();
+            var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
+            game.m_dawnUI.ShowSMSNotification("E1_SMS_Max_01");
+            Frames(1);
+            Assert.True(window.m_smsNotification.gameObject.activeSelf);
+            Assert.Equal("Max", window.m_smsSender.text);
+
+            Input.Press(KeyCode.Tab); // the journal opens on the phone
+            Frames(3);
+            var journal = WindowManager.Singleton.GetWindow<T_7F8868E>("JournalWindow");
+            var phone = (T_6BD5080F)journal.m_tabs[(int)eJournalTab.kSMS];
+            Assert.True(phone.gameObject.activeSelf);
+            Assert.Equal(new[] { "Are you home?" }, Shown(phone));
+            Frames(40); // the reply is being typed
+            Assert.Equal(new[] { "Are you home?", "." }, Shown(phone));
+            Frames(120);
+            Assert.Equal(new[] { "Are you home?", "Almost." }, Shown(phone));
+
+            Input.Press(KeyCode.Escape); // back to the contacts
+            Frames(2);
+            Assert.Equal(new[] { "Max" }, phone.GetComponentsInChildren<T_EF99895D>().Where(c => c.gameObject.activeSelf).Select(c => c.m_name.text));
+        }
     }
 }
