@@ -105,8 +105,9 @@ public class T_7F8868E : T_A67E7A0
 	}
 
 	/// <summary>
-	/// While it takes input, the menu keys work the shown tab: left and right page its specific view,
-	/// select picks in its list, back (or the journal key again) goes back.
+	/// While it takes input, the menu keys work the shown tab: in its list select picks and back closes
+	/// the journal; in its specific view left and right page, select picks and back goes back (the
+	/// journal key closes it too); the tab keys show the previous or next accessible tab.
 	/// </summary>
 	public void Update()
 	{
@@ -116,22 +117,64 @@ public class T_7F8868E : T_A67E7A0
 		}
 		C_InputManager input = GameManager.Instance.m_inputManager;
 		T_87122939 tab = m_tabs[(int)m_currentTab];
-		if (input.GetInputState(eGameInput.kMenuBack, true, true, true) == eInputState.kDown || input.GetInputState(eGameInput.kOpenJournal, true, true, true) == eInputState.kDown)
+		bool inList = tab.m_selection.gameObject.activeSelf;
+		if (input.GetInputState(eGameInput.kOpenJournal, true, true, true) == eInputState.kDown)
 		{
-			tab.BackInSpecific();
+			Back();
 		}
-		else if (input.GetInputState(eGameInput.kMenuNavigateLeft, true, true, true) == eInputState.kDown)
+		else if (input.GetInputState(eGameInput.kMenuBack, true, true, true) == eInputState.kDown)
 		{
-			tab.LeftInSpecific();
+			if (inList)
+			{
+				Back();
+			}
+			else
+			{
+				tab.BackInSpecific();
+			}
 		}
-		else if (input.GetInputState(eGameInput.kMenuNavigateRight, true, true, true) == eInputState.kDown)
+		else if (input.GetInputState(eGameInput.kMenuTabLeft, true, true, true) == eInputState.kDown)
 		{
-			tab.RightInSpecific();
+			ActivateTab(NextAccessibleTab(-1));
+		}
+		else if (input.GetInputState(eGameInput.kMenuTabRight, true, true, true) == eInputState.kDown)
+		{
+			ActivateTab(NextAccessibleTab(1));
 		}
 		else if (input.GetInputState(eGameInput.kMenuSelect, true, true, true) == eInputState.kDown)
 		{
-			tab.SelectInSpecific();
+			if (inList)
+			{
+				tab.SelectInSelection();
+			}
+			else
+			{
+				tab.SelectInSpecific();
+			}
 		}
+		else if (!inList && input.GetInputState(eGameInput.kMenuNavigateLeft, true, true, true) == eInputState.kDown)
+		{
+			tab.LeftInSpecific();
+		}
+		else if (!inList && input.GetInputState(eGameInput.kMenuNavigateRight, true, true, true) == eInputState.kDown)
+		{
+			tab.RightInSpecific();
+		}
+	}
+
+	/// <summary>The next tab in the direction, wrapping, that is accessible.</summary>
+	private eJournalTab NextAccessibleTab(int step)
+	{
+		int tab = (int)m_currentTab;
+		for (int i = 0; i < m_tabs.Length; i++)
+		{
+			tab = (tab + step + m_tabs.Length) % m_tabs.Length;
+			if (m_tabs[tab].m_accessible)
+			{
+				break;
+			}
+		}
+		return (eJournalTab)tab;
 	}
 
 	/// <summary>Back closes the journal.</summary>

@@ -185,5 +185,33 @@ namespace Game.Tests
             Frames(2);
             Assert.Equal(new[] { "Max" }, phone.GetComponentsInChildren<T_EF99895D>().Where(c => c.gameObject.activeSelf).Select(c => c.m_name.text));
         }
+
+        [Fact]
+        public void TheLocationsTabPagesThroughTheUnlockedPostersWithTheTextOfTheirGraph()
+        {
+            GameManager game = PlayFreeRoam();
+            game.m_gameStateManager.GetCurrentModel().SetFlag("Show_Posterposter_missing", true);
+            game.m_gameStateManager.GetCurrentModel().SetFlag("Show_Posterposter_band", true);
+            Input.Press(KeyCode.Tab);
+            Frames(3);
+            var journal = WindowManager.Singleton.GetWindow<T_7F8868E>("JournalWindow");
+            for (int i = 0; i < 3; i++) { Input.Press(KeyCode.Keypad4); Frames(2); } // diary, people, graffiti, locations
+            var locations = (T_PosterWindow)journal.m_tabs[(int)eJournalTab.kLocations];
+            Assert.True(locations.gameObject.activeSelf);
+            var street = locations.GetComponentInChildren<T_PosterMap>();
+            Assert.False(street.m_locked.activeSelf);
+
+            Input.Press(KeyCode.Return);
+            Frames(2);
+            Assert.Equal("poster_missing", locations.m_texture.mainTexture.name);
+            Assert.Equal("Missing: have you seen this girl?", locations.m_readLabel.text);
+            Input.Press(KeyCode.RightArrow);
+            Frames(2);
+            Assert.Equal("poster_band", locations.m_texture.mainTexture.name);
+            Assert.Equal("Live tonight at the old mill.", locations.m_readLabel.text);
+            Input.Press(KeyCode.RightArrow); // the last poster: no further
+            Frames(2);
+            Assert.Equal("poster_band", locations.m_texture.mainTexture.name);
+        }
     }
 }
