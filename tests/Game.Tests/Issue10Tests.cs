@@ -59,6 +59,15 @@ namespace Game.Tests
             Input.Press(KeyCode.A);
             Frames(120);
             Assert.Equal("EndOpen", game.m_graphManager.CurrentGraphNode.nodeName);
+
+            // Free roam over, the hot spot gives its verb back and stays out of range.
+            Assert.Null(hotspot.m_hotspotObj);
+            Assert.Empty(T_F8FE3E1C.s_currentTriggers);
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, -5f);
+            Frames(2);
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f);
+            Frames(2);
+            Assert.Empty(T_F8FE3E1C.s_currentTriggers);
         }
 
         [Fact]
