@@ -7,7 +7,7 @@ using UnityEngine;
 /// with what enters them, and the move its animation plays. Each move's animation is the state of the
 /// character's Animation named as the move without its "k" ("ObjectiveLookEnter").
 /// </summary>
-public class T_C3DD66D9 : MonoBehaviour
+public partial class T_C3DD66D9 : MonoBehaviour
 {
     /// <summary>
     /// Set when the chosen camera start marker asks for it: the character is placed at its start
@@ -34,6 +34,7 @@ public class T_C3DD66D9 : MonoBehaviour
 
     public void Awake()
     {
+        if (GameManager.Instance != null) GameManager.Instance.SetMainCharacter(this);
         m_animation = GetComponentInChildren<Animation>();
         Array moves = Enum.GetValues(typeof(T_7C97EEE2.eCharMoveAnim));
         m_animStates = new AnimationState[moves.Length];
