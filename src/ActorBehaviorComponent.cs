@@ -48,7 +48,7 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
     /// Per-activation settings; the entry keeps one cached instance and reuses it, so Reset clears
     /// the dictionaries instead of reallocating.
     /// </summary>
-    public class ActorBehaviorAnimEntryInfo : ActorBehaviorEntry.ActivateInfo
+    public class ActorBehaviorAnimEntryInfo : ActorBehaviorEntry.T_4FB68CDE
     {
         public float m_manualBlendInTime;
         public bool m_usePrevTransformOffset;
@@ -56,7 +56,7 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
         public Dictionary<string, Vector3> m_boneNameToLocalPositions = new Dictionary<string, Vector3>();
         public Dictionary<string, Quaternion> m_boneNameToLocalRotations = new Dictionary<string, Quaternion>();
 
-        public override void Reset(ActorBehaviorEntry.ActivateInfo.OnActivate onActivate)
+        public override void Reset(ActorBehaviorEntry.T_4FB68CDE.OnActivate onActivate)
         {
             m_boneNameToLocalRotations.Clear();
             m_boneNameToLocalPositions.Clear();
@@ -111,7 +111,7 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
         return base.Init(actorGameObject, behaviorPriority);
     }
 
-    public override ActorBehaviorEntry.ActivateInfo GetActivateInfo()
+    public override ActorBehaviorEntry.T_4FB68CDE GetActivateInfo()
     {
         if (m_cachedBehaviorInfo == null)
         {
@@ -353,7 +353,7 @@ public class ActorBehaviorPathEntry : ActorBehaviorAnimEntry
 
     public class ActorBehaviorPathEntryInfo : ActorBehaviorAnimEntryInfo
     {
-        public override void Reset(ActorBehaviorEntry.ActivateInfo.OnActivate onActivate)
+        public override void Reset(ActorBehaviorEntry.T_4FB68CDE.OnActivate onActivate)
         {
             base.Reset(onActivate);
         }
@@ -415,7 +415,7 @@ public class ActorBehaviorPathEntry : ActorBehaviorAnimEntry
         return base.Init(actorGameObject, behaviorPriority);
     }
 
-    public override ActorBehaviorEntry.ActivateInfo GetActivateInfo()
+    public override ActorBehaviorEntry.T_4FB68CDE GetActivateInfo()
     {
         if (m_cachedBehaviorInfo == null)
         {

@@ -244,7 +244,6 @@ public class T_C96F59DF : MonoBehaviour
 
         RangePair[] ranges = this.GenerateRanges();
 
-        // The max bound is exclusive, so the last range's max is never rolled.
         int val = UnityEngine.Random.Range(0, ranges[ranges.Length - 1].max);
 
         // Now use the ranges to determine which item we're going
@@ -258,9 +257,8 @@ public class T_C96F59DF : MonoBehaviour
     {
         for (int i = 0; i < bRanges.Length; i++)
         {
-            // Ranges are inclusive at both ends, giving each weight w a span of w+1 values. For
-            // weights 5 and 3 the ranges are [0,5] and [6,9], and the roll covers 0..8.
-            if (bRanges[i].max > bRanges[i].min && bvalue >= bRanges[i].min && bvalue <= bRanges[i].max)
+            // Each range is [min, max), a span of w values: weights 5 and 3 give [0,5) and [5,8).
+            if (bRanges[i].max > bRanges[i].min && bvalue >= bRanges[i].min && bvalue < bRanges[i].max)
             {
                 return i;
             }
@@ -277,11 +275,11 @@ public class T_C96F59DF : MonoBehaviour
 
         RangePair[] ranges = new RangePair[this.m_behaviorEntries.Count];
 
-        int count = -1;
+        int count = 0;
         for (int i = 0; i < this.m_behaviorEntries.Count; i++)
         {
-            ranges[i].min = count + 1;
-            // Each range starts one past the previous max, so consecutive ranges do not overlap.
+            ranges[i].min = count;
+            // Each range starts at the previous max, which its half-open end leaves free.
             ranges[i].max = ranges[i].min + this.m_behaviorEntries[i].GetCurrentWeight();
             count = ranges[i].max;
             

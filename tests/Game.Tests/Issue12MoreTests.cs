@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Timelines' other jobs (issue 12): behaviours, curves, events acting on what they name, keyed values, camera events.</summary>
+    public class Issue12MoreTests : EngineTest
+    {
+        /// <summary>An actor with an Animation and, under it, a behaviour selector whose entries play clips of the given lengths.</summary>
+        private static T_C96F59DF Actor(string name, int weightDecay, params (int weight, float length)[] entries)
+        {
+            var actor = new GameObject(name);
+            actor.AddComponent<Animation>();
+            var holder = new GameObject(name + "Behaviors");
+            holder.transform.parent = actor.transform;
+            T_C96F59DF selector = holder.AddComponent<T_C96F59DF>();
+            selector.m_weightDecay = weightDecay;
+            foreach (var (weight, length) in entries)
+            {
+                var entry = holder.AddComponent<ActorBehaviorAnimEntry>();
+                entry.m_originalWeight = weight;
+                entry.m_animClip = new AnimationClip { name = name + length, length = length };
+                selector.m_behaviorEntries.Add(entry);
+            }
+            return selector;
+        }
+
+        [Fact]
+        public void ASelectorRunsEachEntryForItsDurationThenPicksTheNextAndTheManagerUpdatesEverySelector()
+        {
+            Random.InitState(7);
+            T_C96F59DF first = Actor("First", 100, (5, 0.5f), (5, 0.5f));
+            T_C96F59DF second = Actor("Second", 0, (5, 2f));
+            first.m_updateOnStart = true;
+            second.m_updateOnStart = true;
+            Frames(1);
+            T_CAFA8722 playing = first.CurrentEntry;
+            Assert.NotNull(playing);
+            Assert.True(((ActorBehaviorAnimEntry)playing).GetActiveAnimState().enabled);
+
+            Frames(20);
+            Assert.Same(playing, first.CurrentEntry);
+            Assert.InRange(second.CurrentEntry.timer, 0.3f, 0.4f);
+            Frames(15);
+            // The played entry's weight decayed to 0, so the other one runs next.
+            Assert.NotSame(playing, first.CurrentEntry);
+            Assert.False(playing.enabled);
+            Assert.InRange(first.CurrentEntry.timer, 0f, 0.15f);
+        }
+
+        [Fact]
+        public void TheSelectorPicksEntriesInProportionToTheirWeights()
+        {
+            Random.InitState(3);
+            T_C96F59DF selector = Actor("Picker", 0, (1, 1f), (1, 1f));
+            var counts = new int[2];
+            for (int i = 0; i < 600; i++)
+            {
+                selector.Enable();
+                counts[selector.CurrentEntryIndex]++;
+            }
+            Assert.InRange(counts[0], 260, 340);
+        }
+    
+        [Fact]
+        public void ASplineCurveStepsThroughItsSegmentsToTheEnd()
+        {
+            // A rise to 0.5 over the first half, then a fall back to 0: a cubic per knot, the last knot at 1.
+            var curve = new CurveSystem.SplineCurve
+            {
+                xScale = 1f,
+                yScale = 1f,
+                fx1 = new[] { 0f, 0.5f, 1f },
+                fCoeff = new[] { new Vector4(0f, 0f, 1f, 0f), new Vector4(0f, 0f, -1f, 0.5f), Vector4.zero },
+            };
+            Assert.Equal(0.25f, curve.EvaluateCurve(0.75f), 4);
+            var values = new CurveSystem.CurveInterpolator();
+            values.Init(curve, 10f, 30f);
+            Assert.Equal(10f, values.GetFirstValue(), 4);
+            Assert.Equal(15f, values.GetNextValue(0.25f), 4);
+            Assert.Equal(15f, values.GetNextValue(0.5f), 4);
+            Assert.Equal(10f, values.GetNextValue(0.5f), 4);
+        }
+    }
+}
