@@ -112,6 +112,8 @@ public class GraphTraversal
 			return;
 		}
 
+		// The scene's own project becomes the active one: its scene objects join the timeline, its modes wait for their nodes.
+		scene.SetActiveProject(null);
 		TraversalNode entry = graph.graphEntry;
 		for (int i = 0; graph.graphNodes != null && i < graph.graphNodes.Count; i++)
 		{

@@ -83,7 +83,7 @@ namespace ALRALIA
 				}
 				else
 				{
-					T_A6E913D1.Instance.m_rumbleManager.CreateRumble(Duration, LeftMotorStrength, RightMotorStrength, FadeOutTime, FadeInTime, Pulse, PulsePauseDuration, PulsePauseDuration, Continuous);
+					T_A6E913D1.Instance.m_rumbleManager.CreateRumble(Duration, LeftMotorStrength, RightMotorStrength, FadeOutTime, FadeInTime, Pulse, PulsePauseDuration, PulseDuration, Continuous);
 				}
 			}
 		}

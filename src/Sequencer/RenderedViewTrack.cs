@@ -7,7 +7,7 @@ namespace Sequencer
     /// Keyframe track whose non-crossfade, non-blend properties are looked up on the owning
     /// RenderedViewController.
     /// </summary>
-    public class RenderedViewTrack : Keyframing.KeyframeTrack
+    public class RenderedViewTrack : BRAROTOR.T_7EEB648C
     {
         //Determine if we have any keyframes with any motion data.
         private bool m_hasMotionKeys = false;

@@ -7,6 +7,12 @@ namespace Game.Tests
     /// <summary>Timelines' other jobs (issue 12): behaviours, curves, events acting on what they name, keyed values, camera events.</summary>
     public class Issue12MoreTests : EngineTest
     {
+        public override void Dispose()
+        {
+            XInputDotNetPure.GamePad.DisconnectAll();
+            base.Dispose();
+        }
+
         /// <summary>An actor with an Animation and, under it, a behaviour selector whose entries play clips of the given lengths.</summary>
         private static T_C96F59DF Actor(string name, int weightDecay, params (int weight, float length)[] entries)
         {
@@ -81,6 +87,44 @@ namespace Game.Tests
             Assert.Equal(15f, values.GetNextValue(0.25f), 4);
             Assert.Equal(15f, values.GetNextValue(0.5f), 4);
             Assert.Equal(10f, values.GetNextValue(0.5f), 4);
+        }
+    
+        /// <summary>Runs frames until the main timeline reaches the time.</summary>
+        private static void PlayTo(float time)
+        {
+            while (TimelineManager.GetTimeline(null).CurrentTime < time) Frames(1);
+        }
+
+        [Fact]
+        public void TheIntrosMarkersShowTheirNoteStopTheirCueAndPulseThePad()
+        {
+            Issue12Tests.StartLevel();
+            GameManager game = GameManager.Instance;
+            Program.Run("pad connect Xbox One For Windows");
+            var window = new GameObject("PlaybackWindow");
+            window.SetActive(false);
+            var playback = window.AddComponent<T_17C5D012>();
+            playback.m_panel = window.AddComponent<UIPanel>();
+            playback.m_note = new GameObject("Note").AddComponent<UILabel>();
+            playback.m_versionNumber = new GameObject("Version").AddComponent<UILabel>();
+            WindowManager.Singleton.AddWindow(playback);
+            game.m_toolUI = new T_D9AB79CD();
+            CriAudioManager.PlayBackToken token = null;
+            uint rain = CriAudioManager.Singleton.PlaySound(new CriAudioManager.CriPlayParams("Ambience_Rain", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false), ref token, 0);
+
+            PlayTo(0.25f);
+            Frames(1);
+            Assert.Equal("Max wakes up   ", playback.m_note.text);
+            Assert.NotNull(token.GetVoice(rain));
+            PlayTo(0.56f);
+            Assert.Null(token.GetVoice(rain));
+            // The pulse started at 0.4 fades over its own 0.3 s, not over the 0.1 s pause.
+            (float left, float right) pulse = XInputDotNetPure.GamePad.GetVibration(XInputDotNetPure.PlayerIndex.One);
+            Assert.InRange(pulse.left, 0.1f, 0.4f);
+            Assert.Equal(pulse.left * 1.5f, pulse.right, 3);
+            PlayTo(0.65f);
+            Frames(1);
+            Assert.Equal(string.Empty, playback.m_note.text);
         }
     }
 }

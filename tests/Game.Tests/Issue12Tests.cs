@@ -13,7 +13,7 @@ namespace Game.Tests
         }
 
         /// <summary>The start, the game state loaded, and E1_Level1 loaded and playing.</summary>
-        private static T_BC4FDA9D StartLevel()
+        internal static T_BC4FDA9D StartLevel()
         {
             Program.BuildFirstScene();
             Frames(5);
@@ -31,7 +31,7 @@ namespace Game.Tests
             return level;
         }
 
-        private static T Find<T>(T_BC4FDA9D level, string id) where T : BRAROTOR.HierarchicalDataObject
+        internal static T Find<T>(T_BC4FDA9D level, string id) where T : BRAROTOR.HierarchicalDataObject
         {
             var found = new System.Collections.Generic.List<T>();
             level.m_sceneProjects[0].GetChildrenOfTypeRecursively(found);
