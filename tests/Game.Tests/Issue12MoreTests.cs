@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine._1F1547F66;
 using Xunit;
 
 namespace Game.Tests
@@ -92,7 +93,7 @@ namespace Game.Tests
         /// <summary>Runs frames until the main timeline reaches the time.</summary>
         private static void PlayTo(float time)
         {
-            while (TimelineManager.GetTimeline(null).CurrentTime < time) Frames(1);
+            for (int i = 0; i < 600 && TimelineManager.GetTimeline(null).CurrentTime < time; i++) Frames(1);
         }
 
         [Fact]
@@ -125,6 +126,68 @@ namespace Game.Tests
             PlayTo(0.65f);
             Frames(1);
             Assert.Equal(string.Empty, playback.m_note.text);
+        }
+    
+        /// <summary>A constant curve, as the tool writes a key that holds one value.</summary>
+        private static CurveSystem.SplineCurve Constant(float value)
+        {
+            return new CurveSystem.SplineCurve { xScale = 1f, yScale = 1f, fx1 = new[] { 0f, 1f }, fCoeff = new[] { new Vector4(0f, 0f, 0f, value), new Vector4(0f, 0f, 0f, value) } };
+        }
+
+        /// <summary>A curve rising from 0 at the start to the value at time 1.</summary>
+        private static CurveSystem.SplineCurve Rising(float value)
+        {
+            return new CurveSystem.SplineCurve { xScale = 1f, yScale = 1f, fx1 = new[] { 0f, 1f }, fCoeff = new[] { new Vector4(0f, 0f, value, 0f), new Vector4(0f, 0f, 0f, value) } };
+        }
+
+        private static T Key<T>(string property, BRAROTOR.T_7EEB648C owner) where T : BRAROTOR._157877B0D.KeyableProperty, new()
+        {
+            var key = new T { property = property, ownerEvent = owner };
+            owner.keyedProperties.Add(key);
+            return key;
+        }
+
+        [Fact]
+        public void KeyedCameraEventsPushTheirValuesAndTheFadeOntoTheActiveCamera()
+        {
+            Issue12Tests.StartLevel();
+            WindowManager.Singleton.AddWindow(new GameObject("TransitionWindow").AddComponent<TransitionWindow>());
+            var profile = ScriptableObject.CreateInstance<PostProcessingProfile>();
+            var fade = new GameObject("Fade");
+            fade.AddComponent<ScreenFade>().texture = fade.AddComponent<UnityEngine.UI.RawImage>();
+            Camera.main.gameObject.AddComponent<T_190FC323>().profile = profile;
+            T_421B9CDF.ResetAffectedCameras();
+            var camera = new ALRALIA.T_35BF8C49 { nodeName = "Cam", eventTracks = new List<BRAROTOR.TimelineEvent>() };
+            camera.InitValues();
+            var keys = new BRAROTOR.T_7EEB648C { owner = camera, startTime = 0f, duration = 10f, keyedProperties = new List<BRAROTOR._157877B0D.KeyableProperty>() };
+            Key<BRAROTOR._157877B0D.KeyableFloatProperty>("focalLength", keys).fVal = Constant(50f);
+            Key<BRAROTOR._157877B0D.KeyableBoolProperty>("useDepthOfField", keys).fVal = Constant(1f);
+            Key<BRAROTOR._157877B0D.KeyableIntProperty>("kernelSize", keys).fVal = Constant(2f);
+            Key<BRAROTOR._157877B0D.KeyableBoolProperty>("useCustomGlobalFog", keys).fVal = Constant(1f);
+            var fog = Key<BRAROTOR._157877B0D.KeyableColor32Property>("globalFogColor", keys);
+            (fog.r, fog.g, fog.b, fog.a) = (Constant(200f), Constant(100f), Constant(50f), Constant(255f));
+            var position = Key<BRAROTOR._157877B0D.KeyableVector3Property>("localPosition", keys);
+            (position.x, position.y, position.z) = (Rising(4f), Constant(1f), Constant(0f));
+            var rotation = Key<BRAROTOR._157877B0D.KeyableQuaternionProperty>("localRotation", keys);
+            (rotation.x, rotation.y, rotation.z) = (Constant(0f), Rising(90f), Constant(0f));
+            camera.eventTracks.Add(keys);
+            camera.eventTracks.Add(new ALRALIA.T_54CA09FB { owner = camera, startTime = 0f, duration = 10f, fadeValue = 0.25f, fadeColor = new Color32(255, 0, 0, 255) });
+            PrototyperClient.s_instance.camMgr.ToggleCameraMode(T_C6D8CC2E.eCameraMode.kScene, string.Empty);
+            PrototyperClient.s_instance.camMgr.ActivateCamera(camera);
+            camera.Enable(true);
+
+            PlayTo(0.5f);
+            float time = TimelineManager.GetTimeline(null).CurrentTime;
+            Camera main = Camera.main;
+            Assert.Equal(50f, T_421B9CDF.GetMainCameraFocalLengthFromFOV(), 2);
+            Assert.True(profile.depthOfField.enabled);
+            Assert.Equal(T_2DE87A20.KernelSize.Large, profile.depthOfField.settings.kernelSize);
+            Assert.Equal(new Color32(200, 100, 50, 255), (Color32)RenderSettings.fogColor);
+            Assert.Equal(new Vector3(4f * time, 1f, 0f), main.transform.position);
+            Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 90f * time, 0f), main.transform.rotation) < 0.5f);
+            Assert.Equal(Color.Lerp(Color.clear, Color.red, 0.25f), fade.GetComponent<UnityEngine.UI.RawImage>().color);
+            // The key's weight scales what it samples.
+            Assert.Equal(new Vector3(2f * time, 0.5f, 0f), position.GetVector3Frame(time, 0.5f));
         }
     }
 }
