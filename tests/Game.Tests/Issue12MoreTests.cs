@@ -189,5 +189,46 @@ namespace Game.Tests
             // The key's weight scales what it samples.
             Assert.Equal(new Vector3(2f * time, 0.5f, 0f), position.GetVector3Frame(time, 0.5f));
         }
+    
+        [Fact]
+        public void AShakeEventShakesTheActiveCameraWithinItsMagnitude()
+        {
+            Issue12Tests.StartLevel();
+            WindowManager.Singleton.AddWindow(new GameObject("TransitionWindow").AddComponent<TransitionWindow>());
+            var camera = new ALRALIA.T_35BF8C49 { nodeName = "ShakeCam", eventTracks = new List<BRAROTOR.TimelineEvent>() };
+            camera.InitValues();
+            camera.localPosition = new Vector3(5f, 0f, 0f);
+            camera.eventTracks.Add(new ALRALIA.T_572354F6 { timesPerSecond = 10, uniqueId = "shake", owner = camera, mode = new BRAROTOR.T_F53DDC15(), startTime = 0f, duration = 10f, crossFade = 1f, xMagnitude = 2f });
+            PrototyperClient.s_instance.camMgr.ToggleCameraMode(T_C6D8CC2E.eCameraMode.kScene, string.Empty);
+            PrototyperClient.s_instance.camMgr.ActivateCamera(camera);
+            camera.Enable(true);
+
+            var seen = new HashSet<float>();
+            for (int i = 0; i < 30; i++)
+            {
+                Frames(1);
+                Vector3 position = Camera.main.transform.position;
+                Assert.InRange(position.x, 4f, 6f);
+                Assert.Equal(0f, position.y);
+                seen.Add(position.x);
+            }
+            Assert.True(seen.Count > 10);
+        }
+
+        private class Prop : BRAROTOR.T_4B84CB26 { public void MakeInstance() => _1DF89EC9C(); }
+
+        [Fact]
+        public void AScriptPropertyEventWritesTheNamedFieldOfTheNamedComponentScaledByItsCrossfade()
+        {
+            var prop = new Prop { nodeName = "Lamp" };
+            prop.MakeInstance();
+            var jitter = prop.Instance.AddComponent<Jitter>();
+            var write = new ALRALIA.T_49982C9 { owner = prop, crossFade = 0.5f, ScriptType = "Jitter", PropertyName = "m_amount", PropertyType = ALRALIA.T_49982C9.ePropertyType.kFloat };
+            write.PostLoadLate();
+            write.FloatValue = 4f;
+            Assert.Equal(2f, jitter.m_amount);
+            write.PropertyName = "m_interval";
+            Assert.Equal(2f, jitter.m_interval);
+        }
     }
 }
