@@ -9,3 +9,13 @@ global using T_4C22285F = BehaviorManager;
 global using BehaviorPath = T_8EA6A676;
 global using ActorAnimationClipUtil = GameObjectUtils;
 global using MoonMath = CoreUtils.CompareFloatingPoint;
+
+// Trigger actions and the face's emotions (src/Gameplay/TriggerActions.cs): the action node base and its
+// command, the emotion set and its pose pointers, the actor model, the animation entry of a track.
+global using TriggerAction = ALRALIA.T_1E7C15EA;
+global using GameCommand = T_E9523E3B;
+global using EmotionSet = ALRALIA.T_2DF7735C;
+global using AnimationWeightPointer = ALRALIA.T_A1DC6F28;
+global using ActorModel = ALRALIA.T_FD77464D;
+global using AnimationEntry = Blackboard.AnimationTrack;
+global using StAnimation = ALRALIA.T_8F32748D;

@@ -837,7 +837,7 @@ public partial class T_E1035FC4 {
         }
     }
 
-    private static void _15121DC31(ALRALIA.T_E4069C34 obj, GALVALOR.T_D5BEB1FC pr) {
+    private static void _15121DC31(Gameplay.ExecuteCommandAction obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int tag;
             GALVALOR.WireType wiretype;

@@ -294,9 +294,9 @@ public partial class T_E1035FC4
 			_19407ED0E(result as ALRALIA.T_5E1D6E11, reader);
 			break;
 		case 99u:
-			result = new ALRALIA.T_E4069C34();
+			result = new Gameplay.ExecuteCommandAction();
 			(result as BRAROTOR.HierarchicalDataObject).parent = parent;
-			_15121DC31(result as ALRALIA.T_E4069C34, reader);
+			_15121DC31(result as Gameplay.ExecuteCommandAction, reader);
 			break;
 		case 101u:
 			result = new T_B3312BBE();
@@ -1186,7 +1186,7 @@ public partial class T_E1035FC4
 			_180DC255(target as ALRALIA.T_BBF8B9E4, reader);
 			break;
 		case 99U:
-			_15121DC31(target as ALRALIA.T_E4069C34, reader);
+			_15121DC31(target as Gameplay.ExecuteCommandAction, reader);
 			break;
 		case 100U:
 			_1E4A9467B(target as T_E9523E3B, reader);

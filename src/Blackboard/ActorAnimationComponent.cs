@@ -29,7 +29,7 @@ namespace Blackboard
         public AnimationState m_state;
         public int m_trackIndex;
         public StAnimation m_stAnim;
-        public AnimationType m_animType;
+        public ALRALIA.AnimationType m_animType;
         public bool m_isLibrary;
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Blackboard
         }
     }
 
-    public class AnimationNetObject : OnlineSuite.Common.NetSerialObject
+    public class AnimationNetObject : OSuite.Common.NetSerialObject
     {
     }
 } // namespace Blackboard

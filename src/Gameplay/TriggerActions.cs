@@ -10,10 +10,10 @@ namespace Gameplay
         }
 
         [Core.Inspectable]
-        public Behaviors.ActorBehavior behavior { get; set; }
+        public _16E58E206.T_DFD666E2 behavior { get; set; }
 
         [Core.Inspectable]
-        public Core.Actor target { get; set; }
+        public ALRALIA.T_FD77464D target { get; set; }
 
         public override bool Trigger()
         {
@@ -31,7 +31,7 @@ namespace Gameplay
         }
     }
 
-    public abstract class ActionNode : Core.Node
+    public abstract class ActionNode : ALRALIA.T_BBF8B9E4
     {
         protected ActionNode() : base()
         {
@@ -137,7 +137,7 @@ namespace Gameplay
             if (faceRoot == null)
             {
                 m_canAnimateFace = false;
-                Utility.Log.WarningMsg("Cannot animate this character's face since it can't find the corresponding face root: " + faceRootPath);
+                CoreUtils.Logger.WarningMsg("Cannot animate this character's face since it can't find the corresponding face root: " + faceRootPath);
                 return;
             }
             EmotionSet emotionSet = GetEmotionSet();
@@ -157,12 +157,12 @@ namespace Gameplay
                 // the remaining poses are still registered.
                 if (pose.poseAnim == null)
                 {
-                    Utility.Log.WarningMsg("An emotion pose has a null poseAnim; AnimationWeightPointer.nodeName: " + pose.nodeName);
+                    CoreUtils.Logger.WarningMsg("An emotion pose has a null poseAnim; AnimationWeightPointer.nodeName: " + pose.nodeName);
                     m_canAnimateFace = false;
                 }
                 else if (pose.poseAnim.clip == null)
                 {
-                    Utility.Log.WarningMsg("A Face Pose doesn't have a clip, do you need to redo the Meta file?  Animation name: " + pose.nodeName);
+                    CoreUtils.Logger.WarningMsg("A Face Pose doesn't have a clip, do you need to redo the Meta file?  Animation name: " + pose.nodeName);
                     m_canAnimateFace = false;
                 }
                 else
@@ -183,7 +183,7 @@ namespace Gameplay
                     int z = allAnimations.Count;
                     AnimationEntry entry = new AnimationEntry(pose.poseAnim.clipName, state);
                     entry.m_stAnim = pose.poseAnim;
-                    entry.m_animType = AnimationType.kEmotion;
+                    entry.m_animType = ALRALIA.AnimationType.kEmotion;
                     bool found = false;
                     // An entry with the same clip name is reused and switched to emotion settings
                     // rather than added twice, so each clip has one index in allAnimations.
@@ -195,7 +195,7 @@ namespace Gameplay
                             allAnimations[j].m_state.blendMode = UnityEngine.AnimationBlendMode.Additive;
                             allAnimations[j].m_state.wrapMode = UnityEngine.WrapMode.ClampForever;
                             allAnimations[j].m_stAnim = pose.poseAnim;
-                            allAnimations[j].m_animType = AnimationType.kEmotion;
+                            allAnimations[j].m_animType = ALRALIA.AnimationType.kEmotion;
                             found = true;
                             z = j;
                             break;
@@ -246,7 +246,7 @@ namespace Gameplay
             }
             else
             {
-                Utility.Log.ErrorMsg(string.Format(
+                CoreUtils.Logger.ErrorMsg(string.Format(
                     "Actor \"{0}\" attempted to enable its neutral face emotion at index {1} and was unable to find its animation state", m_actor.nodeName, m_neutralFaceIndex));
             }
         }
@@ -272,7 +272,7 @@ namespace Gameplay
         /// remainingWeight 1 give an eventWeight of 0.5. A pose at 0.6 with a stored 0.8 becomes
         /// min(1.4, 1) * 0.5 = 0.5, and 0.5 is returned for later events.
         /// </summary>
-        public float HandleEmotionEvent(ref List<AnimationEntry> allAnimations, EmotionEvent emotionEvent, float time, float remainingWeight)
+        public float HandleEmotionEvent(ref List<AnimationEntry> allAnimations, ALRALIA.T_2188093C emotionEvent, float time, float remainingWeight)
         {
             // When the face cannot be animated, the weight is passed on unchanged for later events
             // to use.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using OnlineSuite;
+using OSuite;
 
 namespace ProtoAiming
 {
@@ -7,13 +7,13 @@ namespace ProtoAiming
     /// Network event that carries a behaviour component together with the actor it applies to; the
     /// three subclasses below differ only by type.
     /// </summary>
-    public class BehaviorUpdatedEvent : OnlineSuite.NetEvent_Base
+    public class BehaviorUpdatedEvent : OSuite.NetEvent_Base
     {
         [NetField]
         public ActorBehaviorComponent behavior { get; set; }
 
         [NetField]
-        public OnlineSuite.Common.NetSerialActor target { get; set; }
+        public OSuite.Common.NetSerialActor target { get; set; }
 
     }
 
