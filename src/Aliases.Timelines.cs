@@ -19,3 +19,15 @@ global using AnimationWeightPointer = ALRALIA.T_A1DC6F28;
 global using ActorModel = ALRALIA.T_FD77464D;
 global using AnimationEntry = Blackboard.AnimationTrack;
 global using StAnimation = ALRALIA.T_8F32748D;
+
+// Motion channels (src/Motion): keyed rotation, vector (position, look-at) and weight tracks over the
+// animation samples of ALDELIX, and the value mode and blending they use.
+global using RotationPoint = ALDELIX.BlendedQuaternionSample;
+global using VectorPoint = ALDELIX.BlendedVector3Sample;
+global using PositionPoint = ALDELIX.BlendedVector3Sample;
+global using LookAtPoint = ALDELIX.BlendedVector3Sample;
+global using MotionPositionTrack = Motion.MotionVectorTrack;
+global using MotionLookAtTrack = Motion.MotionVectorTrack;
+global using MotionWeightTrack = ALDELIX.FloatAnimation;
+global using MotionAnimationValueMode = ALDELIX.MotionAnimationValueMode;
+global using QuaternionUtils = Blending.BlendUtilities;

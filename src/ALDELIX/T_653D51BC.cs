@@ -13,5 +13,23 @@ namespace ALDELIX
 		{
 			_1DA6CCC00.Add(point);
 		}
+
+		public List<T> Points
+		{
+			get { return _1DA6CCC00; }
+		}
+
+		/// <summary>
+		/// The last sample at or before the time; the default (null) when the time is before every sample.
+		/// </summary>
+		public T GetValueAtTime(float time)
+		{
+			T found = default(T);
+			for (int i = 0; i < _1DA6CCC00.Count && (_1DA6CCC00[i] as Sample).Time <= time; i++)
+			{
+				found = _1DA6CCC00[i];
+			}
+			return found;
+		}
 	}
 }

@@ -203,7 +203,7 @@ namespace Motion
 			if (this.m_weightTrack != null)
 			{
 				// The returned point is used without a null check.
-				TrackPoint<float> point = this.m_weightTrack.GetValueAtTime(time);
+				ALDELIX.Sample<float> point = this.m_weightTrack.GetValueAtTime(time);
 				result = point.Value;
 			}
 			else

@@ -8,22 +8,22 @@ namespace Motion
 	/// Rotation keys blended by weight, with the last found index cached so forward playback does
 	/// not rescan from the start.
 	/// </summary>
-	public class MotionRotationTrack : MotionTrack<RotationPoint>
+	public class MotionRotationTrack : ALDELIX.T_653D51BC<RotationPoint>
 	{
 		private List<Quaternion> m_rotations = new List<Quaternion>();
 		private List<float> m_weights = new List<float>();
 		private int m_lastIndex = -1;
 		public Quaternion GetInterpolatedValueAtTime(float time)
 		{
-			if (base.m_points == null || base.m_points.Count == 0)
+			if (base._1DA6CCC00 == null || base._1DA6CCC00.Count == 0)
 			{
 				return Quaternion.identity;
 			}
-			RotationPoint prev = base.m_points[0];
-			RotationPoint next = base.m_points[0];
-			if (base.m_points[base.m_points.Count - 1].Time <= time)
+			RotationPoint prev = base._1DA6CCC00[0];
+			RotationPoint next = base._1DA6CCC00[0];
+			if (base._1DA6CCC00[base._1DA6CCC00.Count - 1].Time <= time)
 			{
-				return base.m_points[base.m_points.Count - 1].Value;
+				return base._1DA6CCC00[base._1DA6CCC00.Count - 1].Value;
 			}
 			if (time - prev.Time < 0.016666668f)
 			{
@@ -33,27 +33,27 @@ namespace Motion
 			if (this.m_lastIndex != -1)
 			{
 				// The cache is used only when time has not gone back before the cached key.
-				if (base.m_points[this.m_lastIndex].Time < time || MathUtils.FloatEqual(base.m_points[this.m_lastIndex].Time, time, 0.0001f))
+				if (base._1DA6CCC00[this.m_lastIndex].Time < time || MathUtils.FloatEqual(base._1DA6CCC00[this.m_lastIndex].Time, time, 0.0001f))
 				{
 					startIndex = this.m_lastIndex;
 				}
 			}
-			for (int i = startIndex; i < base.m_points.Count; i++)
+			for (int i = startIndex; i < base._1DA6CCC00.Count; i++)
 			{
-				if (base.m_points[i].Time < time || MathUtils.FloatEqual(base.m_points[i].Time, time, 0.0001f))
+				if (base._1DA6CCC00[i].Time < time || MathUtils.FloatEqual(base._1DA6CCC00[i].Time, time, 0.0001f))
 				{
-					prev = base.m_points[i];
+					prev = base._1DA6CCC00[i];
 					startIndex = i;
 				}
 				else
 				{
-					next = base.m_points[i];
+					next = base._1DA6CCC00[i];
 					break;
 				}
 			}
 			// When no key after the first was reached, the cache resets to 0 so the next scan
 			// starts at the beginning.
-			if (prev == base.m_points[0])
+			if (prev == base._1DA6CCC00[0])
 			{
 				startIndex = 0;
 			}
@@ -85,12 +85,12 @@ namespace Motion
 		}
 		public void GetSampleInfoAtTime(float time, ref int numSamples, ref float combinedWeight)
 		{
-			if (base.m_points == null || base.m_points.Count == 0)
+			if (base._1DA6CCC00 == null || base._1DA6CCC00.Count == 0)
 			{
 				return;
 			}
-			RotationPoint found = base.m_points[0];
-			foreach (RotationPoint point in base.m_points)
+			RotationPoint found = base._1DA6CCC00[0];
+			foreach (RotationPoint point in base._1DA6CCC00)
 			{
 				if (point.Time < time)
 				{

@@ -8,21 +8,21 @@ namespace Motion
 	/// Vector keys blended by spherical interpolation; m_values is reused on each call to avoid
 	/// allocating.
 	/// </summary>
-	public class MotionVectorTrack : MotionTrack<VectorPoint>
+	public class MotionVectorTrack : ALDELIX.T_653D51BC<VectorPoint>
 	{
 		private List<Vector3> m_values = new List<Vector3>();
 		public Vector3 GetInterpolatedValueAtTime(float time)
 		{
-			if (base.m_points == null || base.m_points.Count == 0)
+			if (base._1DA6CCC00 == null || base._1DA6CCC00.Count == 0)
 			{
 				return Vector3.zero;
 			}
-			VectorPoint prev = base.m_points[0];
-			VectorPoint next = base.m_points[0];
+			VectorPoint prev = base._1DA6CCC00[0];
+			VectorPoint next = base._1DA6CCC00[0];
 			// At or past the last key the last value holds.
-			if (base.m_points[base.m_points.Count - 1].Time <= time)
+			if (base._1DA6CCC00[base._1DA6CCC00.Count - 1].Time <= time)
 			{
-				return base.m_points[base.m_points.Count - 1].Value;
+				return base._1DA6CCC00[base._1DA6CCC00.Count - 1].Value;
 			}
 			// Within one 60 Hz frame (1/60 s) of the first key, the first value is returned
 			// without blending.
@@ -30,16 +30,16 @@ namespace Motion
 			{
 				return prev.Value;
 			}
-			for (int i = 1; i < base.m_points.Count; i++)
+			for (int i = 1; i < base._1DA6CCC00.Count; i++)
 			{
 				// Keys within 0.0001 of time count as already reached, so they become prev.
-				if (base.m_points[i].Time < time || MathUtils.FloatEqual(base.m_points[i].Time, time, 0.0001f))
+				if (base._1DA6CCC00[i].Time < time || MathUtils.FloatEqual(base._1DA6CCC00[i].Time, time, 0.0001f))
 				{
-					prev = base.m_points[i];
+					prev = base._1DA6CCC00[i];
 				}
 				else
 				{
-					next = base.m_points[i];
+					next = base._1DA6CCC00[i];
 					break;
 				}
 			}
@@ -64,12 +64,12 @@ namespace Motion
 		}
 		public void GetSampleInfoAtTime(float time, ref int numSamples, ref float combinedWeight)
 		{
-			if (base.m_points == null || base.m_points.Count == 0)
+			if (base._1DA6CCC00 == null || base._1DA6CCC00.Count == 0)
 			{
 				return;
 			}
-			VectorPoint found = base.m_points[0];
-			foreach (VectorPoint point in base.m_points)
+			VectorPoint found = base._1DA6CCC00[0];
+			foreach (VectorPoint point in base._1DA6CCC00)
 			{
 				// Picks the last key strictly before time, or the first key when none precede it.
 				if (point.Time < time)
