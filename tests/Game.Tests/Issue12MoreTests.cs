@@ -99,8 +99,11 @@ namespace Game.Tests
         [Fact]
         public void TheIntrosMarkersShowTheirNoteStopTheirCueAndPulseThePad()
         {
-            Issue12Tests.StartLevel();
+            T_BC4FDA9D level = Issue12Tests.StartLevel();
             GameManager game = GameManager.Instance;
+            // Entering the scene made its project the active one, with its scene objects on the clock.
+            Assert.Same(level.m_sceneProjects[0], ALRALIA.T_8BE82202.ActiveProject);
+            Assert.True(Issue12Tests.Find<BRAROTOR.T_4B84CB26>(level, "e1-player").Enabled);
             Program.Run("pad connect Xbox One For Windows");
             var window = new GameObject("PlaybackWindow");
             window.SetActive(false);
