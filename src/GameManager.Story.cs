@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The story side of the central manager: the UI root with its window manager, the game's UI
 /// flow (m_dawnUI), the graph manager that walks the story graph, the backtalk duel and the
-/// ambient entries, and the timeline manager that plays the scenes' sequences. The UI comes first, as the others open windows; the UI flow starts once
+/// ambient entries, and the timeline manager that plays the scenes' sequences. The UI comes first, as the others open windows (after the backtalk
+/// manager, which the subtitle window reads as it wakes); the UI flow starts once
 /// every manager is made, and the story managers are run each frame after the scripts' updates.
 /// </summary>
 public partial class GameManager
@@ -16,11 +17,11 @@ public partial class GameManager
 
 	partial void CreateStoryManagers()
 	{
+		m_backtalkManager = new BacktalkManager();
 		UIController.Create(false);
 		GALVALOR.T_88C054AC.LoadGlobalSchema(System.IO.Path.Combine(Application.streamingAssetsPath, "Data/GlobalSchema.pbl"));
 		gameObject.AddComponent<TimelineManager>();
 		m_graphManager = new GraphTraversal();
-		m_backtalkManager = new BacktalkManager();
 		m_ambientManager = new AmbientManager();
 		m_dawnUI = new UIManager();
 		StartCoroutine(RunStoryManagers());

@@ -28,6 +28,7 @@ namespace Game.Tests
             game.m_levelManager.SwitchToLevel(new T_BC4FDA9D { Name = "E1_Story", ProjectFilename = "Data/Story/E1_Story.json" });
             for (int i = 0; i < 300 && game.m_levelManager.LoadInProgress; i++) Frames(1);
             Frames(2);
+            for (int i = 0; i < 600 && game.m_graphManager.CurrentGraphNode.nodeName == "Intro"; i++) Frames(1); // the opening lines
             return game;
         }
 
@@ -38,13 +39,13 @@ namespace Game.Tests
             var choice = Assert.IsType<T_74A043F9>(game.m_graphManager.CurrentGraphNode);
             Assert.Equal(eGameMode.kDialog, game.m_gameModeManager.CurrentMode);
             var window = WindowManager.Singleton.GetWindow<T_A35DE5E1>("DialogWindow");
-            Assert.Equal(new[] { "Walk away", "Open the door" }, window.m_choiceUI.m_choices.Select(c => c.m_label.text).Where(t => !string.IsNullOrEmpty(t)));
+            Assert.Equal(new[] { "WALK AWAY", "OPEN THE DOOR" }, window.m_choiceUI.m_choices.Select(c => c.m_label.text).Where(t => !string.IsNullOrEmpty(t)));
 
-            window.ChoiceButtonPressed(eInteractMenu.kLeft);
+            window.ChoiceButtonPressed(eInteractMenu.kRight);
             Frames(2);
-            Assert.Same(choice.m_choiceMade, choice.dialogChoice.m_choices[0]); // the option preferring the left slot
-            Assert.Equal("EndOpen", game.m_graphManager.CurrentGraphNode.nodeName);
-            Assert.Equal(new[] { "SceneEntry", "DoorChoice", "EndOpen" }, game.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName));
+            Assert.Same(choice.m_choiceMade, choice.dialogChoice.m_choices[1]); // the option preferring the right slot
+            Assert.Equal("EndLeave", game.m_graphManager.CurrentGraphNode.nodeName);
+            Assert.Equal(new[] { "SceneEntry", "Intro", "DoorChoice", "EndLeave" }, game.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName));
         }
 
         [Fact]

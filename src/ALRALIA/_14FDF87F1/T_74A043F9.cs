@@ -21,10 +21,19 @@ namespace ALRALIA._14FDF87F1
 			get { return dialogChoice != null && dialogChoice.autoComplete; }
 		}
 
-		/// <summary>Switches to dialog, which lays the node's choices out in the dialog window, as the backtalk node does.</summary>
+		/// <summary>
+		/// Switches to dialog, which lays the node's choices out in the dialog window, as the backtalk
+		/// node does. In a backtalk the node is jumped to once the player has picked one of its
+		/// choices (BacktalkManager.Interrupt): that pick is the choice made.
+		/// </summary>
 		protected override bool OnEnter()
 		{
 			m_choiceMade = null;
+			ALRALIA.T_5B75ACD9 btChoice = T_A6E913D1.Instance.m_backtalkManager.m_choice;
+			if (T_A6E913D1.Instance.m_backtalkManager.InBacktalk && btChoice != null && dialogChoice != null && dialogChoice.m_choices.Contains(btChoice))
+			{
+				m_choiceMade = btChoice;
+			}
 			m_useFallbackExit = false;
 			T_A6E913D1.Instance.m_gameModeManager.SetMode(eGameMode.kDialog);
 			return base.OnEnter();

@@ -12,6 +12,19 @@ namespace ALRALIA._14FDF87F1
 		}
 
 		/// <summary>
+		/// The scene's sequences share its timeline, each from its start marker: entering the node
+		/// takes the sequence's timeline to the start of the sequence.
+		/// </summary>
+		protected override bool OnEnter()
+		{
+			if (sequence != null)
+			{
+				T_14474339.GetTimeline(sequence).m_changeTimeAfterSet = sequence.sequenceStartTime;
+			}
+			return base.OnEnter();
+		}
+
+		/// <summary>
 		/// False: the node is left by the sequence's end markers (T_58D8C982, T_75B4074B), which exit
 		/// the current graph node when the timeline reaches them.
 		/// </summary>

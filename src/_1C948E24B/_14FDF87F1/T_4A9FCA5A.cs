@@ -9,10 +9,30 @@ namespace _1C948E24B._14FDF87F1
 		/// <summary>Whether the backtalk that led here was won (set by the backtalk manager).</summary>
 		public bool m_succeeded;
 
+		/// <summary>Reaching the end of a backtalk ends the duel.</summary>
+		protected override bool OnEnter()
+		{
+			T_A6E913D1.Instance.m_backtalkManager.CurrentBTNode = null;
+			return base.OnEnter();
+		}
+
 		/// <summary>The end of a backtalk holds nothing: the node is left at once, by its connections.</summary>
 		public override bool ShouldExit()
 		{
 			return true;
+		}
+
+		/// <summary>
+		/// A won backtalk leaves by the connections in their order; a lost one by its last
+		/// connection (the failure branch).
+		/// </summary>
+		public override BRAROTOR._165972D5F.T_F21F6473 GetNext(bool consumeConditional)
+		{
+			if (!m_succeeded && outputConnections != null && outputConnections.Count > 1)
+			{
+				return outputConnections[outputConnections.Count - 1].to;
+			}
+			return base.GetNext(consumeConditional);
 		}
 
 		protected override void _191A4D8E6()
