@@ -112,5 +112,87 @@ namespace Game.Tests
             Assert.Equal(new[] { "BTRound1", "BTRetort1", "BTRound2", "BTRetort2", "BacktalkEnd", end },
                 game.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName).SkipWhile(n => n != "BTRound1"));
         }
+        [Fact]
+        public void TutorialHintsShowWithTheSchemesGlyphsAndHideOnceDone()
+        {
+            Program.BuildFirstScene();
+            Frames(2);
+            GameManager game = GameManager.Instance;
+            GameStateModel model = game.m_gameStateManager.GetCurrentModel();
+            T_EDB11480.PauseSplash(true); // the splash would otherwise go on to the title
+            UICamera.currentScheme = UICamera.ControlScheme.Mouse; // the scheme is the UI camera's, kept from run to run
+            try
+            {
+                game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
+                new DawnFlagsListAction { flags = new List<string> { "open", "tutorial1" } }.Do(model);
+                var tutorial = Window<T_64B68373>("TutorialWindow");
+                UILabel hint = tutorial.m_tutorialUI.m_uiButtonLabel;
+                Frames(610); // ten seconds of free roam
+                Assert.Equal("Use [W][A][S][D] to walk", hint.text);
+                UICamera.currentScheme = UICamera.ControlScheme.Controller;
+                Frames(1);
+                Assert.Equal("Use [XL] to walk", hint.text);
+                UICamera.currentScheme = UICamera.ControlScheme.Mouse;
+                Frames(1);
+
+                Input.Hold(KeyCode.W);
+                Frames(2);
+                Input.Release(KeyCode.W);
+                Frames(320);
+                Assert.Equal("Use [MOUSE] to move camera", hint.text);
+
+                Input.SetAxis("Mouse X", 1f);
+                Frames(2);
+                Input.SetAxis("Mouse X", 0f);
+                tutorial.m_interactTriggerHit = true; // as the tutorial's trigger volume does
+                Frames(320);
+                Assert.Equal(T_64B68373.eCurrentLesson.kInteract, tutorial.m_currentLesson);
+                Assert.Equal("Hold down [MOUSEL] and press [S] to interact", hint.text);
+
+                new DawnFlagsListAction { flags = new List<string> { "open", "tutorial2" } }.Do(model);
+                Frames(2);
+                Assert.Equal("Press and hold [MOUSER] to view your objective.", hint.text);
+
+                game.m_graphManager.SetNextAndExitCurrent(new ALRALIA._14FDF87F1.T_2EBFC594()); // the story reaches its end
+                Frames(2);
+                Assert.False(WindowManager.Singleton.IsWindowOpen("TutorialWindow"));
+            }
+            finally
+            {
+                T_EDB11480.PauseSplash(false);
+            }
+        }
+
+        [Fact]
+        public void ScriptCommandsActOnWhatTheyName()
+        {
+            Program.BuildFirstScene();
+            Frames(2);
+            GameManager game = GameManager.Instance;
+            GameStateModel model = game.m_gameStateManager.GetCurrentModel();
+            Func<string[], DawnFlagsListAction> command = words => new DawnFlagsListAction { flags = words.ToList() };
+
+            command(new[] { "setflag", "E1_DoorOpened", "true" }).Do(model);
+            Assert.True(model.GetFlag("E1_DoorOpened"));
+            command(new[] { "setflag", "E1_DoorOpened", "maybe" }).Do(model); // not a value: nothing changes
+            Assert.True(model.GetFlag("E1_DoorOpened"));
+
+            string fired = null;
+            game.m_eventManager.RegisterCallback("doorbell", info => fired = info);
+            command(new[] { "doorbell", "rings", "twice" }).Do(model); // no command word: an event with its words
+            Assert.Equal("rings twice", fired);
+
+            command(new[] { "open", "tutorial2" }).Do(model);
+            Assert.True(WindowManager.Singleton.IsWindowOpen("TutorialWindow"));
+            command(new[] { "minorchoice" }).Do(model);
+            Assert.True(Window<T_B6500484>("ConsequenceWindow").m_minorChoice.activeSelf);
+
+            new CC_SetGameVariable { gameVarName = "Intensity", gameVarValue = 0.75f }.Started();
+            new CC_SetGameVariable { gameVarName = "0", gameVarValue = 0.25f }.Started(); // a number names the variable by id
+            CriAtomEx.GetGameVariableInfo(0, out CriAtomEx.GameVariableInfo roomSize);
+            CriAtomEx.GetGameVariableInfo(1, out CriAtomEx.GameVariableInfo intensity);
+            Assert.Equal(0.25f, roomSize.gameValue);
+            Assert.Equal(0.75f, intensity.gameValue);
+        }
     }
 }
