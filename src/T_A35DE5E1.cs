@@ -726,10 +726,12 @@ public class T_A35DE5E1 : T_A67E7A0 {
         this.m_choiceUI.freezeSelection = true;
         this.m_btChoiceUI.freezeSelection = true;
         // Only the left option can start the duel tutorial, and only when its first duel child
-        // carries the tutorial start value.
-        if (choice == eInteractMenu.kLeft && this.m_currentChoices[(int)choice] != null) {
+        // carries the tutorial start value. Duel choices are kept in appearance order, the left
+        // button holding the first.
+        int index = this.InBacktalk ? 0 : (int)choice;
+        if (choice == eInteractMenu.kLeft && this.m_currentChoices[index] != null) {
             this.m_backtalkNodes.Clear();
-            this.m_currentChoices[(int)choice].GetChildrenOfType<T_B5C3F8AC>(this.m_backtalkNodes);
+            this.m_currentChoices[index].GetChildrenOfType<T_B5C3F8AC>(this.m_backtalkNodes);
             if (this.m_backtalkNodes != null && this.m_backtalkNodes.Count > 0 && this.m_backtalkNodes[0].BacktalkValue == T_7A847831.s_tutorialStartValue) {
                 T_A6E913D1.Instance.m_dawnUI.ShowBTTutorialStep(eBTTutorialStep.kStarted);
             }

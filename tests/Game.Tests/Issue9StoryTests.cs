@@ -111,6 +111,7 @@ namespace Game.Tests
             Assert.False(backtalk.InBacktalk);
             Assert.Equal(new[] { "BTRound1", "BTRetort1", "BTRound2", "BTRetort2", "BacktalkEnd", end },
                 game.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName).SkipWhile(n => n != "BTRound1"));
+            Assert.DoesNotContain("Exception", Log.ToString()); // a pick among fewer than four duel choices
         }
         [Fact]
         public void TutorialHintsShowWithTheSchemesGlyphsAndHideOnceDone()
