@@ -9,6 +9,16 @@ namespace Game.Tests
     /// <summary>The story plays (issue 9): lines and subtitles, the consequence indicator, backtalk, tutorial hints and script commands.</summary>
     public class Issue9StoryTests : EngineTest
     {
+        /// <summary>The preferences held in memory go with the program, as the next test starts a new one.</summary>
+        public override void Dispose()
+        {
+            WelteVex.m_currentPrefs = new WelteVex();
+            WelteVex.s_prefsInitialized = false;
+            WelteVex.onPrefsInitialized = null;
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized; // the save headers are set up once a program
+            base.Dispose();
+        }
+
         /// <summary>Starts the program and switches to the story level (its prototype project file), as the episode window does.</summary>
         private static GameManager PlayStory()
         {
@@ -113,6 +123,25 @@ namespace Game.Tests
                 game.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName).SkipWhile(n => n != "BTRound1"));
             Assert.DoesNotContain("Exception", Log.ToString()); // a pick among fewer than four duel choices
         }
+        [Fact]
+        public void TheStoryPlaysFromTheTitleToItsEndNode()
+        {
+            Program.BuildFirstScene();
+            Program.Run("frames 5");
+            GameManager.Instance.m_gameDataManager.SaveDataLoaded(); // as in a fresh program, whatever earlier tests left in the statics
+            foreach (string line in new[] {
+                "frames 1400", "click UIRoot(Clone)/Camera/MainMenuWindow/Title/Continue", "frames 30",
+                "click UIRoot(Clone)/Camera/MainMenuWindow/MainMenu/Buttons/Play", "frames 30",
+                "click UIRoot(Clone)/Camera/SceneSelectionWindow/EpisodeSelect/Buttons/Play", "frames 1000",
+                "key A", "frames 100", "key A", "frames 100", "key A", "frames 200" })
+            {
+                Program.Run(line);
+            }
+            Assert.Equal(new[] { "SceneEntry", "Intro", "DoorChoice", "Backtalk", "BTOpener", "BTRound1", "BTRetort1", "BTRound2", "BTRetort2", "BacktalkEnd", "EndWon" },
+                GameManager.Instance.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName));
+            Assert.DoesNotContain("Exception", Log.ToString());
+        }
+
         [Fact]
         public void TutorialHintsShowWithTheSchemesGlyphsAndHideOnceDone()
         {
