@@ -49,7 +49,7 @@ namespace Game.Tests
             WaitFor(() => subtitles.m_speech.text == "Hey. Is anyone home?");
             Assert.True(WindowManager.Singleton.IsWindowOpen("SubtitleWindow"));
 
-            // The second line is three label widths long: it shows in parts, each for its share of the 3 s voice.
+            // The second line is over two label widths long: it shows in two parts, each for its share of the 3 s voice.
             WaitFor(() => subtitles.m_speech.text.StartsWith("I have been standing"));
             Assert.InRange(SceneTime, 1.7f, 1.8f);
             WaitFor(() => subtitles.m_speech.text.StartsWith(" I am starting"));
