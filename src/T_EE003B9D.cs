@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 
 using UnityEngine;
 
@@ -142,23 +143,56 @@ public class T_EE003B9D : MonoBehaviour
     private System.Text.StringBuilder m_displayString;
     private Rect                    m_helpWindowRect; //help window rect
     private bool                    m_showHelp = false;
+    private bool                    m_isOpen;
+    /// <summary>
+    /// Every message logged since the last clear, oldest first.
+    /// </summary>
+    private List<Message>           m_messages;
 
     // static instance of the singleton
     private static T_EE003B9D      s_instance = null;
 
     /// <summary>
-    /// Always reports closed, and assignments are ignored.
+    /// Whether the console is open; while it is, its display is built each frame.
     /// </summary>
     public static bool IsOpen
     {
         get
         {
-            return false;
+            return Instance.m_isOpen;
         }
         set
         {
+            Instance.m_isOpen = value;
         }
 
+    }
+
+    /// <summary>
+    /// What the open console displays: the log or the watch variables.
+    /// </summary>
+    public static Mode CurrentMode
+    {
+        get
+        {
+            return Instance.m_mode;
+        }
+        set
+        {
+            Instance.m_mode = value;
+        }
+    }
+
+    /// <summary>
+    /// The console's display, one line a log message or watch variable, as a label shows it; empty
+    /// while the console is closed.
+    /// </summary>
+    public string text
+    {
+        get
+        {
+            return m_displayString.ToString();
+        }
     }
 
     /// <summary>
@@ -196,59 +230,118 @@ public class T_EE003B9D : MonoBehaviour
         }
     }
 
+    private void Awake()
+    {
+        s_instance = this;
+        m_commandTable = new Hashtable();
+        m_watchVarTable = new Hashtable();
+        m_displayString = new System.Text.StringBuilder();
+        m_messages = new List<Message>();
+    }
+
     /// <summary>
-    /// Every logging, command and watch-variable call below returns without doing anything.
+    /// While open, rebuilds the display for the mode: the last _maxLinesForDisplay messages (Log), every
+    /// message (CopyLog), or each watch variable with its value as it is now (WatchVars).
+    /// </summary>
+    private void Update()
+    {
+        m_displayString.Length = 0;
+        if (!m_isOpen)
+        {
+            return;
+        }
+        if (m_mode == Mode.WatchVars)
+        {
+            foreach (DictionaryEntry entry in m_watchVarTable)
+            {
+                m_displayString.Append(entry.Key).Append(": ").Append(((T_BA5233E1)entry.Value).GetValue()).Append('\n');
+            }
+            return;
+        }
+        int first = m_mode == Mode.Log ? Mathf.Max(0, m_messages.Count - _maxLinesForDisplay) : 0;
+        for (int i = first; i < m_messages.Count; i++)
+        {
+            m_displayString.Append(m_messages[i].MessageText).Append('\n');
+        }
+    }
+
+    /// <summary>
+    /// Each message is kept by the console, with its type and (where given) its own colour.
     /// </summary>
     public static void Log( string message )
     {
+        Instance.m_messages.Add( new Message( message ) );
     }
 
     public static void Log( string message, MessageTypes messageType )
     {
+        Instance.m_messages.Add( new Message( message, messageType ) );
     }
 
     public static void Log( string message, Color color )
     {
+        Instance.m_messages.Add( new Message( message, color ) );
     }
 
+    /// <summary>
+    /// With noNewLine the text is added to the end of the last message.
+    /// </summary>
     public static void Log( string message, MessageTypes messageType, Color color, bool noNewLine )
     {
+        List<Message> messages = Instance.m_messages;
+        if ( noNewLine && messages.Count > 0 )
+        {
+            Message last = messages[messages.Count - 1];
+            last.MessageText += message;
+            messages[messages.Count - 1] = last;
+            return;
+        }
+        messages.Add( new Message( message, messageType, color ) );
     }
 
     public static void LogWarning( string message )
     {
+        Log( message, MessageTypes.Warning );
     }
 
     public static void LogError( string message )
     {
+        Log( message, MessageTypes.Error );
     }
 
     public static void Clear()
     {
+        Instance.m_messages.Clear();
     }
 
     public static void RegisterCommand( string command, DebugCommand callback )
     {
+        Instance.m_commandTable[command] = callback;
     }
 
     public static void UnRegisterCommand( string command )
     {
+        Instance.m_commandTable.Remove( command );
     }
 
     public static void RegisterWatchVar( string name, T_BA5233E1 watchVar )
     {
+        Instance.m_watchVarTable[name] = watchVar;
     }
 
     public static void UnRegisterWatchVar( string name )
     {
+        Instance.m_watchVarTable.Remove( name );
     }
 
     public void CMDClose( params string[] args )
     {
+        m_isOpen = false;
     }
 
     public void CMDClear( params string[] args )
     {
+        Clear();
     }
 
 }
