@@ -6,8 +6,10 @@ global using T_1426AD0C = ALDELIX.Vector3Sample;
 global using T_2666526C = ALDELIX.FloatSample;
 global using T_DBF67E56 = Blending.BlendUtilities;
 
-// Character performance data: the viseme set, its animation asset and the rig holding the mouth root.
+// Character performance data: the viseme set, its animation asset, the rig holding the mouth root and the
+// animation entry the mouth animator weights.
 global using VisemeSet = ALRALIA.T_A12C79C4;
+global using AnimInfo = Blackboard.AnimationTrack;
 global using ActorAnimation = ALRALIA.T_8F32748D;
 global using CharacterRig = T_FBE2EFC2;
 
