@@ -68,7 +68,7 @@ namespace Game.Tests
             Program.Run("click " + Episodes + "EpisodeSelect/Buttons/Start");
             Frames(120);
             Assert.False(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));
-            Assert.Equal("E1_Level1", game.m_levelManager.CurrentLoadedLevel.Name);
+            Assert.Equal("E1_Story", game.m_levelManager.CurrentLoadedLevel.Name);
             Assert.False(game.m_levelManager.LoadInProgress);
         }
     
@@ -182,7 +182,7 @@ namespace Game.Tests
             Assert.False(model.HasCheckpoint("E2_S01_A"));
             Assert.False(model.HasCurrentCheckpoint());
             Frames(120);
-            Assert.Equal("E1_Level1", game.m_levelManager.CurrentLoadedLevel.Name);
+            Assert.Equal("E1_Story", game.m_levelManager.CurrentLoadedLevel.Name);
         }
 
         [Fact]
@@ -191,12 +191,12 @@ namespace Game.Tests
             GameManager game = ToEpisodes();
             Program.Run("click " + Episodes + "EpisodeSelect/Buttons/CollectorMode");
             string card = Episodes + "SceneSelect/Slider/Grid/Scene00";
-            Assert.Equal("E1_Level1", GameObject.Find(card).GetComponent<T_B7D5E671>().CurrentData.loadLevel.Name);
+            Assert.Equal("E1_Story", GameObject.Find(card).GetComponent<T_B7D5E671>().CurrentData.loadLevel.Name);
             Program.Run("click " + card);
             Program.Run("click " + Confirm);
             Frames(120);
             Assert.True(game.m_gameModeManager.collectableMode);
-            Assert.Equal("E1_Level1", game.m_levelManager.CurrentLoadedLevel.Name);
+            Assert.Equal("E1_Story", game.m_levelManager.CurrentLoadedLevel.Name);
         }
 
         [Fact]

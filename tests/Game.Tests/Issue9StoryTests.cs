@@ -132,7 +132,7 @@ namespace Game.Tests
             foreach (string line in new[] {
                 "frames 1400", "click UIRoot(Clone)/Camera/MainMenuWindow/Title/Continue", "frames 30",
                 "click UIRoot(Clone)/Camera/MainMenuWindow/MainMenu/Buttons/Play", "frames 30",
-                "click UIRoot(Clone)/Camera/SceneSelectionWindow/EpisodeSelect/Buttons/Play", "frames 1000",
+                "click UIRoot(Clone)/Camera/SceneSelectionWindow/EpisodeSelect/Buttons/Start", "frames 1000",
                 "key A", "frames 100", "key A", "frames 100", "key A", "frames 200" })
             {
                 Program.Run(line);
