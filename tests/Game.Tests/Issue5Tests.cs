@@ -43,6 +43,8 @@ namespace Game.Tests
         {
             Assert.True(State.SaveCurrentModel());
             Frames(10);
+            // The write runs off the main thread: give it the time it takes on a busy machine.
+            for (int i = 0; i < 500 && Saves.IsProcessingSaveOperation(); i++) { System.Threading.Thread.Sleep(10); Frames(1); }
         }
 
         [Fact]
