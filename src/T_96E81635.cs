@@ -85,12 +85,12 @@ public class T_96E81635 : MonoBehaviour
     }
 
     /// <summary>
-    /// Controls stay hidden while another window is on top or the account screen is open, so they
-    /// are not drawn beneath it.
+    /// Controls stay hidden while another window is on top (an overlay such as the saving icon
+    /// does not count) or the account screen is open, so they are not drawn beneath it.
     /// </summary>
     public void Reopen()
     {
-        if (T_E7B3064D.Singleton.CurrentWindow != m_window)
+        if (T_E7B3064D.Singleton.CurrentWindow != m_window && T_E7B3064D.Singleton.CurrentWindow.WindowType != eWindowType.kOverlay)
         {
             ToggleControls(false);
         }

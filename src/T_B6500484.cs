@@ -61,6 +61,8 @@ public class T_B6500484 : T_A67E7A0
 	}
 
 #region Inherited
+	public override eWindowType WindowType { get { return eWindowType.kOverlay; } }
+
 	public override void Awake ()
 	{
 		base.Awake ();
