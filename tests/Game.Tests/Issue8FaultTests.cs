@@ -35,5 +35,18 @@ namespace Game.Tests
             Program.Run("click " + Root + "ModalPopup/Message/Buttons/Button2");
             Assert.NotNull(GameObject.Find(Root + "MainMenuWindow/MainMenu/Buttons/Play"));
         }
+
+        [Fact]
+        public void StartInTheEpisodeWindowPlaysTheLevelsSequenceInCutsceneModeWhereEscapeOpensThePauseMenu()
+        {
+            GameManager game = ToMainMenu();
+            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Play");
+            Frames(2);
+            Program.Run("click " + Root + "SceneSelectionWindow/EpisodeSelect/Buttons/Start");
+            Frames(120);
+            Assert.Equal(eGameMode.kCutscene, game.m_gameModeManager.CurrentMode);
+            Program.Run("key Escape");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("PauseWindow"));
+        }
     }
 }

@@ -11,6 +11,16 @@ namespace ALRALIA._14FDF87F1
 			get { return modeObject as ALRALIA.T_58A5E6E2; }
 		}
 
+		/// <summary>Hands the enabled sequence its selection, which switches the game to cutscene mode.</summary>
+		protected override bool OnEnter()
+		{
+			if (sequence != null)
+			{
+				sequence.Selected();
+			}
+			return base.OnEnter();
+		}
+
 		/// <summary>
 		/// False: the node is left by the sequence's end markers (T_58D8C982, T_75B4074B), which exit
 		/// the current graph node when the timeline reaches them.
