@@ -67,6 +67,7 @@ global using T_445E6D95 = UITable;
 global using T_4C047A3B = UIGrid;
 global using T_D186D1CC = UITexture;
 global using T_D572A3A0 = UIFont;
+global using T_7BD5B4B4 = BMGlyph;
 global using T_B72FD206 = EventDelegate;
 global using T_8FB694D9 = UITweener;
 global using T_F8687527 = TweenPosition;

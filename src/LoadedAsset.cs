@@ -35,12 +35,12 @@ public class LoadedAsset
 	}
 
 	/// <summary>
-	/// Reads a PBL data file; null when the object is no data file or not PBL data.
+	/// Reads a data file, PBL or JSON as Deserialize does; null when the object is no data file.
 	/// </summary>
-	public static object DeserializeProto(Object proto)
+	public static object DeserializeProto(object proto)
 	{
 		TextAsset text = proto as TextAsset;
-		return text == null ? null : T_E1035FC4.DeserializeFromBytes(text.bytes);
+		return text == null ? null : IsProto(text.bytes) ? T_E1035FC4.DeserializeFromBytes(text.bytes) : T_637DB83B.DeserializeJsonObject(text.text);
 	}
 
 	static bool IsProto(byte[] bytes)

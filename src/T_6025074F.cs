@@ -198,7 +198,7 @@ public class T_6025074F : T_7D0B406F
         // above 0.1 shows or refreshes a five-second exit hint labelled for the current device.
         // Back itself is excluded so that the frame that closes the screen does not re-show the
         // hint.
-        if (acceptingInput)
+        if (m_acceptingInput)
         {
             if (T_A6E913D1.Instance != null)
             {
@@ -229,7 +229,7 @@ public class T_6025074F : T_7D0B406F
                             {
                                 T_859A152B.ShowInformMessage(("[PAR] " + txt), 5f, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode, eGameInput.kSkipCutscene);
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardMouse)
+                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                             {
                                 T_859A152B.ShowInformMessage(("[SPACE] " + txt), 5f, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode, eGameInput.kSkipCutscene);
                             }
@@ -244,7 +244,7 @@ public class T_6025074F : T_7D0B406F
                             {
                                 T_859A152B.UpdateInformMessage(("[PAR] " + txt));
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.KeyboardMouse)
+                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
                             {
                                 T_859A152B.UpdateInformMessage(("[SPACE] " + txt));
                             }
@@ -650,7 +650,7 @@ public class T_6025074F : T_7D0B406F
 
     public void UpdateAcceptingInput(bool _bAccept)
     {
-        acceptingInput = _bAccept;
+        m_acceptingInput = _bAccept;
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-public static class NGUIText
+public static partial class NGUIText
 {
     public static int rectWidth = 1000000;
     public static int rectHeight = 1000000;

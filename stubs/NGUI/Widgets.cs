@@ -83,7 +83,7 @@ public partial class UIAtlas : MonoBehaviour
     public bool HasSprite(string name) => spriteNames.Contains(name);
 }
 
-public class UIFont : MonoBehaviour
+public partial class UIFont : MonoBehaviour
 {
     public int defaultSize = 16;
 }
