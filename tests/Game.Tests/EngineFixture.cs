@@ -25,6 +25,8 @@ namespace Game.Tests
             WelteVex.m_currentPrefs = new WelteVex();
             T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             typeof(T_EDB11480).GetField("s_currentAlpha", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
+            // A backup write cut off by the end of the last test is not running in this one.
+            typeof(GameDataBackupManager).GetField("s_saveBackupCoroutine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
             Console.SetOut(Log);
         }

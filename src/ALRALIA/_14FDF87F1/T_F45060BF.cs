@@ -13,13 +13,15 @@ namespace ALRALIA._14FDF87F1
 
 		/// <summary>
 		/// The scene's sequences share its timeline, each from its start marker: entering the node
-		/// takes the sequence's timeline to the start of the sequence.
+		/// takes the sequence's timeline to the start of the sequence, and hands the enabled sequence
+		/// its selection, which switches the game to cutscene mode.
 		/// </summary>
 		protected override bool OnEnter()
 		{
 			if (sequence != null)
 			{
 				T_14474339.GetTimeline(sequence).m_changeTimeAfterSet = sequence.sequenceStartTime;
+				sequence.Selected();
 			}
 			return base.OnEnter();
 		}
