@@ -32,7 +32,8 @@ public partial class GameManager
     /// <summary>
     /// The back end starts on the first frame, after the UI flow has started (its coroutine was started
     /// first): it logs the game state's changes, reads the network monitor and the platform user, starts
-    /// the online suite (which signs the Steam user in) and writes the news ticker of the title window.
+    /// the online suite (which signs the Steam user in) and writes the news ticker of the title window; then the
+    /// session's start is logged.
     /// From then on the online-suite manager runs its callbacks each frame: it registers the signed-in
     /// player with the service, and the suite hands out its answers.
     /// </summary>
@@ -40,6 +41,7 @@ public partial class GameManager
     {
         yield return null;
         m_analytics.Initialize();
+        T_AnalyticsManager.LogSessionStart(true, false);
         while (true)
         {
             T_E32F2A84.UpdateCallbacks();

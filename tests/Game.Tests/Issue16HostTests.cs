@@ -1,0 +1,77 @@
+using System.Linq;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The platform's jobs from the start, as the host drives them: the session's start, then Play and Start
+    /// on the first episode, whose level unlocks an achievement and records a major choice as it plays; the choice's
+    /// statistics on the episode window's Choices.</summary>
+    public class Issue16HostTests : EngineTest
+    {
+        private const string Root = "UIRoot(Clone)/Camera/";
+
+        /// <summary>A fresh program's statics (the splash's alpha, the save headers' setup) are reset.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
+        }
+
+        /// <summary>From the start to the main menu, then Play and Start on the first episode; its level plays to its end.</summary>
+        private static GameManager PlayTheFirstLevel(out int before)
+        {
+            int start = DeltaDNA.DDNA.Instance.Collected.Count;
+            typeof(T_EDB11480).GetField("s_currentAlpha", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
+            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
+            Program.BuildFirstScene();
+            Program.Run("frames 1400");
+            Program.Run("click " + Root + "MainMenuWindow/Title/Continue");
+            Program.Run("frames 60");
+            Assert.Equal("sessionStart", DeltaDNA.DDNA.Instance.Collected[start].Name);
+            before = DeltaDNA.DDNA.Instance.Collected.Count;
+            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Play");
+            Program.Run("click " + Root + "SceneSelectionWindow/EpisodeSelect/Buttons/Start");
+            Program.Run("frames 900");
+            Assert.Equal("End", GameManager.Instance.m_graphManager.CurrentGraphNode.nodeName);
+            return GameManager.Instance;
+        }
+
+        [Fact]
+        public void PlayingTheFirstLevelUnlocksItsAchievementOnceAndRecordsTheSessionAndTheChoice()
+        {
+            GameManager game = PlayTheFirstLevel(out int before);
+            var events = DeltaDNA.DDNA.Instance.Collected;
+            Assert.Equal(new[] { "enterGameworld", "boundary", "achievement_get", "majorChoices" }, events.Skip(before).Select(e => e.Name));
+            Assert.Equal("You Attacked", events.Last().Parameters["s_choice1"]);
+            SteamUserStats.GetAchievement("ACH_TALKATIVE", out bool unlocked);
+            Assert.True(unlocked);
+
+            game.m_gameStateManager.GetCurrentModel().SetValue("E1_TalkedToNeighbour", 3);
+            Assert.Equal(1f, game.m_gameStateManager.GetFloatValue("i32_Tachievements", 0f));
+            Assert.Single(events.Skip(before), e => e.Name == "achievement_get");
+        }
+
+        [Fact]
+        public void AfterTheEpisodeTheEpisodeWindowsChoicesShowTheWorldsPercentsWithThePlayersPick()
+        {
+            GameManager game = PlayTheFirstLevel(out _);
+            // The end-of-episode sequence (T_C3DBAF42, not in the build): the episode is finished and checkpointed, then
+            // its window returns to the episodes.
+            game.m_gameStateManager.GetCurrentModel().SetEpisodeStateByName("Episode1", EpisodePlaythroughModel.eEpisodePlayState.kFinished);
+            game.m_gameStateManager.CheckpointCurrentModel("Episode1End", null, false);
+            game.ReturnToSpecificMenu(GameManager.eReturnToMenuOptions.kEpisodeSelect, true);
+            Program.Run("frames 5");
+            Program.Run("click " + Root + "SceneSelectionWindow/Options/Choices");
+            Program.Run("frames 2");
+
+            T_35562F97 window = WindowManager.Singleton.GetWindow<T_35562F97>("ChoicesWindow");
+            Assert.True(WindowManager.Singleton.IsWindowOpen(window));
+            T_ButlerArrow ran = window.m_majorChoices[0].m_choices[0].m_options[0];
+            T_ButlerArrow attacked = window.m_majorChoices[0].m_choices[0].m_options[1];
+            Assert.Equal(new[] { "0%", "100%" }, new[] { ran.m_percent.text, attacked.m_percent.text });
+            Assert.Equal((0f, 1f), (ran.m_chosen.alpha, attacked.m_chosen.alpha));
+        }
+    }
+}
