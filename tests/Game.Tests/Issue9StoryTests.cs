@@ -133,12 +133,16 @@ namespace Game.Tests
                 "frames 1400", "click UIRoot(Clone)/Camera/MainMenuWindow/Title/Continue", "frames 30",
                 "click UIRoot(Clone)/Camera/MainMenuWindow/MainMenu/Buttons/Play", "frames 30",
                 "click UIRoot(Clone)/Camera/SceneSelectionWindow/EpisodeSelect/Buttons/Start", "frames 1000",
-                "key A", "frames 100", "key A", "frames 100", "key A", "frames 200" })
+                "key A", "frames 100", "key A", "frames 100", "key A" })
             {
                 Program.Run(line);
             }
+            WaitFor(() => GameManager.Instance.m_graphManager.CurrentGraphNode?.nodeName == "EndWon");
             Assert.Equal(new[] { "SceneEntry", "Intro", "DoorChoice", "Backtalk", "BTOpener", "BTRound1", "BTRetort1", "BTRound2", "BTRetort2", "BacktalkEnd", "EndWon" },
                 GameManager.Instance.m_graphManager.m_visitedGraphObjects.Select(n => n.nodeName));
+            // The end node goes on to the level it names.
+            Program.Run("frames 200");
+            Assert.Equal("E1_Level1", GameManager.Instance.m_levelManager.CurrentLoadedLevel.Name);
             Assert.DoesNotContain("Exception", Log.ToString());
         }
 

@@ -8,6 +8,17 @@ namespace ALRALIA._14FDF87F1
 		public string NextLevelKey { get; set; }
 		public bool EndOfEpisode { get; set; }
 
+		/// <summary>Entering the end node switches to the level NextLevelKey names in the current episode, if any.</summary>
+		protected override bool OnEnter()
+		{
+			LoadLevel next = T_A6E913D1.Instance.m_gameDataManager.GetLevel(NextLevelKey);
+			if (next != null)
+			{
+				T_A6E913D1.Instance.m_levelManager.SwitchToLevel(next);
+			}
+			return base.OnEnter();
+		}
+
 		/// <summary>
 		/// False: the end node has no exits; the graph stays on it and the level or episode ends from
 		/// NextLevelKey and EndOfEpisode.
