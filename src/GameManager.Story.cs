@@ -5,7 +5,9 @@ using UnityEngine;
 /// The story side of the central manager: the UI root with its window manager, the game's UI
 /// flow (m_dawnUI), the graph manager that walks the story graph, the backtalk duel and the
 /// ambient entries, and the timeline manager that plays the scenes' sequences. The UI comes first, as the others open windows; the UI flow starts once
-/// every manager is made, and the story managers are run each frame after the scripts' updates.
+/// every manager is made, and the story managers are run each frame after the scripts' updates; the UI flow's
+/// own update (its window keys) runs in the manager's Update, before the windows', so a key that closes a
+/// window does not open it (or another) again in the same frame.
 /// </summary>
 public partial class GameManager
 {
@@ -13,6 +15,7 @@ public partial class GameManager
 	public GraphTraversal m_graphManager;
 	public BacktalkManager m_backtalkManager;
 	public AmbientManager m_ambientManager;
+	private bool m_dawnUIStarted;
 
 	partial void CreateStoryManagers()
 	{
@@ -28,13 +31,14 @@ public partial class GameManager
 
 	/// <summary>
 	/// The UI flow starts on the first frame, when every manager made in Awake is there; then the
-	/// graph (while a level is loaded: an unloaded scene's graph is not walked), the duel, the
-	/// ambient and the UI flow update once a frame.
+	/// graph (while a level is loaded: an unloaded scene's graph is not walked), the duel and the
+	/// ambient update once a frame.
 	/// </summary>
 	private IEnumerator RunStoryManagers()
 	{
 		yield return null;
 		m_dawnUI.Start();
+		m_dawnUIStarted = true;
 		while (true)
 		{
 			if (LevelPlaying)
@@ -47,7 +51,6 @@ public partial class GameManager
 			}
 			m_backtalkManager.Update();
 			m_ambientManager.Update(Time.deltaTime);
-			m_dawnUI.Update();
 			yield return null;
 		}
 	}

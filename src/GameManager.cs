@@ -182,6 +182,7 @@ public partial class GameManager : MonoBehaviour
         }
         m_zenJukebox.Update();
         AsyncSerializerCallbacks.Update();
+        if (m_dawnUIStarted) m_dawnUI.Update();
     }
 
     /// <summary>
