@@ -203,3 +203,8 @@ global using SubObjectGizmoIndex = RotaryHeart.Lib.ObjectPointer;
 global using PathGizmoGizmo = ALRALIA.T_1963E2B7;
 global using LookAtTimeLineEvent = ALRALIA.T_42CF4D9A;
 global using AssertUtils = CoreUtils.AssertUtil;
+
+// Cutscene motion: the actor whose keyed position and rotation and root motion the applier drives, and the
+// ranged event that only keys properties (the keyframe animation event).
+global using CutsceneActor = ALRALIA.T_FD77464D;
+global using KeyframeAnimationEvent = BRAROTOR.T_B6AF9197;

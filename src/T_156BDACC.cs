@@ -58,6 +58,7 @@ public class T_156BDACC
 	public float CurrentTime { get { return m_info.CurrentTime; } }
 	public float PreviousTime { get { return m_info.PreviousTime; } }
 	public float TimeDelta { get { return m_info.CurrentTime - m_info.PreviousTime; } }
+	public bool CurrentEqualsPrevious() { return m_info.CurrentTime == m_info.PreviousTime; }
 	public TimelineGamePlayState PlayState { get { return m_info.PlayState; } }
 	public ALRALIA.T_58A5E6E2 OwningSequence { get { return m_info.OwningSeq; } }
 

@@ -36,6 +36,24 @@ namespace ALDELIX
 			return GetRotationAtTime(0f);
 		}
 
+		/// <summary>
+		/// The root's position at the end of the curves, where each curve's span (xScale) ends.
+		/// </summary>
+		public UnityEngine.Vector3 GetLastPosition()
+		{
+			return new UnityEngine.Vector3(EvaluateLast(transX), EvaluateLast(transY), EvaluateLast(transZ));
+		}
+
+		public UnityEngine.Vector3 GetLastRotation()
+		{
+			return new UnityEngine.Vector3(0f, EvaluateLast(facing), 0f);
+		}
+
+		private static float EvaluateLast(CurveSystem.SplineCurve curve)
+		{
+			return curve != null ? curve.EvaluateCurve(curve.xScale) : 0f;
+		}
+
 		private static float Evaluate(CurveSystem.SplineCurve curve, float time)
 		{
 			return curve != null ? curve.EvaluateCurve(time) : 0f;

@@ -37,6 +37,12 @@ namespace ALRALIA
 		private readonly List<T_90901777> m_animationEvents = new List<T_90901777>();
 
 		/// <summary>
+		/// The local position and rotation (Euler angles) root motion has given the actor in a cutscene.
+		/// </summary>
+		public Vector3 m_motionLocalPosition;
+		public Vector3 m_motionLocalRotation;
+
+		/// <summary>
 		/// The controller on the actor's instance that switches its animation sets; null without an
 		/// instance or without one on it.
 		/// </summary>

@@ -89,6 +89,14 @@ namespace BRAROTOR
 				Ended();
 		}
 
+		/// <summary>
+		/// The key of the named property among this event's keyed properties; null when it keys none.
+		/// </summary>
+		public _157877B0D.KeyableProperty FindKeyedProperty(string property)
+		{
+			return keyedProperties != null ? keyedProperties.Find(k => k.property == property) : null;
+		}
+
 		public virtual void TimeChangedNotActive(T_156BDACC.TimelineInfo info) { }
 
 		public virtual void Ended() { }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+// The ranged timeline event: the cutscene events these updaters weigh have a start, an active end, blend and cross-fade.
+using TimelineEvent = BRAROTOR.T_7EEB648C;
 
 namespace Cutscene_System {
 public partial class ActorMotionApplier {
@@ -32,8 +34,8 @@ public partial class ActorMotionApplier {
     // One keyframe event can carry both a localRotation and a localPosition property, and each
     // goes to its own updater. An event with neither is dropped.
     if (timelineEvent is KeyframeAnimationEvent) {
-      Keyframes.KeyedProperty localMotionEvent = timelineEvent.FindKeyedProperty ("localRotation");
-      Keyframes.KeyedProperty localPositionEvent = timelineEvent.FindKeyedProperty ("localPosition");
+      BRAROTOR._157877B0D.KeyableProperty localMotionEvent = timelineEvent.FindKeyedProperty ("localRotation");
+      BRAROTOR._157877B0D.KeyableProperty localPositionEvent = timelineEvent.FindKeyedProperty ("localPosition");
       KeyframeAnimationEvent keyframeEvent = timelineEvent as KeyframeAnimationEvent;
 
       if (localMotionEvent != null) {
@@ -42,7 +44,7 @@ public partial class ActorMotionApplier {
       if (localPositionEvent != null) {
         this.localPositionApplied.AddKeyframeEvent (keyframeEvent, localPositionEvent, time);
       }
-    } else if (timelineEvent is Characters.AnimationClipEvent && MotionDataRootMotionUpdater.s_mostRecentKey != time) {
+    } else if (timelineEvent is ALRALIA.T_90901777 && MotionDataRootMotionUpdater.s_mostRecentKey != time) {
       this.rootMotionApplied.AddEvent (timelineEvent, time);
     }
   }
@@ -79,8 +81,8 @@ public partial class ActorMotionApplier {
   /// Clear calls, because Dictionary.Add throws on a duplicate key.
   /// </summary>
   public class KeyframeAnimationUpdater : TimelineUpdater.EventUpdater {
-    protected Dictionary<KeyframeAnimationEvent, Keyframes.KeyedProperty> keyedProperties = new Dictionary<KeyframeAnimationEvent, Keyframes.KeyedProperty> ();
-    public void AddKeyframeEvent (KeyframeAnimationEvent keyframeEvent, Keyframes.KeyedProperty property, float time) {
+    protected Dictionary<KeyframeAnimationEvent, BRAROTOR._157877B0D.KeyableProperty> keyedProperties = new Dictionary<KeyframeAnimationEvent, BRAROTOR._157877B0D.KeyableProperty> ();
+    public void AddKeyframeEvent (KeyframeAnimationEvent keyframeEvent, BRAROTOR._157877B0D.KeyableProperty property, float time) {
       // Do not apply Animation Events that had no effect already - can happen with crossfading events
       if (keyframeEvent == null) { return; }
       // Raises s_mostRecentKey to the latest end time that is already behind the current time. It
@@ -103,7 +105,7 @@ public partial class ActorMotionApplier {
   /// rotations are multiplied together.
   /// </summary>
   public class LocalRotationUpdater : KeyframeAnimationUpdater {
-    private Keyframes.KeyedProperty.SampledValue tempAnimUpdater = new Keyframes.KeyedProperty.SampledValue ();
+    private BRAROTOR._157877B0D.KeyableProperty.KPValue tempAnimUpdater = new BRAROTOR._157877B0D.KeyableProperty.KPValue ();
     /// <summary>
     /// The shared-key update runs here and again in AddKeyframeEvent when called through it. This
     /// is harmless because the key only moves forward.
@@ -130,7 +132,7 @@ public partial class ActorMotionApplier {
         // apply the first keyframe only, if it is in past
         this.affectedEvents.Add (pastEvents[pastEvents.Count - 1]);
         for (int i = pastEvents.Count - 2; i >= 0; i--) {
-          if (Utilities.MathHelper.FloatEqual (pastEvents[i].activeEndTime, this.affectedEvents[0].activeEndTime, 0.001f)) {
+          if (CoreUtils.CompareFloatingPoint.FloatEqual (pastEvents[i].activeEndTime, this.affectedEvents[0].activeEndTime, 0.001f)) {
             this.affectedEvents.Add (pastEvents[i]);
           } else {
             break;
@@ -142,7 +144,7 @@ public partial class ActorMotionApplier {
         // following ones that start within 0.001 of it.
         this.affectedEvents.Add (futureEvents[0]); // get firstKeyframe (next in line)
         for (int i = 1; i < this.futureEvents.Count; i++) {
-          if (Utilities.MathHelper.FloatEqual (this.futureEvents[i].activeStartTime, this.affectedEvents[0].activeStartTime, 0.001f)) {
+          if (CoreUtils.CompareFloatingPoint.FloatEqual (this.futureEvents[i].activeStartTime, this.affectedEvents[0].activeStartTime, 0.001f)) {
             this.affectedEvents.Add (this.futureEvents[i]);
           } else {
             break;
@@ -162,8 +164,8 @@ public partial class ActorMotionApplier {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
         // The property of the first event is used for every event in the group. The indexer throws
         // if that event was never added through AddKeyframeEvent.
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, affectedEvents[0].activeEndTime - affectedEvents[0].startTime,
           affectedEvents[0].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
@@ -189,8 +191,8 @@ public partial class ActorMotionApplier {
     private void ApplyKeyFrameModeValues (float time) {
       if (this.affectedEvents.Count > 0) {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, time - affectedEvents[0].startTime,
           affectedEvents[0].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
@@ -209,8 +211,8 @@ public partial class ActorMotionApplier {
     private void ApplyFutureKeyframeModeValue () {
       if (this.affectedEvents.Count > 0) {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, affectedEvents[0].activeStartTime - affectedEvents[0].startTime,
           affectedEvents[0].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
@@ -235,11 +237,11 @@ public partial class ActorMotionApplier {
         return UnityEngine.Quaternion.identity;
       }
       KeyframeAnimationEvent keyframeEvent = timelineEvent as KeyframeAnimationEvent;
-      Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
+      BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
       if (property == null) {
         return UnityEngine.Quaternion.identity;
       }
-      bool currentEqualsPrevious = TimelineRegistry.GetTimeline (timelineEvent.mode).CurrentEqualsPrevious ();
+      bool currentEqualsPrevious = timelineEvent.mode.GetTimeline ().CurrentEqualsPrevious ();
       return ReadKeyframeRotation (property, this.objectToAffect_ as CutsceneActor, localTime, timelineEvent.crossFade, currentEqualsPrevious);
 
     }
@@ -250,7 +252,7 @@ public partial class ActorMotionApplier {
   /// summed. Order therefore does not matter, and the empty case gives zero.
   /// </summary>
   public class LocalPositionUpdater : KeyframeAnimationUpdater {
-    private Keyframes.KeyedProperty.SampledValue tempAnimUpdater = new Keyframes.KeyedProperty.SampledValue ();
+    private BRAROTOR._157877B0D.KeyableProperty.KPValue tempAnimUpdater = new BRAROTOR._157877B0D.KeyableProperty.KPValue ();
     public void AddEvent (TimelineEvent timelineEvent, float time) {
       // Do not apply Animation Events that had no effect already - can happen with crossfading events
       if (timelineEvent == null) { return; }
@@ -272,7 +274,7 @@ public partial class ActorMotionApplier {
         // apply the first keyframe only, if it is in past
         this.affectedEvents.Add (pastEvents[pastEvents.Count - 1]);
         for (int i = pastEvents.Count - 2; i >= 0; i--) {
-          if (Utilities.MathHelper.FloatEqual (pastEvents[i].activeEndTime, this.affectedEvents[0].activeEndTime, 0.001f)) {
+          if (CoreUtils.CompareFloatingPoint.FloatEqual (pastEvents[i].activeEndTime, this.affectedEvents[0].activeEndTime, 0.001f)) {
             this.affectedEvents.Add (pastEvents[i]);
           } else {
             break;
@@ -283,7 +285,7 @@ public partial class ActorMotionApplier {
       } else if (this.futureEvents.Count > 0) {
         this.affectedEvents.Add (futureEvents[0]); // get firstKeyframe (next in line)
         for (int i = 1; i < this.futureEvents.Count; i++) {
-          if (Utilities.MathHelper.FloatEqual (this.futureEvents[i].activeStartTime, this.affectedEvents[0].activeStartTime, 0.001f)) {
+          if (CoreUtils.CompareFloatingPoint.FloatEqual (this.futureEvents[i].activeStartTime, this.affectedEvents[0].activeStartTime, 0.001f)) {
             this.affectedEvents.Add (this.futureEvents[i]);
           } else {
             break;
@@ -299,8 +301,8 @@ public partial class ActorMotionApplier {
         // These reads run before the Count check below. With an empty group, indexing
         // affectedEvents throws before that check is reached.
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         if (this.affectedEvents.Count > 0) {
           GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, affectedEvents[0].activeEndTime - affectedEvents[0].startTime,
@@ -325,8 +327,8 @@ public partial class ActorMotionApplier {
     private void ApplyKeyFrameModeValues (float time) {
       if (this.affectedEvents.Count > 0) {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, time - affectedEvents[0].startTime,
           affectedEvents[0].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
@@ -344,8 +346,8 @@ public partial class ActorMotionApplier {
     private void ApplyFutureKeyframeModeValue () {
       if (this.affectedEvents.Count > 0) {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
-        bool currentEqualsPrevious = TimelineRegistry.GetTimeline (this.affectedEvents[0].mode).CurrentEqualsPrevious ();
+        BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
+        bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
         GetPastKeyframeAnimReadValue (affectedEvents[0].blend, property, this.objectToAffect_ as CutsceneActor, affectedEvents[0].activeStartTime - affectedEvents[0].startTime,
           affectedEvents[0].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
@@ -370,12 +372,12 @@ public partial class ActorMotionApplier {
       }
       // gather keyframeAnimation set
       KeyframeAnimationEvent keyframeEvent = timelineEvent as KeyframeAnimationEvent;
-      Keyframes.KeyedProperty property = this.keyedProperties[keyframeEvent];
+      BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
       // if there is no animation curve, return Vector3.Zero
       if (property == null) {
         return UnityEngine.Vector3.zero;
       }
-      bool currentEqualsPrevious = TimelineRegistry.GetTimeline (timelineEvent.mode).CurrentEqualsPrevious ();
+      bool currentEqualsPrevious = timelineEvent.mode.GetTimeline ().CurrentEqualsPrevious ();
       return ReadKeyframePosition (property, this.objectToAffect_ as CutsceneActor, localTime, timelineEvent.crossFade, currentEqualsPrevious);
     }
   }

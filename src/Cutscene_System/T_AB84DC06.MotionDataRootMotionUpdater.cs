@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+// The ranged timeline event: the cutscene events these updaters weigh have a start, an active end, blend and cross-fade.
+using TimelineEvent = BRAROTOR.T_7EEB648C;
 
 namespace Cutscene_System {
 public partial class ActorMotionApplier {
@@ -17,8 +19,8 @@ public partial class ActorMotionApplier {
     private UnityEngine.Vector3 m_posOffset = UnityEngine.Vector3.zero;
     private UnityEngine.Vector3 m_rotOffset = UnityEngine.Vector3.zero;
 
-    public void AddPlaceholderAnimation (Characters.AnimationClipEvent anim, float time) {
-      if (anim.IsActiveAt (time)) {
+    public void AddPlaceholderAnimation (ALRALIA.T_90901777 anim, float time) {
+      if (anim._1A93291DB (time)) {
         float value = 0f;
         // An existing entry takes the maximum of the raw blend. A new entry stores crossFade*blend
         // clamped to 0..1, so the two paths weigh cross-fade differently.
@@ -38,16 +40,16 @@ public partial class ActorMotionApplier {
       // Clip events without rootMotionData are dropped. A null animation or non-clip event raises
       // the exception, which is logged and skips the event.
       try {
-        Characters.AnimationClipEvent tAnim = (timelineEvent as Characters.AnimationClipEvent);
+        ALRALIA.T_90901777 tAnim = (timelineEvent as ALRALIA.T_90901777);
         if (tAnim.animation.rootMotionData == null) { return; }
       }
       catch (System.NullReferenceException Exc) {
-        Utilities.Logger.ErrorMsg (string.Format ("MotionDataRootMotionUpdater.AddEvent: could not add Animation Event {0}", Exc.Message));
+        CoreUtils.Logger.ErrorMsg (string.Format ("MotionDataRootMotionUpdater.AddEvent: could not add Animation Event {0}", Exc.Message));
         return;
       }
 
       base.AddEvent (timelineEvent, time);
-      this.AddPlaceholderAnimation (timelineEvent as Characters.AnimationClipEvent, time);
+      this.AddPlaceholderAnimation (timelineEvent as ALRALIA.T_90901777, time);
     }
 
     public void Apply (float time, ref UnityEngine.Vector3 position, ref UnityEngine.Vector3 rotation, ref CutsceneActor actor) {
@@ -66,7 +68,7 @@ public partial class ActorMotionApplier {
       if (this.m_posOffset.sqrMagnitude > 0.0001f || this.m_rotOffset.sqrMagnitude > 0.0001f) {
         // The offset is written to the owner of the first past event only, even when the sums come
         // from events with other owners.
-        Characters.RootMotionController targetRootMotionCtrl = this.pastEvents[0].owner as Characters.RootMotionController;
+        ALRALIA.T_FD77464D targetRootMotionCtrl = this.pastEvents[0].owner as ALRALIA.T_FD77464D;
         if (targetRootMotionCtrl != null) {
           // Rotation is applied before position, so the position offset is moved in the new
           // heading. The active-event path below does the opposite.
@@ -90,7 +92,7 @@ public partial class ActorMotionApplier {
       if (this.activeEvents.Count > 0) {
         this.eventWeights.Clear ();
         for (int i = 0; i < this.activeEvents.Count; i++) {
-          Characters.AnimationClipEvent animEvent = this.activeEvents[i] as Characters.AnimationClipEvent;
+          ALRALIA.T_90901777 animEvent = this.activeEvents[i] as ALRALIA.T_90901777;
           float value = UnityEngine.Mathf.Clamp01 (animEvent.crossFade * animEvent.blend);
           // take blending affects of placeholderAnimations into calculation
           float multi = 1;
@@ -119,7 +121,7 @@ public partial class ActorMotionApplier {
           positionSum += localPos;
         }
 
-        Characters.RootMotionController targetRootMotionCtrl = this.activeEvents[0].owner as Characters.RootMotionController;
+        ALRALIA.T_FD77464D targetRootMotionCtrl = this.activeEvents[0].owner as ALRALIA.T_FD77464D;
         if (targetRootMotionCtrl != null) {
           // Position is turned by the current rotation before this frame's rotation is added.
           targetRootMotionCtrl.localPosition += targetRootMotionCtrl.localRotation * positionSum;
@@ -132,7 +134,7 @@ public partial class ActorMotionApplier {
       if (this.pastEvents.Count > 0) {
         for (int eventInd = 0; eventInd < this.pastEvents.Count; eventInd++) {
           if (this.pastEvents[eventInd].activeStartTime >= s_mostRecentKey) {
-            Characters.AnimationClipEvent animEvent = this.pastEvents[eventInd] as Characters.AnimationClipEvent;
+            ALRALIA.T_90901777 animEvent = this.pastEvents[eventInd] as ALRALIA.T_90901777;
             // add upcomming values, ignore if not tracked
             UnityEngine.Vector3 posOffset, rotOffset;
             posOffset = rotOffset = UnityEngine.Vector3.zero;
@@ -162,7 +164,7 @@ public partial class ActorMotionApplier {
             this.m_posOffset += posOffset;
           } else if (this.pastEvents[eventInd].activeEndTime > s_mostRecentKey) {
             // see if need to shift current animation
-            Characters.AnimationClipEvent animEvent = this.pastEvents[eventInd] as Characters.AnimationClipEvent;
+            ALRALIA.T_90901777 animEvent = this.pastEvents[eventInd] as ALRALIA.T_90901777;
             // add upcomming values, ignore if not tracked
             float elapsed = s_mostRecentKey - this.pastEvents[eventInd].startTime;
             UnityEngine.Vector3 posOffset, rotOffset;
@@ -197,14 +199,14 @@ public partial class ActorMotionApplier {
     /// </summary>
     private UnityEngine.Vector3 GetKeyFrameRotationDelta (TimelineEvent timelineEvent, float time, float weight) {
       UnityEngine.Vector3 rotation = UnityEngine.Vector3.zero;
-      Characters.CharacterAnimationData animation = (timelineEvent as Characters.AnimationClipEvent).animation;
-      if (animation.rootMotion < Characters.RootMotionSettings.Mode.PositionAndRotation) {
+      ALRALIA.T_8F32748D animation = (timelineEvent as ALRALIA.T_90901777).animation;
+      if (animation.rootMotion < ALRALIA.T_8F32748D.RootMotionType.kZFacing) {
         return rotation;
       }
       float offset = 0;
       // The start point is the stored key when this event covers it, otherwise its startOffset, so
       // motion applied earlier is not counted twice.
-      if (timelineEvent.IsActiveAt (s_mostRecentKey)) {
+      if (timelineEvent._1A93291DB (s_mostRecentKey)) {
         offset = s_mostRecentKey - timelineEvent.startTime;
       } else if (timelineEvent.startOffset != 0) {
         offset = timelineEvent.startOffset;
@@ -233,9 +235,9 @@ public partial class ActorMotionApplier {
     }
     private UnityEngine.Vector3 GetKeyFramePositionDelta (TimelineEvent timelineEvent, float time, float weight) {
       UnityEngine.Vector3 position = UnityEngine.Vector3.zero;
-      Characters.CharacterAnimationData animation = (timelineEvent as Characters.AnimationClipEvent).animation;
+      ALRALIA.T_8F32748D animation = (timelineEvent as ALRALIA.T_90901777).animation;
       float offset = 0;
-      if (timelineEvent.IsActiveAt (s_mostRecentKey)) {
+      if (timelineEvent._1A93291DB (s_mostRecentKey)) {
         offset = s_mostRecentKey - timelineEvent.startTime;
       } else if (timelineEvent.startOffset != 0) {
         offset = timelineEvent.startOffset;

@@ -58,7 +58,7 @@ namespace Game.Tests
             Assert.InRange(time, 1f, 2f);
             Assert.Equal(new Vector3(time / 2f, 3f, 0f), player.localPosition);
             var walk = Find<BRAROTOR.T_4B84CB26>(level, "e1-intro").eventTracks[1] as BRAROTOR.T_7EEB648C;
-            Assert.Equal(1u, walk.keyedProperties[0].GenClassID); // found in the global schema shipped with the data
+            Assert.Equal(17u, walk.keyedProperties[0].GenClassID); // found in the global schema shipped with the data, as the generated setters number it
 
             Frames(120);
             Assert.Equal("End", game.m_graphManager.CurrentGraphNode.nodeName);
