@@ -160,7 +160,7 @@ public class GraphTraversal
 
 	/// <summary>
 	/// Leaves the pending NextNode's place (or the current node) at once, as a skip: a pending next
-	/// node is passed over to its own exit; otherwise the current node is left by its exits.
+	/// node is passed over to its own exit; otherwise the current node is skipped and left by its exits.
 	/// </summary>
 	public void SkipNextOrCurrentNode()
 	{
@@ -169,6 +169,10 @@ public class GraphTraversal
 		{
 			NextNode.OnNodeSkipped();
 			NextNode = NextNode.GetNext(true);
+		}
+		else if (m_currentNode != null)
+		{
+			m_currentNode.OnNodeSkipped();
 		}
 		if (m_currentNode != null)
 		{

@@ -64,5 +64,51 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(new Vector3(2f, 0f, 0f) + Quaternion.Euler(0f, 90f, 0f) * new Vector3(0f, 0f, 0.5f), actor.localPosition) < 0.001f);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 105f, 0f), actor.localRotation) < 0.1f);
         }
+
+        private static void PlayTo(float time)
+        {
+            for (int i = 0; i < 600 && TimelineManager.GetTimeline(null).CurrentTime < time; i++) Frames(1);
+        }
+
+        [Fact]
+        public void TheSkipKeyJumpsTheIntroToItsEndActingOnlyOnTheEventsMarkedForASkip()
+        {
+            T_BC4FDA9D level = Issue12Tests.StartLevel();
+            GameManager game = GameManager.Instance;
+            Assert.Equal(eGameMode.kCutscene, game.m_gameModeManager.CurrentMode);
+            CriAudioManager.PlayBackToken token = null;
+            uint rain = CriAudioManager.Singleton.PlaySound(new CriAudioManager.CriPlayParams("Ambience_Rain", "Global", null, CriAudioManager.ePriorityLevel.Low, 1f, 0, 1f, false), ref token, 0);
+
+            Program.Run("key Space");
+            Frames(2);
+            Assert.Equal("End", game.m_graphManager.CurrentGraphNode.nodeName);
+            Assert.InRange(TimelineManager.GetTimeline(null).CurrentTime, 3f, 3.1f);
+            // The cue stop evaluates during a skip; the checkpoint does not.
+            Assert.Null(token.GetVoice(rain));
+            Assert.False(game.m_gameStateManager.CurrentModelHasCheckpoint("E1_S01_A"));
+        }
+
+        [Fact]
+        public void AnEndMarkerUnderALoopNodeRewindsTheSequenceUntilItsLoopsAreDone()
+        {
+            T_BC4FDA9D level = Issue12Tests.StartLevel();
+            GameManager game = GameManager.Instance;
+            var intro = Issue12Tests.Find<ALRALIA.T_58A5E6E2>(level, "e1-intro");
+            Assert.Equal(3f, intro.sequenceEndTime);
+            var loop = new _1C948E24B._14FDF87F1.T_20C23D { nodeName = "Wait", modeObject = intro, numLoops = 2 };
+            var end = game.m_graphManager.CurrentGraphNode.GetNext(false);
+            loop.outputConnections = new List<BRAROTOR._165972D5F.T_7808CA07> { new BRAROTOR._165972D5F.T_7808CA07 { from = loop, to = end } };
+            game.m_graphManager.SetNextAndExitCurrent(loop);
+            Frames(1);
+            Assert.Equal("Wait", game.m_graphManager.CurrentGraphNode.nodeName);
+
+            PlayTo(2.9f);
+            Frames(10);
+            Assert.True(TimelineManager.GetTimeline(null).CurrentTime < 1f);
+            Assert.Equal("Wait", game.m_graphManager.CurrentGraphNode.nodeName);
+            PlayTo(2.9f);
+            Frames(10);
+            Assert.Equal("End", game.m_graphManager.CurrentGraphNode.nodeName);
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace Game.Tests
             float time = TimelineManager.GetTimeline(null).CurrentTime;
             Assert.InRange(time, 1f, 2f);
             Assert.Equal(new Vector3(time / 2f, 3f, 0f), player.localPosition);
-            var walk = Find<BRAROTOR.T_4B84CB26>(level, "e1-intro").eventTracks[1] as BRAROTOR.T_7EEB648C;
+            var walk = Find<ALRALIA.T_58A5E6E2>(level, "e1-intro").timelineEventsPerSceneObject[player][0] as BRAROTOR.T_7EEB648C;
             Assert.Equal(17u, walk.keyedProperties[0].GenClassID); // found in the global schema shipped with the data, as the generated setters number it
 
             Frames(120);

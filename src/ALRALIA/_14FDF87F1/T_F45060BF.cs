@@ -23,5 +23,24 @@ namespace ALRALIA._14FDF87F1
 		protected override void _191A4D8E6()
 		{
 		}
+
+		/// <summary>
+		/// A sequence plays in cutscene mode, as the other nodes switch to theirs on entering.
+		/// </summary>
+		protected override bool OnEnter()
+		{
+			T_A6E913D1.Instance.m_gameModeManager.SetMode(eGameMode.kCutscene);
+			return base.OnEnter();
+		}
+
+		/// <summary>
+		/// A skipped sequence jumps to its end: what lies between now and there evaluates as a skip, so
+		/// only the events marked to evaluate during a skip act.
+		/// </summary>
+		public override void OnNodeSkipped()
+		{
+			if (sequence != null)
+				T_14474339.GetTimeline(sequence).SetTime(sequence.sequenceEndTime);
+		}
 	}
 }
