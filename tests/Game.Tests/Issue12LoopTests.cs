@@ -73,7 +73,7 @@ namespace Game.Tests
         [Fact]
         public void TheSkipKeyJumpsTheIntroToItsEndActingOnlyOnTheEventsMarkedForASkip()
         {
-            T_BC4FDA9D level = Issue12Tests.StartLevel();
+            Issue12Tests.StartLevel();
             GameManager game = GameManager.Instance;
             Assert.Equal(eGameMode.kCutscene, game.m_gameModeManager.CurrentMode);
             CriAudioManager.PlayBackToken token = null;
@@ -95,7 +95,7 @@ namespace Game.Tests
             GameManager game = GameManager.Instance;
             var intro = Issue12Tests.Find<ALRALIA.T_58A5E6E2>(level, "e1-intro");
             Assert.Equal(3f, intro.sequenceEndTime);
-            var loop = new _1C948E24B._14FDF87F1.T_20C23D { nodeName = "Wait", modeObject = intro, numLoops = 2 };
+            var loop = new _1C948E24B._14FDF87F1.T_20C23D { uniqueId = "e1-node-wait", nodeName = "Wait", modeObject = intro, numLoops = 2 };
             var end = game.m_graphManager.CurrentGraphNode.GetNext(false);
             loop.outputConnections = new List<BRAROTOR._165972D5F.T_7808CA07> { new BRAROTOR._165972D5F.T_7808CA07 { from = loop, to = end } };
             game.m_graphManager.SetNextAndExitCurrent(loop);
