@@ -30,6 +30,7 @@ namespace Game.Tests
 
         private static string Text(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
 
+        /// <summary>What `show` prints: the screen.</summary>
         private string Screen()
         {
             Log.GetStringBuilder().Clear();
@@ -50,9 +51,8 @@ namespace Game.Tests
             Program.Run("click " + Root + "ModalPopup/Message/Buttons/Button1");
             Program.Run("frames 200");
             GameManager game = GameManager.Instance;
-            game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f); // nothing moves the character from input: it is put at the door
-            Program.Run("frames 2");
-            string screen = Screen();
+            string screen = Screen(); // the level starts the character at the door: its name and verbs show
+            Assert.Contains("Name [UILabel, Jitter] \"Door\"", screen);
             Assert.Contains("Label [UILabel] \"Knock\"", screen);
             Assert.Contains("Label [UILabel] \"Slip the photo under\"", screen);
             Assert.False(Shown(Root + "InventoryWindow"));

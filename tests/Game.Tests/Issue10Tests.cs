@@ -41,6 +41,8 @@ namespace Game.Tests
             Assert.Equal(eGameMode.kFreeRoam, game.m_gameModeManager.CurrentMode);
             var window = WindowManager.Singleton.GetWindow<T_F8FE3E1C>("FreeRoamWindow");
             var hotspot = GameObject.Find("Door").GetComponent<ALRALIA.T_6FD30C1C>();
+            game.m_mainCharacter.transform.position = new Vector3(0, 0, -5f); // the level starts the character at the door
+            Frames(2);
             Assert.Empty(T_F8FE3E1C.s_currentTriggers);
 
             game.m_mainCharacter.transform.position = new Vector3(0, 0, 2.5f);
