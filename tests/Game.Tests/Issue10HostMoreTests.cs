@@ -104,6 +104,26 @@ namespace Game.Tests
             Assert.False(Shown(Root + "InventoryWindow"));
         }
 
+        [Fact]
+        public void TheDataScriptCommandRevealsItsSMSOnceAndRaisesNoBannerWhenAskedToHideIt()
+        {
+            Program.BuildFirstScene();
+            Program.Run("frames 2");
+            GameManager game = GameManager.Instance;
+            game.m_levelManager.SwitchToLevel(new T_BC4FDA9D { Name = "E1_FreeRoam", BundleFilename = "e1_freeroam.unity3d", BundleLocFilename = "e1_freeroam_loc.unity3d" });
+            Program.Run("frames 200");
+            GameStateModel model = game.m_gameStateManager.GetCurrentModel();
+
+            new T_C8E4A342 { dataScriptName = "E1_SMS_Max_01", hideNotification = true }.Do(model);
+            Program.Run("frames 1");
+            Assert.True(model.GetFlag("Show_E1_SMS_Max_01"));
+            Assert.False(Shown(Root + "FreeRoamWindow/SMSNotification"));
+            new T_C8E4A342 { dataScriptName = "E1_SMS_Max_01" }.Do(model); // already revealed: no banner
+            new T_C8E4A342 { dataScriptName = "E1_Diary_03" }.Do(model); // no SMS of that name: nothing
+            Program.Run("frames 1");
+            Assert.False(Shown(Root + "FreeRoamWindow/SMSNotification"));
+        }
+
         private static string Poster() => GameObject.Find(Journal + "Locations/Specific/Poster").GetComponent<UITexture>().mainTexture.name;
 
         /// <summary>The phone's messages on screen, in order.</summary>
