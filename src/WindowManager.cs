@@ -566,15 +566,22 @@ public class WindowManager : MonoBehaviour
 		if (window != null && window.gameObject.activeSelf && m_windowStack.Peek().Contains(window))
 		{
 			bool wasCurrent = CurrentWindow == window;
+			List<UIWindow> set = m_windowStack.Peek();
 			window._Close();
 			// _Close may leave the window active, for example while a close animation runs; the
 			// stack is only updated once the window is no longer active and enabled.
 			if (!window.isActiveAndEnabled)
 			{
-				m_windowStack.Peek().Remove(window);
+				set.Remove(window);
 				// Closing a modal, or the last window of a set, drops the whole set and brings
-				// back the set below it.
-				if (window.WindowType == eWindowType.kModal || m_windowStack.Peek().Count == 0)
+				// back the set below it; a modal window that _Close opened over the set takes its place.
+				if (set != m_windowStack.Peek() && (window.WindowType == eWindowType.kModal || set.Count == 0))
+				{
+					List<UIWindow> top = m_windowStack.Pop();
+					m_windowStack.Pop();
+					m_windowStack.Push(top);
+				}
+				else if (window.WindowType == eWindowType.kModal || set.Count == 0)
 				{
 					OpenPrevWindowSet();
 				}

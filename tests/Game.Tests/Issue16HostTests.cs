@@ -47,8 +47,9 @@ namespace Game.Tests
         {
             GameManager game = PlayTheFirstLevel(out int before);
             var events = DeltaDNA.DDNA.Instance.Collected;
-            Assert.Equal(new[] { "enterGameworld", "boundary", "achievement_get", "majorChoices" }, events.Skip(before).Select(e => e.Name));
-            Assert.Equal("You Attacked", events.Last().Parameters["s_choice1"]);
+            // The last boundary is the episode's end checkpoint.
+            Assert.Equal(new[] { "enterGameworld", "boundary", "achievement_get", "majorChoices", "boundary" }, events.Skip(before).Select(e => e.Name));
+            Assert.Equal("You Attacked", events.Last(e => e.Name == "majorChoices").Parameters["s_choice1"]);
             SteamUserStats.GetAchievement("ACH_TALKATIVE", out bool unlocked);
             Assert.True(unlocked);
 

@@ -8,13 +8,22 @@ namespace ALRALIA._14FDF87F1
 		public string NextLevelKey { get; set; }
 		public bool EndOfEpisode { get; set; }
 
-		/// <summary>Entering the end node switches to the level NextLevelKey names in the current episode, if any.</summary>
+		/// <summary>
+		/// Entering the end node switches to the level NextLevelKey names in the current episode, if any; at the
+		/// end of an episode it finishes the episode and opens the end-of-episode sequence.
+		/// </summary>
 		protected override bool OnEnter()
 		{
 			LoadLevel next = T_A6E913D1.Instance.m_gameDataManager.GetLevel(NextLevelKey);
 			if (next != null)
 			{
 				T_A6E913D1.Instance.m_levelManager.SwitchToLevel(next);
+			}
+			if (EndOfEpisode)
+			{
+				T_A6E913D1.Instance.m_gameStateManager.FinishCurrentEpisode(T_A6E913D1.Instance.m_gameDataManager.currentEpisodeNumber);
+				T_E7B3064D.Singleton.CacheWindow("ChoicesWindow");
+				T_E7B3064D.Singleton.OpenWindow("EndOfEpisodeWindow");
 			}
 			return base.OnEnter();
 		}

@@ -7,6 +7,20 @@ namespace ALRALIA._14FDF87F1
 	{
 		public bool enterScene { get; set; }
 
+		/// <summary>
+		/// Entering a scene takes its scene checkpoint, named after the current scene (the one a scene card
+		/// reloads), which also marks the current episode in progress.
+		/// </summary>
+		protected override bool OnEnter()
+		{
+			T_A6E913D1 game = T_A6E913D1.Instance;
+			if (enterScene && game.m_gameDataManager.currentScene != null && !game.m_gameModeManager.collectableMode)
+			{
+				game.m_gameStateManager.SceneCheckpointCurrentModel(game.m_gameDataManager.currentScene.nodeName, null, true);
+			}
+			return base.OnEnter();
+		}
+
 		/// <summary>Nothing holds the graph here: the node is left at once, by its connections.</summary>
 		public override bool ShouldExit()
 		{
