@@ -62,11 +62,10 @@ namespace Game.Tests
         public void AfterTheEpisodeTheEpisodeWindowsChoicesShowTheWorldsPercentsWithThePlayersPick()
         {
             GameManager game = PlayTheFirstLevel(out _);
-            // The end-of-episode sequence (T_C3DBAF42, not in the build): the episode is finished and checkpointed, then
-            // its window returns to the episodes.
-            game.m_gameStateManager.GetCurrentModel().SetEpisodeStateByName("Episode1", EpisodePlaythroughModel.eEpisodePlayState.kFinished);
-            game.m_gameStateManager.CheckpointCurrentModel("Episode1End", null, false);
-            game.ReturnToSpecificMenu(GameManager.eReturnToMenuOptions.kEpisodeSelect, true);
+            // The episode's end: its choices, then its teaser, then the episode menu.
+            Program.Run("click " + Root + "ChoicesWindow/Options/Exit");
+            Program.Run("frames 200");
+            Program.Run("click " + Root + "EndOfEpisodeWindow/NextEpisode/Buttons/EpisodeMenu");
             Program.Run("frames 5");
             Program.Run("click " + Root + "SceneSelectionWindow/Options/Choices");
             Program.Run("frames 2");
