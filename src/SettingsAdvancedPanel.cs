@@ -172,6 +172,19 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		m_videoSettings.m_window.SetOptions(false, false, false, false, false, "GLOBAL_UI_SELECT", true);
 	}
 	
+	/// <summary>
+	/// The confirm popup is modal and hides the settings window, this panel's Update with it, so the
+	/// countdown (and the resolution coroutines) run on the game manager.
+	/// </summary>
+	private IEnumerator RevertCountdown()
+	{
+		while (m_revertTimer.Running)
+		{
+			yield return null;
+			Update();
+		}
+	}
+	
 	#region calls to UIManager
 	/// <summary>
 	/// The display mode is set before the resolution, one frame apart, and the resize notification
@@ -211,8 +224,9 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		isReset = false;
 		m_videoSettings.m_window.HideOptions();
 		m_revertTimer.Restart();
+		GameManager.Instance.StartCoroutine(RevertCountdown());
 		m_renderSettings.ApplySettings();
-		StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
+		GameManager.Instance.StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
 		
 		if (LocalizationManager.s_useLocalization)
 		{
@@ -274,7 +288,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		isReset = false;
 		m_revertTimer.Reset();
 		m_renderSettings.RevertSettings();
-		StartCoroutine(SetIdolPrefResolution()); // wait for everything to update properly
+		GameManager.Instance.StartCoroutine(SetIdolPrefResolution()); // wait for everything to update properly
 		
 		m_videoSettings.m_window.ShowOptions();
 
@@ -459,8 +473,9 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		isReset = true;
 		m_videoSettings.m_window.HideOptions();
 		m_revertTimer.Restart();
+		GameManager.Instance.StartCoroutine(RevertCountdown());
 
-		StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
+		GameManager.Instance.StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
 
 		if (LocalizationManager.s_useLocalization)
 		{
@@ -520,7 +535,7 @@ public class SettingsAdvancedPanel : MonoBehaviour
 		
 		m_renderSettings.ApplySettings();
 		
-		StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
+		GameManager.Instance.StartCoroutine(SetCurrentScreenResolution()); // wait for everything to update properly
 		ApplyConfirmed();
 	}
 	

@@ -28,6 +28,7 @@ namespace Game.Tests
             ImGraphicsSettings.s_imGraphicsSettings = new ImGraphicsSettings();
             Localization.s_language = LanguageCode.EN;
             T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
+            Screen.SetResolution(1920, 1080, true);
         }
 
         /// <summary>A fresh program (its static settings as a new process has them), on the title screen.</summary>
@@ -100,6 +101,32 @@ namespace Game.Tests
 
             Restart();
             Assert.Equal((ImGraphicsSettings.QualitySetting.kLow, ShadowResolution.Medium), (ImGraphicsSettings.s_imGraphicsSettings.shadowQuality, QualitySettings.shadowResolution));
+        }
+
+        /// <summary>The confirm popup hides the settings window; the chosen resolution and display mode still reach the
+        /// screen, and 15 s without an answer bring back the last confirmed ones.</summary>
+        [Fact]
+        public void AnAdvancedResolutionAndDisplayModeReachTheScreenAndRevertToTheConfirmedOnesAfter15Seconds()
+        {
+            ToSettings("Video");
+            Keys("DownArrow", 3);
+            Keys("LeftArrow");
+            Program.Run("click " + Window + "Options/Apply");
+            Frames(3);
+            Keys("Return");
+            Assert.Equal((1280, 720, true), (Screen.width, Screen.height, Screen.fullScreen));
+
+            Program.Run("click " + Window + "Buttons/Video");
+            Keys("DownArrow", 4);
+            Keys("RightArrow");
+            Program.Run("click " + Window + "Options/Apply");
+            Frames(3);
+            Assert.False(Screen.fullScreen);
+            Frames(14 * 60);
+            Assert.True(UIController.Singleton.IsPopupActive());
+            Frames(60);
+            Assert.False(UIController.Singleton.IsPopupActive());
+            Assert.Equal((1280, 720, true), (Screen.width, Screen.height, Screen.fullScreen));
         }
 
         [Fact]
