@@ -11,6 +11,7 @@ public static class Localization
 {
     public const string c_globalSheet = "Global";
     private const string c_sheetFolder = "Localization/";
+    private const string c_languagePref = "Language";
 
     public static LanguageCode s_language = LanguageCode.EN;
     public static bool s_useLocalization = true;
@@ -22,12 +23,17 @@ public static class Localization
     private static Action s_postLanguageChanged;
 
     /// <summary>
-    /// Loads the global sheet and lets labels with a text key ask for their text.
+    /// Loads the global sheet, takes the language the player last chose, and lets labels with a text key ask for
+    /// their text.
     /// </summary>
     public static void Initialize()
     {
         UILabel.localize = (sheet, key) => Get(key, sheet);
         LoadLanguageSheet(c_globalSheet);
+        if (Enum.TryParse(PlayerPrefs.GetString(c_languagePref), out LanguageCode chosen) && s_validLanguages.Contains(chosen))
+        {
+            s_language = chosen;
+        }
     }
 
     public static void LoadLanguageSheet(string sheetName)
@@ -183,6 +189,8 @@ public static class Localization
             return false;
         }
         s_language = language;
+        PlayerPrefs.SetString(c_languagePref, language.ToString());
+        PlayerPrefs.Save();
         s_languageChanged?.Invoke();
         foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
         {

@@ -21,7 +21,8 @@ namespace Game.Tests
             BRAROTOR.DataObjectRegistry.Clear();
             // Nor journal pages, which the journal loads once per program.
             JournalTab.s_journalData.Clear();
-            // Nor preferences, save-header setup or a splash mid-fade, which a program sets once.
+            // Nor preferences, language, save-header setup or a splash mid-fade, which a program sets once.
+            Localization.s_language = LanguageCode.EN;
             WelteVex.m_currentPrefs = new WelteVex();
             T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             typeof(T_EDB11480).GetField("s_currentAlpha", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);

@@ -209,7 +209,7 @@ namespace Game.Tests
             Localization.s_language = LanguageCode.EN;
             T_2F0DA2D9.ShowSubtitles = true;
             Restart();
-            Assert.Equal((0.75f, false, eSubtitleSize.kLarge), (CriAudioManager.Singleton.masterVolume, T_2F0DA2D9.ShowSubtitles, T_2F0DA2D9.SubtitleSize));
+            Assert.Equal((0.75f, false, eSubtitleSize.kLarge, LanguageCode.FR), (CriAudioManager.Singleton.masterVolume, T_2F0DA2D9.ShowSubtitles, T_2F0DA2D9.SubtitleSize, Localization.s_language));
         }
 
         [Fact]
