@@ -46,6 +46,8 @@ public static class Program
     /// central manager, which starts everything else.</summary>
     public static void BuildFirstScene()
     {
+        // The entry scene, loaded and active, under the name the game's code gives it.
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryTellerEntry");
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
         camera.AddComponent<UnityEngine._1F1547F66.T_190FC323>().profile = ScriptableObject.CreateInstance<UnityEngine._1F1547F66.PostProcessingProfile>();
