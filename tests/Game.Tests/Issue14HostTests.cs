@@ -9,14 +9,6 @@ namespace Game.Tests
     {
         private const string Root = "UIRoot(Clone)/Camera/";
 
-        /// <summary>A fresh program's statics (the splash's alpha, the save headers' setup, the preferences) are reset.</summary>
-        public override void Dispose()
-        {
-            base.Dispose();
-            WelteVex.m_currentPrefs = new WelteVex();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
-
         /// <summary>From the start through the splashes to the title, then Continue into the main menu.</summary>
         private static void ToMainMenu()
         {

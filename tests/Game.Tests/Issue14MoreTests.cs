@@ -9,13 +9,6 @@ namespace Game.Tests
     {
         private const string Jukebox = "UIRoot(Clone)/Camera/JukeboxWindow/Playlist/";
 
-        /// <summary>The game's preferences are static: a fresh program starts with none (the playlist's tests expect an empty one).</summary>
-        public override void Dispose()
-        {
-            base.Dispose();
-            WelteVex.m_currentPrefs = new WelteVex();
-        }
-
         private static bool Playing(string song) => CriAudioManager.Singleton.isSoundPlaying(
             new CriAudioManager.CriPlayParams(song, CriAudioManager.E1_MIXTAPE, null, CriAudioManager.ePriorityLevel.High, 1f, 0, 1f, false));
 

@@ -12,13 +12,6 @@ namespace Game.Tests
     {
         private const string Root = "UIRoot(Clone)/Camera/";
 
-        /// <summary>A fresh program's statics (the splash's alpha, the save headers' setup) are reset.</summary>
-        public override void Dispose()
-        {
-            base.Dispose();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
-
         /// <summary>From the start to the main menu, then Play and Start on the first episode; its story, then its level, play to their ends.</summary>
         private static GameManager PlayTheFirstLevel(out int before)
         {

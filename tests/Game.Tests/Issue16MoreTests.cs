@@ -5,12 +5,6 @@ namespace Game.Tests
     /// <summary>The main menu's online state follows the connection to Steam's servers.</summary>
     public class Issue16MoreTests : EngineTest
     {
-        /// <summary>The save headers' setup state is static: a fresh program starts uninitialized (as the first-run test expects).</summary>
-        public override void Dispose()
-        {
-            base.Dispose();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
 
         [Fact]
         public void TheMainMenusOnlineStateFollowsTheLossAndReturnOfTheConnection()

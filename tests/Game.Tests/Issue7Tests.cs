@@ -18,12 +18,6 @@ namespace Game.Tests
             WelteVex.m_currentPrefs = new WelteVex();
         }
 
-        public override void Dispose()
-        {
-            base.Dispose();
-            WelteVex.m_currentPrefs = new WelteVex();
-        }
-
         private static C_InputManager Start()
         {
             Program.BuildFirstScene();

@@ -8,12 +8,6 @@ namespace Game.Tests
     {
         private const string Root = "UIRoot(Clone)/Camera/";
 
-        public override void Dispose()
-        {
-            base.Dispose();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
-
         [Fact]
         public void TheEpisodesEndFinishesItRunsCreditsChoicesAndTeaserThenItsEpisodeMenuReturnsToTheEpisodes()
         {

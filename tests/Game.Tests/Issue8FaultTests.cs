@@ -8,12 +8,6 @@ namespace Game.Tests
     {
         private const string Root = "UIRoot(Clone)/Camera/";
 
-        public override void Dispose()
-        {
-            base.Dispose();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
-
         /// <summary>From the start through the splashes to the title, then Continue (its first save shows the saving icon).</summary>
         private static GameManager ToMainMenu()
         {

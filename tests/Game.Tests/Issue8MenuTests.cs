@@ -17,12 +17,6 @@ namespace Game.Tests
             T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
         }
 
-        public override void Dispose()
-        {
-            base.Dispose();
-            FreshStatics();
-        }
-
         /// <summary>From the start through the splashes to the title, then Continue into the main menu.</summary>
         private static GameManager ToMainMenu()
         {

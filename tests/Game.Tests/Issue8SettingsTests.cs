@@ -24,10 +24,7 @@ namespace Game.Tests
         public override void Dispose()
         {
             base.Dispose();
-            WelteVex.m_currentPrefs = new WelteVex();
             ImGraphicsSettings.s_imGraphicsSettings = new ImGraphicsSettings();
-            Localization.s_language = LanguageCode.EN;
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             Screen.SetResolution(1920, 1080, true);
         }
 

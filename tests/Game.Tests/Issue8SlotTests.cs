@@ -20,12 +20,6 @@ namespace Game.Tests
             UICamera.selectedObject = null;
         }
 
-        public override void Dispose()
-        {
-            base.Dispose();
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
-        }
-
         /// <summary>From the start, Continue (slot 0 written), then Settings, then Saves.</summary>
         private static GameManager ToSaves()
         {

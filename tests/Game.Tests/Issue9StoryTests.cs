@@ -12,10 +12,8 @@ namespace Game.Tests
         /// <summary>The preferences held in memory go with the program, as the next test starts a new one.</summary>
         public override void Dispose()
         {
-            WelteVex.m_currentPrefs = new WelteVex();
             WelteVex.s_prefsInitialized = false;
             WelteVex.onPrefsInitialized = null;
-            T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized; // the save headers are set up once a program
             base.Dispose();
         }
 
