@@ -1,679 +1,679 @@
 using System;
 using UnityEngine;
 
-public partial class DataDeserializer
+public partial class T_E1035FC4
 {
-	public static void ReadPropertiesFallback(Serialization.DataReader reader, object target, uint classId)
+	public static void ReadPropertiesFallback(GALVALOR.T_D5BEB1FC reader, object target, uint classId)
 	{
 		switch (classId)
 		{
 			case 0U:
-				Logging.Logger.WarningMsg("Warning unknown class ID " + classId);
+				CoreUtils.Logger.WarningMsg("Warning unknown class ID " + classId);
 				break;
 			case 4U:
-				ReadEditableDataObject(target as DataEditor.EditableDataObject, reader);
+				_1FFF8B5DC(target as BRAROTOR.EditableDataObject, reader);
 				break;
 			case 5U:
-				ReadEditableDataObjectTreed(target as DataEditor.EditableDataObjectTreed, reader);
+				_163A7C700(target as BRAROTOR.HierarchicalDataObject, reader);
 				break;
 			case 16U:
-				ReadEditableDataObjectWithAsset(target as DataEditor.EditableDataObjectWithAsset, reader);
+				_15FAEF20C(target as BRAROTOR.T_DF4651CC, reader);
 				break;
 			case 17U:
-				ReadClass17(target as DataEditor.DataClass17, reader);
+				_1BBD66466(target as BRAROTOR.T_4B84CB26, reader);
 				break;
 			case 18U:
-				target = ReadClass18Value(reader);
+				target = _18623D77B(reader);
 				break;
 			case 19U:
-				target = ReadClass19Value(reader);
+				target = _1FDC80B09(reader);
 				break;
 			case 20U:
-				ReadClass20(target as DataEditor.DataClass20, reader);
+				_1CBA6BA55(target as BRAROTOR.T_2C991095, reader);
 				break;
 			case 21U:
-				ReadClass21(target as DataEditor.DataClass21, reader);
+				_1155BBF19(target as BRAROTOR.T_5A1E79D9, reader);
 				break;
 			case 22U:
-				ReadClass22(target as DataEditor.DataClass22, reader);
+				_15238FF(target as BRAROTOR.T_BEF8EFBF, reader);
 				break;
 			case 23U:
-				ReadClass23(target as DataEditor.DataClass23, reader);
+				_1BCE55FFC(target as BRAROTOR.T_B343783C, reader);
 				break;
 			case 24U:
-				ReadClass24(target as Core.DataClass24, reader);
+				_12539D8CE(target as ALDELIX.T_E5431E8F, reader);
 				break;
 			case 25U:
-				ReadClass25(target as DataEditor.DataClass25, reader);
+				_179EC3794(target as BRAROTOR.T_1FCDEA54, reader);
 				break;
 			case 29U:
-				ReadClass29(target as DataEditor.DataClass29, reader);
+				_12FF42AFE(target as BRAROTOR.T_CBE7ABE, reader);
 				break;
 			case 30U:
-				ReadClass30(target as DataEditor.DataClass30, reader);
+				_11D074555(target as BRAROTOR.T_F53DDC15, reader);
 				break;
 			case 33U:
-				ReadClass33(target as Core.DataClass33, reader);
+				_1B041C948(target as ALDELIX.T_878B0075, reader);
 				break;
 			case 34U:
-				ReadClass34(target as Core.DataClass34, reader);
+				_1F13AB6B0(target as ALDELIX.T_E1C2C083, reader);
 				break;
 			case 36U:
-				ReadClass36(target as DataEditor.Visuals.DataClass36, reader);
+				_19E572D4E(target as BRAROTOR._165972D5F.T_7808CA07, reader);
 				break;
 			case 37U:
-				ReadClass37(target as DataEditor.Visuals.DataClass37, reader);
+				_1A9F9ACBA(target as BRAROTOR._165972D5F.T_F21F6473, reader);
 				break;
 			case 38U:
-				ReadClass38(target as DataEditor.Visuals.DataClass38, reader);
+				_1D6EC4192(target as BRAROTOR._165972D5F.T_645A627, reader);
 				break;
 			case 39U:
-				ReadClass39(target as DataEditor.DataClass39, reader);
+				_12036514F(target as BRAROTOR.T_C89750F, reader);
 				break;
 			case 40U:
-				ReadClass40(target as DataEditor.DataClass40, reader);
+				_1EB5D9E2(target as BRAROTOR.T_D14DA6A2, reader);
 				break;
 			case 41U:
-				ReadClass41(target as DataEditor.DataClass41, reader);
+				_1CF413ECB(target as BRAROTOR.T_46AF848B, reader);
 				break;
 			case 42U:
-				ReadClass42(target as DataEditor.DataClass42, reader);
+				_1F087AD69(target as BRAROTOR.T_1C4E8E29, reader);
 				break;
 			case 43U:
-				ReadClass43(target as DataEditor.Nodes.DataClass43, reader);
+				_1ED6B4101(target as BRAROTOR._157877B0D.KeyableProperty, reader);
 				break;
 			case 44U:
-				ReadClass44(target as DataEditor.DataClass44, reader);
+				_1BB812694(target as BRAROTOR.TimelineEvent, reader);
 				break;
 			case 45U:
-				ReadClass45(target as DataEditor.DataClass45, reader);
+				_1A29051CC(target as BRAROTOR.T_7EEB648C, reader);
 				break;
 			case 46U:
-				ReadClass46(target as DataEditor.Nodes.DataClass46, reader);
+				_1A9D75CEC(target as BRAROTOR._157877B0D.KeyableFloatListProperty, reader);
 				break;
 			case 47U:
-				ReadClass47(target as DataEditor.Nodes.DataClass47, reader);
+				_1C34686C8(target as BRAROTOR._157877B0D.KeyableVector3Property, reader);
 				break;
 			case 49U:
-				ReadClass49(target as DataEditor.DataClass49, reader);
+				_12130D7E3(target as CurveSystem.SplineCurve, reader);
 				break;
 			case 50U:
-				target = ReadClass50Value(reader);
+				target = _18623D77C(reader);
 				break;
 			case 51U:
-				ReadClass51(target as DataEditor.Nodes.DataClass51, reader);
+				_1B791927A(target as BRAROTOR._157877B0D.KeyableFloatProperty, reader);
 				break;
 			case 52U:
-				ReadClass52(target as DataEditor.Nodes.DataClass52, reader);
+				_1F7ABAB04(target as BRAROTOR._157877B0D.KeyableBoolProperty, reader);
 				break;
 			case 53U:
-				ReadClass53(target as DataEditor.Nodes.DataClass53, reader);
+				_1307B4543(target as BRAROTOR._157877B0D.KeyableIntProperty, reader);
 				break;
 			case 54U:
-				ReadClass54(target as DataEditor.Nodes.DataClass54, reader);
+				_1A0EF3574(target as BRAROTOR._157877B0D.KeyableUIntProperty, reader);
 				break;
 			case 55U:
-				ReadClass55(target as DataEditor.Nodes.DataClass55, reader);
+				_11CCE25AA(target as BRAROTOR._157877B0D.KeyableColor32Property, reader);
 				break;
 			case 56U:
-				ReadClass56(target as DataEditor.Nodes.DataClass56, reader);
+				_1ADE354FA(target as BRAROTOR._157877B0D.KeyableQuaternionProperty, reader);
 				break;
 			case 57U:
-				ReadClass57(target as Core.DataClass57, reader);
+				_13FCDCC70(target as ALDELIX.T_152E9445, reader);
 				break;
 			case 58U:
-				ReadClass58(target as DataEditor.DataClass58, reader);
+				_141327C37(target as BRAROTOR.T_FBA18AF7, reader);
 				break;
 			case 59U:
-				ReadClass59(target as DataEditor.DataClass59, reader);
+				_1CD37550D(target as BRAROTOR.T_5CE5BCCD, reader);
 				break;
 			case 60U:
-				ReadClass60(target as DataEditor.DataClass60, reader);
+				_15F34B6D7(target as BRAROTOR.T_B6AF9197, reader);
 				break;
 			case 69U:
-				target = ReadClass69Value(reader);
+				target = _1A8A60EB9(reader);
 				break;
 			case 73U:
-				ReadClass73(target as Gameplay.DataClass73, reader);
+				_13D60D385(target as ALRALIA.T_2DF7735C, reader);
 				break;
 			case 74U:
-				ReadClass74(target as Gameplay.DataClass74, reader);
+				_11722A9C1(target as ALRALIA.T_A1DC6F28, reader);
 				break;
 			case 75U:
-				ReadClass75(target as Gameplay.DataClass75, reader);
+				_14A876DCE(target as ALRALIA.T_8F32748D, reader);
 				break;
 			case 76U:
-				ReadClass76(target as Core.DataClass76, reader);
+				_1CC2D555C(target as ALDELIX.T_EA18063B, reader);
 				break;
 			case 78U:
-				ReadClass78(target as Gameplay.DataClass78, reader);
+				_1B433BA63(target as ALRALIA.T_8A94A29A, reader);
 				break;
 			case 79U:
-				ReadClass79(target as Gameplay.DataClass79, reader);
+				_11DAA607D(target as ALRALIA.T_2EC06D7A, reader);
 				break;
 			case 81U:
-				ReadClass81(target as Gameplay.DataClass81, reader);
+				_1A2B6AEFD(target as ALRALIA.T_2AB4DCD8, reader);
 				break;
 			case 82U:
-				ReadClass82(target as Gameplay.DataClass82, reader);
+				_17FAF1B5F(target as ALRALIA.T_12848B04, reader);
 				break;
 			case 83U:
-				ReadClass83(target as Gameplay.DataClass83, reader);
+				_18881516B(target as ALRALIA.T_58A5E6E2, reader);
 				break;
 			case 84U:
-				ReadClass84(target as Story.DataClass84, reader);
+				_19A4943F9(target as _16E58E206.T_EC0FF041, reader);
 				break;
 			case 85U:
-				ReadClass85(target as Story.DataClass85, reader);
+				_1BEFF515A(target as _16E58E206.T_DFD666E2, reader);
 				break;
 			case 86U:
-				ReadClass86(target as Story.DataClass86, reader);
+				_1CBBB94C7(target as _16E58E206.T_CA818FEF, reader);
 				break;
 			case 87U:
-				ReadClass87(target as Story.DataClass87, reader);
+				_1B5ECF147(target as _16E58E206.T_2F37D64F, reader);
 				break;
 			case 88U:
-				ReadClass88(target as Story.DataClass88, reader);
+				_19987C553(target as _16E58E206.T_4DDFD83B, reader);
 				break;
 			case 89U:
-				ReadClass89(target as Gameplay.DataClass89, reader);
+				_111432D00(target as ALRALIA.T_8074424F, reader);
 				break;
 			case 90U:
-				ReadClass90(target as Gameplay.DataClass90, reader);
+				_122959AE9(target as ALRALIA.T_82A838F2, reader);
 				break;
 			case 91U:
-				ReadClass91(target as Gameplay.DataClass91, reader);
+				_1DA18CEAE(target as ALRALIA.T_F24F8B5F, reader);
 				break;
 			case 94U:
-				ReadClass94(target as Core.DataClass94, reader);
+				_1B4BC5125(target as ALDELIX.T_760B8346, reader);
 				break;
 			case 95U:
-				ReadClass95(target as Core.DataClass95, reader);
+				_1EC235527(target as ALDELIX.T_E6DC38C8, reader);
 				break;
 			case 96U:
-				ReadClass96(target as Core.DataClass96, reader);
+				_1962FE50D(target as ALDELIX.T_7F406960, reader);
 				break;
 			case 97U:
-				ReadClass97(target as Gameplay.DataClass97, reader);
+				_19407ED0E(target as ALRALIA.T_5E1D6E11, reader);
 				break;
 			case 98U:
-				ReadClass98(target as Gameplay.DataClass98, reader);
+				_180DC255(target as ALRALIA.T_BBF8B9E4, reader);
 				break;
 			case 99U:
-				ReadClass99(target as Gameplay.DataClass99, reader);
+				_15121DC31(target as Gameplay.ExecuteCommandAction, reader);
 				break;
 			case 100U:
-				ReadClass100(target as DataClass100, reader);
+				_1E4A9467B(target as T_E9523E3B, reader);
 				break;
 			case 101U:
-				ReadClass101(target as DataClass101, reader);
+				_1F0DA58FE(target as T_B3312BBE, reader);
 				break;
 			case 102U:
-				ReadClass102(target as global::GameStateItemModel, reader);
+				_1C1B18D7E(target as global::GameStateItemModel, reader);
 				break;
 			case 103U:
-				ReadClass103(target as DataClass103, reader);
+				_1CE137281(target as T_9F07CE41, reader);
 				break;
 			case 104U:
-				ReadClass104(target as DataClass104, reader);
+				_1BD15D981(target as T_20DE3741, reader);
 				break;
 			case 105U:
-				ReadClass105(target as DataClass105, reader);
+				_16E82EC71(target as T_28222631, reader);
 				break;
 			case 106U:
-				ReadClass106(target as DataClass106, reader);
+				_1FF613BD1(target as T_EE20AC91, reader);
 				break;
 			case 107U:
-				ReadClass107(target as global::GameStateModel, reader);
+				_1E409F861(target as global::GameStateModel, reader);
 				break;
 			case 108U:
-				ReadClass108(target as global::GameStateVariableModel, reader);
+				_1F1C27F15(target as global::GameStateVariableModel, reader);
 				break;
 			case 109U:
-				ReadClass109(target as DataClass109, reader);
+				_1A597C(target as T_69248C3C, reader);
 				break;
 			case 110U:
-				ReadClass110(target as DataClass110, reader);
+				_114ADF4B3(target as T_D6554573, reader);
 				break;
 			case 111U:
-				ReadClass111(target as DataClass111, reader);
+				_143FE727(target as T_89513AE7, reader);
 				break;
 			case 112U:
-				ReadClass112(target as DataClass112, reader);
+				_1FC463194(target as T_EBF56254, reader);
 				break;
 			case 113U:
-				ReadClass113(target as DataClass113, reader);
+				_150799D39(target as T_40F121F9, reader);
 				break;
 			case 114U:
-				ReadClass114(target as DataClass114, reader);
+				_135A05E5E(target as T_A5D46B1E, reader);
 				break;
 			case 115U:
-				ReadClass115(target as DataClass115, reader);
+				_1B483FEAF(target as T_E683C16F, reader);
 				break;
 			case 116U:
-				ReadClass116(target as DataClass116, reader);
+				_1EE4583AE(target as T_CB9A7F6E, reader);
 				break;
 			case 117U:
-				ReadClass117(target as DataClass117, reader);
+				_1F4BC8C79(target as T_1AC3CF39, reader);
 				break;
 			case 118U:
-				ReadClass118(target as DataClass118, reader);
+				_11FE27B4B(target as T_81306F0B, reader);
 				break;
 			case 119U:
-				ReadClass119(target as DataClass119, reader);
+				_1B3043F20(target as T_547556E0, reader);
 				break;
 			case 120U:
-				ReadClass120(target as DataClass120, reader);
+				_1921F8182(target as T_C8E4A342, reader);
 				break;
 			case 121U:
-				ReadClass121(target as DataClass121, reader);
+				_17B0DE14F(target as T_DBDCDD0F, reader);
 				break;
 			case 122U:
-				ReadClass122(target as DataClass122, reader);
+				_1E495E97A(target as T_6A7DF63A, reader);
 				break;
 			case 123U:
-				ReadClass123(target as Story.Conditions.DataClass123, reader);
+				_1C350184D(target as _16E58E206._14FDF87F1.T_49D773A4, reader);
 				break;
 			case 124U:
-				ReadClass124(target as Gameplay.Conditions.DataClass124, reader);
+				_180FFEE35(target as ALRALIA._14FDF87F1.T_F45060BF, reader);
 				break;
 			case 125U:
-				ReadClass125(target as Gameplay.Conditions.DataClass125, reader);
+				_1826B80C7(target as ALRALIA._14FDF87F1.T_74A043F9, reader);
 				break;
 			case 126U:
-				ReadClass126(target as Gameplay.Conditions.DataClass126, reader);
+				_13160623(target as ALRALIA._14FDF87F1.T_BBB6DDD9, reader);
 				break;
 			case 127U:
-				ReadClass127(target as Gameplay.Conditions.DataClass127, reader);
+				_1578C8768(target as ALRALIA._14FDF87F1.T_292E8302, reader);
 				break;
 			case 128U:
-				ReadClass128(target as Gameplay.Conditions.DataClass128, reader);
+				_1AE4E7B58(target as ALRALIA._14FDF87F1.T_9C232202, reader);
 				break;
 			case 129U:
-				ReadClass129(target as Gameplay.Conditions.DataClass129, reader);
+				_19650CBBE(target as ALRALIA._14FDF87F1.T_2EBFC594, reader);
 				break;
 			case 130U:
-				ReadClass130(target as Gameplay.DataClass130, reader);
+				_163577373(target as ALRALIA.T_40D3AC06, reader);
 				break;
 			case 131U:
-				ReadClass131(target as Gameplay.DataClass131, reader);
+				_18C65A0D8(target as ALRALIA.T_D26D92C7, reader);
 				break;
 			case 132U:
-				ReadClass132(target as Gameplay.DataClass132, reader);
+				_110C12D7E(target as ALRALIA.T_84CA9E43, reader);
 				break;
 			case 133U:
-				ReadClass133(target as Gameplay.DataClass133, reader);
+				_1AA66388A(target as ALRALIA.T_16CD17B3, reader);
 				break;
 			case 134U:
-				ReadClass134(target as Gameplay.DataClass134, reader);
+				_12B6B1F74(target as ALRALIA.T_42DA86BF, reader);
 				break;
 			case 135U:
-				ReadClass135(target as Gameplay.DataClass135, reader);
+				_1B01292F(target as ALRALIA.T_A12C79C4, reader);
 				break;
 			case 136U:
-				ReadClass136(target as Gameplay.DataClass136, reader);
+				_15647D313(target as ALRALIA.T_29D6BE04, reader);
 				break;
 			case 137U:
-				ReadClass137(target as Gameplay.DataClass137, reader);
+				_159A3CA6E(target as ALRALIA.T_28D7A275, reader);
 				break;
 			case 138U:
-				ReadClass138(target as Gameplay.DataClass138, reader);
+				_1FFF215F8(target as ALRALIA.T_35BF8C49, reader);
 				break;
 			case 139U:
-				ReadClass139(target as Gameplay.DataClass139, reader);
+				_1FF493044(target as ALRALIA.T_54CA09FB, reader);
 				break;
 			case 140U:
-				ReadClass140(target as Gameplay.DataClass140, reader);
+				_1BE04F907(target as ALRALIA.T_572354F6, reader);
 				break;
 			case 141U:
-				ReadClass141(target as Gameplay.DataClass141, reader);
+				_1B94AB181(target as ALRALIA.T_6EDAA2CA, reader);
 				break;
 			case 142U:
-				ReadClass142(target as Gameplay.DataClass142, reader);
+				_18DC33C4B(target as ALRALIA.T_79119908, reader);
 				break;
 			case 143U:
-				ReadClass143(target as Gameplay.DataClass143, reader);
+				_186DF68AB(target as ALRALIA.T_91B65A8C, reader);
 				break;
 			case 144U:
-				ReadClass144(target as Gameplay.DataClass144, reader);
+				_1E66EC345(target as ALRALIA.T_934A6E80, reader);
 				break;
 			case 145U:
-				ReadClass145(target as Gameplay.DataClass145, reader);
+				_19C455A02(target as ALRALIA.T_FAE28767, reader);
 				break;
 			case 146U:
-				ReadClass146(target as Gameplay.DataClass146, reader);
+				_1904D539A(target as ALRALIA.T_84393D03, reader);
 				break;
 			case 147U:
-				ReadClass147(target as Gameplay.DataClass147, reader);
+				_17E69C363(target as ALRALIA.T_24A958FC, reader);
 				break;
 			case 148U:
-				ReadClass148(target as Gameplay.DataClass148, reader);
+				_122DD5D60(target as ALRALIA.T_30AB365F, reader);
 				break;
 			case 149U:
-				ReadClass149(target as Gameplay.DataClass149, reader);
+				_1E611F6BA(target as ALRALIA.T_687B366D, reader);
 				break;
 			case 150U:
-				ReadClass150(target as Gameplay.DataClass150, reader);
+				_16EC4418B(target as ALRALIA.T_58D8C982, reader);
 				break;
 			case 151U:
-				ReadClass151(target as Gameplay.DataClass151, reader);
+				_12D7E5552(target as ALRALIA.T_75B4074B, reader);
 				break;
 			case 152U:
-				ReadClass152(target as Gameplay.DataClass152, reader);
+				_17D05E688(target as ALRALIA.T_96B348F7, reader);
 				break;
 			case 153U:
-				ReadClass153(target as Gameplay.DataClass153, reader);
+				_1B53236C9(target as ALRALIA.T_933DDD42, reader);
 				break;
 			case 155U:
-				ReadClass155(target as Gameplay.DataClass155, reader);
+				_13CE51F6F(target as ALRALIA.T_8B65263E, reader);
 				break;
 			case 156U:
-				ReadClass156(target as Gameplay.DataClass156, reader);
+				_1F95C1266(target as ALRALIA.T_FD77464D, reader);
 				break;
 			case 157U:
-				ReadClass157(target as Gameplay.DataClass157, reader);
+				_1B57D3F24(target as ALRALIA.T_728B452F, reader);
 				break;
 			case 158U:
-				ReadClass158(target as Gameplay.DataClass158, reader);
+				_1124A288D(target as ALRALIA.T_311FD922, reader);
 				break;
 			case 159U:
-				ReadClass159(target as Gameplay.DataClass159, reader);
+				_1B32201EF(target as ALRALIA.T_BAD3EBB2, reader);
 				break;
 			case 160U:
-				ReadClass160(target as Gameplay.DataClass160, reader);
+				_16A761791(target as ALRALIA.T_216EE4F2, reader);
 				break;
 			case 161U:
-				ReadClass161(target as Gameplay.DataClass161, reader);
+				_1B06B2FB7(target as ALRALIA.T_3CA13950, reader);
 				break;
 			case 162U:
-				ReadClass162(target as Gameplay.DataClass162, reader);
+				_19553998(target as ALRALIA.T_7203ACD9, reader);
 				break;
 			case 163U:
-				ReadClass163(target as Gameplay.DataClass163, reader);
+				_14688CD9(target as ALRALIA.T_BDDE6CE0, reader);
 				break;
 			case 164U:
-				ReadClass164(target as Gameplay.DataClass164, reader);
+				_1A99EAD4C(target as ALRALIA.T_5B75ACD9, reader);
 				break;
 			case 165U:
-				ReadClass165(target as Gameplay.DataClass165, reader);
+				_11AE159(target as StoryEngine.ConditionNode, reader);
 				break;
 			case 166U:
-				ReadClass166(target as Gameplay.DataClass166, reader);
+				_1F4CDB1EC(target as ALRALIA.T_A6A72625, reader);
 				break;
 			case 167U:
-				ReadClass167(target as Gameplay.DataClass167, reader);
+				_1A77F04FC(target as ALRALIA.T_3E49B377, reader);
 				break;
 			case 168U:
-				ReadClass168(target as Gameplay.DataClass168, reader);
+				_1AC116880(target as ALRALIA.T_A0855345, reader);
 				break;
 			case 169U:
-				target = ReadClass169Value(reader);
+				target = ReadVector2(reader);
 				break;
 			case 170U:
-				ReadClass170(target as DataClass170, reader);
+				ReadDataObjectTreed(target as T_244D769F, reader);
 				break;
 			case 171U:
-				ReadClass171(target as Gameplay.DataClass171, reader);
+				ReadDayEntryObject(target as ALRALIA.T_6483A877, reader);
 				break;
 			case 172U:
-				ReadClass172(target as Gameplay.DataClass172, reader);
+				ReadVOClipObject(target as ALRALIA.T_A2F7D4CB, reader);
 				break;
 			case 173U:
-				ReadClass173(target as Gameplay.DataClass173, reader);
+				ReadBasicEntryObject(target as ALRALIA.T_D5E5C3A6, reader);
 				break;
 			case 174U:
-				ReadClass174(target as DataEditor.DataClass174, reader);
+				ReadCameraMode(target as BRAROTOR.T_16EBAA47, reader);
 				break;
 			case 175U:
-				ReadClass175(target as Gameplay.DataClass175, reader);
+				ReadTextureEntryObject(target as ALRALIA.T_76D7E5BB, reader);
 				break;
 			case 176U:
-				ReadClass176(target as Gameplay.DataClass176, reader);
+				ReadPostersModeObject(target as ALRALIA.T_951AB390, reader);
 				break;
 			case 177U:
-				ReadClass177(target as Gameplay.DataClass177, reader);
+				ReadLocationSceneObject(target as ALRALIA.T_23E75CD1, reader);
 				break;
 			case 178U:
-				ReadClass178(target as Gameplay.DataClass178, reader);
+				ReadBasicSceneObject(target as ALRALIA.T_8F250E48, reader);
 				break;
 			case 179U:
-				ReadClass179(target as Gameplay.DataClass179, reader);
+				ReadPropSceneObject(target as ALRALIA.T_77D91A7F, reader);
 				break;
 			case 180U:
-				ReadClass180(target as Gameplay.DataClass180, reader);
+				ReadContactEntryObject(target as ALRALIA.T_BFD9C065, reader);
 				break;
 			case 181U:
-				ReadClass181(target as Gameplay.DataClass181, reader);
+				ReadMessageObject(target as ALRALIA.T_200B34A4, reader);
 				break;
 			case 182U:
-				ReadClass182(target as Gameplay.DataClass182, reader);
+				ReadTimerObject(target as ALRALIA.T_754F058A, reader);
 				break;
 			case 183U:
-				ReadClass183(target as Gameplay.DataClass183, reader);
+				ReadInteractionObject(target as ALRALIA.T_6160F3EF, reader);
 				break;
 			case 184U:
-				ReadClass184(target as Gameplay.DataClass184, reader);
+				ReadPrototyperProject(target as ALRALIA.T_8BE82202, reader);
 				break;
 			case 185U:
-				ReadClass185(target as Gameplay.DataClass185, reader);
+				ReadSoundEventBase(target as ALRALIA.T_F4836FF5, reader);
 				break;
 			case 186U:
-				ReadClass186(target as Gameplay.DataClass186, reader);
+				ReadSoundEvent(target as ALRALIA.T_CDBD5D02, reader);
 				break;
 			case 187U:
-				ReadClass187(target as Gameplay.DataClass187, reader);
+				ReadSoundMarkerEvent(target as ALRALIA.T_C5B41164, reader);
 				break;
 			case 188U:
-				ReadClass188(target as Gameplay.DataClass188, reader);
+				ReadLookAtIKEvent(target as ALRALIA.T_42CF4D9A, reader);
 				break;
 			case 189U:
-				ReadClass189(target as Gameplay.DataClass189, reader);
+				ReadAnimationEvent(target as ALRALIA.T_90901777, reader);
 				break;
 			case 190U:
-				ReadClass190(target as Gameplay.DataClass190, reader);
+				ReadLookAtEvent(target as ALRALIA.T_2AFDDAA6, reader);
 				break;
 			case 191U:
-				ReadClass191(target as Gameplay.DataClass191, reader);
+				ReadFollowPathEvent(target as ALRALIA.T_BF260004, reader);
 				break;
 			case 192U:
-				ReadClass192(target as Story.DataClass192, reader);
+				ReadBehaviorEvent(target as _16E58E206.T_BB1470A2, reader);
 				break;
 			case 193U:
-				ReadClass193(target as Gameplay.DataClass193, reader);
+				ReadFaceAnimationEvent(target as ALRALIA.T_6C80F463, reader);
 				break;
 			case 194U:
-				ReadClass194(target as Gameplay.DataClass194, reader);
+				ReadBlendShapeEvent(target as ALRALIA.T_2188093C, reader);
 				break;
 			case 195U:
-				ReadClass195(target as Gameplay.DataClass195, reader);
+				ReadAnimationSessionEvent(target as ALRALIA.T_5F5C2F3C, reader);
 				break;
 			case 196U:
-				ReadClass196(target as Gameplay.DataClass196, reader);
+				ReadTransformAnimationEvent(target as ALRALIA.T_98E8F2F9, reader);
 				break;
 			case 197U:
-				ReadClass197(target as Gameplay.DataClass197, reader);
+				ReadAudioEvent(target as ALRALIA.T_D04D04C8, reader);
 				break;
 			case 198U:
-				ReadClass198(target as Gameplay.DataClass198, reader);
+				ReadObject_ClassPrototyperData_TimelineDurationEvent(target as ALRALIA.T_EA2BF618, reader);
 				break;
 			case 199U:
-				ReadClass199(target as Gameplay.DataClass199, reader);
+				ReadObject_ClassPrototyperData_TimelineWebEvent(target as ALRALIA.T_7875334A, reader);
 				break;
 			case 200U:
-				ReadClass200(target as Gameplay.DataClass200, reader);
+				ReadObject_ClassPrototyperData_TimelineSetPropertyEvent(target as ALRALIA.T_49982C9, reader);
 				break;
 			case 201U:
-				ReadClass201(target as Gameplay.DataClass201, reader);
+				ReadObject_ClassPrototyperData_AnimationEvent(target as ALRALIA.T_8E76DC4F, reader);
 				break;
 			case 231U:
-				ReadClass231(target as Gameplay.Actions.DataClass231, reader);
+				ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_CameraInstance(target as ALRALIA._1BC36F1AC.T_E3D19C71, reader);
 				break;
 			case 232U:
-				ReadClass232(target as Gameplay.Actions.DataClass232, reader);
+				ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_Enhanced_Accurate(target as ALRALIA._1BC36F1AC.T_524DBAE5, reader);
 				break;
 			case 236U:
-				ReadClass236(target as Progress.DataClass236, reader);
+				ReadObject_ClassDataEditor_CoreMode_BacktalkMode(target as _1C948E24B.BacktalkPuzzle, reader);
 				break;
 			case 237U:
-				ReadClass237(target as Progress.Conditions.DataClass237, reader);
+				ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference(target as _1C948E24B._14FDF87F1.T_4A9FCA5A, reader);
 				break;
 			case 238U:
-				ReadClass238(target as Progress.DataClass238, reader);
+				ReadObject_ClassDataEditor_CoreMode_ModeObjectTree(target as _1C948E24B.BacktalkResult, reader);
 				break;
 			case 239U:
-				ReadClass239(target as Progress.Conditions.DataClass239, reader);
+				ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Singular(target as Cutscenes.Nodes.BacktalkCutscene, reader);
 				break;
 			case 240U:
-				ReadClass240(target as Progress.Conditions.DataClass240, reader);
+				ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Sequence(target as _1C948E24B._14FDF87F1.T_20C23D, reader);
 				break;
 			case 241U:
-				ReadClass241(target as Progress.Conditions.DataClass241, reader);
+				ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Hotspotted(target as _1C948E24B._14FDF87F1.T_425E4DF5, reader);
 				break;
 			case 244U:
-				ReadClass244(target as Progress.Rewards.DataClass244, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_TutorialStepEvent(target as _1C948E24B._19184704F.T_D99F44CE, reader);
 				break;
 			case 245U:
-				ReadClass245(target as Progress.Rewards.DataClass245, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_ForceCharacterToStateEvent(target as _1C948E24B._19184704F.T_5E46479F, reader);
 				break;
 			case 246U:
-				ReadClass246(target as Progress.Rewards.DataClass246, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_UnlockEntryViaMarkerEvent(target as _1C948E24B._19184704F.T_7AC75CD5, reader);
 				break;
 			case 247U:
-				ReadClass247(target as Progress.Rewards.DataClass247, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_StopTutorialAtStepEvent(target as _1C948E24B._19184704F.T_76410BF8, reader);
 				break;
 			case 248U:
-				ReadClass248(target as Progress.Rewards.DataClass248, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_NitronicCounterMarkerEvent(target as _1C948E24B._19184704F.T_C2D90DE2, reader);
 				break;
 			case 249U:
-				ReadClass249(target as Progress.Rewards.DataClass249, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_ForceSongByInstanceMarkerEvent(target as _1C948E24B._19184704F.T_F296587D, reader);
 				break;
 			case 250U:
-				ReadClass250(target as Gameplay.DataClass250, reader);
+				ReadObject_ClassPrototyperData_TimelineWrinkleEvent(target as ALRALIA.FaceWrinkleProperties, reader);
 				break;
 			case 251U:
-				ReadClass251(target as DataEditor.DataClass251, reader);
+				ReadObject_ClassDataEditor_Graph_Serialized_KeyablePropertyValue(target as CurveSystem.PropertyBinding, reader);
 				break;
 			case 252U:
-				ReadClass252(target as Progress.Rewards.DataClass252, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_DisplayEvent(target as _1C948E24B._19184704F.T_D957619D, reader);
 				break;
 			case 253U:
-				ReadClass253(target as Gameplay.DataClass253, reader);
+				ReadObject_ClassPrototyperData_Environs_DynamicCamera_CameraMarkerEvent(target as ALRALIA.T_B33477CE, reader);
 				break;
 			case 254U:
-				ReadClass254(target as DataClass254, reader);
+				_1DE738560(target as T_F6DEE320, reader);
 				break;
 			case 255U:
-				ReadClass255(target as Gameplay.DataClass255, reader);
+				ReadObject_ClassPrototyperData_TimelineCustomAudioEvent(target as TVR.T_FAD775F2, reader);
 				break;
 			case 256U:
-				ReadClass256(target as Gameplay.DataClass256, reader);
+				ReadObject_ClassPrototyperData_EntryObject(target as ALRALIA.T_6468FA9D, reader);
 				break;
 			case 258U:
-				ReadClass258(target as Gameplay.DataClass258, reader);
+				ReadObject_ClassPrototyperData_TimelineActionTimeEvent(target as ALRALIA.T_443419F3, reader);
 				break;
 			case 259U:
-				ReadClass259(target as Gameplay.DataClass259, reader);
+				ReadObject_ClassEventNarrative_MarkerEvent_ChangeEnvironmentMarkerEvent(target as ALRALIA.T_CA572B05, reader);
 				break;
 			case 306U:
-				ReadClass306(target as Gameplay.DataClass306, reader);
+				ReadObject_ClassPrototyperData_TimelineActionFloatEvent(target as ALRALIA.T_EE0D8DE, reader);
 				break;
 			case 307U:
-				ReadClass307(target as Gameplay.DataClass307, reader);
+				ReadLightProbeUsageEvent(target as ALRALIA.T_E47D74FC, reader);
 				break;
 			case 315U:
-				ReadClass315(target as GameDataSave, reader);
+				ReadGameDataSave(target as GameDataSave, reader);
 				break;
 			case 316U:
-				ReadClass316(target as DataClass316, reader);
+				ReadCharAnimSet(target as T_59B7B63D, reader);
 				break;
 			case 317U:
-				ReadClass317(target as Gameplay.DataClass317, reader);
+				ReadAttachObjectEvent(target as ALRALIA.T_B84D0946, reader);
 				break;
 			case 321U:
-				ReadClass321(target as DataClass321, reader);
+				ReadSetGameVarEvent(target as T_7F7F4FD7, reader);
 				break;
 			case 329U:
-				ReadClass329(target as DataClass329, reader);
+				ReadGameVariables(target as T_4374D5FF, reader);
 				break;
 			case 330U:
-				ReadClass330(target as CheckpointModel, reader);
+				ReadCheckpointModel(target as CheckpointModel, reader);
 				break;
 			case 331U:
-				ReadClass331(target as MidLevelCheckpointModel, reader);
+				ReadMidLevelCheckpointModel(target as MidLevelCheckpointModel, reader);
 				break;
 			case 332U:
-				ReadClass332(target as Gameplay.DataClass332, reader);
+				ReadNodeIdentifierEvent(target as ALRALIA.T_15BE0465, reader);
 				break;
 			case 333U:
-				ReadClass333(target as Gameplay.DataClass333, reader);
+				ReadGameDataObject(target as ALRALIA.T_5F9933AE, reader);
 				break;
 			case 334U:
-				ReadClass334(target as Progress.DataClass334, reader);
+				ReadEpisodeData(target as _1C948E24B.T_3502BF5D, reader);
 				break;
 			case 335U:
-				ReadClass335(target as Progress.DataClass335, reader);
+				ReadGalleryItemData(target as _1C948E24B.T_D81BBCF4, reader);
 				break;
 			case 336U:
-				ReadClass336(target as Progress.DataClass336, reader);
+				ReadMenuData(target as _1C948E24B.T_224FE4D7, reader);
 				break;
 			case 337U:
-				ReadClass337(target as Progress.DataClass337, reader);
+				ReadContentEntry(target as _1C948E24B.T_D14C8E7, reader);
 				break;
 			case 338U:
-				ReadClass338(target as Progress.DataClass338, reader);
+				ReadContentGroup(target as _1C948E24B.T_AE1BC6DD, reader);
 				break;
 			case 339U:
-				ReadClass339(target as Progress.Conditions.DataClass339, reader);
+				ReadVideoNode(target as _1C948E24B._14FDF87F1.T_D7ACC84B, reader);
 				break;
 			case 341U:
-				ReadClass341(target as Progress.DataClass341, reader);
+				ReadBonusContentData(target as _1C948E24B.T_50C082ED, reader);
 				break;
 			case 342U:
-				ReadClass342(target as global::EpisodePlaythroughModel, reader);
+				ReadEpisodePlaythroughModel(target as global::EpisodePlaythroughModel, reader);
 				break;
 			case 343U:
-				ReadClass343(target as Progress.DataClass343, reader);
+				ReadVideoData(target as _1C948E24B.T_217E2223, reader);
 				break;
 			case 346U:
-				ReadClass346(target as Gameplay.DataClass346, reader);
+				ReadRumbleEvent(target as ALRALIA.T_A797A44A, reader);
 				break;
 			case 347U:
-				ReadClass347(target as Progress.DataClass347, reader);
+				ReadAchievementData(target as _1C948E24B.T_B29E3980, reader);
 				break;
 			case 349U:
-				ReadClass349(target as DataClass349, reader);
+				ReadBehaviorSeqEventData(target as T_424E0D59, reader);
 				break;
 			case 357U:
-				ReadClass357(target as DataClass357, reader);
+				ReadGatedContentCommand(target as T_69992AF2, reader);
 				break;
 			case 358U:
-				ReadClass358(target as Progress.DataClass358, reader);
+				ReadContentCategory(target as _1C948E24B.T_7F2FF8AA, reader);
 				break;
 			case 359U:
-				ReadClass359(target as Progress.DataClass359, reader);
+				ReadCreditsEntry(target as _1C948E24B.T_429B21AA, reader);
 				break;
 			case 360U:
-				ReadClass360(target as Progress.DataClass360, reader);
+				ReadSongData(target as _1C948E24B.BacktalkCue, reader);
 				break;
 			case 361U:
-				ReadClass361(target as Gameplay.DataClass361, reader);
+				_17E9D42F5(target as ALRALIA.T_1E7C15EA, reader);
 				break;
 			case 364U:
-				ReadClass364(target as Progress.DataClass364, reader);
+				ReadChoiceData(target as _1C948E24B.T_AFB8A2FB, reader);
 				break;
 			default:
-				Logging.Logger.WarningMsg("Warning unknown class " + classId);
+				CoreUtils.Logger.WarningMsg("Warning unknown class " + classId);
 				reader.SkipClass();
 				break;
 		}
 	}
 
-	private static void ReadEditableDataObject(DataEditor.EditableDataObject target, Serialization.DataReader reader)
+	private static void _1FFF8B5DC(BRAROTOR.EditableDataObject target, GALVALOR.T_D5BEB1FC reader)
 	{
 		for (;;)
 		{
 			int fieldNumber;
-			Serialization.WireType wireType;
+			GALVALOR.WireType wireType;
 			reader.ReadHeaderOrZero(out fieldNumber, out wireType);
 			switch (fieldNumber)
 			{
@@ -682,7 +682,7 @@ public partial class DataDeserializer
 						uint parentClassId = (uint)reader.ReadVarUInt();
 						if (parentClassId != 0U)
 						{
-							Logging.Logger.Msg("Warning, class DataEditor.EditableDataObject has no defined parent, this code should be unreachable");
+							CoreUtils.Logger.Msg("Warning, class DataEditor.EditableDataObject has no defined parent, this code should be unreachable");
 							reader.SkipClass();
 						}
 						return;
@@ -700,12 +700,12 @@ public partial class DataDeserializer
 		}
 	}
 
-	private static void ReadEditableDataObjectTreed(DataEditor.EditableDataObjectTreed target, Serialization.DataReader reader)
+	private static void _163A7C700(BRAROTOR.HierarchicalDataObject target, GALVALOR.T_D5BEB1FC reader)
 	{
 		for (; ; )
 		{
 			int fieldNumber;
-			Serialization.WireType wireType;
+			GALVALOR.WireType wireType;
 			reader.ReadHeaderOrZero(out fieldNumber, out wireType);
 			switch (fieldNumber)
 			{
@@ -714,17 +714,17 @@ public partial class DataDeserializer
 						uint parentClassId = (uint)reader.ReadVarUInt();
 						if (parentClassId != 4U)
 						{
-							Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+							CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(reader, target, parentClassId);
 						}
 						else
 						{
-							ReadEditableDataObject(target, reader);
+							_1FFF8B5DC(target, reader);
 						}
 						return;
 					}
 				case 1:
-					target.m_children = ReadChildren(target, reader);
+					target.m_children = ReadSceneNodeList(target, reader);
 					break;
 				case 2:
 					target.nodeName = reader.ReadString();
@@ -736,12 +736,12 @@ public partial class DataDeserializer
 		}
 	}
 
-	private static void ReadEditableDataObjectWithAsset(DataEditor.EditableDataObjectWithAsset target, Serialization.DataReader reader)
+	private static void _15FAEF20C(BRAROTOR.T_DF4651CC target, GALVALOR.T_D5BEB1FC reader)
 	{
 		for (; ; )
 		{
 			int fieldNumber;
-			Serialization.WireType wireType;
+			GALVALOR.WireType wireType;
 			reader.ReadHeaderOrZero(out fieldNumber, out wireType);
 			switch (fieldNumber)
 			{
@@ -750,12 +750,12 @@ public partial class DataDeserializer
 						uint parentClassId = (uint)reader.ReadVarUInt();
 						if (parentClassId != 5U)
 						{
-							Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+							CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(reader, target, parentClassId);
 						}
 						else
 						{
-							ReadEditableDataObjectTreed(target, reader);
+							_163A7C700(target, reader);
 						}
 						return;
 					}
@@ -769,12 +769,12 @@ public partial class DataDeserializer
 		}
 	}
 
-	private static void ReadClass17(DataEditor.DataClass17 target, Serialization.DataReader reader)
+	private static void _1BBD66466(BRAROTOR.T_4B84CB26 target, GALVALOR.T_D5BEB1FC reader)
 	{
 		for (;;)
 		{
 			int fieldNumber;
-			Serialization.WireType wireType;
+			GALVALOR.WireType wireType;
 			reader.ReadHeaderOrZero(out fieldNumber, out wireType);
 			switch (fieldNumber)
 			{
@@ -783,12 +783,12 @@ public partial class DataDeserializer
 						uint parentClassId = (uint)reader.ReadVarUInt();
 						if (parentClassId != 16U)
 						{
-							Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
+							CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectWithAsset has a different parent than the data description. This may cause problems");
 							ReadPropertiesFallback(reader, target, parentClassId);
 						}
 						else
 						{
-							ReadEditableDataObjectWithAsset(target, reader);
+							_15FAEF20C(target, reader);
 						}
 						return;
 					}
@@ -808,10 +808,10 @@ public partial class DataDeserializer
 					target.gizmoVisible = reader.ReadBool(wireType);
 					break;
 				case 6:
-					target.eventTracks = ReadEventTracks(reader);
+					target.eventTracks = ReadAnimationKeyList(reader);
 					break;
 				case 7:
-					target.keyablePropertiesValues = ReadKeyablePropertiesValues(reader);
+					target.keyablePropertiesValues = _1BEBB4CB7(reader);
 					break;
 				case 8:
 					target.DebugMode = reader.ReadBool(wireType);

@@ -1,16 +1,15 @@
 using System.Diagnostics.CodeAnalysis;
 using System;
 using UnityEngine;
-using Extensions;
 
-public partial class GeneratedDataParsers // begin generation target
+public partial class T_E1035FC4 // begin generation target
 {
     /// <summary>
     /// Builds a Vector2 from tagged fields: field 1 is x, field 2 is y, and a missing field keeps
     /// its zero default. The loop ends only at a zero header, so a stream that never yields one
     /// keeps reading.
     /// </summary>
-    private static Vector2 ReadVector2(Data.BufferOpReader pr)
+    private static Vector2 ReadVector2(GALVALOR.T_D5BEB1FC pr)
     {
         // Vector2 is a struct, so this method returns a filled copy instead of filling an object
         // it is given, the way the class readers do.
@@ -19,7 +18,7 @@ public partial class GeneratedDataParsers // begin generation target
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             // A zero field number ends this level. After it, the stream carries the parent class
             // id, not another field.
@@ -50,7 +49,7 @@ public partial class GeneratedDataParsers // begin generation target
 						{
 							// This uses Msg rather than WarningMsg, so the mismatch is logged at a
 							// different level than the parent warnings in the other readers.
-							Engine.EngineCore.Msg("Warning, class UnityEngine.Vector2 has no defined parent, this code should be unreachable");
+							CoreUtils.Logger.Msg("Warning, class UnityEngine.Vector2 has no defined parent, this code should be unreachable");
 							pr.SkipClass();
 						}
 
@@ -73,12 +72,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Reads the fields owned by DataObjectTreed, then hands the rest of the stream to the reader
     /// for parent id 5. Field 3 has no case, so it is skipped even when present.
     /// </summary>
-    private static void ReadDataObjectTreed(DataEditor.DataObjectTreed obj, Data.BufferOpReader pr)
+    private static void ReadDataObjectTreed(T_244D769F obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             // Field order in the stream does not matter. A field that appears twice is assigned
             // twice, and the last value wins.
@@ -113,12 +112,12 @@ public partial class GeneratedDataParsers // begin generation target
                         // parent reader.
                         if (parentClassId == 5)
                         {
-                            ReadEditableDataObjectTreed(obj, pr);
+                            _163A7C700(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                             // For any other id, ReadPropertiesFallback gets the stored id and the
                             // object. The parent fields are then read by id, not by the expected
                             // type.
@@ -144,12 +143,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Field 1 has no case and is skipped. Fields 2 to 4 fill the object, and the parent id that
     /// follows is expected to be 158.
     /// </summary>
-    private static void ReadDayEntryObject(PrototyperData.DayEntryObject obj, Data.BufferOpReader pr)
+    private static void ReadDayEntryObject(ALRALIA.T_6483A877 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -181,12 +180,12 @@ public partial class GeneratedDataParsers // begin generation target
                         // every reader in this file that hands off to ReadEntryObject.
                         if (parentClassId == 158)
                         {
-                            ReadEntryObject(obj, pr);
+                            _1124A288D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -204,12 +203,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Its only own field is a pointer. The parent id expected after it is 162.
     /// </summary>
-    private static void ReadVOClipObject(PrototyperData.VOClipObject obj, Data.BufferOpReader pr)
+    private static void ReadVOClipObject(ALRALIA.T_A2F7D4CB obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -220,7 +219,7 @@ public partial class GeneratedDataParsers // begin generation target
                     // ReadPointer gets the owning type, the field name and the object, so the link
                     // can be tied to this field. The "as" cast leaves null when the target is not
                     // a RadioVO.
-                    obj.voClip = pr.ReadPointer(typeof(PrototyperData.VOClipObject), "voClip", obj) as PrototyperData.RadioVO;
+                    obj.voClip = pr.ReadPointer(typeof(ALRALIA.T_A2F7D4CB), "voClip", obj) as ALRALIA.T_8074424F;
 
                     break;
                 case 0:
@@ -232,12 +231,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 162)
                         {
-                            ReadVOObject(obj, pr);
+                            _19553998(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.VOObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.VOObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -256,12 +255,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// This type adds no fields. Every tagged value before the zero header is skipped, and only the
     /// parent block gives it data.
     /// </summary>
-    private static void ReadBasicEntryObject(PrototyperData.BasicEntryObject obj, Data.BufferOpReader pr)
+    private static void ReadBasicEntryObject(ALRALIA.T_D5E5C3A6 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -276,12 +275,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 158)
                         {
-                            ReadEntryObject(obj, pr);
+                            _1124A288D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -300,12 +299,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Field numbers jump (5, 7 to 9 and 17 to 20 are missing), so those numbers in stored data are
     /// skipped, not read.
     /// </summary>
-    private static void ReadCameraMode(SceneData.CameraMode obj, Data.BufferOpReader pr)
+    private static void ReadCameraMode(BRAROTOR.T_16EBAA47 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -359,7 +358,7 @@ public partial class GeneratedDataParsers // begin generation target
                 case 16:
                     // The stored unsigned value is cast straight to the enum. A number with no
                     // named member still gives an enum value that matches no case.
-                    obj.m_blurSamples = (PrototyperData.BlurOptimized.eBlurSamples)(int)pr.ReadUInt(fieldWireType);
+                    obj.m_blurSamples = (ALRALIA.T_35BF8C49.eBlurSamples)(int)pr.ReadUInt(fieldWireType);
 
                     break;
                 case 21:
@@ -377,12 +376,12 @@ public partial class GeneratedDataParsers // begin generation target
                         // id.
                         if (parentClassId == 30)
                         {
-                            ReadModeObject(obj, pr);
+                            _11D074555(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -400,12 +399,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Two string fields. The parent id expected after them is 158.
     /// </summary>
-    private static void ReadTextureEntryObject(PrototyperData.TextureEntryObject obj, Data.BufferOpReader pr)
+    private static void ReadTextureEntryObject(ALRALIA.T_76D7E5BB obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -429,12 +428,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 158)
                         {
-                            ReadEntryObject(obj, pr);
+                            _1124A288D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -453,12 +452,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// The posters list is read by its own list reader, which uses up the list's bytes before the
     /// next header.
     /// </summary>
-    private static void ReadPostersModeObject(PrototyperData.PostersModeObject obj, Data.BufferOpReader pr)
+    private static void ReadPostersModeObject(ALRALIA.T_951AB390 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -468,7 +467,7 @@ public partial class GeneratedDataParsers // begin generation target
                 case 1:
                     // Each time field 1 appears, a new list replaces the one before. Repeated
                     // fields are not merged.
-                    obj.posters = ReadPosterList(pr);
+                    obj.posters = _12D398CF5(pr);
 
                     break;
                 case 0:
@@ -480,12 +479,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 30)
                         {
-                            ReadModeObject(obj, pr);
+                            _11D074555(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -504,12 +503,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Both fields are pointers, read in whatever order they appear. The parent id expected after
     /// them is 17.
     /// </summary>
-    private static void ReadLocationSceneObject(PrototyperData.LocationSceneObject obj, Data.BufferOpReader pr)
+    private static void ReadLocationSceneObject(ALRALIA.T_23E75CD1 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -519,11 +518,11 @@ public partial class GeneratedDataParsers // begin generation target
                 case 1:
                     // The cast gives null if the stored link resolves to something that is not an
                     // EngineLocation.
-                    obj.location = pr.ReadPointer(typeof(PrototyperData.LocationSceneObject), "location", obj) as PrototyperData.EngineLocation;
+                    obj.location = pr.ReadPointer(typeof(ALRALIA.T_23E75CD1), "location", obj) as BRAROTOR.EditableDataObject;
 
                     break;
                 case 2:
-                    obj.sunShaftsCaster = pr.ReadPointer(typeof(PrototyperData.LocationSceneObject), "sunShaftsCaster", obj) as SceneData.SpatialLocation;
+                    obj.sunShaftsCaster = pr.ReadPointer(typeof(ALRALIA.T_23E75CD1), "sunShaftsCaster", obj) as BRAROTOR.T_4B84CB26;
 
                     break;
                 case 0:
@@ -535,12 +534,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 17)
                         {
-                            ReadSceneObject(obj, pr);
+                            _1BBD66466(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -558,12 +557,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// This type adds no fields. Its data comes only from the parent reader for id 17.
     /// </summary>
-    private static void ReadBasicSceneObject(PrototyperData.BasicSceneObject obj, Data.BufferOpReader pr)
+    private static void ReadBasicSceneObject(ALRALIA.T_8F250E48 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -578,12 +577,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 17)
                         {
-                            ReadSceneObject(obj, pr);
+                            _1BBD66466(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -601,12 +600,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// One pointer and one flag. The parent id expected after them is 17.
     /// </summary>
-    private static void ReadPropSceneObject(PrototyperData.PropSceneObject obj, Data.BufferOpReader pr)
+    private static void ReadPropSceneObject(ALRALIA.T_77D91A7F obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -614,7 +613,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.prop = pr.ReadPointer(typeof(PrototyperData.PropSceneObject), "prop", obj) as PrototyperData.PropObject;
+                    obj.prop = pr.ReadPointer(typeof(ALRALIA.T_77D91A7F), "prop", obj) as ALRALIA.T_28D7A275;
 
                     break;
                 case 2:
@@ -630,12 +629,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 17)
                         {
-                            ReadSceneObject(obj, pr);
+                            _1BBD66466(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.SceneObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -654,12 +653,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Its field numbers are 1 to 3. The same three kinds of data in DayEntryObject use numbers 2
     /// to 4, so the two layouts are not interchangeable.
     /// </summary>
-    private static void ReadContactEntryObject(PrototyperData.ContactEntryObject obj, Data.BufferOpReader pr)
+    private static void ReadContactEntryObject(ALRALIA.T_BFD9C065 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -687,12 +686,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 158)
                         {
-                            ReadEntryObject(obj, pr);
+                            _1124A288D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -710,12 +709,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Two strings. The parent id expected after them is 361.
     /// </summary>
-    private static void ReadMessageObject(PrototyperData.MessageObject obj, Data.BufferOpReader pr)
+    private static void ReadMessageObject(ALRALIA.T_200B34A4 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -739,12 +738,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 361)
                         {
-                            ReadTriggerableObject(obj, pr);
+                            _17E9D42F5(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -762,12 +761,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Two float fields. Nothing here checks how minTime relates to timeDelay.
     /// </summary>
-    private static void ReadTimerObject(PrototyperData.TimerObject obj, Data.BufferOpReader pr)
+    private static void ReadTimerObject(ALRALIA.T_754F058A obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -791,12 +790,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 361)
                         {
-                            ReadTriggerableObject(obj, pr);
+                            _17E9D42F5(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.TriggerableObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -815,12 +814,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Shares the tagReference, active and localizationKey fields with DataObjectTreed but under
     /// numbers 2, 5 and 8. Field 7 is skipped.
     /// </summary>
-    private static void ReadInteractionObject(PrototyperData.InteractionObject obj, Data.BufferOpReader pr)
+    private static void ReadInteractionObject(ALRALIA.T_6160F3EF obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -829,7 +828,7 @@ public partial class GeneratedDataParsers // begin generation target
                 // region of properties
                 case 1:
                     // The unsigned value is cast to the enum without a range check.
-                    obj.verbPositionEnum = (PrototyperData.InteractionObject.eInteractionLoc)(int)pr.ReadUInt(fieldWireType);
+                    obj.verbPositionEnum = (ALRALIA.T_6160F3EF.eInteractionLoc)(int)pr.ReadUInt(fieldWireType);
 
                     break;
                 case 2:
@@ -837,11 +836,11 @@ public partial class GeneratedDataParsers // begin generation target
 
                     break;
                 case 3:
-                    obj.exitTarget = pr.ReadPointer(typeof(PrototyperData.InteractionObject), "exitTarget", obj) as SceneData.Navigation.ExitTarget;
+                    obj.exitTarget = pr.ReadPointer(typeof(ALRALIA.T_6160F3EF), "exitTarget", obj) as BRAROTOR._165972D5F.T_F21F6473;
 
                     break;
                 case 4:
-                    obj.storyVerb = pr.ReadPointer(typeof(PrototyperData.InteractionObject), "storyVerb", obj) as DataEditor.StoryVerbObject;
+                    obj.storyVerb = pr.ReadPointer(typeof(ALRALIA.T_6160F3EF), "storyVerb", obj) as T_81306F0B;
 
                     break;
                 case 5:
@@ -865,12 +864,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 5)
                         {
-                            ReadEditableDataObjectTreed(obj, pr);
+                            _163A7C700(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -888,12 +887,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// This type adds no fields. Everything is read through the parent with id 42.
     /// </summary>
-    private static void ReadPrototyperProject(PrototyperData.PrototyperProject obj, Data.BufferOpReader pr)
+    private static void ReadPrototyperProject(ALRALIA.T_8BE82202 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -908,12 +907,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 42)
                         {
-                            ReadProjectObject(obj, pr);
+                            _1F087AD69(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.ProjectObject has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -932,12 +931,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// The base reader for sound events. SoundEvent, FaceAnimationEvent and AudioEvent all come
     /// here with parent id 185, and this one goes on to id 45.
     /// </summary>
-    private static void ReadSoundEventBase(PrototyperData.SoundEventBase obj, Data.BufferOpReader pr)
+    private static void ReadSoundEventBase(ALRALIA.T_F4836FF5 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -988,12 +987,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1012,12 +1011,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Sheet_Name and Cue_Name are field 3 and 4 here but 5 and 6 in the base. Both sets write the
     /// same members, and the base values are read later, so they win when both are present.
     /// </summary>
-    private static void ReadSoundEvent(PrototyperData.SoundEvent obj, Data.BufferOpReader pr)
+    private static void ReadSoundEvent(ALRALIA.T_CDBD5D02 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1029,7 +1028,7 @@ public partial class GeneratedDataParsers // begin generation target
 
                     break;
                 case 2:
-                    obj.wav = pr.ReadPointer(typeof(PrototyperData.SoundEvent), "wav", obj) as PrototyperData.AudioClipAsset;
+                    obj.wav = pr.ReadPointer(typeof(ALRALIA.T_CDBD5D02), "wav", obj) as ALRALIA.T_8074424F;
 
                     break;
                 case 3:
@@ -1054,7 +1053,7 @@ public partial class GeneratedDataParsers // begin generation target
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1072,12 +1071,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Fields 8 and 9 have no case and are skipped. The parent id expected after the fields is 59.
     /// </summary>
-    private static void ReadSoundMarkerEvent(PrototyperData.SoundMarkerEvent obj, Data.BufferOpReader pr)
+    private static void ReadSoundMarkerEvent(ALRALIA.T_C5B41164 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1129,12 +1128,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 59)
                         {
-                            ReadMarkerEvent(obj, pr);
+                            _1CD37550D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1152,12 +1151,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Fields 13 and 14 are skipped. The parent id expected after the fields is 45.
     /// </summary>
-    private static void ReadLookAtIKEvent(PrototyperData.LookAtIKEvent obj, Data.BufferOpReader pr)
+    private static void ReadLookAtIKEvent(ALRALIA.T_42CF4D9A obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1165,7 +1164,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.target = pr.ReadPointer(typeof(PrototyperData.LookAtIKEvent), "target", obj) as SceneData.SpatialLocation;
+                    obj.target = pr.ReadPointer(typeof(ALRALIA.T_42CF4D9A), "target", obj) as BRAROTOR.T_4B84CB26;
 
                     break;
                 case 2:
@@ -1179,7 +1178,7 @@ public partial class GeneratedDataParsers // begin generation target
 
                     break;
                 case 4:
-                    obj.eyesTarget = pr.ReadPointer(typeof(PrototyperData.LookAtIKEvent), "eyesTarget", obj) as SceneData.SpatialLocation;
+                    obj.eyesTarget = pr.ReadPointer(typeof(ALRALIA.T_42CF4D9A), "eyesTarget", obj) as BRAROTOR.T_4B84CB26;
 
                     break;
                 case 5:
@@ -1231,12 +1230,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1255,12 +1254,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// After the fields, the parent id is expected to be 57. AnimationSessionEvent in turn uses
     /// this reader as its parent with id 189.
     /// </summary>
-    private static void ReadAnimationEvent(PrototyperData.AnimationEvent obj, Data.BufferOpReader pr)
+    private static void ReadAnimationEvent(ALRALIA.T_90901777 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1268,7 +1267,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.animation = pr.ReadPointer(typeof(PrototyperData.AnimationEvent), "animation", obj) as PrototyperData.CharacterAnimationInfo;
+                    obj.animation = pr.ReadPointer(typeof(ALRALIA.T_90901777), "animation", obj) as ALRALIA.T_8F32748D;
 
                     break;
                 case 2:
@@ -1288,12 +1287,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 57)
                         {
-                            ReadMotionDataEvent(obj, pr);
+                            _13FCDCC70(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class EngineData.MotionDataEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1311,12 +1310,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// The offset is unboxed from ReadObject the same way as in the look-at IK reader.
     /// </summary>
-    private static void ReadLookAtEvent(PrototyperData.LookAtEvent obj, Data.BufferOpReader pr)
+    private static void ReadLookAtEvent(ALRALIA.T_2AFDDAA6 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1324,7 +1323,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.lookAtObject = pr.ReadPointer(typeof(PrototyperData.LookAtEvent), "lookAtObject", obj) as SceneData.SpatialLocation;
+                    obj.lookAtObject = pr.ReadPointer(typeof(ALRALIA.T_2AFDDAA6), "lookAtObject", obj) as BRAROTOR.T_4B84CB26;
 
                     break;
                 case 2:
@@ -1344,12 +1343,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1364,12 +1363,12 @@ public partial class GeneratedDataParsers // begin generation target
         }
     }
     
-    private static void ReadFollowPathEvent(PrototyperData.FollowPathEvent obj, Data.BufferOpReader pr)
+    private static void ReadFollowPathEvent(ALRALIA.T_BF260004 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1377,7 +1376,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.pathToFollow = pr.ReadPointer(typeof(PrototyperData.FollowPathEvent), "pathToFollow", obj) as SceneData.AnimCurvePath;
+                    obj.pathToFollow = pr.ReadPointer(typeof(ALRALIA.T_BF260004), "pathToFollow", obj) as BRAROTOR.T_2C991095;
 
                     break;
                 case 0:
@@ -1389,12 +1388,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1412,12 +1411,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// Three flags that are read separately. Nothing here checks how they combine.
     /// </summary>
-    private static void ReadBehaviorEvent(EngineData.BehaviorEvent obj, Data.BufferOpReader pr)
+    private static void ReadBehaviorEvent(_16E58E206.T_BB1470A2 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1425,7 +1424,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.behavior = pr.ReadPointer(typeof(EngineData.BehaviorEvent), "behavior", obj) as EngineData.CharacterBehavior;
+                    obj.behavior = pr.ReadPointer(typeof(_16E58E206.T_BB1470A2), "behavior", obj) as _16E58E206.T_DFD666E2;
 
                     break;
                 case 2:
@@ -1449,12 +1448,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 59)
                         {
-                            ReadMarkerEvent(obj, pr);
+                            _1CD37550D(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1473,12 +1472,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// Sheet_Name and Cue_Name are fields 2 and 3 here. The base reader read afterwards can
     /// overwrite them.
     /// </summary>
-    private static void ReadFaceAnimationEvent(PrototyperData.FaceAnimationEvent obj, Data.BufferOpReader pr)
+    private static void ReadFaceAnimationEvent(ALRALIA.T_6C80F463 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1511,7 +1510,7 @@ public partial class GeneratedDataParsers // begin generation target
                     break;
                 case 7:
                     // The cast gives null unless the link resolves to a VoiceClipAsset.
-                    obj.wav = pr.ReadPointer(typeof(PrototyperData.FaceAnimationEvent), "wav", obj) as PrototyperData.VoiceClipAsset;
+                    obj.wav = pr.ReadPointer(typeof(ALRALIA.T_6C80F463), "wav", obj) as ALRALIA.T_8074424F;
 
                     break;
                 case 8:
@@ -1532,7 +1531,7 @@ public partial class GeneratedDataParsers // begin generation target
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1550,12 +1549,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// The weight list is read by its own reader and replaces any earlier list.
     /// </summary>
-    private static void ReadBlendShapeEvent(PrototyperData.BlendShapeEvent obj, Data.BufferOpReader pr)
+    private static void ReadBlendShapeEvent(ALRALIA.T_2188093C obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1567,7 +1566,7 @@ public partial class GeneratedDataParsers // begin generation target
 
                     break;
                 case 2:
-                    obj.weights = ReadWeightList(pr);
+                    obj.weights = _136664792(pr);
 
                     break;
                 case 0:
@@ -1579,12 +1578,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1602,12 +1601,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// <summary>
     /// A three-level chain: this object, then AnimationEvent (189), then MotionDataEvent (57).
     /// </summary>
-    private static void ReadAnimationSessionEvent(PrototyperData.AnimationSessionEvent obj, Data.BufferOpReader pr)
+    private static void ReadAnimationSessionEvent(ALRALIA.T_5F5C2F3C obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1615,7 +1614,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.curve = pr.ReadPointer(typeof(PrototyperData.AnimationSessionEvent), "curve", obj) as SceneData.AnimCurvePath;
+                    obj.curve = pr.ReadPointer(typeof(ALRALIA.T_5F5C2F3C), "curve", obj) as BRAROTOR.T_2C991095;
 
                     break;
                 case 0:
@@ -1632,7 +1631,7 @@ public partial class GeneratedDataParsers // begin generation target
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1647,12 +1646,12 @@ public partial class GeneratedDataParsers // begin generation target
         }
     }
     
-    private static void ReadTransformAnimationEvent(PrototyperData.TransformAnimationEvent obj, Data.BufferOpReader pr)
+    private static void ReadTransformAnimationEvent(ALRALIA.T_98E8F2F9 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1660,7 +1659,7 @@ public partial class GeneratedDataParsers // begin generation target
             {
                 // region of properties
                 case 1:
-                    obj.pathToFollow = pr.ReadPointer(typeof(PrototyperData.TransformAnimationEvent), "pathToFollow", obj) as SceneData.AnimCurvePath;
+                    obj.pathToFollow = pr.ReadPointer(typeof(ALRALIA.T_98E8F2F9), "pathToFollow", obj) as BRAROTOR.T_2C991095;
 
                     break;
                 case 2:
@@ -1676,12 +1675,12 @@ public partial class GeneratedDataParsers // begin generation target
 
                         if (parentClassId == 45)
                         {
-                            ReadTimelineDurationEvent(obj, pr);
+                            _1A29051CC(obj, pr);
 
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 
@@ -1700,12 +1699,12 @@ public partial class GeneratedDataParsers // begin generation target
     /// The same cue fields as the base under numbers 2 and 3. The base fields read afterwards take
     /// priority.
     /// </summary>
-    private static void ReadAudioEvent(PrototyperData.AudioEvent obj, Data.BufferOpReader pr)
+    private static void ReadAudioEvent(ALRALIA.T_D04D04C8 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int fieldNumber;
-            Data.WireType fieldWireType;
+            GALVALOR.WireType fieldWireType;
 
             pr.ReadHeaderOrZero(out fieldNumber, out fieldWireType);
 
@@ -1714,7 +1713,7 @@ public partial class GeneratedDataParsers // begin generation target
                 // region of properties
                 case 1:
                     // The cast gives null unless the link resolves to a RadioVO.
-                    obj.wav = pr.ReadPointer(typeof(PrototyperData.AudioEvent), "wav", obj) as PrototyperData.RadioVO;
+                    obj.wav = pr.ReadPointer(typeof(ALRALIA.T_D04D04C8), "wav", obj) as ALRALIA.T_8074424F;
 
                     break;
                 case 2:
@@ -1739,7 +1738,7 @@ public partial class GeneratedDataParsers // begin generation target
                         }
                         else
                         {
-                            Engine.EngineCore.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
+                            CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.SoundEventBase has a different parent than the data description. This may cause problems");
                             ReadPropertiesFallback(pr, obj, parentClassId);
                         }
 

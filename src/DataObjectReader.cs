@@ -1,14 +1,14 @@
 using System.Collections.Generic;
-using Serialization;
+using GALVALOR;
 
-public partial class DataObjectReader {
+public partial class T_E1035FC4 {
     /// <summary>
     /// Reads a LightProbeUsageEvent record. Its own properties come first as numbered fields, and
     /// field 0 holds the parent's properties. The method returns only after that parent block is
     /// read, so field 0 must come last in the stream. Any later own field would then be read by the
     /// caller instead.
     /// </summary>
-    private static void ReadLightProbeUsageEvent(PrototyperData.LightProbeUsageEvent obj, PropertyReader pr) {
+    private static void ReadLightProbeUsageEvent(ALRALIA.T_E47D74FC obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -24,12 +24,12 @@ public partial class DataObjectReader {
                 // fallback. This keeps the stream aligned for the records that follow, and it logs
                 // a warning instead of failing the whole load.
                 if (inhSize != 59) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     // The fallback is given the number it read, so it can interpret the parent
                     // block as written rather than as described.
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadMarkerEvent(obj, pr);
+                    _1CD37550D(obj, pr);
                 }
                 // Returning here ends this record. Nothing read after the parent block belongs to
                 // this object.
@@ -38,12 +38,12 @@ public partial class DataObjectReader {
                 // Pointers are resolved by the reader, and the declaring type, field name and
                 // owner are passed along with them. If the resolved object is not a SceneObject,
                 // the "as" cast leaves the field null and does not throw.
-                obj.targetObject = pr.ReadPointer(typeof(PrototyperData.LightProbeUsageEvent), "targetObject", obj) as EngineData.SceneObject;
+                obj.targetObject = pr.ReadPointer(typeof(ALRALIA.T_E47D74FC), "targetObject", obj) as BRAROTOR.T_4B84CB26;
                 break;
             case 2:
                 // The raw unsigned value is cast straight to the enum with no range check. A
                 // number outside the defined members becomes an unnamed enum value.
-                obj.lightProbeUsage = (PrototyperData.LightProbeUsageEvent.eLightProbeUsage)pr.ReadUInt(wt);
+                obj.lightProbeUsage = (ALRALIA.T_E47D74FC.eLightProbeUsage)pr.ReadUInt(wt);
                 break;
             default:
                 // Unknown field numbers are skipped by wire type. This lets older readers load
@@ -58,7 +58,7 @@ public partial class DataObjectReader {
     /// base. A field missing from the stream leaves that member at whatever value the object
     /// already had.
     /// </summary>
-    private static void ReadGameDataSave(GameDataSave obj, PropertyReader pr) {
+    private static void ReadGameDataSave(GameDataSave obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -67,10 +67,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 4) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObject(obj, pr);
+                    _1FFF8B5DC(obj, pr);
                 }
                 return;
             case 1:
@@ -82,11 +82,11 @@ public partial class DataObjectReader {
             case 3:
                 // The save date has its own reader, so its nested layout is consumed in full
                 // before the next header.
-                obj.saveDate = ReadSaveDate(pr);
+                obj.saveDate = _1B670F4A9(pr);
                 break;
             case 4:
                 // A repeated field 4 replaces the list instead of appending to it.
-                obj.cachedEpisodes = ReadEpisodePlaythroughList(pr);
+                obj.cachedEpisodes = _12FCDBBDF(pr);
                 break;
             default:
                 pr.SkipProperty(wt);
@@ -98,7 +98,7 @@ public partial class DataObjectReader {
     /// This record has no own fields. Everything except skipped unknowns comes from the PrefabData
     /// parent block.
     /// </summary>
-    private static void ReadCharAnimSet(CharAnimSet obj, PropertyReader pr) {
+    private static void ReadCharAnimSet(T_59B7B63D obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -107,10 +107,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 34) {
-                    Logging.Logger.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class EngineData.PrefabData has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadPrefabData(obj, pr);
+                    _1F13AB6B0(obj, pr);
                 }
                 return;
             default:
@@ -123,7 +123,7 @@ public partial class DataObjectReader {
     /// Both pointer fields are declared on AttachObjectEvent, and that declaring type is what gets
     /// passed when they are resolved. A wrong target type yields null.
     /// </summary>
-    private static void ReadAttachObjectEvent(PrototyperData.AttachObjectEvent obj, PropertyReader pr) {
+    private static void ReadAttachObjectEvent(ALRALIA.T_B84D0946 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -132,18 +132,18 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 59) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadMarkerEvent(obj, pr);
+                    _1CD37550D(obj, pr);
                 }
                 return;
             case 1:
                 // Resolves to null unless the target is a CharAnimSet.
-                obj.charAnimSet = pr.ReadPointer(typeof(PrototyperData.AttachObjectEvent), "charAnimSet", obj) as CharAnimSet;
+                obj.charAnimSet = pr.ReadPointer(typeof(ALRALIA.T_B84D0946), "charAnimSet", obj) as T_59B7B63D;
                 break;
             case 2:
-                obj.attachObject = pr.ReadPointer(typeof(PrototyperData.AttachObjectEvent), "attachObject", obj) as SceneData.AttachableObject;
+                obj.attachObject = pr.ReadPointer(typeof(ALRALIA.T_B84D0946), "attachObject", obj) as ALDELIX.T_E1C2C083;
                 break;
             case 3:
                 obj.attachSocket = pr.ReadString();
@@ -158,7 +158,7 @@ public partial class DataObjectReader {
     /// The float value and the random flag are stored side by side, and this method does not check
     /// how they combine.
     /// </summary>
-    private static void ReadSetGameVarEvent(SetGameVarEvent obj, PropertyReader pr) {
+    private static void ReadSetGameVarEvent(T_7F7F4FD7 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -167,10 +167,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 59) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadMarkerEvent(obj, pr);
+                    _1CD37550D(obj, pr);
                 }
                 return;
             case 1:
@@ -194,7 +194,7 @@ public partial class DataObjectReader {
     /// Game variables are stored as two separate collections, one for floats and one for strings.
     /// Each is read by its own nested reader.
     /// </summary>
-    private static void ReadGameVariables(GameVariables obj, PropertyReader pr) {
+    private static void ReadGameVariables(T_4374D5FF obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -203,17 +203,17 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 4) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObject(obj, pr);
+                    _1FFF8B5DC(obj, pr);
                 }
                 return;
             case 1:
-                obj.m_floatValues = ReadFloatValues(pr);
+                obj.m_floatValues = _1C4492FC6(pr);
                 break;
             case 2:
-                obj.m_stringValues = ReadStringValues(pr);
+                obj.m_stringValues = _13A8BA4F1(pr);
                 break;
             default:
                 pr.SkipProperty(wt);
@@ -225,7 +225,7 @@ public partial class DataObjectReader {
     /// A checkpoint snapshot. The string fields are read as they stand, and the collections are
     /// replaced wholesale if they appear more than once.
     /// </summary>
-    private static void ReadCheckpointModel(CheckpointModel obj, PropertyReader pr) {
+    private static void ReadCheckpointModel(CheckpointModel obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -234,23 +234,23 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 4) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObject(obj, pr);
+                    _1FFF8B5DC(obj, pr);
                 }
                 return;
             case 1:
                 obj.pointIdentifier = pr.ReadString();
                 break;
             case 2:
-                obj.variables = ReadCheckpointVariables(pr);
+                obj.variables = _19201CA9C(pr);
                 break;
             case 3:
-                obj.items = ReadCheckpointItems(pr);
+                obj.items = _164A395A3(pr);
                 break;
             case 4:
-                obj.flags = ReadStringList(pr);
+                obj.flags = _12D398CF5(pr);
                 break;
             case 5:
                 obj.currentObjective = pr.ReadString();
@@ -268,7 +268,7 @@ public partial class DataObjectReader {
     /// A mid-level checkpoint wraps a full CheckpointModel under field 1. That model is read as a
     /// nested object rather than a pointer, so it belongs to this record.
     /// </summary>
-    private static void ReadMidLevelCheckpointModel(MidLevelCheckpointModel obj, PropertyReader pr) {
+    private static void ReadMidLevelCheckpointModel(MidLevelCheckpointModel obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -277,10 +277,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 4) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObject(obj, pr);
+                    _1FFF8B5DC(obj, pr);
                 }
                 return;
             case 1:
@@ -300,7 +300,7 @@ public partial class DataObjectReader {
             case 5:
                 // Visited node ids are kept as a plain string list, which keeps both order and
                 // duplicates.
-                obj.visitedNodes = ReadStringList(pr);
+                obj.visitedNodes = _12D398CF5(pr);
                 break;
             case 6:
                 obj.goToNext = pr.ReadBool(wt);
@@ -311,7 +311,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadNodeIdentifierEvent(PrototyperData.NodeIdentifierEvent obj, PropertyReader pr) {
+    private static void ReadNodeIdentifierEvent(ALRALIA.T_15BE0465 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -320,10 +320,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 59) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadMarkerEvent(obj, pr);
+                    _1CD37550D(obj, pr);
                 }
                 return;
             case 1:
@@ -343,7 +343,7 @@ public partial class DataObjectReader {
     /// EditableDataObjectTreed parent with id 5. Subclasses check for id 333 before calling this
     /// method.
     /// </summary>
-    private static void ReadGameDataObject(PrototyperData.GameDataObject obj, PropertyReader pr) {
+    private static void ReadGameDataObject(ALRALIA.T_5F9933AE obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -352,10 +352,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 5) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObjectTreed(obj, pr);
+                    _163A7C700(obj, pr);
                 }
                 return;
             default:
@@ -368,7 +368,7 @@ public partial class DataObjectReader {
     /// Field numbers 3 to 5 are not handled here. If present, they fall to the default branch and
     /// are skipped.
     /// </summary>
-    private static void ReadEpisodeData(ContentData.EpisodeData obj, PropertyReader pr) {
+    private static void ReadEpisodeData(_1C948E24B.T_3502BF5D obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -379,7 +379,7 @@ public partial class DataObjectReader {
                 // Id 333 is what the data description gives for GameDataObject as the parent. All
                 // content types in this file share that check.
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -403,10 +403,10 @@ public partial class DataObjectReader {
             case 9:
                 // Menu references are pointers, so the menus must be resolvable by the reader. A
                 // target that is not a MenuData becomes null.
-                obj.initialMenu = pr.ReadPointer(typeof(ContentData.EpisodeData), "initialMenu", obj) as ContentData.MenuData;
+                obj.initialMenu = pr.ReadPointer(typeof(_1C948E24B.T_3502BF5D), "initialMenu", obj) as _1C948E24B.T_224FE4D7;
                 break;
             case 10:
-                obj.finishedEpisodeMenu = pr.ReadPointer(typeof(ContentData.EpisodeData), "finishedEpisodeMenu", obj) as ContentData.MenuData;
+                obj.finishedEpisodeMenu = pr.ReadPointer(typeof(_1C948E24B.T_3502BF5D), "finishedEpisodeMenu", obj) as _1C948E24B.T_224FE4D7;
                 break;
             case 11:
                 obj.keyArtSmall = pr.ReadString();
@@ -417,7 +417,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadGalleryItemData(ContentData.GalleryItemData obj, PropertyReader pr) {
+    private static void ReadGalleryItemData(_1C948E24B.T_D81BBCF4 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -426,7 +426,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -447,7 +447,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadMenuData(ContentData.MenuData obj, PropertyReader pr) {
+    private static void ReadMenuData(_1C948E24B.T_224FE4D7 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -456,7 +456,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -468,7 +468,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadContentEntry(ContentData.ContentEntry obj, PropertyReader pr) {
+    private static void ReadContentEntry(_1C948E24B.T_D14C8E7 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -477,7 +477,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -489,7 +489,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadContentGroup(ContentData.ContentGroup obj, PropertyReader pr) {
+    private static void ReadContentGroup(_1C948E24B.T_AE1BC6DD obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -498,7 +498,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -514,7 +514,7 @@ public partial class DataObjectReader {
     /// A video node in a graph. Its parent is EditableDataObjectGraphed, with id 37, not the
     /// content base.
     /// </summary>
-    private static void ReadVideoNode(ContentData.Nodes.VideoNode obj, PropertyReader pr) {
+    private static void ReadVideoNode(_1C948E24B._14FDF87F1.T_D7ACC84B obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -523,10 +523,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 37) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObjectGraphed(obj, pr);
+                    _1A9F9ACBA(obj, pr);
                 }
                 return;
             case 1:
@@ -544,7 +544,7 @@ public partial class DataObjectReader {
     /// <summary>
     /// Field 6 is not read here and would be skipped.
     /// </summary>
-    private static void ReadBonusContentData(ContentData.BonusContentData obj, PropertyReader pr) {
+    private static void ReadBonusContentData(_1C948E24B.T_50C082ED obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -553,7 +553,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -594,7 +594,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadEpisodePlaythroughModel(EpisodePlaythroughModel obj, PropertyReader pr) {
+    private static void ReadEpisodePlaythroughModel(EpisodePlaythroughModel obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -603,10 +603,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 4) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObject(obj, pr);
+                    _1FFF8B5DC(obj, pr);
                 }
                 return;
             case 1:
@@ -624,7 +624,7 @@ public partial class DataObjectReader {
     /// <summary>
     /// Field 7 maps to the video tab enum without a range check.
     /// </summary>
-    private static void ReadVideoData(ContentData.VideoData obj, PropertyReader pr) {
+    private static void ReadVideoData(_1C948E24B.T_217E2223 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -633,7 +633,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -658,7 +658,7 @@ public partial class DataObjectReader {
                 obj.available = pr.ReadBool(wt);
                 break;
             case 7:
-                obj.videoType = (ContentData.VideoData.eVideoTab)pr.ReadUInt(wt);
+                obj.videoType = (_1C948E24B.T_217E2223.eVideoTab)pr.ReadUInt(wt);
                 break;
             default:
                 pr.SkipProperty(wt);
@@ -670,7 +670,7 @@ public partial class DataObjectReader {
     /// The gaps in the numbering (5, 10 to 12, 14) are skipped by the default branch. The timing
     /// fields are raw floats, and the code here does not check their units or sign.
     /// </summary>
-    private static void ReadRumbleEvent(PrototyperData.RumbleEvent obj, PropertyReader pr) {
+    private static void ReadRumbleEvent(ALRALIA.T_A797A44A obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -679,10 +679,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 59) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadMarkerEvent(obj, pr);
+                    _1CD37550D(obj, pr);
                 }
                 return;
             case 1:
@@ -725,7 +725,7 @@ public partial class DataObjectReader {
     /// The unlock condition is a nested owned object, not a pointer. If it is not a Condition, the
     /// field is set to null.
     /// </summary>
-    private static void ReadAchievementData(ContentData.AchievementData obj, PropertyReader pr) {
+    private static void ReadAchievementData(_1C948E24B.T_B29E3980 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -734,7 +734,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -744,7 +744,7 @@ public partial class DataObjectReader {
                 obj.idKey = pr.ReadString();
                 break;
             case 2:
-                obj.UnlockCondition = ReadObject(pr, true) as Condition;
+                obj.UnlockCondition = ReadObject(pr, true) as T_D6554573;
                 break;
             case 3:
                 // Trophy and achievement indices are read independently of each other, and nothing
@@ -752,7 +752,7 @@ public partial class DataObjectReader {
                 obj.TrophyIndex = pr.ReadInt32(wt);
                 break;
             case 4:
-                obj.UnlockRelevantValues = ReadStringList(pr);
+                obj.UnlockRelevantValues = _12D398CF5(pr);
                 break;
             case 5:
                 obj.AchievementIndex = pr.ReadInt32(wt);
@@ -767,7 +767,7 @@ public partial class DataObjectReader {
     /// The event type enum is declared on BehaviorSeqEvent, while this record is
     /// BehaviorSeqEventData. The cast depends only on the numeric value.
     /// </summary>
-    private static void ReadBehaviorSeqEventData(BehaviorSeqEventData obj, PropertyReader pr) {
+    private static void ReadBehaviorSeqEventData(T_424E0D59 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -776,17 +776,17 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 5) {
-                    Logging.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadEditableDataObjectTreed(obj, pr);
+                    _163A7C700(obj, pr);
                 }
                 return;
             case 1:
-                obj.sequence = pr.ReadPointer(typeof(BehaviorSeqEventData), "sequence", obj) as PrototyperData.BehaviorSequence;
+                obj.sequence = pr.ReadPointer(typeof(T_424E0D59), "sequence", obj) as ALRALIA.T_58A5E6E2;
                 break;
             case 2:
-                obj.Type = (PrototyperData.BehaviorSeqEvent.BehaviorSeqEventType)pr.ReadUInt(wt);
+                obj.Type = (ALRALIA.T_12848B04.BehaviorSeqEventType)pr.ReadUInt(wt);
                 break;
             default:
                 pr.SkipProperty(wt);
@@ -798,7 +798,7 @@ public partial class DataObjectReader {
     /// The parent is STConditionalCommand, with id 110, so the conditional parts are read by that
     /// method after these fields.
     /// </summary>
-    private static void ReadGatedContentCommand(GatedContentCommand obj, PropertyReader pr) {
+    private static void ReadGatedContentCommand(T_69992AF2 obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -807,10 +807,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 110) {
-                    Logging.Logger.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class STConditionalCommand has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadSTConditionalCommand(obj, pr);
+                    _114ADF4B3(obj, pr);
                 }
                 return;
             case 1:
@@ -825,7 +825,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadContentCategory(ContentData.ContentCategory obj, PropertyReader pr) {
+    private static void ReadContentCategory(_1C948E24B.T_7F2FF8AA obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -834,7 +834,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -846,7 +846,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadCreditsEntry(ContentData.CreditsEntry obj, PropertyReader pr) {
+    private static void ReadCreditsEntry(_1C948E24B.T_429B21AA obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -855,14 +855,14 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
                 }
                 return;
             case 1:
-                obj.creditsType = (ContentData.CreditsEntry.CreditType)pr.ReadUInt(wt);
+                obj.creditsType = (_1C948E24B.T_429B21AA.CreditType)pr.ReadUInt(wt);
                 break;
             case 2:
                 obj.text = pr.ReadString();
@@ -873,7 +873,7 @@ public partial class DataObjectReader {
             }
         }
     }
-    private static void ReadSongData(ContentData.SongData obj, PropertyReader pr) {
+    private static void ReadSongData(_1C948E24B.BacktalkCue obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -882,7 +882,7 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
@@ -909,7 +909,7 @@ public partial class DataObjectReader {
     /// <summary>
     /// This record has no own fields. All data comes from the ImportedObject parent with id 98.
     /// </summary>
-    private static void ReadImportedAsset(PrototyperData.ImportedAsset obj, PropertyReader pr) {
+    private static void _17E9D42F5(ALRALIA.T_1E7C15EA obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -918,10 +918,10 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 98) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.ImportedObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
-                    ReadImportedObject(obj, pr);
+                    _180DC255(obj, pr);
                 }
                 return;
             default:
@@ -934,7 +934,7 @@ public partial class DataObjectReader {
     /// The fallback condition is nested and owned. The fallback variable is just a name string that
     /// this method does not look up.
     /// </summary>
-    private static void ReadChoiceData(ContentData.ChoiceData obj, PropertyReader pr) {
+    private static void ReadChoiceData(_1C948E24B.T_AFB8A2FB obj, GALVALOR.T_D5BEB1FC pr) {
         while (true) {
             int num;
             WireType wt;
@@ -943,14 +943,14 @@ public partial class DataObjectReader {
             case 0:
                 var inhSize = (uint)pr.ReadVarUInt();
                 if (inhSize != 333) {
-                    Logging.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
+                    CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GameDataObject has a different parent than the data description. This may cause problems");
                     ReadPropertiesFallback(pr, obj, inhSize);
                 } else {
                     ReadGameDataObject(obj, pr);
                 }
                 return;
             case 1:
-                obj.fallbackCondition = ReadObject(pr, true) as Condition;
+                obj.fallbackCondition = ReadObject(pr, true) as T_D6554573;
                 break;
             case 2:
                 obj.fallbackVariable = pr.ReadString();
@@ -968,44 +968,44 @@ public partial class DataObjectReader {
     /// Every list reader reads a size first and then an element count. The size value is not used
     /// afterwards, so the count alone decides how many objects are read.
     /// </summary>
-    private static List<EngineData.SceneNode> ReadSceneNodeList(EngineData.SceneNode parent, PropertyReader pr) {
+    private static List<BRAROTOR.HierarchicalDataObject> ReadSceneNodeList(BRAROTOR.HierarchicalDataObject parent, GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         // The count is cast to int without a check. A negative value makes the List constructor
         // throw, and a very large value can allocate a large buffer before any element is read.
         var count = (int)pr.ReadVarInt();
-        var res = new List<EngineData.SceneNode>(count);
+        var res = new List<BRAROTOR.HierarchicalDataObject>(count);
         for (var i = 0; i < count; ++i) {
             // Each scene node is read with its parent passed in, so child nodes can link back to
             // it. Elements that are not SceneNodes are added as null entries, and the list length
             // still equals the count.
-            var v = ReadObject(pr, false, parent) as EngineData.SceneNode;
+            var v = ReadObject(pr, false, parent) as BRAROTOR.HierarchicalDataObject;
             res.Add(v);
         }
         return res;
     }
-    private static List<EngineData.ComponentData> ReadComponentDataList(PropertyReader pr) {
+    private static List<BRAROTOR.T_BEF8EFBF> ReadComponentDataList(GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         var count = (int)pr.ReadVarInt();
-        var res = new List<EngineData.ComponentData>(count);
+        var res = new List<BRAROTOR.T_BEF8EFBF>(count);
         for (var i = 0; i < count; ++i) {
             // The false flag is passed as given. Elements that fail the cast stay in the list as
             // null entries.
-            var v = ReadObject(pr, false) as EngineData.ComponentData;
+            var v = ReadObject(pr, false) as BRAROTOR.T_BEF8EFBF;
             res.Add(v);
         }
         return res;
     }
-    private static List<EngineData.ObjectReference> ReadObjectReferenceList(PropertyReader pr) {
+    private static List<BRAROTOR._165972D5F.T_F21F6473> ReadObjectReferenceList(GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         var count = (int)pr.ReadVarInt();
-        var res = new List<EngineData.ObjectReference>(count);
+        var res = new List<BRAROTOR._165972D5F.T_F21F6473>(count);
         for (var i = 0; i < count; ++i) {
-            var v = ReadObject(pr, false) as EngineData.ObjectReference;
+            var v = ReadObject(pr, false) as BRAROTOR._165972D5F.T_F21F6473;
             res.Add(v);
         }
         return res;
     }
-    private static List<UnityEngine.Vector3> ReadVector3List(PropertyReader pr) {
+    private static List<UnityEngine.Vector3> ReadVector3List(GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         var count = (int)pr.ReadVarInt();
         var res = new List<UnityEngine.Vector3>(count);
@@ -1017,24 +1017,24 @@ public partial class DataObjectReader {
         }
         return res;
     }
-    private static List<EngineData.AnimationKey> ReadAnimationKeyList(PropertyReader pr) {
+    private static List<BRAROTOR.TimelineEvent> ReadAnimationKeyList(GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         var count = (int)pr.ReadVarInt();
-        var res = new List<EngineData.AnimationKey>(count);
+        var res = new List<BRAROTOR.TimelineEvent>(count);
         for (var i = 0; i < count; ++i) {
             // Animation keys keep their stream order, and mismatched elements become null.
-            var v = ReadObject(pr, false) as EngineData.AnimationKey;
+            var v = ReadObject(pr, false) as BRAROTOR.TimelineEvent;
             res.Add(v);
         }
         return res;
     }
-    private static List<EngineData.Curves.CurveKey> ReadCurveKeyList(PropertyReader pr) {
+    private static List<object> ReadCurveKeyList(GALVALOR.T_D5BEB1FC pr) {
         var size = pr.ReadSize();
         var count = (int)pr.ReadVarInt();
-        var res = new List<EngineData.Curves.CurveKey>(count);
+        var res = new List<object>(count);
         for (var i = 0; i < count; ++i) {
             // Curve keys keep their order as written, and nothing here sorts them.
-            var v = ReadObject(pr, false) as EngineData.Curves.CurveKey;
+            var v = ReadObject(pr, false) as object;
             res.Add(v);
         }
         return res;

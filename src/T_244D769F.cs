@@ -1,5 +1,5 @@
 /// <summary>
-/// Data object of PBL class id 170 (DataEditor.DataObjectTreed in the data description), with the members its generated fill routine T_E1035FC4._1928E54DF sets.
+/// Data object of PBL class id 170 (DataEditor.DataObjectTreed in the data description), with the members its generated fill routine T_E1035FC4.ReadDataObjectTreed sets.
 /// </summary>
 public class T_244D769F : BRAROTOR.HierarchicalDataObject
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Data object of PBL class id 357 (GatedContentCommand in the data description), with the members its generated fill routine T_E1035FC4._1FC069C32 sets.
+/// Data object of PBL class id 357 (GatedContentCommand in the data description), with the members its generated fill routine T_E1035FC4.ReadGatedContentCommand sets.
 /// Holds while the named content is installed or purchased (as the DLC manager reports it) and, when
 /// requiresSquareAccount is set, the player is signed in to the online account.
 /// </summary>

@@ -166,7 +166,7 @@ public partial class T_E1035FC4
 				case 2:
 					// segInfo is decoded by a dedicated collection reader, not ReadObject, so its
 					// element format is fixed by that reader.
-					obj.segInfo = _1F8CD7DE(pr);
+					obj.segInfo = ReadComponentDataList(pr);
 					break;
 				case 0:
 					{
@@ -241,7 +241,7 @@ public partial class T_E1035FC4
 			switch (fieldNumber)
 			{
 				case 1:
-					obj.points = _1F19CAF7C(pr);
+					obj.points = ReadVector3List(pr);
 					break;
 				case 0:
 					{
@@ -597,7 +597,7 @@ public partial class T_E1035FC4
 					obj.graphExit = pr.ReadPointer(typeof(BRAROTOR._165972D5F.T_645A627), "graphExit", obj, -1, -1) as BRAROTOR._165972D5F.T_F21F6473;
 					break;
 				case 3:
-					obj.graphNodes = _1E8800CAF(pr);
+					obj.graphNodes = ReadObjectReferenceList(pr);
 					break;
 				case 4:
 					obj.connections = _1F21DAB6B(pr);

@@ -9,12 +9,12 @@ public partial class T_E1035FC4
     /// of the stream to the parent-class reader. Field 0 is the only way out of the loop, so a
     /// stream that never has it keeps this loop reading.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineDurationEvent (PrototyperData.TimelineDurationEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineDurationEvent (ALRALIA.T_EA2BF618 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             // Each pass reads one field header; the wire type it gives is what SkipProperty and
             // the typed Read calls need to consume the value correctly.
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
@@ -29,7 +29,7 @@ public partial class T_E1035FC4
                 // Object references go through ReadPointer with the owning type, field name and
                 // target object, rather than being read inline. The "as" cast leaves the field
                 // null if the resolved object is another type.
-                case 5: obj.ParticlesModel = pr.ReadPointer(typeof(PrototyperData.TimelineDurationEvent), "ParticlesModel", obj, -1, -1) as PrototyperData.ParticlesModel; break;
+                case 5: obj.ParticlesModel = pr.ReadPointer(typeof(ALRALIA.T_EA2BF618), "ParticlesModel", obj, -1, -1) as BRAROTOR.EditableDataObject; break;
                 case 6: obj.emitWhenPaused = pr.ReadBool(nextWireType); break;
                 case 7: obj.emitEnabled = pr.ReadBool(nextWireType); break;
                 case 8: obj.attachmentPoint = pr.ReadString(); break;
@@ -45,11 +45,11 @@ public partial class T_E1035FC4
                     // current one.
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         // On a mismatch, the remaining data is still consumed by the fallback
                         // reader, keyed by the recorded hash. This keeps the stream positioned for
                         // whatever is read next, and the warning makes the mismatch visible.
@@ -71,18 +71,18 @@ public partial class T_E1035FC4
     /// Same layout as the other event readers. Field 2 has no case here, so any saved value for it
     /// is skipped through the default branch.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineWebEvent (PrototyperData.TimelineWebEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineWebEvent (ALRALIA.T_7875334A obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
                 // lookAtObject is resolved as a reference; a target of another type leaves it
                 // null.
-                case 1: obj.lookAtObject = pr.ReadPointer(typeof(PrototyperData.TimelineWebEvent), "lookAtObject", obj, -1, -1) as evDataMapLib.Runtime.SceneObject; break;
+                case 1: obj.lookAtObject = pr.ReadPointer(typeof(ALRALIA.T_7875334A), "lookAtObject", obj, -1, -1) as BRAROTOR.T_4B84CB26; break;
                 case 3: obj.offset = (UnityEngine.Vector3)ReadObject(pr, true, null); break;
                 case 4: obj.springMagnitude = pr.ReadFloat(); break;
                 case 0:
@@ -92,11 +92,11 @@ public partial class T_E1035FC4
                     // inherited fields are read by the shared base reader.
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -111,12 +111,12 @@ public partial class T_E1035FC4
     /// fields below is meant. All three value fields are read whenever they are present in the
     /// stream.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineSetPropertyEvent (PrototyperData.TimelineSetPropertyEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineSetPropertyEvent (ALRALIA.T_49982C9 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -124,7 +124,7 @@ public partial class T_E1035FC4
                 case 2: obj.PropertyName = pr.ReadString(); break;
                 // The enum comes from an unsigned read and is cast without a range check, so an
                 // out-of-range stored number becomes an undefined enum value.
-                case 3: obj.PropertyType = (PrototyperData.TimelineSetPropertyEvent.ePropertyType)pr.ReadUInt(nextWireType); break;
+                case 3: obj.PropertyType = (ALRALIA.T_49982C9.ePropertyType)pr.ReadUInt(nextWireType); break;
                 case 4: obj.FloatValue = pr.ReadFloat(); break;
                 // Color32 is read through ReadObject like the vector fields, not as four separate
                 // bytes.
@@ -135,11 +135,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -153,17 +153,17 @@ public partial class T_E1035FC4
     /// Reads only the two ModeObject references; all other state comes from the
     /// DetectableEvent-level parent reader.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_AnimationEvent (PrototyperData.AnimationEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_AnimationEvent (ALRALIA.T_8E76DC4F obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
-                case 1: obj.destination = pr.ReadPointer(typeof(PrototyperData.AnimationEvent), "destination", obj, -1, -1) as PrototyperData.ModeObject; break;
-                case 2: obj.origin = pr.ReadPointer(typeof(PrototyperData.AnimationEvent), "origin", obj, -1, -1) as PrototyperData.ModeObject; break;
+                case 1: obj.destination = pr.ReadPointer(typeof(ALRALIA.T_8E76DC4F), "destination", obj, -1, -1) as ALRALIA.T_8F250E48; break;
+                case 2: obj.origin = pr.ReadPointer(typeof(ALRALIA.T_8E76DC4F), "origin", obj, -1, -1) as ALRALIA.T_8F250E48; break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
@@ -171,11 +171,11 @@ public partial class T_E1035FC4
                     // its base class is different.
                     if (nextParentHash == 189u)
                     {
-                        ReadObject_8_L4_ClassPrototyperData_DetectableEvent(obj, pr);
+                        ReadAnimationEvent(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.AnimationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -189,12 +189,12 @@ public partial class T_E1035FC4
     /// CameraInstance has no fields of its own. Every non-zero field is skipped until field 0 moves
     /// reading on to the persistent-object parent.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_CameraInstance (PrototyperData.Workspace.WorkspaceCamera.CameraInstance obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_CameraInstance (ALRALIA._1BC36F1AC.T_E3D19C71 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -203,11 +203,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 138u)
                     {
-                        ReadObject_7_L3_IesIes_PersistentObject(obj, pr);
+                        _1FFF215F8(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class PrototyperData.CameraInstance has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.CameraInstance has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -222,12 +222,12 @@ public partial class T_E1035FC4
     /// reader above. The chain is this class, then CameraInstance, then the persistent-object
     /// reader.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_Enhanced_Accurate (PrototyperData.Workspace.WorkspaceCamera.Enhanced_Accurate obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_Workspace_WorkspaceCamera_Enhanced_Accurate (ALRALIA._1BC36F1AC.T_524DBAE5 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -243,7 +243,7 @@ public partial class T_E1035FC4
                     }
                     else
                     {
-                        WarningMsg("Warning, class PrototyperData.Workspace.WorkspaceCamera has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.Workspace.WorkspaceCamera has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -257,12 +257,12 @@ public partial class T_E1035FC4
     /// Reads the tuning values for this mode as floats and ints in any order. Fields missing from
     /// the stream keep whatever the object already holds.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode (DataEditor.CoreMode.BacktalkMode obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode (_1C948E24B.BacktalkPuzzle obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -275,18 +275,18 @@ public partial class T_E1035FC4
                 // BacktalkMode.Reference.backtalk points back to a BacktalkMode. The two can refer
                 // to each other, which is why both go through ReadPointer instead of being read
                 // inline.
-                case 6: obj.BacktalkEnd = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode), "BacktalkEnd", obj, -1, -1) as DataEditor.CoreMode.BacktalkMode.Reference; break;
+                case 6: obj.BacktalkEnd = pr.ReadPointer(typeof(_1C948E24B.BacktalkPuzzle), "BacktalkEnd", obj, -1, -1) as _1C948E24B._14FDF87F1.T_4A9FCA5A; break;
                 case 7: obj.Opponent = pr.ReadString(); break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 30u)
                     {
-                        ReadObject_3_L2_ClassDataEditor_ModeObject(obj, pr);
+                        _11D074555(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.ModeObject has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -300,16 +300,16 @@ public partial class T_E1035FC4
     /// Field numbers 1 and 2 have no case and are skipped. Only field 3 is read, followed by the
     /// parent data at field 0.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference (DataEditor.CoreMode.BacktalkMode.Reference obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference (_1C948E24B._14FDF87F1.T_4A9FCA5A obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
-                case 3: obj.backtalk = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference), "backtalk", obj, -1, -1) as DataEditor.CoreMode.BacktalkMode; break;
+                case 3: obj.backtalk = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_4A9FCA5A), "backtalk", obj, -1, -1) as _1C948E24B.BacktalkPuzzle; break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
@@ -317,11 +317,11 @@ public partial class T_E1035FC4
                     // share one parent reader.
                     if (nextParentHash == 37u)
                     {
-                        ReadObject_10_L3_ClassDataEditor_CoreMode_ModeObject(obj, pr);
+                        _1A9F9ACBA(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -335,12 +335,12 @@ public partial class T_E1035FC4
     /// Adds one float, then hands off to a parent reader chosen by a different hash from the other
     /// mode readers.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_ModeObjectTree (DataEditor.CoreMode.ModeObjectTree obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_ModeObjectTree (_1C948E24B.BacktalkResult obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -350,11 +350,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 5u)
                     {
-                        ReadObject_13_L2_ClassDataEditor_CoreMode_ModeObject(obj, pr);
+                        _163A7C700(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.EditableDataObjectTreed has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -368,12 +368,12 @@ public partial class T_E1035FC4
     /// Singular stores nothing of its own. Its data consists only of the shared parent fields after
     /// field 0.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Singular (DataEditor.CoreMode.BacktalkMode.Singular obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Singular (Cutscenes.Nodes.BacktalkCutscene obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -382,11 +382,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 37u)
                     {
-                        ReadObject_10_L3_ClassDataEditor_CoreMode_ModeObject(obj, pr);
+                        _1A9F9ACBA(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -400,12 +400,12 @@ public partial class T_E1035FC4
     /// numLoops is read as a signed int32, so a negative stored count comes through unchanged.
     /// fadeTime and maxTime are raw floats with no range check.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Sequence (DataEditor.CoreMode.BacktalkMode.Reference.Sequence obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Sequence (_1C948E24B._14FDF87F1.T_20C23D obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -420,11 +420,11 @@ public partial class T_E1035FC4
                     // reader used by its enclosing Reference type.
                     if (nextParentHash == 124u)
                     {
-                        ReadObject_19_L6_ClassDataEditor_Graph_EditableSequence(obj, pr);
+                        _180FFEE35(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class PrototyperData.GraphObjects.SequenceGraphObject has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.GraphObjects.SequenceGraphObject has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -438,27 +438,27 @@ public partial class T_E1035FC4
     /// Field numbers 16 to 21 have no case and are skipped. Reading goes straight from 15 to 22, so
     /// those numbers must not be reused for new fields unless old data is meant to fill them.
     /// </summary>
-    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Hotspotted (DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Hotspotted (_1C948E24B._14FDF87F1.T_425E4DF5 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
                 // All six sequence references are cast to Reference.Sequence; a stored object of
                 // another type leaves the field null without an error.
-                case 1: obj.sequenceChanging = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceChanging", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 2: obj.sequenceExitDresser = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceExitDresser", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 3: obj.sequenceExitMirror = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceExitMirror", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 4: obj.sequenceBackFromMirror = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceBackFromMirror", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 5: obj.sequenceToMirror = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceToMirror", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 6: obj.sequenceToMirrorLoop = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "sequenceToMirrorLoop", obj, -1, -1) as PrototyperData.Reference.Sequence; break;
-                case 7: obj.mainCharacter = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "mainCharacter", obj, -1, -1) as PrototyperData.MainCharacter; break;
-                case 8: obj.animatedPropObject = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "animatedPropObject", obj, -1, -1) as evDataMapLib.Runtime.SceneObject; break;
-                case 9: obj.Hotspot = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "Hotspot", obj, -1, -1) as CoreMode.Hotspot; break;
-                case 10: obj.FreeLookCam = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "FreeLookCam", obj, -1, -1) as PrototyperData.FreeLookCam; break;
+                case 1: obj.sequenceChanging = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceChanging", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 2: obj.sequenceExitDresser = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceExitDresser", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 3: obj.sequenceExitMirror = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceExitMirror", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 4: obj.sequenceBackFromMirror = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceBackFromMirror", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 5: obj.sequenceToMirror = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceToMirror", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 6: obj.sequenceToMirrorLoop = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "sequenceToMirrorLoop", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 7: obj.mainCharacter = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "mainCharacter", obj, -1, -1) as BRAROTOR.EditableDataObject; break;
+                case 8: obj.animatedPropObject = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "animatedPropObject", obj, -1, -1) as BRAROTOR.T_4B84CB26; break;
+                case 9: obj.Hotspot = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "Hotspot", obj, -1, -1) as BRAROTOR.EditableDataObject; break;
+                case 10: obj.FreeLookCam = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "FreeLookCam", obj, -1, -1) as ALRALIA.T_35BF8C49; break;
                 // CameraAimLimits is a Vector4 and the two sensitivity overrides are Vector2s. All
                 // three are unboxed from ReadObject and throw if the stored type differs.
                 case 11: obj.CameraAimLimits = (UnityEngine.Vector4)ReadObject(pr, true, null); break;
@@ -468,19 +468,19 @@ public partial class T_E1035FC4
                 case 15: obj.ReverseLinearControls = pr.ReadBool(nextWireType); break;
                 // The three dialog choices are cast to Sequence.Playable, which is narrower than
                 // the Sequence fields above.
-                case 22: obj.DLCDialogChoice01 = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "DLCDialogChoice01", obj, -1, -1) as PrototyperData.Reference.Sequence.Playable; break;
-                case 23: obj.DLCDialogChoice02 = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "DLCDialogChoice02", obj, -1, -1) as PrototyperData.Reference.Sequence.Playable; break;
-                case 24: obj.DLCDialogChoice03 = pr.ReadPointer(typeof(DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted), "DLCDialogChoice03", obj, -1, -1) as PrototyperData.Reference.Sequence.Playable; break;
+                case 22: obj.DLCDialogChoice01 = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "DLCDialogChoice01", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 23: obj.DLCDialogChoice02 = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "DLCDialogChoice02", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
+                case 24: obj.DLCDialogChoice03 = pr.ReadPointer(typeof(_1C948E24B._14FDF87F1.T_425E4DF5), "DLCDialogChoice03", obj, -1, -1) as _1C948E24B._14FDF87F1.T_20C23D; break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 37u)
                     {
-                        ReadObject_10_L3_ClassDataEditor_CoreMode_ModeObject(obj, pr);
+                        _1A9F9ACBA(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.Graph.EditableDataObjectGraphed has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -494,12 +494,12 @@ public partial class T_E1035FC4
     /// This marker event has no fields of its own. Anything before field 0 is skipped, and the
     /// shared MarkerEvent reader does the rest.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_TutorialStepEvent (EventNarrative.MarkerEvent.TutorialStepEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_TutorialStepEvent (_1C948E24B._19184704F.T_D99F44CE obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -508,11 +508,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -525,12 +525,12 @@ public partial class T_E1035FC4
     /// <summary>
     /// No own fields: only the MarkerEvent parent data is read.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_ForceCharacterToStateEvent (EventNarrative.MarkerEvent.ForceCharacterToStateEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_ForceCharacterToStateEvent (_1C948E24B._19184704F.T_5E46479F obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -539,11 +539,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -556,12 +556,12 @@ public partial class T_E1035FC4
     /// <summary>
     /// No own fields: only the MarkerEvent parent data is read.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_UnlockEntryViaMarkerEvent (EventNarrative.MarkerEvent.UnlockEntryViaMarkerEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_UnlockEntryViaMarkerEvent (_1C948E24B._19184704F.T_7AC75CD5 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -570,11 +570,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -588,26 +588,26 @@ public partial class T_E1035FC4
     /// Step comes from an unsigned read cast to the tutorial-step enum, with no check that the
     /// value is defined.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_StopTutorialAtStepEvent (EventNarrative.MarkerEvent.StopTutorialAtStepEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_StopTutorialAtStepEvent (_1C948E24B._19184704F.T_76410BF8 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
-                case 1: obj.Step = (EventNarrative.MarkerEvent.eBTTutorialStep)pr.ReadUInt(nextWireType); break;
+                case 1: obj.Step = (_1C948E24B._19184704F.eBTTutorialStep)pr.ReadUInt(nextWireType); break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -620,12 +620,12 @@ public partial class T_E1035FC4
     /// <summary>
     /// No own fields: only the MarkerEvent parent data is read.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_NitronicCounterMarkerEvent (EventNarrative.MarkerEvent.NitronicCounterMarkerEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_NitronicCounterMarkerEvent (_1C948E24B._19184704F.T_C2D90DE2 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -634,11 +634,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -651,12 +651,12 @@ public partial class T_E1035FC4
     /// <summary>
     /// song is read as a signed int32 and loop as a bool. Both are optional in the stream.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_ForceSongByInstanceMarkerEvent (EventNarrative.MarkerEvent.ForceSongByInstanceMarkerEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_ForceSongByInstanceMarkerEvent (_1C948E24B._19184704F.T_F296587D obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -667,11 +667,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -685,12 +685,12 @@ public partial class T_E1035FC4
     /// The eight wrinkle weights are separate numbered fields, so each can be absent on its own and
     /// keep its prior value.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineWrinkleEvent (PrototyperData.BlendWeights.Wrinkles.WrinkledCharacter.TimelineWrinkleEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineWrinkleEvent (ALRALIA.FaceWrinkleProperties obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -707,11 +707,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -726,12 +726,12 @@ public partial class T_E1035FC4
     /// hash has its class data skipped, so the stream stays aligned without this object being
     /// filled from it.
     /// </summary>
-    static void ReadObject_ClassDataEditor_Graph_Serialized_KeyablePropertyValue (DataEditor.Graph.Serialized.KeyablePropertyValue obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassDataEditor_Graph_Serialized_KeyablePropertyValue (CurveSystem.PropertyBinding obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -739,7 +739,7 @@ public partial class T_E1035FC4
                 case 2: obj.propertyName = pr.ReadString(); break;
                 // propertyType is cast from an unsigned read; the value read for field 4 is a
                 // generic object, and its type is not checked against propertyType here.
-                case 3: obj.propertyType = (DataEditor.Graph.Serialized.PropertyType)pr.ReadUInt(nextWireType); break;
+                case 3: obj.propertyType = (BRAROTOR.PropertyType)pr.ReadUInt(nextWireType); break;
                 // The value is read as an object of any type, since the property type decides its
                 // kind, so no cast is applied.
                 case 4: obj.propertyValue = pr.ReadGenericObjectFromGeneratedCode(null); break;
@@ -750,7 +750,7 @@ public partial class T_E1035FC4
                     // compare against a specific parent hash.
                     if (nextParentHash != 0u)
                     {
-                       Msg("Warning, class DataEditor.KeyablePropertyValue has no defined parent, this code should be unreachable");
+                       CoreUtils.Logger.Msg("Warning, class DataEditor.KeyablePropertyValue has no defined parent, this code should be unreachable");
                        pr.SkipClass();
                     }
                     return;
@@ -764,19 +764,19 @@ public partial class T_E1035FC4
     /// The position floats are stored whether or not dontUseDefaultPos is set; this reader does not
     /// link them.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_DisplayEvent (EventNarrative.MarkerEvent.DisplayEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_DisplayEvent (_1C948E24B._19184704F.T_D957619D obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
                 // Both enum fields are cast from unsigned reads without range checks.
-                case 1: obj.action = (EventNarrative.MarkerEvent.DisplayEvent.eOverlayAction)pr.ReadUInt(nextWireType); break;
+                case 1: obj.action = (_1C948E24B._19184704F.T_D957619D.eOverlayAction)pr.ReadUInt(nextWireType); break;
                 case 2: obj.actionDuration = pr.ReadFloat(); break;
-                case 3: obj.binocularChoice = (CoreMode.Cookie.eCookieChoices)pr.ReadUInt(nextWireType); break;
+                case 3: obj.binocularChoice = (T_A7F99C25.eCookieChoices)pr.ReadUInt(nextWireType); break;
                 case 4: obj.dontUseDefaultPos = pr.ReadBool(nextWireType); break;
                 case 5: obj.actionXPos = pr.ReadFloat(); break;
                 case 6: obj.actionYPos = pr.ReadFloat(); break;
@@ -785,11 +785,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -803,27 +803,27 @@ public partial class T_E1035FC4
     /// sequence is cast to CameraBase and cam to FreeLookCam; a mismatched reference leaves the
     /// field null.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_Environs_DynamicCamera_CameraMarkerEvent (PrototyperData.Environs.DynamicCamera.CameraMarkerEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_Environs_DynamicCamera_CameraMarkerEvent (ALRALIA.T_B33477CE obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
-                case 1: obj.sequence = pr.ReadPointer(typeof(PrototyperData.Environs.DynamicCamera.CameraMarkerEvent), "sequence", obj, -1, -1) as PrototyperData.CameraBase; break;
-                case 2: obj.cam = pr.ReadPointer(typeof(PrototyperData.Environs.DynamicCamera.CameraMarkerEvent), "cam", obj, -1, -1) as PrototyperData.FreeLookCam; break;
+                case 1: obj.sequence = pr.ReadPointer(typeof(ALRALIA.T_B33477CE), "sequence", obj, -1, -1) as ALRALIA.T_58A5E6E2; break;
+                case 2: obj.cam = pr.ReadPointer(typeof(ALRALIA.T_B33477CE), "cam", obj, -1, -1) as ALRALIA.T_35BF8C49; break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -837,16 +837,16 @@ public partial class T_E1035FC4
     /// flags is read by a dedicated serializer rather than a primitive read, and its result is
     /// assigned directly.
     /// </summary>
-    static void ReadObject_ClassSTExecutableCommand (STExecutableCommand obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void _1DE738560 (T_F6DEE320 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
-                case 1: obj.flags = Serializer_12D398CF5(pr); break;
+                case 1: obj.flags = _12D398CF5(pr); break;
                 case 0:
                 {
                     uint nextParentHash = (uint)pr.ReadVarUInt();
@@ -854,11 +854,11 @@ public partial class T_E1035FC4
                     // data is read as that class.
                     if (nextParentHash == 100u)
                     {
-                        ReadObject_15_L2_ClassobjectPointer(obj, pr);
+                        _1E4A9467B(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class STExecutableCommand has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -872,12 +872,12 @@ public partial class T_E1035FC4
     /// The sound and cue-sheet references are plain strings and are not resolved here. aisacValue
     /// is a raw float.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineCustomAudioEvent (PrototyperData.TimelineCustomAudioEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineCustomAudioEvent (TVR.T_FAD775F2 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -890,11 +890,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -908,12 +908,12 @@ public partial class T_E1035FC4
     /// Only field 2 is read; field 1 is skipped. The parent reader is deeper in the hierarchy than
     /// the timeline events'.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_EntryObject (PrototyperData.EntryObject obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_EntryObject (ALRALIA.T_6468FA9D obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -923,11 +923,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 158u)
                     {
-                        ReadObject_21_L7_ClassPrototyperData_Workspace_WorkspaceObject(obj, pr);
+                        _1124A288D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class PrototyperData.EntryObject has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -941,12 +941,12 @@ public partial class T_E1035FC4
     /// normalizedTime is read as a raw float with no clamping, so values outside 0 to 1 load as
     /// stored.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineActionTimeEvent (PrototyperData.TimelineActionTimeEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineActionTimeEvent (ALRALIA.T_443419F3 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -956,11 +956,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -973,12 +973,12 @@ public partial class T_E1035FC4
     /// <summary>
     /// envName is stored as a string and is not resolved during loading.
     /// </summary>
-    static void ReadObject_ClassEventNarrative_MarkerEvent_ChangeEnvironmentMarkerEvent (EventNarrative.MarkerEvent.ChangeEnvironmentMarkerEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassEventNarrative_MarkerEvent_ChangeEnvironmentMarkerEvent (ALRALIA.T_CA572B05 obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -988,11 +988,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 59u)
                     {
-                        ReadObject_20_L2_ClassEventNarrative_MarkerEvent(obj, pr);
+                        _1CD37550D(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.MarkerEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;
@@ -1006,12 +1006,12 @@ public partial class T_E1035FC4
     /// intensity is a raw float with no range check; the rest comes from the shared timeline parent
     /// reader.
     /// </summary>
-    static void ReadObject_ClassPrototyperData_TimelineActionFloatEvent (PrototyperData.TimelineActionFloatEvent obj, PrototypeAPI.T_D5BEB1FC pr)
+    static void ReadObject_ClassPrototyperData_TimelineActionFloatEvent (ALRALIA.T_EE0D8DE obj, GALVALOR.T_D5BEB1FC pr)
     {
         while (true)
         {
             int nextFieldNumber;
-            PrototypeAPI.WireType nextWireType;
+            GALVALOR.WireType nextWireType;
             pr.ReadHeaderOrZero(out nextFieldNumber, out nextWireType);
             switch (nextFieldNumber)
             {
@@ -1021,11 +1021,11 @@ public partial class T_E1035FC4
                     uint nextParentHash = (uint)pr.ReadVarUInt();
                     if (nextParentHash == 45u)
                     {
-                        ReadObject_5_L2_ClassDataEditor_TimelineDurationEvent(obj, pr);
+                        _1A29051CC(obj, pr);
                     }
                     else
                     {
-                        WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
+                        CoreUtils.Logger.WarningMsg("Warning, class DataEditor.TimelineDurationEvent has a different parent than the data description. This may cause problems");
                         ReadPropertiesFallback(pr, obj, nextParentHash);
                     }
                     return;

@@ -346,7 +346,7 @@ public partial class T_E1035FC4
 				string text = pr.ReadString();
 				// The value list is read before the key lookup, so the stream stays aligned
 				// whether or not the key resolves.
-				List<BRAROTOR.TimelineEvent> pLinkedObject = _1D9381C6D(pr);
+				List<BRAROTOR.TimelineEvent> pLinkedObject = ReadAnimationKeyList(pr);
 				BRAROTOR.T_4B84CB26 t_4B84CB26 = BRAROTOR.DataObjectRegistry.GetRegisteredObject(text) as BRAROTOR.T_4B84CB26;
 				if (t_4B84CB26 != null)
 				{

@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 177 (PrototyperData.LocationSceneObject in the data description), with the members its generated fill routine T_E1035FC4._17D0C7528 sets.
+	/// Data object of PBL class id 177 (PrototyperData.LocationSceneObject in the data description), with the members its generated fill routine T_E1035FC4.ReadLocationSceneObject sets.
 	/// </summary>
 	public partial class T_23E75CD1 : BRAROTOR.T_4B84CB26
 	{

@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 193 (PrototyperData.FaceAnimationEvent in the data description), with the members its generated fill routine T_E1035FC4._11142708C sets.
+	/// Data object of PBL class id 193 (PrototyperData.FaceAnimationEvent in the data description), with the members its generated fill routine T_E1035FC4.ReadFaceAnimationEvent sets.
 	/// A voiced dialog line of a sequence: when the timeline reaches it, its cue plays (Cue_Name in
 	/// Sheet_Name, else the clip's name) and, with UseSubtitles, the clip's text shows in the
 	/// subtitle window for as long as the voice plays; in a backtalk the meter is paced by the line.

@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 187 (PrototyperData.SoundMarkerEvent in the data description), with the members its generated fill routine T_E1035FC4._13C2BEB2B sets.
+	/// Data object of PBL class id 187 (PrototyperData.SoundMarkerEvent in the data description), with the members its generated fill routine T_E1035FC4.ReadSoundMarkerEvent sets.
 	/// </summary>
 	public class T_C5B41164 : BRAROTOR.T_5CE5BCCD
 	{

@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 186 (PrototyperData.SoundEvent in the data description), with the members its generated fill routine T_E1035FC4._1F91BBCE7 sets.
+	/// Data object of PBL class id 186 (PrototyperData.SoundEvent in the data description), with the members its generated fill routine T_E1035FC4.ReadSoundEvent sets.
 	/// </summary>
 	public class T_CDBD5D02 : ALRALIA.T_F4836FF5
 	{

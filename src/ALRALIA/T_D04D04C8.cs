@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 197 (PrototyperData.AudioEvent in the data description), with the members its generated fill routine T_E1035FC4._1B06145F5 sets.
+	/// Data object of PBL class id 197 (PrototyperData.AudioEvent in the data description), with the members its generated fill routine T_E1035FC4.ReadAudioEvent sets.
 	/// </summary>
 	public class T_D04D04C8 : ALRALIA.T_F4836FF5
 	{

@@ -1,7 +1,7 @@
 namespace ALRALIA
 {
 	/// <summary>
-	/// Data object of PBL class id 198 (PrototyperData.TimelineDurationEvent in the data description), with the members its generated fill routine T_E1035FC4._1D7D3E0EF sets.
+	/// Data object of PBL class id 198 (PrototyperData.TimelineDurationEvent in the data description), with the members its generated fill routine T_E1035FC4.ReadObject_ClassPrototyperData_TimelineDurationEvent sets.
 	/// </summary>
 	public class T_EA2BF618 : BRAROTOR.T_7EEB648C
 	{

@@ -143,7 +143,7 @@ namespace GALVALOR
         /// Reads an object id string. If no object is registered under it yet, queues a fixup so
         /// the link can be set once that object loads, and returns null meanwhile.
         /// </summary>
-        public BRAROTOR.EditableDataObject ReadPointer(Type ownerType, String propertyName, object objToFixup, int rank1Index, int rank2Index)
+        public BRAROTOR.EditableDataObject ReadPointer(Type ownerType, String propertyName, object objToFixup, int rank1Index = -1, int rank2Index = -1)
         {
             String objectId = this.ReadString();
             BRAROTOR.EditableDataObject obj = BRAROTOR.DataObjectRegistry.GetRegisteredObject(objectId);

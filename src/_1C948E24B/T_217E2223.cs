@@ -1,7 +1,7 @@
 namespace _1C948E24B
 {
 	/// <summary>
-	/// Data object of PBL class id 343 (ContentData.VideoData in the data description), with the members its generated fill routine T_E1035FC4._17D8BFE6A sets.
+	/// Data object of PBL class id 343 (ContentData.VideoData in the data description), with the members its generated fill routine T_E1035FC4.ReadVideoData sets.
 	/// </summary>
 	public class T_217E2223 : ALRALIA.T_5F9933AE
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace _1C948E24B
 {
 	/// <summary>
-	/// Data object of PBL class id 334 (ContentData.EpisodeData in the data description), with the members its generated fill routine T_E1035FC4._1F361B5EC sets.
+	/// Data object of PBL class id 334 (ContentData.EpisodeData in the data description), with the members its generated fill routine T_E1035FC4.ReadEpisodeData sets.
 	/// </summary>
 	public class T_3502BF5D : ALRALIA.T_5F9933AE
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace _1C948E24B
 {
 	/// <summary>
-	/// Data object of PBL class id 335 (ContentData.GalleryItemData in the data description), with the members its generated fill routine T_E1035FC4._1C76EF45 sets.
+	/// Data object of PBL class id 335 (ContentData.GalleryItemData in the data description), with the members its generated fill routine T_E1035FC4.ReadGalleryItemData sets.
 	/// </summary>
 	public class T_D81BBCF4 : ALRALIA.T_5F9933AE
 	{

@@ -1,7 +1,7 @@
 namespace _1C948E24B._14FDF87F1
 {
 	/// <summary>
-	/// Data object of PBL class id 241 (DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted in the data description), with the members its generated fill routine T_E1035FC4._12A992409 sets.
+	/// Data object of PBL class id 241 (DataEditor.CoreMode.BacktalkMode.Reference.Hotspotted in the data description), with the members its generated fill routine T_E1035FC4.ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference_Hotspotted sets.
 	/// </summary>
 	public class T_425E4DF5 : BRAROTOR._165972D5F.T_F21F6473
 	{

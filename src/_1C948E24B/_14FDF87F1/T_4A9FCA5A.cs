@@ -1,7 +1,7 @@
 namespace _1C948E24B._14FDF87F1
 {
 	/// <summary>
-	/// Data object of PBL class id 237 (DataEditor.CoreMode.BacktalkMode.Reference in the data description), with the members its generated fill routine T_E1035FC4._1F221068E sets.
+	/// Data object of PBL class id 237 (DataEditor.CoreMode.BacktalkMode.Reference in the data description), with the members its generated fill routine T_E1035FC4.ReadObject_ClassDataEditor_CoreMode_BacktalkMode_Reference sets.
 	/// </summary>
 	public class T_4A9FCA5A : BRAROTOR._165972D5F.T_F21F6473
 	{

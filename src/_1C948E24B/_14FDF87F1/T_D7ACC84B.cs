@@ -1,7 +1,7 @@
 namespace _1C948E24B._14FDF87F1
 {
 	/// <summary>
-	/// Data object of PBL class id 339 (ContentData.Nodes.VideoNode in the data description), with the members its generated fill routine T_E1035FC4._18D738797 sets.
+	/// Data object of PBL class id 339 (ContentData.Nodes.VideoNode in the data description), with the members its generated fill routine T_E1035FC4.ReadVideoNode sets.
 	/// </summary>
 	public class T_D7ACC84B : BRAROTOR._165972D5F.T_F21F6473
 	{
