@@ -55,6 +55,8 @@ public partial class GameManager
                 WindowManager.Singleton.GetWindow<SceneSelectionWindow>("SceneSelectionWindow").OpenSceneSelect();
                 break;
             case eReturnToMenuOptions.kZenJukebox:
+                // Still open from before the zen level: closed and opened again, its playlist shown anew.
+                WindowManager.Singleton.CloseWindow("JukeboxWindow");
                 WindowManager.Singleton.OpenWindow("JukeboxWindow", false);
                 break;
         }

@@ -111,6 +111,10 @@ public class JukeboxWindow : DawnWindow {
             if (s_jukeboxLevel.m_currentLoadState != AmbientLevel.eLoadState.kNotLoaded) {
                 GameHub.Instance.m_levelManager.UnloadCurrentLevel(true);
             }
+            // The main menu is shown again, as the episode select's Back does (after the zen level it is not open).
+            TitleWindow menu = WindowManager.Singleton.GetWindow<TitleWindow>("MainMenuWindow");
+            WindowManager.Singleton.OpenWindow(menu, false);
+            menu.OpenMainMenu();
         }
     }
 }

@@ -140,6 +140,13 @@ public class T_96E81635 : MonoBehaviour
         this.SetOptions(false, false, true, false, "GLOBAL_UI_SELECT", true);
     }
 
+    public void OpenJukebox()
+    {
+        ToggleControls(false);
+        T_E7B3064D.Singleton.OpenWindow("JukeboxWindow", false);
+        HideOptions();
+    }
+
     public void BuyMoreLIS()
     {
         T_7240AD8F.Singleton.EnablePopup("Unavailable", "This functionality is not ready yet.", "OK", string.Empty, null, null, eGameInput.kMenuSelect, eGameInput.kMenuBack, false, null, false);
