@@ -23,7 +23,7 @@ namespace Game.Tests
         public void GameDataListsItsRecordsAndSwapsOutfits()
         {
             GameDataManager data = Start().m_gameDataManager;
-            Assert.Equal(new[] { "Episode1", "Episode2" }, data.episodes.ConvertAll(e => e.nodeName));
+            Assert.Equal(new[] { "E1", "E2" }, data.episodes.ConvertAll(e => e.nodeName));
             Assert.Equal(2, data.outfits.Count);
             Assert.Equal(new[] { "First Song", "Second Song" }, data.songs.ConvertAll(s => s.songName));
             Assert.Equal(new[] { "ACH_FIRST_LEVEL", "ACH_TALKATIVE" }, data.achievements.Select(a => a.idKey));

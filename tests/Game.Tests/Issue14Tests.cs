@@ -59,7 +59,7 @@ namespace Game.Tests
             var finished = new System.Collections.Generic.List<string>();
             MovieWindow window = CacheMovieWindow(finished);
             eGameMode before = GameManager.Instance.m_gameModeManager.CurrentMode;
-            window.PlayMovie("Episode1.usm");
+            window.PlayMovie("E1.usm");
             Assert.True(WindowManager.Singleton.IsWindowOpen("MovieWindow"));
             Assert.Equal(eGameMode.kVideo, GameManager.Instance.m_gameModeManager.CurrentMode);
             Assert.True(window.m_renderer.enabled);
@@ -80,7 +80,7 @@ namespace Game.Tests
             Assert.False(WindowManager.Singleton.IsWindowOpen("MovieWindow"));
             Assert.NotEqual(eGameMode.kVideo, GameManager.Instance.m_gameModeManager.CurrentMode);
 
-            window.PlayMovie("Episode1.usm");
+            window.PlayMovie("E1.usm");
             window.AcceptingInput = false;
             Program.Run("frames 150");
             Assert.True(WindowManager.Singleton.IsWindowOpen("MovieWindow"));

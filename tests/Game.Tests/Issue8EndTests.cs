@@ -21,7 +21,7 @@ namespace Game.Tests
             WindowManager windows = WindowManager.Singleton;
             // The episode is finished and its level unloaded; the credits (their rolling check answers no) closed at
             // once and the choices are up.
-            Assert.Equal(EpisodePlaythroughModel.eEpisodePlayState.kFinished, game.m_gameStateManager.GetCurrentModel().GetEpisodeStateByName("Episode1"));
+            Assert.Equal(EpisodePlaythroughModel.eEpisodePlayState.kFinished, game.m_gameStateManager.GetCurrentModel().GetEpisodeStateByName("E1"));
             Assert.Equal("End", game.m_graphManager.CurrentGraphNode.nodeName);
             Assert.Null(game.m_levelManager.CurrentLoadedLevel);
             Assert.False(windows.GetWindow<T_C3DBAF42>("EndOfEpisodeWindow").m_creditsUI.gameObject.activeSelf);

@@ -56,7 +56,7 @@ namespace Game.Tests
             Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Play");
             Frames(2);
             Assert.True(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));
-            Assert.Equal("Episode1", game.m_gameDataManager.currentEpisode.nodeName);
+            Assert.Equal("E1", game.m_gameDataManager.currentEpisode.nodeName);
             Assert.True(Shown(Episodes + "EpisodeSelect/Buttons/Start"));
             Assert.False(Shown(Episodes + "EpisodeSelect/Buttons/Continue"));
             Program.Run("click " + Episodes + "EpisodeSelect/Buttons/Start");
@@ -149,7 +149,7 @@ namespace Game.Tests
             Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode1");
             Assert.Equal(new[] { "Continue", "CollectorMode", "Restart" }, Buttons());
             Program.Run("click " + Episodes + "EpisodeSelect/Episodes/Episode2");
-            Assert.Equal("Episode2", game.m_gameDataManager.currentEpisode.nodeName);
+            Assert.Equal("E2", game.m_gameDataManager.currentEpisode.nodeName);
             Assert.Equal(new[] { "CollectorMode", "Download" }, Buttons());
             Program.Run("click " + Episodes + "Options/Back");
             Assert.False(WindowManager.Singleton.IsWindowOpen("SceneSelectionWindow"));

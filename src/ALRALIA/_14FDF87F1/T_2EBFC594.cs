@@ -17,6 +17,7 @@ namespace ALRALIA._14FDF87F1
 			LoadLevel next = T_A6E913D1.Instance.m_gameDataManager.GetLevel(NextLevelKey);
 			if (next != null)
 			{
+				T_A6E913D1.Instance.m_gameDataManager.SetCurrentScene(NextLevelKey);
 				T_A6E913D1.Instance.m_levelManager.SwitchToLevel(next);
 			}
 			if (EndOfEpisode)
