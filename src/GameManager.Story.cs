@@ -22,6 +22,8 @@ public partial class GameManager
 	{
 		m_backtalkManager = new BacktalkManager();
 		UIController.Create(false);
+		// The pause menu and How to play look the dark settings window up as loaded from the start.
+		WindowManager.Singleton.CacheWindow("DarkSettingsWindow");
 		GALVALOR.T_88C054AC.LoadGlobalSchema(System.IO.Path.Combine(Application.streamingAssetsPath, "Data/GlobalSchema.pbl"));
 		gameObject.AddComponent<TimelineManager>();
 		m_graphManager = new GraphTraversal();
@@ -32,8 +34,8 @@ public partial class GameManager
 
 	/// <summary>
 	/// The UI flow starts on the first frame, when every manager made in Awake is there; then the
-	/// graph (while a level is loaded: an unloaded scene's graph is not walked), the duel and the
-	/// ambient update once a frame.
+	/// timelines and the graph (while a level is loaded and the game is not paused: an unloaded
+	/// scene's graph is not walked), the duel and the ambient update once a frame.
 	/// </summary>
 	private IEnumerator RunStoryManagers()
 	{
@@ -42,11 +44,11 @@ public partial class GameManager
 		m_dawnUIStarted = true;
 		while (true)
 		{
-			if (LevelPlaying)
+			if (LevelPlaying && !Paused)
 			{
 				TimelineManager.UpdateCurrentTimelinesForFrame();
 			}
-			if (m_levelManager != null && m_levelManager.CurrentLoadedLevel != null)
+			if (m_levelManager != null && m_levelManager.CurrentLoadedLevel != null && !Paused)
 			{
 				m_graphManager.Update();
 			}
@@ -65,7 +67,7 @@ public partial class GameManager
 	/// <summary>The timelines' late update, with the pending time jumps of loop and end markers.</summary>
 	private void LateUpdate()
 	{
-		if (LevelPlaying)
+		if (LevelPlaying && !Paused)
 		{
 			TimelineManager.UpdateLateCurrentTimelinesForFrame();
 		}

@@ -217,10 +217,12 @@ public partial class GameManager : MonoBehaviour
 
     /// <summary>
     /// Each cause pauses the game until it is released again; releasing kNone releases every
-    /// cause.
+    /// cause. The first cause pauses the sounds (and, with pauseNewSounds, those started while
+    /// paused); releasing the last resumes them.
     /// </summary>
     public void PauseGame(bool pause, ePauseCause cause, bool pauseNewSounds)
     {
+        bool wasPaused = Paused;
         if (pause)
         {
             m_pauseCauses.Add(cause);
@@ -232,6 +234,17 @@ public partial class GameManager : MonoBehaviour
         else
         {
             m_pauseCauses.Remove(cause);
+        }
+        if (CriAudioManager.Singleton != null && wasPaused != Paused)
+        {
+            if (Paused)
+            {
+                CriAudioManager.Singleton.PauseAllSounds(false, pauseNewSounds);
+            }
+            else
+            {
+                CriAudioManager.Singleton.UnpauseAllSounds();
+            }
         }
     }
 

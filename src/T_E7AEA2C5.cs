@@ -46,6 +46,8 @@ public class T_E7AEA2C5 : T_7D0B406F
 			// Passing the previous token ID lets the sound manager reuse the same voice rather
 			// than stacking pause music each time the menu opens.
 			T_E7AEA2C5.s_pauseMenuTokenID = T_E8819104.Singleton.PlaySound(T_E7AEA2C5.s_pauseMenuMusic, ref T_E7AEA2C5.m_pauseMenuToken, T_E7AEA2C5.s_pauseMenuTokenID, 0L, 0.3f, false);
+			// ShowMenu paused the game's sounds, new ones included; the menu's own music plays.
+			T_E8819104.Singleton.UnpauseSound(ref T_E7AEA2C5.m_pauseMenuToken, T_E7AEA2C5.s_pauseMenuTokenID);
 		}
 		T_E8819104.PlayBackToken majorChoicetoken = T_9DE30DF7.s_MajorChoicetoken;
 		// A playing major-choice voice is paused so it does not run under the menu; _Close resumes
