@@ -1,7 +1,8 @@
 // The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
 // frames, reading the user's part from standard input or a file, one command a line:
-//   frames N | key NAME | click PATH | type PATH TEXT | pad … (host/Pads.cs) | net off|on | show | quit
+//   frames N | key NAME | click PATH | type PATH TEXT | mouse X Y | pad … (host/Pads.cs) | net off|on | show | quit
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -76,6 +77,11 @@ public static class Program
                 Type(Find(parts[1]), parts.Length > 2 ? parts[2] : "");
                 Engine.Frame();
                 break;
+            case "mouse":
+                // The mouse moves there; the game's pointer follows it in 0.1 s.
+                Input.SetMousePosition(new Vector3(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture), 0f));
+                for (int i = 0; i < 6; i++) Engine.Frame();
+                break;
             case "pad":
                 Pads.Run(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
                 break;
@@ -87,7 +93,9 @@ public static class Program
                 break;
             case "show":
                 foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
-                    Show(root.transform, 0);
+                    Show(root.transform, 0, false);
+                if (Singleton<MouseInput>.Instance != null)
+                    Console.WriteLine(FormattableString.Invariant($"pointer {Singleton<MouseInput>.Instance.GetMousePosition().x:0.##} {Singleton<MouseInput>.Instance.GetMousePosition().y:0.##}"));
                 break;
             case "quit":
                 Application.Quit();
@@ -125,9 +133,11 @@ public static class Program
         return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
     }
 
-    /// <summary>Prints the active hierarchy, each object with its components and the text of each label on it.</summary>
-    private static void Show(Transform t, int depth)
+    /// <summary>Prints the active hierarchy, each object with its components, the text of each label, the name of each sprite and the value of
+    /// each bar or slider on it, and where each object outside the UI stands; then where the game's pointer is.</summary>
+    private static void Show(Transform t, int depth, bool ui)
     {
+        ui |= t.GetComponent<UIRoot>() != null;
         if (!t.gameObject.activeSelf) return;
         Component[] components = t.GetComponents<Component>();
         string label = " [" + string.Join(", ", components.Skip(1).Select(c => c.GetType().Name)) + "]";
@@ -136,8 +146,12 @@ public static class Program
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
             if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
                 label += $" \"{p.GetValue(c)}\"";
+            if (c is UISprite sprite && sprite.enabled && sprite.alpha > 0f && !string.IsNullOrEmpty(sprite.spriteName)) label += " <" + sprite.spriteName + ">";
+            if (c is UIProgressBar bar) label += FormattableString.Invariant($" {bar.value:0.###}");
         }
+        if (!ui && t.position != Vector3.zero)
+            label += FormattableString.Invariant($" at ({t.position.x:0.##}, {t.position.y:0.##}, {t.position.z:0.##})");
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);
-        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1, ui);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for NGUI's UICamera, its keyboard side, and UISlider's answer to it: each frame the UI camera sends the
-// arrow keys pressed to the selected object (OnKey), and a selected slider steps its value left or right.
+// arrow keys pressed to the selected object (OnKey) while it is active, and a selected slider steps its value left
+// or right.
 using UnityEngine;
 
 public partial class UICamera
@@ -9,7 +10,7 @@ public partial class UICamera
     private static void SendKeys()
     {
         foreach (KeyCode key in s_arrows)
-            if (Input.GetKeyDown(key) && selectedObject != null)
+            if (Input.GetKeyDown(key) && selectedObject != null && selectedObject.activeInHierarchy)
                 selectedObject.SendMessage("OnKey", key, SendMessageOptions.DontRequireReceiver);
     }
 }

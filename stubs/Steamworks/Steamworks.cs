@@ -1,7 +1,7 @@
 // Stand-in for Steamworks.NET, the Steam client API: a Steam client on this machine with one signed-in user
 // who has no friends and owns the game itself and nothing else (every DLC or other app answers "not owned" and
-// "not installed"), achievements and stats kept for the session, an overlay that records the store page it was
-// asked to open, and callbacks queued until SteamAPI.RunCallbacks hands them to their registered handlers.
+// "not installed"), achievements and stats kept for the session, an overlay that records (and prints) the store page
+// it was asked to open, and callbacks queued until SteamAPI.RunCallbacks hands them to their registered handlers.
 // The connection to Steam's servers is up; SteamClient (the stand-in's own control, not a Steam API) lets a test
 // drop and restore it, which posts the server callbacks Steam posts. No address is reached.
 using System;
@@ -281,6 +281,7 @@ namespace Steamworks
         public static void ActivateGameOverlayToStore(AppId_t nAppID, EOverlayToStoreFlag eFlag)
         {
             OverlayStorePage = nAppID;
+            Console.WriteLine("Steam overlay: store page of app " + nAppID.m_AppId);
         }
     }
 

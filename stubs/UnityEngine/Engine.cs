@@ -356,6 +356,7 @@ namespace UnityEngine
             s_persistentDataPath = Path.GetFullPath(persistentDataPath);
             Directory.CreateDirectory(s_persistentDataPath);
             PlayerPrefs.Forget();
+            Screen.Load();
         }
 
         public static string dataPath => s_dataPath;
@@ -391,15 +392,30 @@ namespace UnityEngine
         public override string ToString() => $"{width} x {height} @ {refreshRate}Hz";
     }
 
+    /// <summary>The screen's resolution and full-screen mode, which the player keeps between runs: in
+    /// persistentDataPath/Screen.txt ("width height fullScreen"), read when the host sets the paths.</summary>
     public static class Screen
     {
+        private static bool s_fullScreen = true;
+        private static string FilePath => Path.Combine(Application.persistentDataPath, "Screen.txt");
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
-        public static bool fullScreen { get; set; } = true;
+        public static bool fullScreen { get => s_fullScreen; set { s_fullScreen = value; Keep(); } }
         public static float dpi => 96f;
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
         public static Resolution[] resolutions => new[] { new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+
+        private static void Keep()
+        {
+            if (Directory.Exists(Application.persistentDataPath)) File.WriteAllText(FilePath, $"{width} {height} {s_fullScreen}");
+        }
+
+        internal static void Load()
+        {
+            string[] kept = File.Exists(FilePath) ? File.ReadAllText(FilePath).Split(' ') : new[] { "1920", "1080", "True" };
+            (width, height, s_fullScreen) = (int.Parse(kept[0]), int.Parse(kept[1]), bool.Parse(kept[2]));
+        }
         public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
     }
 }
