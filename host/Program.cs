@@ -1,6 +1,7 @@
 // The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
 // frames, reading the user's part from standard input or a file, one command a line:
 //   frames N | key NAME | click PATH | type PATH TEXT | mouse X Y | pad … (host/Pads.cs) | net off|on | show | quit
+// and, in the level tool (--tool), the level editor's part: select PATH | tool translate|rotate|scale | drag PATH X Y
 using System;
 using System.Globalization;
 using System.IO;
@@ -17,6 +18,7 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--persistent" && i + 1 < args.Length) persistent = args[++i];
+            else if (args[i] == "--tool") ALRALIA10_Gizmos.GizmoEditorBase.UseGizmos = true; // the level tool: objects show their gizmos
             else script = args[i];
         }
         Application.SetPaths("data", persistent);
@@ -82,6 +84,35 @@ public static class Program
                 Input.SetMousePosition(new Vector3(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture), 0f));
                 for (int i = 0; i < 6; i++) Engine.Frame();
                 break;
+            case "select":
+                // The level editor selects a scene object (the one whose instance is at that path), bound to the editor
+                // made for its class, and the client binds the handles to it.
+                BRAROTOR.T_4B84CB26 selected = Find(parts[1]).GetComponent<RotaryHeart.Lib.ObjectPointer>()?.SceneObject ?? throw new ArgumentException(parts[1] + " is no scene object");
+                if (selected.m_boundEditor == null)
+                {
+                    selected.CreateEditor(EditorFor(selected.GetType()));
+                    selected.m_boundEditor.PostCreate();
+                }
+                PrototyperClient.s_instance.Select(selected.uniqueId);
+                Engine.Frame();
+                break;
+            case "tool":
+                // The level editor shows the handle of the tool picked: translate, rotate or scale.
+                PrototyperClient client = PrototyperClient.s_instance;
+                client.m_translateManipulator.gameObject.SetActive(parts[1] == "translate");
+                client.m_rotateManipulator.gameObject.SetActive(parts[1] == "rotate");
+                client.m_scaleManipulator.gameObject.SetActive(parts[1] == "scale");
+                Engine.Frame();
+                break;
+            case "drag":
+                // The level editor presses on a handle part at the pointer, drags it to X Y and releases it.
+                var part = Find(parts[1]).GetComponent<T_AE266B44>() ?? throw new ArgumentException(parts[1] + " is no handle part");
+                part.MouseDown();
+                Run("mouse " + parts[2]);
+                part.MouseDrag();
+                part.MouseUp();
+                Engine.Frame();
+                break;
             case "pad":
                 Pads.Run(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
                 break;
@@ -103,6 +134,15 @@ public static class Program
             default:
                 throw new ArgumentException("unknown command " + parts[0]);
         }
+    }
+
+    /// <summary>The editor class made for a data class ([EditClass]), or for its nearest base that has one.</summary>
+    private static Type EditorFor(Type data)
+    {
+        for (; data != null; data = data.BaseType)
+            foreach (Type editor in typeof(GameManager).Assembly.GetTypes())
+                if (editor.GetCustomAttribute<BRAROTOR.EditClassAttribute>()?.classToEdit == data) return editor;
+        throw new ArgumentException("no editor for " + data);
     }
 
     private static GameObject Find(string path)
