@@ -1,7 +1,9 @@
 // The start: plays the engine's part. It points the engine at data/, builds the first scene's objects and runs
 // frames, reading the user's part from standard input or a file, one command a line:
-//   frames N | key NAME | click PATH | type PATH TEXT | pad … (host/Pads.cs) | net off|on | show | quit
+//   frames N | key NAME | click PATH | type PATH TEXT | mouse X Y | pad … (host/Pads.cs) | net off|on | show | quit
+// and, in the level tool (--tool), the level editor's part: select PATH | tool translate|rotate|scale | drag PATH X Y
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +18,7 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--persistent" && i + 1 < args.Length) persistent = args[++i];
+            else if (args[i] == "--tool") ALRALIA10_Gizmos.GizmoEditorBase.UseGizmos = true; // the level tool: objects show their gizmos
             else script = args[i];
         }
         Application.SetPaths("data", persistent);
@@ -76,6 +79,40 @@ public static class Program
                 Type(Find(parts[1]), parts.Length > 2 ? parts[2] : "");
                 Engine.Frame();
                 break;
+            case "mouse":
+                // The mouse moves there; the game's pointer follows it in 0.1 s.
+                Input.SetMousePosition(new Vector3(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture), 0f));
+                for (int i = 0; i < 6; i++) Engine.Frame();
+                break;
+            case "select":
+                // The level editor selects a scene object (the one whose instance is at that path), bound to the editor
+                // made for its class, and the client binds the handles to it.
+                BRAROTOR.T_4B84CB26 selected = Find(parts[1]).GetComponent<RotaryHeart.Lib.ObjectPointer>()?.SceneObject ?? throw new ArgumentException(parts[1] + " is no scene object");
+                if (selected.m_boundEditor == null)
+                {
+                    selected.CreateEditor(EditorFor(selected.GetType()));
+                    selected.m_boundEditor.PostCreate();
+                }
+                PrototyperClient.s_instance.Select(selected.uniqueId);
+                Engine.Frame();
+                break;
+            case "tool":
+                // The level editor shows the handle of the tool picked: translate, rotate or scale.
+                PrototyperClient client = PrototyperClient.s_instance;
+                client.m_translateManipulator.gameObject.SetActive(parts[1] == "translate");
+                client.m_rotateManipulator.gameObject.SetActive(parts[1] == "rotate");
+                client.m_scaleManipulator.gameObject.SetActive(parts[1] == "scale");
+                Engine.Frame();
+                break;
+            case "drag":
+                // The level editor presses on a handle part at the pointer, drags it to X Y and releases it.
+                var part = Find(parts[1]).GetComponent<T_AE266B44>() ?? throw new ArgumentException(parts[1] + " is no handle part");
+                part.MouseDown();
+                Run("mouse " + parts[2]);
+                part.MouseDrag();
+                part.MouseUp();
+                Engine.Frame();
+                break;
             case "pad":
                 Pads.Run(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
                 break;
@@ -87,7 +124,9 @@ public static class Program
                 break;
             case "show":
                 foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
-                    Show(root.transform, 0);
+                    Show(root.transform, 0, false);
+                if (Singleton<MouseInput>.Instance != null)
+                    Console.WriteLine(FormattableString.Invariant($"pointer {Singleton<MouseInput>.Instance.GetMousePosition().x:0.##} {Singleton<MouseInput>.Instance.GetMousePosition().y:0.##}"));
                 break;
             case "quit":
                 Application.Quit();
@@ -95,6 +134,15 @@ public static class Program
             default:
                 throw new ArgumentException("unknown command " + parts[0]);
         }
+    }
+
+    /// <summary>The editor class made for a data class ([EditClass]), or for its nearest base that has one.</summary>
+    private static Type EditorFor(Type data)
+    {
+        for (; data != null; data = data.BaseType)
+            foreach (Type editor in typeof(GameManager).Assembly.GetTypes())
+                if (editor.GetCustomAttribute<BRAROTOR.EditClassAttribute>()?.classToEdit == data) return editor;
+        throw new ArgumentException("no editor for " + data);
     }
 
     private static GameObject Find(string path)
@@ -125,9 +173,11 @@ public static class Program
         return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
     }
 
-    /// <summary>Prints the active hierarchy, each object with its components and the text of each label on it.</summary>
-    private static void Show(Transform t, int depth)
+    /// <summary>Prints the active hierarchy, each object with its components, the text of each label, the name of each sprite and the value of
+    /// each bar or slider on it, and where each object outside the UI stands; then where the game's pointer is.</summary>
+    private static void Show(Transform t, int depth, bool ui)
     {
+        ui |= t.GetComponent<UIRoot>() != null;
         if (!t.gameObject.activeSelf) return;
         Component[] components = t.GetComponents<Component>();
         string label = " [" + string.Join(", ", components.Skip(1).Select(c => c.GetType().Name)) + "]";
@@ -136,8 +186,12 @@ public static class Program
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
             if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
                 label += $" \"{p.GetValue(c)}\"";
+            if (c is UISprite sprite && sprite.enabled && sprite.alpha > 0f && !string.IsNullOrEmpty(sprite.spriteName)) label += " <" + sprite.spriteName + ">";
+            if (c is UIProgressBar bar) label += FormattableString.Invariant($" {bar.value:0.###}");
         }
+        if (!ui && t.position != Vector3.zero)
+            label += FormattableString.Invariant($" at ({t.position.x:0.##}, {t.position.y:0.##}, {t.position.z:0.##})");
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);
-        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1, ui);
     }
 }
