@@ -136,7 +136,12 @@ public static class Program
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
             if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
                 label += $" \"{p.GetValue(c)}\"";
+            // What is heard: the cue a sounding voice plays.
+            if (c is CriAtomSource voice && voice.status == CriAtomSource.Status.Playing)
+                label += $" cue \"{voice.cueName}\"";
         }
+        // Where the screen's view is taken from: the main camera's place.
+        if (t.CompareTag("MainCamera")) label += " at " + t.position;
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
     }
