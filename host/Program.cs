@@ -188,8 +188,12 @@ public static class Program
                 label += $" \"{p.GetValue(c)}\"";
             if (c is UISprite sprite && sprite.enabled && sprite.alpha > 0f && !string.IsNullOrEmpty(sprite.spriteName)) label += " <" + sprite.spriteName + ">";
             if (c is UIProgressBar bar) label += FormattableString.Invariant($" {bar.value:0.###}");
+            // What is heard: the cue a sounding voice plays.
+            if (c is CriAtomSource voice && voice.status == CriAtomSource.Status.Playing)
+                label += $" cue \"{voice.cueName}\"";
         }
-        if (!ui && t.position != Vector3.zero)
+        // Where each object outside the UI stands, and the main camera (where the screen's view is taken from).
+        if ((!ui && t.position != Vector3.zero) || t.CompareTag("MainCamera"))
             label += FormattableString.Invariant($" at ({t.position.x:0.##}, {t.position.y:0.##}, {t.position.z:0.##})");
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1, ui);
