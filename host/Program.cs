@@ -125,7 +125,7 @@ public static class Program
         return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
     }
 
-    /// <summary>Prints the active hierarchy, each object with its components and the text of each label on it.</summary>
+    /// <summary>Prints the active hierarchy, each object with its components and the text of each label on it that is not fully transparent.</summary>
     private static void Show(Transform t, int depth)
     {
         if (!t.gameObject.activeSelf) return;
@@ -134,7 +134,7 @@ public static class Program
         foreach (Component c in components)
         {
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
-            if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
+            if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled) && !(c is UIRect r && r.alpha <= 0f))
                 label += $" \"{p.GetValue(c)}\"";
         }
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);

@@ -30,6 +30,7 @@ namespace Game.Tests
             GameManager game = GameManager.Instance;
             game.m_levelManager.SwitchToLevel(new T_BC4FDA9D { Name = "E1_FreeRoam", BundleFilename = "e1_freeroam.unity3d", BundleLocFilename = "e1_freeroam_loc.unity3d" });
             for (int i = 0; i < 300 && game.m_levelManager.LoadInProgress; i++) Frames(1);
+            for (int i = 0; i < 60 && game.m_gameModeManager.CurrentMode != eGameMode.kFreeRoam; i++) Frames(1); // the level's start sequence
             Frames(2);
             return game;
         }

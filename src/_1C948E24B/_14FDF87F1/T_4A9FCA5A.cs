@@ -12,8 +12,32 @@ namespace _1C948E24B._14FDF87F1
 		/// <summary>Reaching the end of a backtalk ends the duel.</summary>
 		protected override bool OnEnter()
 		{
-			T_A6E913D1.Instance.m_backtalkManager.CurrentBTNode = null;
+			EndDuel();
 			return base.OnEnter();
+		}
+
+		/// <summary>A skipped end still ends the duel, or it would be taken up again after the skip.</summary>
+		public override void OnNodeSkipped()
+		{
+			EndDuel();
+		}
+
+		/// <summary>
+		/// A duel still undecided here (short of its points, not yet lost) ends as the manager ends one, lost:
+		/// counted and logged, its result set on this end; an end already current is not queued again.
+		/// </summary>
+		private void EndDuel()
+		{
+			BacktalkManager backtalk = T_A6E913D1.Instance.m_backtalkManager;
+			if (backtalk.BacktalkRunning)
+			{
+				backtalk.BacktalkEnded(false);
+				if (T_A6E913D1.Instance.m_graphManager.CurrentGraphNode == this && T_A6E913D1.Instance.m_graphManager.NextNode == this)
+				{
+					T_A6E913D1.Instance.m_graphManager.NextNode = null;
+				}
+			}
+			backtalk.CurrentBTNode = null;
 		}
 
 		/// <summary>The end of a backtalk holds nothing: the node is left at once, by its connections.</summary>
