@@ -26,6 +26,9 @@ namespace Game.Tests
             WelteVex.m_currentPrefs = new WelteVex();
             T_BF041472.s_savesSetup = T_BF041472.eSaveSetupState.kUnInitialized;
             typeof(T_EDB11480).GetField("s_currentAlpha", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
+            // Nor language or control-scheme listeners (the tutorial hint's), which the last test's objects left behind.
+            typeof(Localization).GetField("s_languageChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            UICamera.onSchemeChange = null;
             // A backup write cut off by the end of the last test is not running in this one.
             typeof(GameDataBackupManager).GetField("s_saveBackupCoroutine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
