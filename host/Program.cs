@@ -173,7 +173,7 @@ public static class Program
         return p != null && p.PropertyType == typeof(string) && p.CanWrite ? p : null;
     }
 
-    /// <summary>Prints the active hierarchy, each object with its components, the text of each label, the name of each sprite and the value of
+    /// <summary>Prints the active hierarchy, each object with its components, the text of each label that is not fully transparent, the name of each sprite and the value of
     /// each bar or slider on it, and where each object outside the UI stands; then where the game's pointer is.</summary>
     private static void Show(Transform t, int depth, bool ui)
     {
@@ -184,7 +184,7 @@ public static class Program
         foreach (Component c in components)
         {
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
-            if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
+            if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled) && !(c is UIRect r && r.alpha <= 0f))
                 label += $" \"{p.GetValue(c)}\"";
             if (c is UISprite sprite && sprite.enabled && sprite.alpha > 0f && !string.IsNullOrEmpty(sprite.spriteName)) label += " <" + sprite.spriteName + ">";
             if (c is UIProgressBar bar) label += FormattableString.Invariant($" {bar.value:0.###}");
