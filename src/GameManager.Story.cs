@@ -94,5 +94,8 @@ public partial class GameManager
 	public void OnSceneUnloaded()
 	{
 		m_dawnUI.OnSceneUnloaded();
+		// The unloaded scene's timelines and their listeners go with it; the next scene's clock starts at 0.
+		T_14474339.PurgeTimeChangedEventsFromAll();
+		T_14474339.GetTimeline(null).ResetInfo();
 	}
 }

@@ -29,6 +29,9 @@ namespace Game.Tests
             // Nor language or control-scheme listeners (the tutorial hint's), which the last test's objects left behind.
             typeof(Localization).GetField("s_languageChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             UICamera.onSchemeChange = null;
+            // Nor the game's pointer where the last test's mouse left it.
+            foreach (var f in typeof(MousePointer).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             // A backup write cut off by the end of the last test is not running in this one.
             typeof(GameDataBackupManager).GetField("s_saveBackupCoroutine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
