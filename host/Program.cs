@@ -136,6 +136,10 @@ public static class Program
             PropertyInfo p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
             if (p != null && p.PropertyType == typeof(string) && (!(c is Behaviour b) || b.enabled))
                 label += $" \"{p.GetValue(c)}\"";
+            // What animates: the object's place, and the weight of each playing animation state.
+            if (c is Animation a)
+                label += $" at ({t.localPosition.x:0.00}, {t.localPosition.y:0.00}, {t.localPosition.z:0.00})"
+                    + string.Concat(a.Cast<AnimationState>().Where(s => s.enabled).Select(s => $" {s.name}={s.weight:0.00}"));
         }
         Console.WriteLine(new string(' ', depth * 2) + t.name + label);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);

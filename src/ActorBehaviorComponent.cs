@@ -91,7 +91,7 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
 
         // Key the clip is stored under in the Animation component; GetName returns the same
         // string.
-        m_newAnimName = "AnimBeh_"+m_animation.name;        // cue name to add item under or retrieve from
+        m_newAnimName = "AnimBeh_"+(m_animClip != null ? m_animClip.name : m_animation.name);        // cue name to add item under or retrieve from
        
         if (m_animClip != null)
         {

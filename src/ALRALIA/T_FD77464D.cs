@@ -59,12 +59,130 @@ namespace ALRALIA
 		{
 			_19A3AB6E9(actor);
 			base.PostLoadLate();
+			SetupInstance();
 		}
 
 		public override void PostCreate()
 		{
 			_19A3AB6E9(actor);
 			base.PostCreate();
+			SetupInstance();
+		}
+
+		private Cutscene_System.ActorMotionApplier m_motionApplier;
+		private readonly List<BRAROTOR.TimelineEvent> m_playingEvents = new List<BRAROTOR.TimelineEvent>();
+		private readonly Dictionary<_16E58E206.T_DFD666E2, T_C96F59DF> m_behaviors = new Dictionary<_16E58E206.T_DFD666E2, T_C96F59DF>();
+
+		/// <summary>
+		/// The time the actor's timeline last moved to, and the events that play on the actor there: its own and those
+		/// filed under it for the playing sequence.
+		/// </summary>
+		public float m_timelineTime;
+		public List<BRAROTOR.TimelineEvent> PlayingEvents
+		{
+			get { return m_playingEvents; }
+		}
+
+		/// <summary>
+		/// The instance points back at the actor (its object id for the baker), its animation component makes the
+		/// mouth and face over it, and the actor takes its behaviours, changing to its idle one.
+		/// </summary>
+		private void SetupInstance()
+		{
+			if (Instance == null)
+				return;
+			RotaryHeart.Lib.ObjectPointer pointer = Instance.GetComponent<RotaryHeart.Lib.ObjectPointer>();
+			if (pointer != null)
+				pointer.SceneObject = this;
+			ActorAnimationComponent animationComponent = Instance.GetComponent<ActorAnimationComponent>();
+			if (animationComponent != null)
+				animationComponent.Setup(this);
+			SetupActorBehaviorComponent(defaultDialogBehaviorComponent, true);
+			SetupActorBehaviorComponent(idleBehaviorComponent, true);
+			AttemptChangeToBehavior(idleBehaviorComponent, 0f, false);
+		}
+
+		/// <summary>
+		/// Each time its timeline moves, the actor's motion applier takes its events at that time (keyed position and
+		/// rotation, clips' root motion); what root motion gave last time is taken back first, so it is measured anew.
+		/// </summary>
+		public override void TimeChanged(T_156BDACC.TimelineInfo info)
+		{
+			base.TimeChanged(info);
+			m_timelineTime = info.CurrentTime;
+			m_playingEvents.Clear();
+			if (eventTracks != null)
+				m_playingEvents.AddRange(eventTracks);
+			T_58A5E6E2 sequence = info.OwningSeq;
+			if (sequence == null && T_A6E913D1.Instance != null && T_A6E913D1.Instance.m_graphManager != null)
+				sequence = T_A6E913D1.Instance.m_graphManager.currentMode as T_58A5E6E2;
+			List<BRAROTOR.TimelineEvent> filed = GetTimelineEventsForMode(sequence);
+			if (filed != null)
+				m_playingEvents.AddRange(filed);
+			if (m_playingEvents.Count == 0)
+				return;
+
+			if (m_motionApplier == null)
+				m_motionApplier = new Cutscene_System.ActorMotionApplier();
+			m_motionApplier.objectToAffect = this;
+			localRotation *= Quaternion.Inverse(Quaternion.Euler(m_motionLocalRotation));
+			localPosition -= m_motionLocalPosition;
+			Vector3 position = localPosition;
+			Quaternion rotation = localRotation;
+			for (int i = 0; i < m_playingEvents.Count; i++)
+			{
+				BRAROTOR.T_7EEB648C ranged = m_playingEvents[i] as BRAROTOR.T_7EEB648C;
+				if (ranged != null && ranged.enabled)
+					m_motionApplier.AddEvent(ranged, info.CurrentTime);
+			}
+			m_motionApplier.Apply(info.CurrentTime);
+			m_motionApplier.Clear();
+			m_motionLocalPosition = localPosition - position;
+			m_motionLocalRotation = (Quaternion.Inverse(rotation) * localRotation).eulerAngles;
+			PropertyChanged(c_positionPropertyName);
+		}
+
+		/// <summary>
+		/// A behaviour is set up on the instance from its prefab, under the instance, with the behaviour's settings;
+		/// taken down, it is stopped and removed.
+		/// </summary>
+		public override void SetupActorBehaviorComponent(_16E58E206.T_DFD666E2 behavior, bool setup)
+		{
+			base.SetupActorBehaviorComponent(behavior, setup);
+			if (behavior == null || Instance == null)
+				return;
+			T_C96F59DF component;
+			if (setup && !m_behaviors.ContainsKey(behavior))
+			{
+				GameObject prefab = behavior.m_prefabAsset != null ? behavior.m_prefabAsset.m_asset as GameObject : null;
+				component = prefab != null ? UnityEngine.Object.Instantiate(prefab, Instance.transform).GetComponent<T_C96F59DF>() : null;
+				if (component == null)
+					return;
+				m_behaviors[behavior] = component;
+				component.SetProperties(behavior.weightDecay, behavior.name, behavior.updateOnStart);
+			}
+			else if (!setup && m_behaviors.TryGetValue(behavior, out component))
+			{
+				m_behaviors.Remove(behavior);
+				component.Disable();
+				UnityEngine.Object.Destroy(component.gameObject);
+			}
+		}
+
+		/// <summary>
+		/// Changing behaviour enables the new one's component and disables the old one's.
+		/// </summary>
+		public override bool AttemptChangeToBehavior(_16E58E206.T_DFD666E2 behavior, float blendTime, bool playNow)
+		{
+			_16E58E206.T_DFD666E2 old = currentBehavior;
+			if (!base.AttemptChangeToBehavior(behavior, blendTime, playNow))
+				return false;
+			T_C96F59DF component;
+			if (old != null && m_behaviors.TryGetValue(old, out component))
+				component.Disable();
+			if (m_behaviors.TryGetValue(behavior, out component) && !component.HasActiveBehaviorEntry())
+				component.Enable();
+			return true;
 		}
 
 		/// <summary>

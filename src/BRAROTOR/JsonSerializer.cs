@@ -846,6 +846,12 @@ namespace BRAROTOR
 					{
 						if (IsPointer(property) && !IsList(property))
 						{
+							// An object written in place of its id (one that nothing else holds, as a clip event's track) is made here.
+							if (item.Value is Hashtable inlineObject)
+							{
+								property.SetValue(serializedObject, CreateObject(inlineObject, serializedObject, property, project, -1, -1), null);
+								continue;
+							}
 							//Take an existing object or create one based upon the id
 							string? uniqueId = item.Value as string;
 							T_78CE2E9C ?registered = T_FC8F80C9.GetRegisteredObject(uniqueId);

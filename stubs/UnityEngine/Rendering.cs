@@ -163,7 +163,18 @@ namespace UnityEngine
     /// <summary>Legacy animation: keeps its clips and which of them play; time advances with the engine's frames only through the caller.</summary>
     public class Animation : Behaviour, IEnumerable
     {
-        private readonly List<AnimationState> m_states = new List<AnimationState>();
+        private readonly List<AnimationState> m_stateList = new List<AnimationState>();
+        // The clips set on the component (its serialized animations), each a state under its name from the first use.
+        [SerializeField] private AnimationClip[] m_Animations = new AnimationClip[0];
+        private bool m_clipsAdded;
+        private List<AnimationState> m_states
+        {
+            get
+            {
+                if (!m_clipsAdded) { m_clipsAdded = true; foreach (AnimationClip c in m_Animations) AddClip(c, c.name); }
+                return m_stateList;
+            }
+        }
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
