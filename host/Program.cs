@@ -16,6 +16,9 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--persistent" && i + 1 < args.Length) persistent = args[++i];
+            // Switches (-name, saveFilename VALUE) are the engine's command line, which the game reads from the process's arguments.
+            else if (args[i].StartsWith("-")) continue;
+            else if (args[i] == "saveFilename" && i + 1 < args.Length) i++;
             else script = args[i];
         }
         Application.SetPaths("data", persistent);

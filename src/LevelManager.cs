@@ -228,6 +228,30 @@ public class LevelManager
             yield break;
         }
 
+        // An animation bake (-bakeAnimations) bakes each scene project of a level with actors in turn, then quits:
+        // the bake strips the scenes' other events, so the level can't be played after it. A level without actors
+        // has nothing to bake and plays on (the story, on the way to the first level).
+        List<ALRALIA.T_FD77464D> actors = new List<ALRALIA.T_FD77464D>();
+        for(int i = 0; i < level.m_sceneProjects.Count; i++)
+        {
+            level.m_sceneProjects[i].GetChildrenOfTypeRecursively(actors);
+        }
+        if(T_A6E913D1.Instance.HasBuildOptions(T_A6E913D1.eBuildOptions.kBakeAnimations) && actors.Count > 0)
+        {
+            for(int i = 0; i < level.m_sceneProjects.Count; i++)
+            {
+                bool baked = false;
+                _18B699770.SceneAnimBaker.BakeScene(level.m_sceneProjects[i], () => baked = true);
+                while(!baked)
+                {
+                    yield return null;
+                }
+            }
+            _loadRoutine = null;
+            Application.Quit();
+            yield break;
+        }
+
         if(T_E8819104.Singleton != null)
         {
             T_E8819104.Singleton.startAllSounds();
