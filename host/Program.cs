@@ -19,6 +19,9 @@ public static class Program
         {
             if (args[i] == "--persistent" && i + 1 < args.Length) persistent = args[++i];
             else if (args[i] == "--tool") ALRALIA10_Gizmos.GizmoEditorBase.UseGizmos = true; // the level tool: objects show their gizmos
+            // Switches (-name, saveFilename VALUE) are the engine's command line, which the game reads from the process's arguments.
+            else if (args[i].StartsWith("-")) continue;
+            else if (args[i] == "saveFilename" && i + 1 < args.Length) i++;
             else script = args[i];
         }
         Application.SetPaths("data", persistent);
@@ -191,6 +194,9 @@ public static class Program
             // What is heard: the cue a sounding voice plays.
             if (c is CriAtomSource voice && voice.status == CriAtomSource.Status.Playing)
                 label += $" cue \"{voice.cueName}\"";
+            // What animates: the weight of each playing animation state.
+            if (c is Animation a)
+                label += string.Concat(a.Cast<AnimationState>().Where(s => s.enabled).Select(s => $" {s.name}={s.weight:0.00}"));
         }
         // Where each object outside the UI stands, and the main camera (where the screen's view is taken from).
         if ((!ui && t.position != Vector3.zero) || t.CompareTag("MainCamera"))
