@@ -35,8 +35,11 @@ namespace UnityEngine
         /// <summary>Destroys every object but those kept by DontDestroyOnLoad (a scene load), or all of them.</summary>
         public static void Clear(bool keepDontDestroy)
         {
-            foreach (GameObject root in Roots().ToArray())
-                if (!keepDontDestroy || !root.m_dontDestroyOnLoad) DestroyNow(root);
+            GameObject[] roots = Roots().Where(r => !keepDontDestroy || !r.m_dontDestroyOnLoad).ToArray();
+            // As the engine unloads a scene: every object is disabled before any is destroyed.
+            foreach (GameObject root in roots)
+                if (root.activeInHierarchy) Messages.ActiveChanged(root, false);
+            foreach (GameObject root in roots) DestroyNow(root);
             if (!keepDontDestroy) s_objects.Clear();
         }
 
