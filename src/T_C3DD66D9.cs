@@ -126,15 +126,11 @@ public partial class T_C3DD66D9 : MonoBehaviour
         }
     }
 
-    /// <summary>Advances the playing move's animation and, at its end, goes on to the next move of the look.</summary>
+    /// <summary>At the end of the playing move's animation (the engine moves it on), goes on to the next move of the look.</summary>
     public void Update()
     {
         UpdatePush();
         AnimationState state = IsAnimValid(m_charAnimState) ? m_animStates[(int)m_charAnimState] : null;
-        if (state != null)
-        {
-            state.time += Time.deltaTime * state.speed;
-        }
         bool ended = state == null || state.time >= state.length;
         if (ended && m_charAnimState == T_7C97EEE2.eCharMoveAnim.kObjectiveLookEnter)
         {

@@ -75,7 +75,7 @@ namespace ALRALIA
 
 		/// <summary>
 		/// The time the actor's timeline last moved to, and the events that play on the actor there: its own and those
-		/// filed under it for the playing sequence.
+		/// filed under it for the playing sequence (the timeline's, the current node's, else the enabled one).
 		/// </summary>
 		public float m_timelineTime;
 		public List<BRAROTOR.TimelineEvent> PlayingEvents
@@ -116,6 +116,8 @@ namespace ALRALIA
 			T_58A5E6E2 sequence = info.OwningSeq;
 			if (sequence == null && T_A6E913D1.Instance != null && T_A6E913D1.Instance.m_graphManager != null)
 				sequence = T_A6E913D1.Instance.m_graphManager.currentMode as T_58A5E6E2;
+			if (sequence == null)
+				sequence = EnabledSequence();
 			List<BRAROTOR.TimelineEvent> filed = GetTimelineEventsForMode(sequence);
 			if (filed != null)
 				m_playingEvents.AddRange(filed);
@@ -140,6 +142,20 @@ namespace ALRALIA
 			m_motionLocalPosition = localPosition - position;
 			m_motionLocalRotation = (Quaternion.Inverse(rotation) * localRotation).eulerAngles;
 			PropertyChanged(c_positionPropertyName);
+		}
+
+		/// <summary>
+		/// The scene's sequence that plays on the main timeline with no graph node current (as the animation bake
+		/// enables it): the enabled one; null when none is.
+		/// </summary>
+		private T_58A5E6E2 EnabledSequence()
+		{
+			T_8BE82202 scene = GetAncestorOfType<T_8BE82202>();
+			if (scene == null)
+				return null;
+			List<T_58A5E6E2> sequences = new List<T_58A5E6E2>();
+			scene.GetChildrenOfTypeRecursively(sequences);
+			return sequences.Find(s => s.Enabled);
 		}
 
 		/// <summary>

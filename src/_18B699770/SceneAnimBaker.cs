@@ -106,6 +106,8 @@ namespace _18B699770
 				
 				// Add if found
 				if (found) {
+					// Joins the main timeline, which the bake moves, so the actor plays its events.
+					personaObj.Enable(true);
 					personaObj.Instance.SetActive(true);
 					// AddObject's return value is the object index; Dictionary.Add throws if it
 					// repeats.
@@ -171,6 +173,8 @@ namespace _18B699770
 			
 			T_14474339.EndAllNonMainTimelines (true, false);
 
+			// The sequence plays on the main timeline while it is enabled there (as when its graph node is entered).
+			sequence.Enable(true);
 			sequence.Selected();
 			// Lets the selected sequence take effect before the first sample.
 			yield return null;
@@ -191,6 +195,7 @@ namespace _18B699770
 				
 				time += 1.0f / c_bakeFramesPerSecond;
 			}
+			sequence.Enable(false);
 		}
 	}
 }

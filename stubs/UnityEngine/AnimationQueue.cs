@@ -1,5 +1,5 @@
 // Stand-in for Unity's queued legacy animation (Animation.CrossFadeQueued and QueueMode): the queued copy of a
-// clip's state is added beside it and, with PlayNow, starts at once; nothing is sampled.
+// clip's state is added beside it and, with PlayNow, starts at once.
 namespace UnityEngine
 {
     public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }

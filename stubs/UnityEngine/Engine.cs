@@ -1,5 +1,5 @@
 // Stand-in for Unity's player loop: Engine.Frame() runs one frame (pending Starts, FixedUpdate, Update,
-// coroutines and invokes, LateUpdate, end-of-frame waits, destroys) and advances Time by a fixed step.
+// coroutines and invokes, the animations, LateUpdate, end-of-frame waits, destroys) and advances Time by a fixed step.
 // Also Time, the coroutine and yield-instruction classes, Application and Screen.
 using System;
 using System.Collections;
@@ -35,6 +35,7 @@ namespace UnityEngine
             RunStarts();
             RunTimers();
             RunCoroutines(false);
+            Animation.UpdateAll(Time.deltaTime);
             ForEachBehaviour("LateUpdate");
             RunCoroutines(true);
             FlushDestroys();

@@ -1,5 +1,5 @@
 // Stand-in for what Unity draws, sounds or animates: plain state holders (a Renderer keeps its materials, an
-// Animation its clips and what plays); nothing is drawn or played. Art that is not shipped is a blank instance.
+// Animation its clips and what plays, sampled onto its bones in AnimationCurves.cs); nothing is drawn or played. Art that is not shipped is a blank instance.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -160,8 +160,8 @@ namespace UnityEngine
         public void AddMixingTransform(Transform mix) { mixingTransforms.Add(mix); }
     }
 
-    /// <summary>Legacy animation: keeps its clips and which of them play; time advances with the engine's frames only through the caller.</summary>
-    public class Animation : Behaviour, IEnumerable
+    /// <summary>Legacy animation: keeps its clips and which of them play; the engine's frames move them on and sample them (AnimationCurves.cs).</summary>
+    public partial class Animation : Behaviour, IEnumerable
     {
         private readonly List<AnimationState> m_stateList = new List<AnimationState>();
         // The clips set on the component (its serialized animations), each a state under its name from the first use.
@@ -206,7 +206,6 @@ namespace UnityEngine
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void Stop() { foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
-        public void Sample() { }
     }
 }
 

@@ -36,6 +36,17 @@ namespace Game.Tests
             var header = new AnimSequenceFileHeader();
             header.Read(new BinaryBufferReader(File.ReadAllBytes(path + ".str.bytes")));
             Assert.InRange(header.m_numFrames, 180, 181); // the intro's 3 s at 60 frames a second
+
+            // The frames hold the clips' curves as the voice line and the emotion weighted them: read back, the mouth moves.
+            ALRALIA.T_8BE82202 project = game.m_levelManager.CurrentLoadedLevel.m_sceneProjects[0];
+            IBakedAnimDataProvider baked = BundledBakedAnimData.LoadFromBytes(File.ReadAllBytes(path + ".bytes"), File.ReadAllBytes(path + ".str.bytes"));
+            Assert.True(baked.Initialize(project));
+            var intro = (ALRALIA.T_58A5E6E2)BRAROTOR.DataObjectRegistry.GetRegisteredObject("e1-intro");
+            Transform mouth = ((ALRALIA.T_FD77464D)BRAROTOR.DataObjectRegistry.GetRegisteredObject("e1-max")).Instance.transform.Find("Head/Mouth_Root");
+            baked.Sample(intro, 0.5f);
+            Vector3 before = mouth.localPosition;
+            baked.Sample(intro, 1.7f);
+            Assert.NotEqual(before, mouth.localPosition);
         }
     }
 }
