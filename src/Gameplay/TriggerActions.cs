@@ -130,7 +130,7 @@ namespace Gameplay
             }
             else
             {
-                faceRootPath = FaceRig.GetFullTransformPath(faceRig.m_faceRoot);
+                faceRootPath = CharacterRig.GetFullTransformPath(faceRig.m_faceRoot);
                 faceRoot = faceRig.m_faceRoot;
             }
             // The face root path is logged here so a rig with different bone names can be traced.

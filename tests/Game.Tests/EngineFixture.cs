@@ -60,4 +60,23 @@ namespace Game.Tests
             if (Directory.Exists(Persistent)) Directory.Delete(Persistent, true);
         }
     }
+
+    /// <summary>A test that loads a level: a fresh program has no project loaded and no hot spot in range, and the
+    /// level's data objects and logged events go with it.</summary>
+    public abstract class LevelTest : EngineTest
+    {
+        protected LevelTest()
+        {
+            BRAROTOR.DataObjectRegistry.Clear();
+            ProjectManager.Singleton.m_loadedProjects.Clear();
+            T_F8FE3E1C.s_currentTriggers.Clear();
+        }
+
+        public override void Dispose()
+        {
+            BRAROTOR.DataObjectRegistry.Clear();
+            CheckpointEventLog.OnLevelUnload();
+            base.Dispose();
+        }
+    }
 }

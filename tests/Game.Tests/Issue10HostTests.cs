@@ -7,24 +7,10 @@ namespace Game.Tests
     /// <summary>Free roam reached from the start as the player does (issue 10), through the host's commands: the
     /// journal and a hotspot's verb, and the door's verbs whose sequences give and take, text, unlock a diary page
     /// and posters and set a graffiti.</summary>
-    public class Issue10HostTests : EngineTest
+    public class Issue10HostTests : LevelTest
     {
         private const string Root = "UIRoot(Clone)/Camera/";
         private const string Journal = Root + "JournalWindow/";
-
-        public Issue10HostTests()
-        {
-            // A fresh program: no project loaded, no hot spot in range.
-            ProjectManager.Singleton.m_loadedProjects.Clear();
-            T_F8FE3E1C.s_currentTriggers.Clear();
-        }
-
-        public override void Dispose()
-        {
-            BRAROTOR.DataObjectRegistry.Clear();
-            CheckpointEventLog.OnLevelUnload(); // the level's logged events go with it
-            base.Dispose();
-        }
 
         private static bool Shown(string path) => GameObject.Find(path) != null;
 
@@ -39,7 +25,7 @@ namespace Game.Tests
         }
 
         /// <summary>From the start through the title, Play and collector mode into the episode's free-roam scene.</summary>
-        private static void ToFreeRoam()
+        internal static void ToFreeRoam()
         {
             Program.BuildFirstScene();
             Program.Run("frames 1400");

@@ -5,23 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Free roam: hot spots, the journal, the phone, posters, graffiti and the inventory.</summary>
-    public class Issue10Tests : EngineTest
+    public class Issue10Tests : LevelTest
     {
-        public Issue10Tests()
-        {
-            BRAROTOR.DataObjectRegistry.Clear();
-            // A fresh program starts with no project loaded and no hot spot in range.
-            ProjectManager.Singleton.m_loadedProjects.Clear();
-            T_F8FE3E1C.s_currentTriggers.Clear();
-        }
-
-        public override void Dispose()
-        {
-            BRAROTOR.DataObjectRegistry.Clear();
-            CheckpointEventLog.OnLevelUnload(); // the level's logged events go with it
-            base.Dispose();
-        }
-
         /// <summary>Starts the program and switches to the free-roam level (its bundle), as the episode window does.</summary>
         private GameManager PlayFreeRoam()
         {

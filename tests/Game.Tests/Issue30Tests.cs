@@ -5,22 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Level content for sound zones (issue 30): the free-roam street's emitter and its zone at the door.</summary>
-    public class Issue30Tests : EngineTest
+    public class Issue30Tests : LevelTest
     {
-        public Issue30Tests()
-        {
-            BRAROTOR.DataObjectRegistry.Clear();
-            ProjectManager.Singleton.m_loadedProjects.Clear();
-            T_F8FE3E1C.s_currentTriggers.Clear();
-        }
-
-        public override void Dispose()
-        {
-            BRAROTOR.DataObjectRegistry.Clear();
-            CheckpointEventLog.OnLevelUnload();
-            base.Dispose();
-        }
-
         /// <summary>The cues the emitter's voices play.</summary>
         private static string[] Cues(CriAudioEmitter emitter)
             => emitter.GetComponentsInChildren<CriAtomSource>().Where(s => s.status == CriAtomSource.Status.Playing).Select(s => s.cueName).ToArray();

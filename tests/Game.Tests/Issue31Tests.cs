@@ -6,42 +6,19 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The level tool driven by the host's editor commands, and the debug keys behind a Debug package (issue 31).</summary>
-    public class Issue31Tests : EngineTest
+    public class Issue31Tests : LevelTest
     {
-        private const string Root = "UIRoot(Clone)/Camera/";
-
-        public Issue31Tests()
-        {
-            ProjectManager.Singleton.m_loadedProjects.Clear();
-            T_F8FE3E1C.s_currentTriggers.Clear();
-        }
-
         public override void Dispose()
         {
             GizmoEditorBase.UseGizmos = false;
-            BRAROTOR.DataObjectRegistry.Clear();
-            CheckpointEventLog.OnLevelUnload();
             base.Dispose();
-        }
-
-        private static void ToFreeRoam()
-        {
-            Program.BuildFirstScene();
-            Program.Run("frames 1400");
-            Program.Run("click " + Root + "MainMenuWindow/Title/Continue");
-            Program.Run("frames 60");
-            Program.Run("click " + Root + "MainMenuWindow/MainMenu/Buttons/Play");
-            Program.Run("click " + Root + "SceneSelectionWindow/EpisodeSelect/Buttons/CollectorMode");
-            Program.Run("click " + Root + "SceneSelectionWindow/SceneSelect/Slider/Grid/Scene02");
-            Program.Run("click " + Root + "ModalPopup/Message/Buttons/Button1");
-            Program.Run("frames 200");
         }
 
         [Fact]
         public void InTheToolTheSelectedDoorsTranslateHandleMovesItAlongX()
         {
             GizmoEditorBase.UseGizmos = true; // as --tool sets it
-            ToFreeRoam();
+            Issue10HostTests.ToFreeRoam();
             Transform door = GameObject.Find("Door").transform;
             Program.Run("mouse 960 540");
             Program.Run("select Door");
@@ -74,7 +51,7 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(data, "DLC/Debug/Manifest.prefab.json"),
                 "{\"name\": \"Manifest\", \"components\": [{\"type\": \"DLCManifest\", \"fields\": {\"m_appID\": 700099, \"m_DLCPackageInfo\": {\"DlcType\": \"Debug\"}}}]}");
             Application.SetPaths(data, Persistent);
-            ToFreeRoam();
+            Issue10HostTests.ToFreeRoam();
 
             Program.Run("key BackQuote");
             Assert.True(WindowManager.Singleton.IsWindowOpen("DebugWindow"));
