@@ -321,7 +321,7 @@ namespace ALDELIX
         {
             frameA = frameB = -1;
             blend = 0.0f;
-            if ( Frames == null )
+            if ( Frames == null || Frames.Count < 2 )
             {
                 return;
             }
