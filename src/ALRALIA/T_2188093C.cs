@@ -25,7 +25,7 @@ namespace ALRALIA
         /// </summary>
         public void GetEmotionWeights( float time, float[] outWeights )
         {
-            if ( weights.Count == 0 )
+            if ( weights == null || weights.Count == 0 )
             {
                 return;
             }
