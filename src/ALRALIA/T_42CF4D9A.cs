@@ -155,7 +155,7 @@ namespace ALRALIA
                         if ( subTarget == string.Empty )
                         {
                             T_EBF865AC.s_instance.m_translateManipulator.ManipulateTimelineValue( true, target.Instance.transform );
-                            T_EBF865AC.s_instance.m_translateManipulator.transform.position = target.Instance.transform.position;
+                            T_EBF865AC.s_instance.m_translateManipulator.transform.position = target.Instance.transform.position + offset;
                         }
                         else
                         {
@@ -175,7 +175,7 @@ namespace ALRALIA
                             }
                         }
                     }
-                    else if ( eyeOffsetGizmo && eyesTarget != null )
+                    else if ( eyeOffsetGizmo && eyesTarget != null && eyesTarget.Instance != null )
                     {
                         if ( eyesSubTarget == string.Empty )
                         {
