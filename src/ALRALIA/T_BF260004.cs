@@ -23,7 +23,8 @@ namespace ALRALIA
 
 			// The owner is assumed to be a camera; any other owner makes this reference null.
 			var camera = owner as T_35BF8C49;
-			camera.UpdateLookAt(timelineInfo.CurrentTime);
+			if( camera != null )
+				camera.UpdateLookAt(timelineInfo.CurrentTime);
 		}
 
 		[T_F7663028]
