@@ -127,8 +127,15 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
         // could return.
         m_newAnimState = null;
 
+        if (m_cachedBehaviorInfo == null)
+        {
+            m_cachedBehaviorInfo = GetActivateInfo() as ActorBehaviorAnimEntryInfo;
+        }
+
         if (forceRestart)
         {
+            m_bManualBlend = false;
+
             if (m_cachedBehaviorInfo != null)
             {
                 float blendTime = m_cachedBehaviorInfo.m_manualBlendInTime;
@@ -280,7 +287,7 @@ public class ActorBehaviorAnimEntry : ActorBehaviorEntry
                 {
                     Transform transform = transEnum.Current.Value;
                     transform.localPosition += (m_cachedBehaviorInfo.m_boneNameToLocalPositions[transEnum.Current.Key] - transEnum.Current.Value.localPosition);
-                    transform.localRotation *= (m_cachedBehaviorInfo.m_boneNameToLocalRotations[transEnum.Current.Key] * Quaternion.Inverse(transEnum.Current.Value.localRotation));
+                    transform.localRotation = (m_cachedBehaviorInfo.m_boneNameToLocalRotations[transEnum.Current.Key] * Quaternion.Inverse(transEnum.Current.Value.localRotation)) * transform.localRotation;
                 }
                 else
                 {
