@@ -240,6 +240,8 @@ namespace AnimationBaking
 		    m_rawData = new byte[size];
 		    m_memBlock = new MemoryBlockReader(m_rawData);
 		    m_fileRequest.Load(m_file,baseFilename,0,size,m_rawData);
+		    m_curFrameNum = 0;
+		    m_curTime = 0.0f;
 		    m_state = State.kLoading;
 	    }
     }
