@@ -6,6 +6,7 @@ public static class AsyncSerializer {
   private static System.Collections.Generic.Queue<AsyncSerializer.QueueEntry> s_queue = new System.Collections.Generic.Queue<AsyncSerializer.QueueEntry>();
   private static readonly object s_lock = new object();
   private static System.ComponentModel.BackgroundWorker s_worker = null;
+  private static bool s_running = false;
 
   /// <summary>
   /// Returns false for null or for a source already waiting in the queue. By default a deep copy is
@@ -33,12 +34,14 @@ public static class AsyncSerializer {
     AsyncSerializer.QueueEntry entry = new AsyncSerializer.QueueEntry(copy, source, callback);
     lock(AsyncSerializer.s_lock) {
       AsyncSerializer.s_queue.Enqueue(entry);
+      AsyncSerializer.InitWorker();
+      // A running worker picks up the new entry from its loop, or from the queue recheck made when
+      // the run completes.
+      if (!AsyncSerializer.s_running) {
+        AsyncSerializer.s_worker.RunWorkerAsync();
+        AsyncSerializer.s_running = true;
+      }
     }
-    AsyncSerializer.InitWorker();
-    // A busy worker picks up the new entry from its loop, since it rechecks the queue count after
-    // each item.
-    if (!AsyncSerializer.s_worker.IsBusy)
-      AsyncSerializer.s_worker.RunWorkerAsync();
     return true;
   }
 
@@ -89,7 +92,14 @@ public static class AsyncSerializer {
     }
   }
 
-  private static void OnWorkCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {}
+  private static void OnWorkCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
+    lock(AsyncSerializer.s_lock) {
+      if (AsyncSerializer.s_queue.Count > 0)
+        AsyncSerializer.s_worker.RunWorkerAsync();
+      else
+        AsyncSerializer.s_running = false;
+    }
+  }
 
   private class QueueEntry {
     private BRAROTOR.EditableDataObject m_original;
