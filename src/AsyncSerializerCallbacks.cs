@@ -36,9 +36,13 @@ public static class AsyncSerializerCallbacks {
   /// </summary>
   public static void Update() {
     lock(AsyncSerializerCallbacks.s_pending) {
-      for (int i = 0; i < AsyncSerializerCallbacks.s_pending.Count; ++i)
-        AsyncSerializerCallbacks.s_pending[i].Call();
-      AsyncSerializerCallbacks.s_pending.Clear();
+      int i = 0;
+      try {
+        for (; i < AsyncSerializerCallbacks.s_pending.Count; ++i)
+          AsyncSerializerCallbacks.s_pending[i].Call();
+      } finally {
+        AsyncSerializerCallbacks.s_pending.RemoveRange(0, System.Math.Min(i + 1, AsyncSerializerCallbacks.s_pending.Count));
+      }
     }
   }
 }
