@@ -781,7 +781,7 @@ namespace BRAROTOR
 				return results;
 
 			for (int i = 0; i < m_children.Count; ++i)
-				if (m_children[i].GetType().IsAssignableFrom(type))
+				if (type.IsAssignableFrom(m_children[i].GetType()))
 					results.Add(m_children[i]);
 			return results;
 		}
@@ -807,7 +807,7 @@ namespace BRAROTOR
 
 			for (int i = 0; i < node.m_children.Count; ++i)
 			{
-				if (node.m_children[i].GetType().IsAssignableFrom(type))
+				if (type.IsAssignableFrom(node.m_children[i].GetType()))
 					results.Add(node.m_children[i]);
 				GetChildrenRecusively(type, node.m_children[i], ref results);
 			}
