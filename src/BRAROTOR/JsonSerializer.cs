@@ -447,6 +447,11 @@ namespace BRAROTOR
 
 			foreach (object value in enumerable)
 			{
+				if (value == null)
+				{
+					arrayList.Add(null);
+					continue;
+				}
 				Type t = value.GetType();
 				if (IsList(t))
 				{
@@ -1312,6 +1317,10 @@ namespace BRAROTOR
                         index[1] = j;
 
                         object ?outVal = CreateElement( row[j], property, elementType, parent, member, project, i, j );
+                        if (outVal != null && property != null && elementType == typeof(string) && T_919A0028.HasAttribute(property, typeof(T_47CEFDA)))
+                        {
+                            outVal = MakeAbsoluteFilename(outVal as string);
+                        }
                         array.SetValue(outVal, index);
                     }
                 }
