@@ -161,7 +161,7 @@ namespace BRAROTOR
 		public void DeletePoint(int index)
 		{
 			// Only anchor indices (multiples of 3) inside the list can be deleted.
-			if (index < 0 || index % 3 != 0 || index >= this.points.Count)
+			if (index < 0 || index % 3 != 0 || index >= this.points.Count || this.points.Count <= 4)
 			{
 				return;
 			}
