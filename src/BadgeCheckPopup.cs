@@ -335,7 +335,7 @@ public class BadgeCheckPopup : WidgetContainer
 	public bool IsActive()
 	{
 		// The length guard lets this work with only two panels, unlike IsWaitingActive.
-		return (m_popups[0].activeSelf || m_popups[1].activeSelf || (m_popups.Length > 2 && m_popups[2].activeSelf));
+		return (m_popups[0].activeSelf || m_popups[1].activeSelf || (m_popups.Length > 2 && m_popups[2].activeSelf) || (m_popups.Length > 3 && m_popups[3].activeSelf));
 	}
 	
 	public bool IsPopupActive()
