@@ -34,7 +34,7 @@ public class CC_MainMenu_G_FizzSlider : MonoBehaviour
         {
             Vector3 destPos = transform.localPosition;
 
-            if(Mathf.Abs(m_distX) > Mathf.Abs(Time.deltaTime * m_currentSlideSpeed))
+            if(m_distX * m_currentSlideSpeed > 0 && Mathf.Abs(m_distX) > Mathf.Abs(Time.deltaTime * m_currentSlideSpeed))
             {
                 // Both axes share one signed speed; an axis whose distance has the opposite sign
                 // to the speed is snapped on the first frame.
@@ -47,7 +47,7 @@ public class CC_MainMenu_G_FizzSlider : MonoBehaviour
                 m_distX = 0;
             }
 
-            if (Mathf.Abs(m_distY) > Mathf.Abs(Time.deltaTime * m_currentSlideSpeed))
+            if (m_distY * m_currentSlideSpeed > 0 && Mathf.Abs(m_distY) > Mathf.Abs(Time.deltaTime * m_currentSlideSpeed))
             {
                 destPos.y += Time.deltaTime * m_currentSlideSpeed;
                 m_distY -= Time.deltaTime * m_currentSlideSpeed;
