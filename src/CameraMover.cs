@@ -523,8 +523,8 @@ public class CameraMover : OrbitCam
             CameraMgrController.SetActiveCameraOrbitPosition(focusObj.transform.position);
 
             CameraMgrController.SetActiveCameraLocalPosition(
-                new Vector3(focusObj.transform.localPosition.x, CameraMgrController.GetActiveCameraLocalPosition().y,
-                    focusObj.transform.localPosition.z));
+                new Vector3(focusObj.transform.position.x, CameraMgrController.GetActiveCameraLocalPosition().y,
+                    focusObj.transform.position.z));
         }
         else
         {
