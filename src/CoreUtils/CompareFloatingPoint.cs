@@ -12,7 +12,7 @@ namespace CoreUtils
         /// </summary>
         public static bool FloatEqual(float a, float b, float epsilon = float.Epsilon)
         {
-            return a > b - epsilon && a < b + epsilon;
+            return a == b || (a > b - epsilon && a < b + epsilon);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace CoreUtils
 
         public static bool DoubleEqual(double a, double b, double epsilon = double.Epsilon)
         {
-            return a > b - epsilon && a < b + epsilon;
+            return a == b || (a > b - epsilon && a < b + epsilon);
         }
 
         public static bool Vector3Equal(Vector3 a, Vector3 b, float epsilon = float.Epsilon)
