@@ -70,10 +70,10 @@ public partial class ActorMotionApplier {
         // from events with other owners.
         ALRALIA.T_FD77464D targetRootMotionCtrl = this.pastEvents[0].owner as ALRALIA.T_FD77464D;
         if (targetRootMotionCtrl != null) {
-          // Rotation is applied before position, so the position offset is moved in the new
-          // heading. The active-event path below does the opposite.
-          targetRootMotionCtrl.localRotation *= UnityEngine.Quaternion.Euler (this.m_rotOffset);
+          // Position is turned by the current rotation before the rotation offset is added, as in
+          // the active-event path below.
           targetRootMotionCtrl.localPosition += targetRootMotionCtrl.localRotation * this.m_posOffset;
+          targetRootMotionCtrl.localRotation *= UnityEngine.Quaternion.Euler (this.m_rotOffset);
         }
       }
 
