@@ -26,7 +26,7 @@ public class FlashLightEffect : MonoBehaviour
         fade = Mathf.Clamp01(fade);
 
         // The doubling lets emission go past the stored colours.
-        Color col = Color.Lerp(m_maxEmission, m_minEmission, fade) * 2.0f;
+        Color col = Color.Lerp(m_minEmission, m_maxEmission, fade) * 2.0f;
 
         m_fadeMaterial.SetColor("_EmissionColor", col);
     }
