@@ -72,14 +72,16 @@ public class FreeCam : MonoBehaviour {
 
         if (T_A6E913D1.Instance == null) {
             m_alwaysActive = true;
+            m_startPosition = transform.position;
+            m_startRotation = transform.rotation;
         }
 
         // Seeds yaw and pitch from the current rotation only when there is no T_A6E913D1 instance
         // or the world is the walk test, since those cases never go through the toggle that seeds
-        // them. Pitch is the negated x angle wrapped into -180..180.
+        // them. Pitch is the x angle wrapped into -180..180.
         if (T_A6E913D1.Instance == null || T_A6E913D1.Instance.IsUnityWalkTestWorld()) {
             m_yaw = transform.eulerAngles.y;
-            m_pitch = -transform.eulerAngles.x;
+            m_pitch = transform.eulerAngles.x;
 
             while (m_pitch > 180f) {
                 m_pitch -= 360f;
