@@ -13,7 +13,7 @@ namespace GALROLIA3
 		private static FileLog s_instance;
 		private static StreamWriter s_writer = null;
 
-		private FileLog()
+		static FileLog()
 		{
 			BaseFileName = "client";
 			EchoToUnity = false;
@@ -23,6 +23,10 @@ namespace GALROLIA3
 			LogFileTime = false;
 			HideBeyondIndentationLevel = 15;
 			AutoFlush = true;
+		}
+
+		private FileLog()
+		{
 
 			// FileMode.Create replaces any previous log with the same name, so without LogFileTime
 			// each run overwrites the last one. FileShare.ReadWrite lets other tools read the file
