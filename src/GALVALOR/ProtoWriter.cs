@@ -301,8 +301,8 @@ namespace GALVALOR
             }
             else if (type == typeof(ulong) || type == typeof(uint) || type == typeof(ushort) || type.IsEnum || type == typeof(bool) || type == typeof(byte))
             {
-                // Enums share the unsigned path, as uint64. Convert.ToUInt64 throws on a negative enum value.
-                UInt64 number = System.Convert.ToUInt64(value);
+                // Enums share the unsigned path, as uint64; a signed enum is written as its two's-complement bits.
+                UInt64 number = (type.IsEnum && Enum.GetUnderlyingType(type) != typeof(ulong)) ? unchecked((UInt64)System.Convert.ToInt64(value)) : System.Convert.ToUInt64(value);
 
                 WriteVarint((int)genericTypeId);
                 WriteVarint(number);
@@ -334,17 +334,25 @@ namespace GALVALOR
                 return;
             }
             // value.GetType() is reached only with a non-null value. An object-typed element that
-            // is null in a list throws here.
+            // is null in a list is written as a null schema object.
             if (type == typeof(System.Object))
             {
-                System.Type valueType = value.GetType();
+                System.Type valueType = value != null ? value.GetType() : null;
                 if (writeTag)
                 {
                     WriteTag(property.protoId, WireType.kVarLen);
                 }
                 int startPosition = CurrentPosition;
 
-                WriteGenericObject(value, valueType);
+                if (value == null)
+                {
+                    WriteVarint(1);
+                    WriteObject(null, null);
+                }
+                else
+                {
+                    WriteGenericObject(value, valueType);
+                }
                 InsertLengthPrefix(startPosition);
             }
             else if (T_9AEF028C.IsDictionary(type))
@@ -354,7 +362,7 @@ namespace GALVALOR
                     WriteTag(property.protoId, WireType.kVarLen);
                 }
                 int startPosition = CurrentPosition;
-                WriteDictionary(value, property, classDesc);
+                WriteDictionary(value, property, type, classDesc);
                 InsertLengthPrefix(startPosition);
             }
             else if (T_9AEF028C.IsList(type))
@@ -456,7 +464,7 @@ namespace GALVALOR
                     WriteTag(property.protoId, WireType.kVarint);
                 }
 
-                UInt64 number = System.Convert.ToUInt64(value);
+                UInt64 number = (type.IsEnum && Enum.GetUnderlyingType(type) != typeof(ulong)) ? unchecked((UInt64)System.Convert.ToInt64(value)) : System.Convert.ToUInt64(value);
 
                 WriteVarint(number);
             }
@@ -489,11 +497,12 @@ namespace GALVALOR
 
         /// <summary>
         /// Layout: count, then key and value for each entry, with no tags. Generic arguments come
-        /// from the declared member type, not from the runtime value.
+        /// from the dictionary's declared type (the member's, or the element's in a collection), as
+        /// the reader takes them.
         /// </summary>
-        private void WriteDictionary(object obj, ProtoPropertyDesc property, ProtoClassDesc classDesc)
+        private void WriteDictionary(object obj, ProtoPropertyDesc property, Type dictionaryType, ProtoClassDesc classDesc)
         {
-            System.Type[] t = property.m_accessor.m_type.GetGenericArguments();
+            System.Type[] t = dictionaryType.GetGenericArguments();
             System.Type keyType = t[0];
             System.Type valueType = t[1];
             IDictionary dictionary = obj as IDictionary;
