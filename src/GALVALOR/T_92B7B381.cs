@@ -150,8 +150,8 @@ namespace GALVALOR
 			}
 		}
 		/// <summary>
-		/// Values typed as object carry their own type id. Unknown ids return null after consuming
-		/// only the size and the id.
+		/// Values typed as object carry their own type id. Unknown ids return null after skipping
+		/// the whole sized value.
 		/// </summary>
 		public object ReadGenericObject(object parent) {
 			int size = ReadSize();
@@ -215,6 +215,7 @@ namespace GALVALOR
 					return vector4;
 				}
 				default:
+					SkipObject(size);
 					break;
 			}
 			return null;
