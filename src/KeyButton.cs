@@ -644,17 +644,14 @@ public class KeyButton : MonoBehaviour
 
     private void OnDestroy()
     {
-        // Destroying any one button clears and nulls both shared lists for every button; OnEnable,
-        // OnDisable and the static lookups then work on null lists.
+        // Destroying a button removes only that button from the shared lists.
         if (s_AllKeys != null)
         {
-            s_AllKeys.Clear();
-            s_AllKeys = null;
+            s_AllKeys.Remove(this);
         }
         if (s_OpenKeys != null)
         {
-            s_OpenKeys.Clear();
-            s_OpenKeys = null;
+            s_OpenKeys.Remove(this);
         }
         if (m_pressedKeys != null)
         {
