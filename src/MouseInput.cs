@@ -199,6 +199,7 @@ public class MouseInput : Singleton<MouseInput>
 		else if (m_mouseState.m_mouseModes[buttonIndex] != eMouseMode.kUp)
 		{
 			SetMouseMode((eMouseButton)buttonIndex, eMouseMode.kUp);
+			m_mouseState.m_holdDurations[buttonIndex] = 0f;
 		}
 	}
 
