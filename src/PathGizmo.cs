@@ -213,7 +213,7 @@ public class PathGizmo : GizmoClassBase
 		{
 			foreach(var gp2 in m_gizmoPoints)
 			{
-				gp2.SetParentObjectDirectlySelected(!value);
+				gp2.SetParentObjectDirectlySelected(value);
 			}
 		}
 		else
