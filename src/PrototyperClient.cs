@@ -62,6 +62,7 @@ public class PrototyperClient : MonoBehaviour
         
         if (m_selectedObject != null)
         {
+            m_selectedObject.Unselected();
             m_selectedObject = null;
         }
 
