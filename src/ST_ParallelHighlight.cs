@@ -13,6 +13,7 @@ public class ST_ParallelHighlight : MonoBehaviour
     public bool m_send = false;
     [Tooltip("When in Send Mode, this string must match the beginning characters of the ST_Tag on all ST_ParallelHighlight game objects that will receive from this component")]
     public string m_channelPrefix = string.Empty;
+    private bool m_forwarding = false;
 
     public void Trigger(bool _select)
     {
@@ -21,7 +22,7 @@ public class ST_ParallelHighlight : MonoBehaviour
 			m_highlight.UISelect(_select);
 		}
 
-        if (m_send)
+        if (m_send && !m_forwarding)
         {
             if (ST_Manager.Instance != null)
             {
@@ -29,15 +30,23 @@ public class ST_ParallelHighlight : MonoBehaviour
                 // depends on that lookup.
                 List<ST_Tag> tagList = ST_Manager.Instance.m_tagManager.GetTagsFromPrefix(m_channelPrefix);
                 ST_ParallelHighlight parallel = null;
-                for (int i = 0; i < tagList.Count; i++)
+                m_forwarding = true;
+                try
                 {
-                    parallel = tagList[i].GetComponent<ST_ParallelHighlight>();
-                    if (parallel != null)
+                    for (int i = 0; i < tagList.Count; i++)
                     {
-                        // A receiver that also has send mode on will forward again, so two senders
-                        // on matching channels would recurse without end.
-                        parallel.Trigger(_select);
+                        parallel = tagList[i].GetComponent<ST_ParallelHighlight>();
+                        if (parallel != null)
+                        {
+                            // A receiver that also has send mode on will forward again; a sender
+                            // that is already forwarding does not forward a second time.
+                            parallel.Trigger(_select);
+                        }
                     }
+                }
+                finally
+                {
+                    m_forwarding = false;
                 }
             }
         }
