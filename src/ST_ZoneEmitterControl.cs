@@ -95,7 +95,7 @@ public class ST_ZoneEmitterControl : MonoBehaviour
                         // A missing or unparsable time passes -1 to the emitter.
                         if (perams.Length > 3)
                         {
-                            if (float.TryParse(perams[3], out playTime))
+                            if (float.TryParse(perams[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out playTime))
                             {
                                 foundEmitter.PlayCriSound(false, playTime);
                             }
@@ -114,7 +114,7 @@ public class ST_ZoneEmitterControl : MonoBehaviour
                         if (perams.Length > 3)
                         {
                             float stopTime;
-                            if (float.TryParse(perams[3], out stopTime))
+                            if (float.TryParse(perams[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out stopTime))
                             {
                                 foundEmitter.StopCriSound(false, stopTime);
                             }
@@ -133,7 +133,7 @@ public class ST_ZoneEmitterControl : MonoBehaviour
                         if (perams.Length > 3)
                         {
                             float volumeLevel;
-                            if (float.TryParse(perams[3], out volumeLevel))
+                            if (float.TryParse(perams[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out volumeLevel))
                             {
                                 // Volume is limited to 0 to 1, so "Volume 3" sets 1.
                                 volumeLevel = Mathf.Clamp(volumeLevel, 0, 1);
