@@ -90,9 +90,10 @@ public class T_145450CB : T_5574121B
         UnityEngine.Vector3 zero = UnityEngine.Vector3.zero;
         if (m_boundParentObject != null)
         {
-            zero = m_boundParentObject.transform.position;
+            transform.position = m_boundParentObject.transform.TransformPoint(lastValue);
+            return;
         }
-        // Value is relative to the parent's world position; with no parent it is used as a world
+        // Value is in the parent's local space; with no parent it is used as a world
         // position.
         transform.position = lastValue + zero;
     }
