@@ -29,6 +29,11 @@ public class T_1FBA79F9 : MonoBehaviour
         m_table.Reposition();
     }
 
+    private void OnDestroy()
+    {
+        T_D90B5C2A.onSchemeChange -= SetControlType;
+    }
+
     public void Show()
     {
         m_table.gameObject.SetActive(true);
