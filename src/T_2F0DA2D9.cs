@@ -142,6 +142,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   }
 
   public void OnDestroy() {
+    T_D90B5C2A.onSchemeChange -= SetControlType;
     T_A7F32A9D.UnregisterLanguageChanged(OnLanguageChanged);
   }
 
@@ -318,6 +319,9 @@ public class T_2F0DA2D9 : T_A67E7A0 {
             m_speech.text = _currentText;
           }
           m_speech.textKey = clip.localizationTextKey;
+          _currentClip = clip;
+          _currentVoice = voice;
+          _currentVoiceId = voiceId;
           _isSplit = false;
         }
         if (clip.dialogText != null && string.IsNullOrEmpty(clip.dialogText) && !_nodesMissingText.Contains(clip.nodeName)) {
