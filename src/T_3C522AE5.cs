@@ -19,6 +19,7 @@ public class T_3C522AE5 : MonoBehaviour {
 	
 	private float m_songTime = 0;
 	private float m_songLength = 0;
+	private float[] m_songLengths;
 	
 	public void Read ( List<T_B479CAF0> tracks, byte[] data)
 	{
@@ -28,6 +29,9 @@ public class T_3C522AE5 : MonoBehaviour {
 		// Counts are stored as floats in the data and truncated.
 		int num = (int)reader.ReadFloat();
 		
+		// Reset once per song, so the song length is the latest end over all its tracks.
+		m_songLength =0;
+		
 		for (int i = 0; i < num; i++)
 		{
 			T_B479CAF0 track = new T_B479CAF0();
@@ -35,8 +39,6 @@ public class T_3C522AE5 : MonoBehaviour {
 			
 			int pulsesCount = (int)reader.ReadFloat();
 			track.m_pulses = new List<float>( pulsesCount);
-			// Reset for every track, so the song length comes only from the last track read.
-			m_songLength =0;
 			
 			float lastTime = 0;
 			for (int j = 0; j < (int)pulsesCount; j++)
@@ -113,6 +115,7 @@ public class T_3C522AE5 : MonoBehaviour {
 		if ( m_beatAssets != null)
 		{
 			m_songs = new List<T_B479CAF0>[ m_beatAssets.Length];
+			m_songLengths = new float[ m_beatAssets.Length];
 			for ( int j=0; j< m_songs.Length; j++)
 			{
 				List<T_B479CAF0> dataSongs = new List<T_B479CAF0>();
@@ -120,6 +123,7 @@ public class T_3C522AE5 : MonoBehaviour {
 				if ( m_beatAssets[j] != null)
 				{
 					Read( dataSongs, m_beatAssets[j].bytes);
+					m_songLengths[j] = m_songLength;
 					
 					for( int i=0; i< dataSongs.Count; i++)
 					{
@@ -170,7 +174,7 @@ public class T_3C522AE5 : MonoBehaviour {
 			
 			if ( m_loop)
 			{
-				if ( m_songTime > m_songLength)
+				if ( m_songTime > m_songLengths[ m_activeSongIndex])
 				{
 					StartSong( m_activeSongIndex);
 				}
