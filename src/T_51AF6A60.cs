@@ -72,6 +72,7 @@ public class T_51AF6A60 : MonoBehaviour {
 			return;
 		}
 		
+		m_buttons.RemoveAll(b => b == null);
 		int index = 0;
 		bool diffTween = false;
 		// Walking backwards lets null entries be removed without shifting the indices still to be
@@ -244,7 +245,7 @@ public class T_51AF6A60 : MonoBehaviour {
 				// from -1.
 				SetCurrentToFirst();
 			}
-		} while (!m_buttons[m_selectedIndex].Active && (m_selectedIndex != previousIndex));
+		} while ((m_selectedIndex != previousIndex) && !m_buttons[m_selectedIndex].Active);
 		
 		if (m_selectedIndex != previousIndex) {
 			if (previousIndex >= 0 && previousIndex < m_buttons.Count) {
@@ -278,7 +279,7 @@ public class T_51AF6A60 : MonoBehaviour {
 			} else {
 				SetCurrentToFirst();
 			}
-		} while (!m_buttons[m_selectedIndex].Active && (m_selectedIndex != previousIndex));
+		} while ((m_selectedIndex != previousIndex) && !m_buttons[m_selectedIndex].Active);
 		
 		if (m_selectedIndex != previousIndex) {
 			if (previousIndex >= 0 && previousIndex < m_buttons.Count) {
@@ -415,10 +416,12 @@ public class T_51AF6A60 : MonoBehaviour {
 	public void RemoveButton(T_9E2FDFCF button, bool unhighlight = true) {
 		if (m_buttons.Contains(button)) {
 			// Clearing the index before Remove keeps it from pointing at whichever button shifts
-			// into the removed slot; removing a button that sits before the selected one still
-			// shifts the selection by one.
+			// into the removed slot; removing a button that sits before the selected one moves
+			// the index back by one.
 			if (button == SelectedButton) {
 				m_selectedIndex = -1;
+			} else if (m_buttons.IndexOf(button) < m_selectedIndex) {
+				m_selectedIndex--;
 			}
 			
 			
