@@ -198,9 +198,9 @@ public class T_5574121B : MonoBehaviour
                     }
                     else if (Value is Vector3)
                     {
-                        // Note that the subtraction order is parent minus value, while UpdateValue
-                        // takes position minus parent.
-                        Value = timelineParent.position - ((Vector3)(obj2.GetType().GetProperty(componentName).GetValue(obj2, null)));
+                        // The stored value is already the offset from timelineParent, as UpdateValue
+                        // writes it.
+                        Value = obj2.GetType().GetProperty(componentName).GetValue(obj2, null);
                     }
 
                 } else
