@@ -335,6 +335,10 @@ public class T_6025074F : T_7D0B406F
     public void Episode2Selected()
     {
         BeginCredits(1);
+        if (!gameObject.activeSelf)
+        {
+            return;
+        }
 
         if( T_E8819104.Singleton != null )
         {
@@ -348,6 +352,10 @@ public class T_6025074F : T_7D0B406F
     public void Episode3Selected()
     {
         BeginCredits(2);
+        if (!gameObject.activeSelf)
+        {
+            return;
+        }
 
         if( T_E8819104.Singleton != null )
         {
