@@ -85,7 +85,7 @@ public class T_64ABAC5C : MonoBehaviour
 
 	public void TurnOn()
 	{
-		if ( m_state == State.kOn)
+		if ( m_state == State.kOn || m_state == State.kFadeingIn)
 		{
 			return;
 		}
@@ -107,7 +107,7 @@ public class T_64ABAC5C : MonoBehaviour
 	
 	public void TurnOff()
 	{
-		if ( m_state == State.kOff)
+		if ( m_state == State.kOff || m_state == State.kFadingOut)
 		{
 			return;
 		}
