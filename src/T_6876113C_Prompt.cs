@@ -30,8 +30,8 @@ public class T_6876113C : MonoBehaviour
 	{
 		m_selector.gameObject.SetActive(false);
 
-		// Subscribed here and never removed in the shown code, so the handler stays registered on
-		// the scheme-change event after this object is destroyed.
+		// Subscribed here and removed in OnDestroy, so the handler stays registered on
+		// the scheme-change event for the lifetime of this object.
 		T_D90B5C2A.onSchemeChange += SetControlType;
 		SetControlType();
 
@@ -52,6 +52,11 @@ public class T_6876113C : MonoBehaviour
 		// Clears the shared hotspot flag so a prompt disabled mid-interaction does not leave other
 		// code thinking the player is still in range.
 		T_408CFC35.s_inHotspotRange = false;
+	}
+
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlType;
 	}
 
 	public void SetControlType()
