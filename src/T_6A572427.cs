@@ -51,7 +51,7 @@ public class T_6A572427 : MonoBehaviour
             if (mEmitter != null)
             {
                 float val = 0;
-                bool success = float.TryParse(info[2], out val);
+                bool success = float.TryParse(info[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out val);
 
                 // Only the event whose cue name matches this emitter applies; the volume is
                 // clamped to 0 to 1.
@@ -63,7 +63,7 @@ public class T_6A572427 : MonoBehaviour
             else
             {
                 float val = 0;
-                bool success = float.TryParse(info[2], out val);
+                bool success = float.TryParse(info[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out val);
 
                 if (success && T_E8819104.Singleton)
                 {
