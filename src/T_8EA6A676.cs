@@ -86,15 +86,15 @@ public class T_8EA6A676 : MonoBehaviour
 
     private void OnDisable()
     {
-        // Removal goes by name only, so disabling a duplicate-named path can remove the entry that
-        // another instance registered.
-        if (T_8EA6A676.s_paths.ContainsKey(this.m_pathName))
+        // Removal only happens when this instance is the registered one, so disabling a
+        // duplicate-named path leaves the entry that another instance registered.
+        if (T_8EA6A676.s_paths.ContainsKey(this.m_pathName) && T_8EA6A676.s_paths[this.m_pathName] == this)
             T_8EA6A676.s_paths.Remove(this.m_pathName);
     }
 
     private void OnDestroy()
     {
-        if (T_8EA6A676.s_paths.ContainsKey(this.m_pathName))
+        if (T_8EA6A676.s_paths.ContainsKey(this.m_pathName) && T_8EA6A676.s_paths[this.m_pathName] == this)
             T_8EA6A676.s_paths.Remove(this.m_pathName);
     }
 
@@ -373,7 +373,7 @@ public class T_8EA6A676 : MonoBehaviour
     public void DeletePoint(int index)
     {
         // Only anchor indices, multiples of 3, can be deleted. Control points are ignored.
-        if (index < 0 || (index % 3) != 0 || index >= this.m_points.Count)
+        if (index < 0 || (index % 3) != 0 || index >= this.m_points.Count || this.m_points.Count < 7)
             return;
 
         // Just delete the point before index, unless we're at the start or end
