@@ -40,13 +40,17 @@ public class T_8F7CA4EC : MonoBehaviour
                 {
                     for (int l = 0; l < this.m_options[j].m_choiceValues.Length; l++)
                     {
-                        // isValid keeps only the result of the last variable checked, so a later
-                        // match overrides an earlier miss.
+                        // isValid holds the result for the variable being checked; a miss on any
+                        // checked variable ends the check for this option.
                         isValid = (this.m_options[j].m_choiceValues[l] == array[k]);
                         if (isValid)
                         {
                             break;
                         }
+                    }
+                    if (!isValid)
+                    {
+                        break;
                     }
                 }
             }
