@@ -118,9 +118,7 @@ public class T_A2C1E2CE : MonoBehaviour
         }
 
         m_velocity += m_acceleration * Time.deltaTime;
-        m_velocity += m_acceleration * Time.deltaTime;
         m_offset += m_velocity * Time.deltaTime;
-        m_velocity += m_acceleration * Time.deltaTime;
 
         // Reaching rest height stops all motion and restores the base frame rate.
         if (m_offset.y > 0f)
