@@ -39,8 +39,8 @@ public class T_CBB1CC20 : MonoBehaviour
         }
         else
         {
-            // children stays null on this path, so turning billboard on here trips the assert in
-            // Update.
+            // Without a Renderer this object itself is rotated in Update.
+            children = gameObject;
             defaultRot = gameObject.transform.localRotation;
         }
 
