@@ -37,6 +37,8 @@ public class T_DD71DED9 : MonoBehaviour
             {
                 ActivateSavedGraffiti(index);
             }
+            // Convert to the 0-based index used by the restore event.
+            index -= 1;
         }
         else
         {
