@@ -199,6 +199,7 @@ public class T_E44544F2 : MonoBehaviour
 				else
 				{
 					Vector3 position = m_motionData.GetPositionAtTime(m_time);
+					m_usingMotionDataCC.Move(position - m_previousUsingMotionPosition);
 					m_previousUsingMotionPosition  = position;
 					
 					Vector3 rotation = m_motionData.GetRotationAtTime(m_time);

@@ -1,8 +1,12 @@
-// Stand-in for UnityEngine.CharacterController: the capsule collider that moves a character. Callers only
-// look it up on an object, so it holds no state of its own.
+// Stand-in for UnityEngine.CharacterController: the capsule collider that moves a character. Nothing
+// collides here, so Move carries the object by the whole motion.
 namespace UnityEngine
 {
     public class CharacterController : Collider
     {
+        public void Move(Vector3 motion)
+        {
+            transform.position += motion;
+        }
     }
 }
