@@ -229,6 +229,7 @@ public class WelteVex : T_78CE2E9C
 		T_A6E913D1.Instance.m_saveManager.onSaveOperationsComplete -= WelteVex.prefsSaveFilenameSymbolInUse;
 		if (!T_A6E913D1.Instance.m_saveManager.SaveToSlot(-1))
 		{
+			s_dirty = true;
 			T_A6E913D1.Instance.m_saveManager.onSaveOperationsComplete += WelteVex.prefsSaveFilenameSymbolInUse;
 		}
 	}
