@@ -402,7 +402,7 @@ namespace _18B699770
 
                 FrameEntry fme = new FrameEntry();                
                 // The frame belongs to the newest chunk at this point. If the chunk then
-                // overflows, this frame's entry still points at the earlier chunk.
+                // overflows, this frame's entry is moved to the new chunk below.
                 fme.m_chunkIndex = (ushort)( ( this.m_chunkEntries.size - 1 ) );
                 // At this point the offset is relative to the header start; the header size is
                 // added when the table is written.
@@ -414,16 +414,12 @@ namespace _18B699770
                 // This means we can unpack every frame without any memory allocations.
                 if ( len > m_largestFrame )
                 {
-                    // The value is cast to ushort, so a frame over 65535 bytes is cut down to its
-                    // low 16 bits.
-                    m_largestFrame = (ushort)len;
+                    // The full size is kept, so a frame over 65535 bytes is recorded whole.
+                    m_largestFrame = len;
                 }
 
-				// ensure this chunk header is absolutely up to date
-                chunk.m_lastFrame = (ushort)(i);
-
-                // A new chunk starts when adding this frame would go over the limit. The check
-                // runs after the last frame was set, so the earlier chunk still ends at frame i.
+                // A new chunk starts when adding this frame would go over the limit. The last
+                // frame is set after the check, so frame i ends only the chunk that holds it.
                 if ( chunk.m_chunkSize + len > chunkMaxSize )
                 {
                     // A frame larger than the limit still gets placed, starting its own new chunk,
@@ -432,7 +428,10 @@ namespace _18B699770
                     chunk.m_offset = chunk_offset;
                     chunk.m_firstFrame = (ushort)(i);     
 					m_chunkEntries.Add( chunk );
+                    fme.m_chunkIndex = (ushort)( ( this.m_chunkEntries.size - 1 ) );
                 }
+				// ensure this chunk header is absolutely up to date
+                chunk.m_lastFrame = (ushort)(i);
                 chunk.m_chunkSize += len;
                 chunk_offset += len;
             }
