@@ -78,6 +78,11 @@ public class BadgeCheckPopup : WidgetContainer
 		m_buttonEnableTimer2.Init((float)kButtonEnableTime);
 	}
 
+	private void OnDestroy()
+	{
+		InputManager.onSchemeChange -= SetControlType;
+	}
+
 	public void SetControlType()
 	{
         for (int i = 0; i < m_buttons.Length; i++)

@@ -24,6 +24,11 @@ public class InputDebug : UnityEngine.MonoBehaviour {
       CoreUtils.Logger.Msg("Controller found: " + names[i]);
   }
 
+  private void OnDestroy()
+  {
+    T_D90B5C2A.onSchemeChange -= InputTypeChanged;
+  }
+
   public void Update() {
     if (this.m_checkKeys) {
       // Polls every KeyCode value up to 349 each frame.

@@ -23,6 +23,11 @@ public class JukeboxWindow : DawnWindow {
         m_playlist.Init();
     }
 
+    private void OnDestroy()
+    {
+        SchemeManager.onSchemeChange -= SetControlType;
+    }
+
     public override void OnOpen() {
         m_playlist.Setup();
     }

@@ -41,6 +41,11 @@ public class PosterWindow : DawnMenuWindow {
         LoadData();
     }
 
+    private void OnDestroy()
+    {
+        SchemeManager.onSchemeChange -= SetControlType;
+    }
+
     public void LoadData() {
         string path = Application.streamingAssetsPath + "/Data/DataScripts/";
         LoadDialogPosters(path + "Posters_DIALOG.et.bytes", path + "Posters.et.bytes");

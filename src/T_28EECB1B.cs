@@ -49,6 +49,11 @@ public class T_28EECB1B : MonoBehaviour {
         this.SetControlType();
     }
 
+    private void OnDestroy()
+    {
+        T_D90B5C2A.onSchemeChange -= SetControlType;
+    }
+
     public void Setup() {
         m_nextEpTimer.Restart();
         m_nextEpisode = null;

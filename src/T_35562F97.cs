@@ -71,6 +71,11 @@ public class T_35562F97 : T_7D0B406F
 		SetControlType();
 	}
 
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlType;
+	}
+
 	public void Start()
 	{
         if (T_A6E913D1.Instance.m_networkManager != null)

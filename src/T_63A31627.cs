@@ -53,6 +53,11 @@ public class T_63A31627 : T_7D0B406F
 		SetControlType();
 	}
 
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlType;
+	}
+
     public override void OnOpen()
 	{
 		base.OnOpen();

@@ -19,6 +19,11 @@ public class T_C811E0CD : MonoBehaviour
         T_A7F32A9D.RegisterLanguageChanged(RefreshMessage);
     }
 
+    private void OnDestroy()
+    {
+        T_D90B5C2A.onSchemeChange -= RefreshMessage;
+    }
+
     /// <summary>
     /// Stores the lesson before refreshing, because later scheme and language events redraw from
     /// the stored value rather than from any argument.

@@ -44,6 +44,11 @@ public class T_CCEFA2EA : T_A67E7A0
 		m_helpButton.gameObject.SetActive(false);
 		m_accountSwitchButton.gameObject.SetActive(false);
 	}
+
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlScheme;
+	}
 	
 	public override void OnOpen ()
 	{

@@ -32,6 +32,11 @@ public class T_CF3FA5DC : T_7D0B406F
 		// Keeps the pause input from acting while this window is open.
 		m_blockPause = true;
 	}
+
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlType;
+	}
 	
 	public override void OnOpen ()
 	{

@@ -26,6 +26,11 @@ public class T_E7AEA2C5 : T_7D0B406F
 		this.m_buttons.m_buttons[4].gameObject.SetActive(true);
 	}
 
+	private void OnDestroy()
+	{
+		T_D90B5C2A.onSchemeChange -= SetControlType;
+	}
+
 	public void Init()
 	{
 		// The settings window is looked up lazily and cached; Back() dereferences it, so Init must

@@ -62,6 +62,11 @@ public class T_F8FE3E1C : T_A67E7A0 {
         SetControlType();
     }
 
+    private void OnDestroy()
+    {
+        T_D90B5C2A.onSchemeChange -= SetControlType;
+    }
+
     public override void OnEnable() {
         base.OnEnable();
 

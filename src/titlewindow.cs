@@ -20,6 +20,11 @@ public class TitleWindow : UIWindow
         m_titleContinue.m_label.textKey = "MAINMENU_UI_PRESSANYBUTTON";
     }
 
+    private void OnDestroy()
+    {
+        GameInput.onSchemeChange -= SetControlType;
+    }
+
     /// <summary>
     /// The engagement screen is the press-any-button state before the player continues.
     /// </summary>
