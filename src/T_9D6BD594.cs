@@ -96,12 +96,12 @@ public class T_9D6BD594 : MonoBehaviour
                 mTarget = 0;
                 mSource = mEmitter.m_spatialBlend;
 
-                bool success = float.TryParse(info[1], out mLerpTime);
+                bool success = float.TryParse(info[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mLerpTime);
 
                 // A zero, negative or unparsable lerp time starts no blend.
                 if (success && mLerpTime > 0)
                 {
-                    success = float.TryParse(info[2], out mTarget);
+                    success = float.TryParse(info[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mTarget);
 
                     mCountTime = true;
                     enabled = true;
