@@ -496,12 +496,12 @@ namespace GALVALOR
         }
 
         /// <summary>
-        /// A leading size is read and discarded, then a type id chooses how the value that follows
-        /// is decoded. Unknown or invalid ids return null.
+        /// A leading size is read, then a type id chooses how the value that follows is decoded.
+        /// Invalid ids return null; unknown ids return null after skipping the whole sized value.
         /// </summary>
         public Object ReadGenericObjectFromGeneratedCode(Object owner)
         {
-            ReadSize();
+            int size = ReadSize();
 
             switch ((T_88C054AC.GenericTypeIds)ReadVarInt())
             {
@@ -576,6 +576,9 @@ namespace GALVALOR
                     return vector4;
 
                 case T_88C054AC.GenericTypeIds.kInvalid:
+                    break;
+                default:
+                    SkipObject(size);
                     break;
             }
 
