@@ -219,6 +219,9 @@ namespace Game.Tests
             flash.transform.position = new Vector3(0f, 0f, 3f);
             Frames(2);
             Assert.Equal(0.6f, flash.m_fadeMaterial.GetColor("_EmissionColor").r, 3);
+            flash.transform.position = new Vector3(0f, 0f, 1f);
+            Frames(1);
+            Assert.Equal(1f, flash.m_fadeMaterial.GetColor("_EmissionColor").r, 3);
         }
 
         [Fact]

@@ -72,6 +72,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ShortMouseTapsDoNotAddUpToAHold()
+        {
+            var mouse = new GameObject("Mouse").AddComponent<MouseInput>();
+            var modes = new List<eMouseMode>();
+            mouse.OnMouseChanged += (b, now, before) => modes.Add(now);
+            for (int tap = 0; tap < 3; tap++)
+            {
+                for (int i = 0; i < 8; i++) Input.Click(1);
+                Frames(10);
+            }
+            Assert.DoesNotContain(eMouseMode.kHold, modes);
+        }
+
+        [Fact]
         public void MouseInputFollowsTheMouseWithinATenthOfASecond()
         {
             var mouse = new GameObject("Mouse").AddComponent<MouseInput>();

@@ -103,6 +103,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DestroyingOneKeyButtonLeavesTheOthersRebinding()
+        {
+            Start();
+            T_ControllerTab tab = KeyTab((KeyCode.W, eGameInput.kMovementYPositive), (KeyCode.A, eGameInput.kMovementXNegative));
+            Object.DestroyImmediate(tab.transform.Find("A").gameObject);
+            KeyButton forward = Rebind(tab, "W", KeyCode.K);
+            Assert.Equal("K", Text(forward));
+        }
+
+        [Fact]
         public void AKeyTheButtonsCannotTakeIsRefusedAndAKeypadTwinSwapsLikeItsKey()
         {
             C_InputManager input = Start();

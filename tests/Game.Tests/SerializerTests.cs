@@ -214,6 +214,7 @@ namespace Game.Tests
             Assert.Equal(-3, RoundTrip(-3));
             Assert.Equal((-(1L << 40), 1UL << 40), (RoundTrip(-(1L << 40)), RoundTrip(1UL << 40))); // varints beyond 32 bits
             Assert.Equal((int)PropertyType.Int, Convert.ToInt32(RoundTrip(PropertyType.Int))); // an enum comes back as its number
+            Assert.Equal(ulong.MaxValue, Convert.ToUInt64(RoundTrip(_1595BE3.Direction.Reverse))); // a negative one as its two's-complement bits
         }
 
         [Fact]
@@ -288,6 +289,18 @@ namespace Game.Tests
             Assert.Equal(AsyncSerializer.eSerializationStatus.kSerialized, result.Value.m_serilizationStatus);
             var back = JsonSerializer.DeserializeJsonObject<EpisodePlaythroughModel>(Encoding.ASCII.GetString(result.Value.m_serializedData));
             Assert.Equal(("E3", EpisodePlaythroughModel.eEpisodePlayState.kInProgress), (back.name, back.episodeState));
+        }
+
+        [Fact]
+        public void ACallbackThatThrowsDoesNotRunTheCallbacksAgain()
+        {
+            int thrown = 0, called = 0;
+            AsyncSerializerCallbacks.CallCallback(r => { thrown++; throw new InvalidOperationException(); }, default);
+            AsyncSerializerCallbacks.CallCallback(r => called++, default);
+            Assert.Throws<InvalidOperationException>(() => AsyncSerializerCallbacks.Update());
+            AsyncSerializerCallbacks.Update();
+            AsyncSerializerCallbacks.Update();
+            Assert.Equal((1, 1), (thrown, called));
         }
     }
 }

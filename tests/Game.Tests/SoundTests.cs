@@ -222,6 +222,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EventNumbersReadTheSameUnderACommaDecimalCulture()
+        {
+            StartGame();
+            CriAudioEmitter emitter = Emitter("Rain", "Ambience_Rain");
+            Zone<T_6A572427>(emitter);
+            Frames(1);
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                GameManager.Instance.m_eventManager.FireCallbacks("toggle", "audiovolume ambience_rain 0.3");
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(0.3f, emitter.m_volume);
+        }
+
+        [Fact]
         public void TheMixtapePlaysItsSongsInOrderAndFollowsThePause()
         {
             CriAudioManager audio = StartGame();
