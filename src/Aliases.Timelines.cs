@@ -1,4 +1,4 @@
-// Names under which the scripts call the classes of timelines and behaviours (issue 12).
+// Names under which the scripts call the classes of timelines and behaviours.
 
 // Behaviours: the selector component (T_C96F59DF), its entry base (T_CAFA8722), the manager that
 // updates every selector, the path an entry walks, and the helpers the entries call.
