@@ -137,7 +137,6 @@ global using Timeline = T_156BDACC;
 global using SceneObject = BRAROTOR.T_4B84CB26;
 global using Sequence = ALRALIA.T_58A5E6E2;
 global using Project = ALRALIA.T_8BE82202;
-global using ProfileUtil = T_7BE56BD9;
 
 // Attributes the serializers read: the class-level list of properties the data no longer holds,
 // and the reference marker (the pointer tag).
@@ -179,7 +178,7 @@ global using PlatformUserManager = UserManager;
 // character outfit), and the level record.
 global using T_77F956D6 = AssetBundleLoader;
 global using AssetBundleController = AssetBundleLoader;
-global using T_CharacterAsset = T_A657315E;
+global using T_CharacterAsset = AssetBundleLoadRequest;
 global using LoadLevel = T_BC4FDA9D;
 
 // The story side's managers and the window core (GameManager.Story.cs): the window manager, the
@@ -223,7 +222,6 @@ global using SplashScreen = T_EDB11480;
 global using T_36BE1CF4 = GameDataManager;
 global using DawnHudWindow = Window;
 global using ft_Item = ItemModel;
-global using AssetBundleLoadRequest = T_A657315E;
 global using M_AssetBundleManager = AssetBundleLoader;
 global using Globals = AssetManager;
 global using FreeRoamWindow = T_F8FE3E1C;
@@ -251,7 +249,6 @@ global using RotateTool = T_56946844;
 global using ScaleTools = T_EAA6F03B;
 global using EditorInfo = ALRALIA10_Gizmos.SceneObjectBaseEditor;
 global using T_5C8B3A76 = ALRALIA10_Gizmos.SceneObjectBaseEditor;
-global using EditorInfoComponent = ALRALIA.T_1963E2B7;
 global using ActorModelHandle = ALRALIA.T_FD77464D;
 global using ActorLookAtEventGraphic = ALRALIA.T_30AB365F;
 global using TimelineUIManager = TimelineManager;
@@ -321,7 +318,6 @@ global using SceneSelectionWindow = T_63A31627;
 global using T_SceneSelectionWindow = T_63A31627;
 global using T_4145FB7E = T_EpisodeWindow;
 global using T_41D528F1 = T_SceneSelectWindow;
-global using PauseManager = T_5B2946BB;
 global using ProfileWindow = T_BF041472;
 global using OptionsWindow = AnalyticsManager;
 global using T_MovieWindow = MovieWindow;

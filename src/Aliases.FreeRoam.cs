@@ -9,11 +9,10 @@ global using T_MenuButton = T_9E2FDFCF;
 // The story teller's names: its logger and hotspot, and a selectable highlight.
 global using ST_Log = CoreUtils.Logger;
 global using ST_Hotspot = ALRALIA.T_6FD30C1C;
-global using ST_UISelectControl = T_A8FCC1F5;
 
 // The poster art's bundle request, the bundle name ending and the game's strings, as the locations tab
 // names them.
-global using AssetBundleInfo = T_A657315E;
+global using AssetBundleInfo = AssetBundleLoadRequest;
 global using AssetBundleConfig = AssetManager;
 global using LocalizationController = Localization;
 

@@ -50,7 +50,6 @@ global using T_EEDA808A = NameScrambler;
 global using T_37B19211 = GALVALOR.ProtoField;
 global using T_8B095F59 = GALVALOR.ProtoPropertyDesc;
 global using T_38052115 = GALVALOR.MemberAccessor;
-global using TypeUtils = GALVALOR.T_9AEF028C;
 
 // Timers.
 global using T_3A129DE7 = StopWatch;
@@ -123,10 +122,6 @@ global using T_884A92DB = FollowCamera;
 
 // Effects: the renderer attribute setter and the effect components it keys.
 global using T_65A0379D = RendererAttributeSetter;
-global using WetEffect = T_6FC2A254;
-global using FireEffect = T_8EBA6EB3;
-global using KeyedHeightEffect = T_4FE2E130;
-global using ActivatableEffect = T_5AFFB32B;
 
 // The screen fade, under the name the camera API calls it.
 global using Utility_Fading = ScreenFade;
@@ -173,7 +168,7 @@ global using T_AC397823 = CriAtomExAcb;
 global using T_D64D8004 = CriAtom;
 
 // Profiling: the helper's timing hooks.
-global using ProfilerHelper = T_7BE56BD9;
+global using ProfilerHelper = ProfileUtil;
 
 // Sound: the jukebox window, its playlist and a playlist row, with the row's tweens, pool entry and level.
 global using T_2433FC36 = JukeboxWindow;
@@ -201,7 +196,7 @@ global using GizmoObject = T_CBB1CC20;
 // The path gizmo's parts as PathGizmo names them: each point's pointer to its path and point index, and
 // its pointer to the path's editor; the look-at event the gaze debug object reads; the assert helper.
 global using SubObjectGizmoIndex = RotaryHeart.Lib.ObjectPointer;
-global using PathGizmoGizmo = ALRALIA.T_1963E2B7;
+global using PathGizmoGizmo = ALRALIA.EditorInfoComponent;
 global using LookAtTimeLineEvent = ALRALIA.T_42CF4D9A;
 global using AssertUtils = CoreUtils.AssertUtil;
 

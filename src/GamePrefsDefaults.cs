@@ -22,7 +22,7 @@ internal class GamePrefsDefaults : T_4374D5FF
         T_1005C221.T_B89B96BC.ResetAllSettingsFromPrefs();
         T_1005C221.T_948ABF01.ResetAllSettingsFromPrefs();
         T_1005C221.T_449E2C00.ResetAllSettingsFromPrefs();
-        T_7BE56BD9.InitializeSettings();
+        ProfileUtil.InitializeSettings();
 
         T_4374D5FF.m_locked = true;
 

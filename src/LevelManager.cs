@@ -512,7 +512,7 @@ public class LevelManager
     {
         if(level.m_levelAsset != null)
         {
-            T_7BE56BD9.StartProfile("CR_LevelInstantiate", true);
+            ProfileUtil.StartProfile("CR_LevelInstantiate", true);
 
             T_11E143C6.m_currentLoadedAsset = level.m_levelAsset;
 
@@ -551,15 +551,15 @@ public class LevelManager
                     T_C03E2C0 edot = null;
                     if (isProtoBuf)
                     {
-                        T_7BE56BD9.StartCumulativeProfile("PBDeserialize", "CR_LevelInstantiate", true);
+                        ProfileUtil.StartCumulativeProfile("PBDeserialize", "CR_LevelInstantiate", true);
                         edot = T_E1035FC4.DeserializeFromBytes(edoTA.bytes) as T_C03E2C0;
-                        T_7BE56BD9.EndProfile("PBDeserialize");
+                        ProfileUtil.EndProfile("PBDeserialize");
                     }
                     else
                     {
-                        T_7BE56BD9.StartCumulativeProfile("JsonDeserialize", "CR_LevelInstantiate", true);
+                        ProfileUtil.StartCumulativeProfile("JsonDeserialize", "CR_LevelInstantiate", true);
                         edot = T_637DB83B.DeserializeJsonObject<T_C03E2C0>(edoTA.text);
-                        T_7BE56BD9.EndProfile("JsonDeserialize");
+                        ProfileUtil.EndProfile("JsonDeserialize");
                     }
                         
                     level.m_maniEdos.Add(edot);
@@ -644,7 +644,7 @@ public class LevelManager
 
             // Pointers left pending (to objects of the separates) are fixed up once more.
             T_FC8F80C9.FixupPointers();
-            T_7BE56BD9.EndProfile("CR_LevelInstantiate");
+            ProfileUtil.EndProfile("CR_LevelInstantiate");
         }
     }
 
@@ -719,7 +719,7 @@ public class LevelManager
     private void LoadMenuBundle()
     {
         _menuLevel = new MenuLevel();
-        _menuLevel.bundleObject = new T_A657315E();
+        _menuLevel.bundleObject = new AssetBundleLoadRequest();
         // The bundle name is the menu node name plus the shared bundle postfix.
         _menuLevel.bundleObject.bundleName = _menuLevelData.nodeName + T_317B260D.BUNDLE_POSTFIX;
         T_77F956D6.LoadBundle(_menuLevel.bundleObject.bundleName, _menuLevel.MenuBundleLoaded, null, false);

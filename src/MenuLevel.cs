@@ -16,7 +16,7 @@ public class MenuLevel
     private static bool s_loadingMenu;
     public MenuLevel() {}
 
-    public T_A657315E bundleObject { get; set; }
+    public AssetBundleLoadRequest bundleObject { get; set; }
     public string                sceneName    { get; set; }
     private Camera                menuCamera { get; set; }
     private static Camera                s_originalMainCamera { get; set; }

@@ -247,7 +247,7 @@ public class PrototyperClient : MonoBehaviour
         {
             // Reached only when no game selection is active; m_selectedObject was already nulled
             // above, so this branch cannot run.
-            EditorInfoComponent editor = m_selectedObject.Instance.GetComponent<EditorInfoComponent>();            
+            ALRALIA.EditorInfoComponent editor = m_selectedObject.Instance.GetComponent<ALRALIA.EditorInfoComponent>();            
             if (editor != null)
             {
                 m_gameSelectedObject = editor.Editor;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Shows a highlight mesh while selected and re-rolls its animation frame after a random interval.
 /// </summary>
-public class T_133ABDD4 : T_A8FCC1F5
+public class T_133ABDD4 : ST_UISelectControl
 {
     private MeshRenderer m_meshRenderer;
     public Vector2 m_animSpeed;

@@ -14,7 +14,7 @@ public class T_4679B25C : MonoBehaviour
 
     public static T_4679B25C s_highlightManager;
 
-    public List<T_A8FCC1F5> m_selected = new List<T_A8FCC1F5>();
+    public List<ST_UISelectControl> m_selected = new List<ST_UISelectControl>();
 
     private void Awake()
     {
@@ -29,7 +29,7 @@ public class T_4679B25C : MonoBehaviour
         }
     }
 
-    public void SelectObject(T_A8FCC1F5 obj)
+    public void SelectObject(ST_UISelectControl obj)
     {
         if (!m_selected.Contains(obj))
         {
@@ -37,7 +37,7 @@ public class T_4679B25C : MonoBehaviour
         }
     }
 
-    public void DeselectObject(T_A8FCC1F5 obj)
+    public void DeselectObject(ST_UISelectControl obj)
     {
         m_selected.Remove(obj);
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class T_569B80F8
 {
-	T_7BE56BD9 m_fps = null;
+	ProfileUtil m_fps = null;
 
 	public void Start()
 	{
@@ -11,9 +11,9 @@ public class T_569B80F8
 
 	void fps_Start()
 	{
-		m_fps = T_A6E913D1.Instance.gameObject.GetComponent<T_7BE56BD9>();
+		m_fps = T_A6E913D1.Instance.gameObject.GetComponent<ProfileUtil>();
 		if (m_fps == null)
-			m_fps = T_A6E913D1.Instance.gameObject.AddComponent<T_7BE56BD9>();
+			m_fps = T_A6E913D1.Instance.gameObject.AddComponent<ProfileUtil>();
 		
 		m_fps.enabled = false;
 	}

@@ -39,7 +39,7 @@ public class T_6025074F : T_7D0B406F
     List<T_429B21AA> credlines = null;
     Queue<Credit> queueCreds;
 
-    T_A657315E m_CreditsBundle = null;
+    AssetBundleLoadRequest m_CreditsBundle = null;
     List<Texture2D> m_Textures = new List<Texture2D>();
 
     public float m_creditSpeed;
@@ -369,7 +369,7 @@ public class T_6025074F : T_7D0B406F
 
     private void _LoadCreditBundle(string fileName)
     {
-        m_CreditsBundle = new T_A657315E();
+        m_CreditsBundle = new AssetBundleLoadRequest();
         m_CreditsBundle.bundleName = fileName + T_317B260D.BUNDLE_POSTFIX;
         T_77F956D6.LoadBundle(m_CreditsBundle.bundleName, _OnEffectParticlesLoaded, null, false);
     }

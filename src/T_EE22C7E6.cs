@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [AddComponentMenu("")]
-public class T_EE22C7E6 : T_A8FCC1F5
+public class T_EE22C7E6 : ST_UISelectControl
 {
     public T_4679B25C.HighlightMode m_highlightMode = T_4679B25C.HighlightMode.kOutlineHatch;
     [Tooltip("Used when doing hatching")]

@@ -355,9 +355,9 @@ namespace BRAROTOR
 
 				// PropertyChanged is profiled here as a cumulative entry under
 				// "GameMaster.Update".
-				T_7BE56BD9.StartCumulativeProfile("PropertyChanged", "GameMaster.Update", true);
+				ProfileUtil.StartCumulativeProfile("PropertyChanged", "GameMaster.Update", true);
 				PropertyChanged(attributeName);
-				T_7BE56BD9.EndProfile("PropertyChanged");
+				ProfileUtil.EndProfile("PropertyChanged");
 			}
 			catch (System.Exception err)
 			{

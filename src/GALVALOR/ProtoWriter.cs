@@ -355,7 +355,7 @@ namespace GALVALOR
                 }
                 InsertLengthPrefix(startPosition);
             }
-            else if (T_9AEF028C.IsDictionary(type))
+            else if (TypeUtils.IsDictionary(type))
             {
                 if (writeTag)
                 {
@@ -365,7 +365,7 @@ namespace GALVALOR
                 WriteDictionary(value, property, type, classDesc);
                 InsertLengthPrefix(startPosition);
             }
-            else if (T_9AEF028C.IsList(type))
+            else if (TypeUtils.IsList(type))
             {
                 // Lists of references only log a message here. Each element is still sent with
                 // property.referenceType, so it goes to WritePointer.
@@ -415,7 +415,7 @@ namespace GALVALOR
 
                 WritePointer(value, property, classDesc);
             }
-            else if (T_9AEF028C.IsClassOrStruct(type))
+            else if (TypeUtils.IsClassOrStruct(type))
             {
                 ProtoClassDesc childClassDesc = m_schema.GetClassDesc(type);
                 if (childClassDesc == null)

@@ -204,7 +204,7 @@ namespace GALVALOR
 			classDesc._12A621845 = true;
 			List<T_38052115> members = CollectSerializedProperties(type);
 			foreach( T_38052115 member in members ) {
-				if( T_9AEF028C.IsCustomClassOrStruct(member.m_elementType) ) {
+				if( TypeUtils.IsCustomClassOrStruct(member.m_elementType) ) {
 					T_80271CE0 memberDesc = null;
 					classDescriptionsDict.TryGetValue(member.m_elementType.FullName, out memberDesc);
 					if( memberDesc == null || !memberDesc._12A621845 ) {
@@ -224,7 +224,7 @@ namespace GALVALOR
 					// Properties marked with the reference attribute, or pointer members, are
 					// stored as references by type name rather than inline.
 					if( HasAttribute(member.m_mi,typeof(T_C90879DC)) || member.m_isPointer )
-						propDesc.referenceType = T_9AEF028C.CleanTypeName(member.m_type.FullName);
+						propDesc.referenceType = TypeUtils.CleanTypeName(member.m_type.FullName);
 					else
 						propDesc.referenceType = null;
 					T_D38262DD prefixAttribute = GetCustomAttribute(member.m_mi, typeof(T_D38262DD) ) as T_D38262DD;

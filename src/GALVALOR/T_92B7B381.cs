@@ -227,11 +227,11 @@ namespace GALVALOR
 				object result = ReadPointer(propDesc.m_accessor.m_pi,owner,-1,-1);
 				return result;
 			}
-			if (T_9AEF028C.IsDictionary(valueType)) {
+			if (TypeUtils.IsDictionary(valueType)) {
 				object result = ReadDictionary(propDesc,valueType,classDesc,referenceType,wireType);
 				return result;
 			}
-			if (T_9AEF028C.IsList(valueType)) {
+			if (TypeUtils.IsList(valueType)) {
 				object listParent = null;
 				// Only a list named m_children passes the owner down, so that child nodes get
 				// their parent link set.
@@ -250,7 +250,7 @@ namespace GALVALOR
 			if (valueType == typeof(string)) {
 				return ReadString();
 			}
-			if (T_9AEF028C.IsClassOrStruct(valueType)) {
+			if (TypeUtils.IsClassOrStruct(valueType)) {
 				// Nested objects read their size only when readSize is true. Collection elements
 				// pass false.
 				return ReadObject(owner,readSize);
@@ -304,7 +304,7 @@ namespace GALVALOR
 			// Elements use the wire type of their own type, not the wire type of the containing
 			// field.
 			WireType elementWireType = wireType;
-			elementWireType = T_9AEF028C.GetWireType( elementType );
+			elementWireType = TypeUtils.GetWireType( elementType );
 			Array array = Array.CreateInstance(elementType,lengths);
 			int[] indices = new int[rank];
 			// Elements are stored row-major, matching IncrementIndices. A zero length in any rank
@@ -323,7 +323,7 @@ namespace GALVALOR
 			int count = (int)ReadVarInt();
 			Type elementType = listType.GetGenericArguments()[0];
 			WireType elementWireType = wireType;
-			elementWireType = T_9AEF028C.GetWireType( elementType );
+			elementWireType = TypeUtils.GetWireType( elementType );
 			if( size == 744 && count == 15 )
 				CoreUtils.Logger.Msg("Blat");
 			object result = Activator.CreateInstance(listType);
@@ -341,8 +341,8 @@ namespace GALVALOR
 			Type[] genericArguments = dictionaryType.GetGenericArguments();
 			Type keyType = genericArguments[0];
 			Type valueType = genericArguments[1];
-			WireType keyWireType = T_9AEF028C.GetWireType(keyType);
-			WireType valueWireType = T_9AEF028C.GetWireType(valueType);
+			WireType keyWireType = TypeUtils.GetWireType(keyType);
+			WireType valueWireType = TypeUtils.GetWireType(valueType);
 			// Registered keys are written as object id strings and resolved through the registry
 			// instead of being read inline.
 			bool keyIsRegistered = typeof(BRAROTOR.EditableDataObject).IsAssignableFrom(keyType);

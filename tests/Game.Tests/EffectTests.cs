@@ -197,13 +197,13 @@ namespace Game.Tests
         {
             var body = new GameObject("Body").AddComponent<SkinnedMeshRenderer>();
             body.sharedMaterials = new[] { new Material(Shader.Find("Other")), new Material(Shader.Find("Custom/LISCharacterWetmap")), new Material(Shader.Find("Dawn/Characters/LISCharacterDreamFire")) };
-            var wet = body.gameObject.AddComponent<T_6FC2A254>();
+            var wet = body.gameObject.AddComponent<WetEffect>();
             wet.m_body = body;
-            var fire = body.gameObject.AddComponent<T_8EBA6EB3>();
+            var fire = body.gameObject.AddComponent<FireEffect>();
             fire.m_skinnedMesh = body;
             var props = new GameObject("Props");
             props.SetActive(false);
-            var activatable = body.gameObject.AddComponent<T_5AFFB32B>();
+            var activatable = body.gameObject.AddComponent<ActivatableEffect>();
             activatable.m_objectsToActivate = new[] { props };
             var soft = new GameObject("Soft").AddComponent<SoftParticleEffect>();
             soft.gameObject.AddComponent<MeshRenderer>();
@@ -224,7 +224,7 @@ namespace Game.Tests
         public void AnUnknownKeyedPropertyWarnsAndLeavesTheTargetAlone()
         {
             Program.BuildFirstScene();
-            var wet = new GameObject("Wet").AddComponent<T_6FC2A254>();
+            var wet = new GameObject("Wet").AddComponent<WetEffect>();
             wet.m_wetStrength = 0.2f;
             RendererAttributeSetter.SetAttributeFloat(wet, 1875026516, 1, 0.9f);
             RendererAttributeSetter.SetAttributeVector3(wet, 1875026516, 3840109956, Vector3.one);
@@ -237,7 +237,7 @@ namespace Game.Tests
         public void CigaretteSmokeFollowsItsBlazeEventsAndGlowsWhileDragging()
         {
             Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-            var cig = new GameObject("Cig").AddComponent<T_4FE2E130>();
+            var cig = new GameObject("Cig").AddComponent<KeyedHeightEffect>();
             var clip = new AnimationClip { name = "Smoke", length = 4f };
             cig.gameObject.AddComponent<Animation>().AddClip(clip, "Smoke");
             cig.m_blazeTimes = new[] { 1f, 2f };

@@ -166,10 +166,10 @@ namespace Game.Tests
             Frames(2);
             Assert.True(WindowManager.Singleton.IsWindowOpen("STInfoWindow"));
 
-            Assert.False(game.GetComponent<T_7BE56BD9>().enabled);
+            Assert.False(game.GetComponent<ProfileUtil>().enabled);
             Input.Press(KeyCode.F6);
             Frames(2);
-            Assert.True(game.GetComponent<T_7BE56BD9>().enabled);
+            Assert.True(game.GetComponent<ProfileUtil>().enabled);
 
             Input.Press(KeyCode.Delete);
             Frames(2);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class T_5B2946BB : T_7D0B406F
+public class PauseManager : T_7D0B406F
 {
     /// <summary>
     /// When set, opening and closing this window leaves the pause state alone; it must match at

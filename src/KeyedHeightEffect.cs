@@ -4,7 +4,7 @@ using UnityEngine;
 /// Drives a smoke ribbon shader, a synced particle emitter and the cigarette glow from a keyed
 /// state set by animation events.
 /// </summary>
-public class T_4FE2E130 : MonoBehaviour
+public class KeyedHeightEffect : MonoBehaviour
 {
     private enum KeyedState
     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class T_6FC2A254 : MonoBehaviour 
+public class WetEffect : MonoBehaviour 
 {
 	Material m_wetMaterial;
 	public SkinnedMeshRenderer m_body;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds a loaded AssetBundle with its name and the object made from it.
 /// </summary>
-public class T_A657315E
+public class AssetBundleLoadRequest
 {
 	public AssetBundle assetBundle
 	{

@@ -4,7 +4,7 @@ using BRAROTOR;
 
 namespace ALRALIA
 {
-  public class T_1963E2B7: MonoBehaviour
+  public class EditorInfoComponent: MonoBehaviour
   {
     /// <summary>
     /// Unity does not serialize properties, so this is not saved.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// as last seen by the subclass's Update, which pushes changes to the highlight manager. Called
 /// ST_UISelectControl where a parallel highlight forwards a menu highlight to it.
 /// </summary>
-public class T_A8FCC1F5 : MonoBehaviour
+public class ST_UISelectControl : MonoBehaviour
 {
     public bool m_isSelected;
     protected bool m_previousSelected;

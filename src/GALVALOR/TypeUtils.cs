@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 namespace GALVALOR
 {
-	public class T_9AEF028C
+	public class TypeUtils
 	{
 		/// <summary>
 		/// Checks the open generic definition, so any generic type implementing IDictionary counts.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Feeds fireStrength to every fire-shader material on the mesh each frame.
 /// </summary>
-public class T_8EBA6EB3 : MonoBehaviour
+public class FireEffect : MonoBehaviour
 {
     private List<Material> m_fireMaterials;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 /// <summary>
 /// Tweakables for profiling...
 /// </summary>
-public class T_7BE56BD9 : MonoBehaviour
+public class ProfileUtil : MonoBehaviour
 {
     //------------static functions
     //-----------------------

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class T_5AFFB32B : MonoBehaviour {
+public class ActivatableEffect : MonoBehaviour {
 	[Tooltip("This is the flag for StoryTeller to key on")]
 	public bool m_activated;
 	private bool m_lastActivated;
