@@ -31,7 +31,7 @@ global using ProtoSchema = GALVALOR.T_88C054AC;
 
 global using T_AC451CA3 = CurveSystem.SplineCurve;
 
-// The story bible and its objects: the readable models (GameStateModel.2.cs, DialogModel.cs) that the PBL
+// The story bible and its objects: the readable models (StoryObjectModel.cs, DialogModel.cs) that the PBL
 // readers fill under their obfuscated names, and the names the game state calls them by.
 global using BaseJsonSerializableClass = BRAROTOR.EditableDataObject;
 global using PointerReferenceAttribute = BRAROTOR.PropertyTagAAttribute;
@@ -118,10 +118,10 @@ global using T_299FBC5D = LoadedAsset;
 global using T_317B260D = AssetManager;
 global using T_E714B491 = ProjectManager;
 
-// Menu ambiences the game data picks are the UI flow's (UIManager.2.cs).
+// Menu ambiences the game data picks are the UI flow's (UIManager.cs).
 global using SoundManager = UIManager;
 
-// What the save backups' recovery prompt shows: the popup (UIManager.cs) and the loading window the
+// What the save backups' recovery prompt shows: the popup (UIController.cs) and the loading window the
 // level tool client opens.
 global using PopupManager = UIController;
 global using LoadingScreen = PrototyperClient;
@@ -182,8 +182,8 @@ global using T_CharacterAsset = AssetBundleLoadRequest;
 global using LoadLevel = T_BC4FDA9D;
 
 // The story side's managers and the window core (GameManager.Story.cs): the window manager, the
-// window base, the UI root and popups (UIManager.cs, class UIController), the game's UI flow and
-// its static helpers (UIManager.2.cs), the backtalk duel, and the shared waits.
+// window base, the UI root and popups (UIController.cs), the game's UI flow and
+// its static helpers (UIManager.cs), the backtalk duel, and the shared waits.
 global using T_E7B3064D = WindowManager;
 global using TimelineControlSystemManager = WindowManager;
 global using UIWindow = Window;
@@ -285,7 +285,7 @@ global using T_83CDCC44 = _18B699770.BakedObjectData;
 global using T_C87167D8 = _18B699770.FrameEntry;
 
 
-// The dialog-side windows UIManager.2 and the backtalk duel open, under the names their callers use:
+// The dialog-side windows UIManager and the backtalk duel open, under the names their callers use:
 // dialog choices and duel, subtitles, choice/save indicators, logo and end-card overlay, the free-roam
 // lessons window, the duel tutorial, the free-roam mode a story command refreshes, the outfit window and
 // the prompt's mouse cursor.
