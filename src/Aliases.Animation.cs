@@ -15,16 +15,16 @@ global using CharacterRig = T_FBE2EFC2;
 
 // Baked animation: the writer, the chunk streamer and the skeleton under the names their callers use, the
 // parts of the baked file (BakedFileData.cs) as the test streamer names them, and the async file loader.
-global using T_34C28110 = _18B699770.AnimationBaker;
-global using AnimationBaker = _18B699770.AnimationBaker;
-global using StreamedAnimationPlayer = _18B699770.BakedAnimStreamer;
+global using T_34C28110 = AnimationBaking.AnimationBaker;
+global using AnimationBaker = AnimationBaking.AnimationBaker;
+global using StreamedAnimationPlayer = AnimationBaking.BakedAnimStreamer;
 global using AnimatedSkeleton = T_FBE2EFC2;
 global using MemoryBlockReader = BinaryBufferReader;
-global using BakedAnimHeader = _18B699770.AnimSequenceFileHeader;
-global using ObjectDataHeader = _18B699770.BakedFrame;
-global using BoneDataHeader = _18B699770.BakedObjectData;
-global using FrameEntry = _18B699770.FrameEntry;
-global using T_FCDC1F18 = _18B699770.ChunkEntry;
+global using BakedAnimHeader = AnimationBaking.AnimSequenceFileHeader;
+global using ObjectDataHeader = AnimationBaking.BakedFrame;
+global using BoneDataHeader = AnimationBaking.BakedObjectData;
+global using FrameEntry = AnimationBaking.FrameEntry;
+global using T_FCDC1F18 = AnimationBaking.ChunkEntry;
 global using T_A667289F = AnimationBaking.FileLoadRequest;
 global using T_D20FB1BE = AnimationBaking.BakedAnimFile;
 global using T_38770746 = AnimationBaking.IBakedAnimSource;

@@ -275,14 +275,14 @@ global using TweenResetter = ActivateTweenFromBehaviors;
 // (with the baked-animation object headers that share it).
 global using T_365B4771 = T_3C522AE5;
 global using T_E4B0F715 = BinaryBufferReader;
-global using T_10EE1EC3 = _18B699770.BakedObjectInfo;
+global using T_10EE1EC3 = AnimationBaking.BakedObjectInfo;
 // The baked animation file's parts (BakedFileData.cs): the scene header, a sequence's header, a frame,
 // an object's data and a frame's entry in the sequence table.
-global using T_BF73D4A2 = _18B699770.BakedSceneData;
-global using T_A1E52264 = _18B699770.AnimSequenceFileHeader;
-global using T_722E797B = _18B699770.BakedFrame;
-global using T_83CDCC44 = _18B699770.BakedObjectData;
-global using T_C87167D8 = _18B699770.FrameEntry;
+global using T_BF73D4A2 = AnimationBaking.BakedSceneData;
+global using T_A1E52264 = AnimationBaking.AnimSequenceFileHeader;
+global using T_722E797B = AnimationBaking.BakedFrame;
+global using T_83CDCC44 = AnimationBaking.BakedObjectData;
+global using T_C87167D8 = AnimationBaking.FrameEntry;
 
 
 // The dialog-side windows UIManager and the backtalk duel open, under the names their callers use:

@@ -241,7 +241,7 @@ public class LevelManager
             for(int i = 0; i < level.m_sceneProjects.Count; i++)
             {
                 bool baked = false;
-                _18B699770.SceneAnimBaker.BakeScene(level.m_sceneProjects[i], () => baked = true);
+                AnimationBaking.SceneAnimBaker.BakeScene(level.m_sceneProjects[i], () => baked = true);
                 while(!baked)
                 {
                     yield return null;
@@ -577,11 +577,11 @@ public class LevelManager
                         level.m_sceneProjects.Add(sceneProject);
 
                         // Bring in baked animation data if this scene project has it
-                        TextAsset bakedSettingTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.BundledBakedAnimData.GetBakedAnimationHeaderAssetName(edop.nodeName)) as TextAsset;
-                        TextAsset bakedFrameDataTA = level.m_levelAsset.m_assetBundle.LoadAsset(_18B699770.BundledBakedAnimData.GetBakedAnimationAssetName(sceneProject.nodeName)) as TextAsset;
+                        TextAsset bakedSettingTA = level.m_levelAsset.m_assetBundle.LoadAsset(AnimationBaking.BundledBakedAnimData.GetBakedAnimationHeaderAssetName(edop.nodeName)) as TextAsset;
+                        TextAsset bakedFrameDataTA = level.m_levelAsset.m_assetBundle.LoadAsset(AnimationBaking.BundledBakedAnimData.GetBakedAnimationAssetName(sceneProject.nodeName)) as TextAsset;
                         if(bakedSettingTA != null && bakedFrameDataTA != null)
                         {
-                            sceneProject.m_bakedAnimDataProvider = _18B699770.BundledBakedAnimData.LoadFromBytes(bakedSettingTA.bytes, bakedFrameDataTA.bytes);
+                            sceneProject.m_bakedAnimDataProvider = AnimationBaking.BundledBakedAnimData.LoadFromBytes(bakedSettingTA.bytes, bakedFrameDataTA.bytes);
                             if(!sceneProject.m_bakedAnimDataProvider.Initialize(sceneProject))
                             {
                                 sceneProject.m_bakedAnimDataProvider = null;

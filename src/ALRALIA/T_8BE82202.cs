@@ -1,5 +1,5 @@
 using BRAROTOR;
-using _18B699770;
+using AnimationBaking;
 using System;
 using System.Collections.Generic;
 using System.IO;

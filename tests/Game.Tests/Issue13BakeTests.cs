@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using _18B699770;
+using AnimationBaking;
 using ALRALIA;
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
 using System.IO;
-using _18B699770;
+using AnimationBaking;
 using UnityEngine;
 using Xunit;
 

@@ -5,7 +5,7 @@ using ALRALIA;
 using BRAROTOR;
 using GALROLIA3;
 
-namespace _18B699770
+namespace AnimationBaking
 {
 	public class SceneAnimBaker {
 		/// <summary>

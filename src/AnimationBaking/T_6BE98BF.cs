@@ -1,8 +1,8 @@
 using UnityEngine;
-using _18B699770;
+using AnimationBaking;
 using GALROLIA3;
 
-namespace _18B699770
+namespace AnimationBaking
 {
 	/// <summary>
 	/// Streams one file request at a time; m_state tracks the outstanding read, and Update advances

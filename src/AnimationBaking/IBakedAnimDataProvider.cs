@@ -1,4 +1,4 @@
-namespace _18B699770
+namespace AnimationBaking
 {
 	public interface IBakedAnimDataProvider
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 
-namespace _18B699770
+namespace AnimationBaking
 {
     /// <summary>
     /// Keeps everything needed for one sequence until SaveBakedScene writes it.

@@ -140,7 +140,7 @@ public partial class BinaryBufferReader
     private byte[] _buffArray;
 }
 
-namespace _18B699770
+namespace AnimationBaking
 {
     /**
 * @llr

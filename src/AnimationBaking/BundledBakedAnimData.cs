@@ -6,7 +6,7 @@ using BRAROTOR;
 using GALROLIA3;
 using ALRALIA;
 
-namespace _18B699770
+namespace AnimationBaking
 {
 	/// <summary>
 	/// A provider for reading an animation that has been pre-baked.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace _18B699770
+namespace AnimationBaking
 {
 	public class BakedObjectInfo {
 		internal string                  m_objectId;

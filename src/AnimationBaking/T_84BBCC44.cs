@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace _18B699770
+namespace AnimationBaking
 {
     /// <summary>
     /// A pool of reusable objects: ReserveObject hands out a node holding a free object (a new one
