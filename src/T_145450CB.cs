@@ -87,7 +87,6 @@ public class T_145450CB : T_5574121B
     public override void ValueSet()
     {
         lastValue = (UnityEngine.Vector3) Value;
-        UnityEngine.Vector3 zero = UnityEngine.Vector3.zero;
         if (m_boundParentObject != null)
         {
             transform.position = m_boundParentObject.transform.TransformPoint(lastValue);
@@ -95,7 +94,7 @@ public class T_145450CB : T_5574121B
         }
         // Value is in the parent's local space; with no parent it is used as a world
         // position.
-        transform.position = lastValue + zero;
+        transform.position = lastValue;
     }
 
 

@@ -337,7 +337,6 @@ namespace GALVALOR
             // is null in a list is written as a null schema object.
             if (type == typeof(System.Object))
             {
-                System.Type valueType = value != null ? value.GetType() : null;
                 if (writeTag)
                 {
                     WriteTag(property.protoId, WireType.kVarLen);
@@ -351,7 +350,7 @@ namespace GALVALOR
                 }
                 else
                 {
-                    WriteGenericObject(value, valueType);
+                    WriteGenericObject(value, value.GetType());
                 }
                 InsertLengthPrefix(startPosition);
             }
