@@ -56,7 +56,7 @@ public static class Program
         UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryTellerEntry");
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
-        camera.AddComponent<UnityEngine._1F1547F66.T_190FC323>().profile = ScriptableObject.CreateInstance<UnityEngine._1F1547F66.PostProcessingProfile>();
+        camera.AddComponent<UnityEngine.PostProcessing.PostProcessingBehaviour>().profile = ScriptableObject.CreateInstance<UnityEngine.PostProcessing.PostProcessingProfile>();
         new GameObject("GameManager").AddComponent<GameManager>();
     }
 

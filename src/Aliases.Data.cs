@@ -408,7 +408,6 @@ global using CooldownTimer = StopWatch;
 global using ScreenResizeNotifier = UICamera;
 global using IGoKeySelect = T_51AF6A60;
 global using T_4BFD0084 = UnityStandardAssets.ImageEffects.PostEffectsBase;
-global using T_46CC3035 = UnityEngine._1F1547F66.PostProcessingModel;
 
 // The backtalk node's mode object (the puzzle) and its end node, as backtalkCutscene.cs names them.
 global using BacktalkSequence = _1C948E24B.BacktalkPuzzle;

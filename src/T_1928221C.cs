@@ -17,7 +17,7 @@ public partial class T_1928221C : MonoBehaviour
 	private int m_objTextFrames;
 	private float m_followCamAnimState;
 	private static bool s_isCameraLocked;
-	private UnityEngine._1F1547F66.T_190FC323 m_postProfileEffects;
+	private UnityEngine.PostProcessing.PostProcessingBehaviour m_postProfileEffects;
 
     public static bool IsCameraLocked()
     {
@@ -74,7 +74,7 @@ public partial class T_1928221C : MonoBehaviour
 			shoulderCamTrans.localRotation = Quaternion.Euler(new Vector3(11.09181f, -56.78552f, -0.2087097f));
 			shoulderCamTrans.localScale = Vector3.one;
 		}
-		m_postProfileEffects = mainCamTrans.GetComponent<UnityEngine._1F1547F66.T_190FC323>();
+		m_postProfileEffects = mainCamTrans.GetComponent<UnityEngine.PostProcessing.PostProcessingBehaviour>();
 		if (m_reminderDisplay != null)
 		{
 			m_reminderDisplay.SetAlpha(ObjectiveReminderDisplayAlpha);
@@ -326,7 +326,7 @@ public partial class T_1928221C : MonoBehaviour
 			m_postProfileEffects.profile.depthOfField.enabled = activeState;
 			if (activeState)
 			{
-				UnityEngine._1F1547F66.T_2DE87A20.Settings settings = m_postProfileEffects.profile.depthOfField.settings;
+				UnityEngine.PostProcessing.DepthOfFieldModel.Settings settings = m_postProfileEffects.profile.depthOfField.settings;
 				settings.focalLength = FocalLength;
 				settings.aperture = Aperture;
 				settings.focusDistance = FocalDistance;

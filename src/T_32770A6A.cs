@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityStandardAssets._1CC59503E;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 
 public class T_32770A6A : MonoBehaviour
 {
@@ -24,7 +24,7 @@ public class T_32770A6A : MonoBehaviour
 
 	private List<T_4BFD0084> m_fxDisabled = new List<T_4BFD0084>();
 
-	private List<T_46CC3035> m_effectsDisabled = new List<T_46CC3035>();
+	private List<PostProcessingModel> m_effectsDisabled = new List<PostProcessingModel>();
 
 	private T_D25B278 m_settingsWindow
 	{
@@ -65,7 +65,7 @@ public class T_32770A6A : MonoBehaviour
 		// recorded. Their enabled flags are never touched, so unblocking in ApplyPressed restores
 		// the profile as it was.
 		m_effectsDisabled.Clear();
-		T_190FC323 component = T_34182F31.main.GetComponent<T_190FC323>();
+		PostProcessingBehaviour component = T_34182F31.main.GetComponent<PostProcessingBehaviour>();
 		if (component != null && component.profile != null)
 		{
 			if (component.profile.ambientOcclusion != null && component.profile.ambientOcclusion.enabled)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 using ALRALIA;
 using Debug = CoreUtils.AssertUtil;
 
@@ -46,7 +46,7 @@ public class T_421B9CDF
     /// Caches one post-processing component per camera, including a null result, so cameras without
     /// the component are not searched again.
     /// </summary>
-    static Dictionary<Camera, T_190FC323> _PostProcessingDicionary = new Dictionary<Camera, T_190FC323>();
+    static Dictionary<Camera, PostProcessingBehaviour> _PostProcessingDicionary = new Dictionary<Camera, PostProcessingBehaviour>();
 
     /// <summary>
     /// Returns all cameras in the reference camera's root hierarchy, including the reference camera
@@ -71,13 +71,13 @@ public class T_421B9CDF
     /// Returns the post-processing component on this exact camera, or null when it has none. The
     /// null result is cached too, so adding the component later needs ResetAffectedCameras.
     /// </summary>
-    static T_190FC323 GetPostProcessingProfileFromCameraInstance(Camera _cameraReference)
+    static PostProcessingBehaviour GetPostProcessingProfileFromCameraInstance(Camera _cameraReference)
     {
         Debug.Assert(_cameraReference != null);
 
         if (!_PostProcessingDicionary.ContainsKey(_cameraReference))
         {
-            T_190FC323 temp = _cameraReference.GetComponent<T_190FC323>();
+            PostProcessingBehaviour temp = _cameraReference.GetComponent<PostProcessingBehaviour>();
 
             _PostProcessingDicionary.Add(_cameraReference, temp);
         }
@@ -467,12 +467,12 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
                 // Settings are read, changed and then assigned back whole. Editing the read value
                 // alone would not reach the profile.
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 if (_enabled == true)
                 {
                     settings.lightSrcPos0 = _colorStroke0Position;
@@ -512,10 +512,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcPos0 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -532,10 +532,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcSize0 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -552,10 +552,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcColor0 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -572,10 +572,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcPos1 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -592,10 +592,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcSize1 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -612,10 +612,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_6B7A8BE0.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
+                ColorStrokesModel.Settings settings = postProcessingProfile.profile.colorStrokes.settings;
                 settings.lightSrcColor1 = _value;
                 postProcessingProfile.profile.colorStrokes.settings = settings;
             }
@@ -633,12 +633,12 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
                 postProcessingProfile.profile.depthOfField.enabled = _enabled;
 
-                T_2DE87A20.Settings settings = postProcessingProfile.profile.depthOfField.settings;
+                DepthOfFieldModel.Settings settings = postProcessingProfile.profile.depthOfField.settings;
                 settings.focusDistance = _focalDistance;
                 settings.focalLength = _focalLength;
                 settings.aperture = _aperture;
@@ -648,19 +648,19 @@ public class T_421B9CDF
                 {
                     case 0:
                     default:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Small;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Small;
                         break;
 
                     case 1:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Medium;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Medium;
                         break;
 
                     case 2:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Large;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Large;
                         break;
 
                     case 3:
-                        settings.kernelSize = T_2DE87A20.KernelSize.VeryLarge;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.VeryLarge;
                         break;
                 }
                 postProcessingProfile.profile.depthOfField.settings = settings;
@@ -668,14 +668,14 @@ public class T_421B9CDF
 
                 // Debug views are shared with the color-correction debug, so only one of the two
                 // can be shown at a time.
-                T_77E5517E.Settings settings2 = postProcessingProfile.profile.debugViews.settings;
+                BuiltinDebugViewsModel.Settings settings2 = postProcessingProfile.profile.debugViews.settings;
                 if (_visualize == true)
                 {
-                    settings2.mode = T_77E5517E.Mode.FocusPlane;
+                    settings2.mode = BuiltinDebugViewsModel.Mode.FocusPlane;
                 }
                 else
                 {
-                    settings2.mode = T_77E5517E.Mode.None;
+                    settings2.mode = BuiltinDebugViewsModel.Mode.None;
                 }
                 postProcessingProfile.profile.debugViews.settings = settings2;
             }
@@ -693,7 +693,7 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
                 postProcessingProfile.profile.depthOfField.enabled = _value;
@@ -712,17 +712,17 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_77E5517E.Settings settings = postProcessingProfile.profile.debugViews.settings;
+                BuiltinDebugViewsModel.Settings settings = postProcessingProfile.profile.debugViews.settings;
                 if (_value == true)
                 {
-                    settings.mode = T_77E5517E.Mode.FocusPlane;
+                    settings.mode = BuiltinDebugViewsModel.Mode.FocusPlane;
                 }
                 else
                 {
-                    settings.mode = T_77E5517E.Mode.None;
+                    settings.mode = BuiltinDebugViewsModel.Mode.None;
                 }
                 postProcessingProfile.profile.debugViews.settings = settings;
             }
@@ -740,10 +740,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_2DE87A20.Settings settings = postProcessingProfile.profile.depthOfField.settings;
+                DepthOfFieldModel.Settings settings = postProcessingProfile.profile.depthOfField.settings;
                 settings.focusDistance = _value;
                 postProcessingProfile.profile.depthOfField.settings = settings;
             }
@@ -761,10 +761,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_2DE87A20.Settings settings = postProcessingProfile.profile.depthOfField.settings;
+                DepthOfFieldModel.Settings settings = postProcessingProfile.profile.depthOfField.settings;
                 settings.focalLength = _value;
                 postProcessingProfile.profile.depthOfField.settings = settings;
             }
@@ -782,11 +782,11 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
 
-                T_2DE87A20.Settings settings = postProcessingProfile.profile.depthOfField.settings;
+                DepthOfFieldModel.Settings settings = postProcessingProfile.profile.depthOfField.settings;
                 settings.aperture = _value;
                 postProcessingProfile.profile.depthOfField.settings = settings;
             }
@@ -808,27 +808,27 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_2DE87A20.Settings settings = postProcessingProfile.profile.depthOfField.settings;
+                DepthOfFieldModel.Settings settings = postProcessingProfile.profile.depthOfField.settings;
                 switch (_value)
                 {
                     case 0:
                     default:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Small;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Small;
                         break;
 
                     case 1:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Medium;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Medium;
                         break;
 
                     case 2:
-                        settings.kernelSize = T_2DE87A20.KernelSize.Large;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.Large;
                         break;
 
                     case 3:
-                        settings.kernelSize = T_2DE87A20.KernelSize.VeryLarge;
+                        settings.kernelSize = DepthOfFieldModel.KernelSize.VeryLarge;
                         break;
                 }
                 postProcessingProfile.profile.depthOfField.settings = settings;
@@ -855,24 +855,24 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
 
-                T_FF0B35F2.Settings settings = postProcessingProfile.profile.userLut.settings;
+                UserLutModel.Settings settings = postProcessingProfile.profile.userLut.settings;
                 settings.falloffStart = _fallOffStart;
                 settings.falloffWidth = _fallOffWidth;
                 settings.weight = _weight;
                 postProcessingProfile.profile.userLut.settings = settings;
 
-                T_77E5517E.Settings settings2 = postProcessingProfile.profile.debugViews.settings;
+                BuiltinDebugViewsModel.Settings settings2 = postProcessingProfile.profile.debugViews.settings;
                 if (_debugEnabled == true)
                 {
-                    settings2.mode = T_77E5517E.Mode.UserLut;
+                    settings2.mode = BuiltinDebugViewsModel.Mode.UserLut;
                 }
                 else
                 {
-                    settings2.mode = T_77E5517E.Mode.None;
+                    settings2.mode = BuiltinDebugViewsModel.Mode.None;
                 }
                 postProcessingProfile.profile.debugViews.settings = settings2;
             }
@@ -893,17 +893,17 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_77E5517E.Settings settings = postProcessingProfile.profile.debugViews.settings;
+                BuiltinDebugViewsModel.Settings settings = postProcessingProfile.profile.debugViews.settings;
                 if (_value == true)
                 {
-                    settings.mode = T_77E5517E.Mode.UserLut;
+                    settings.mode = BuiltinDebugViewsModel.Mode.UserLut;
                 }
                 else
                 {
-                    settings.mode = T_77E5517E.Mode.None;
+                    settings.mode = BuiltinDebugViewsModel.Mode.None;
                 }
                 postProcessingProfile.profile.debugViews.settings = settings;
             }
@@ -920,10 +920,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_FF0B35F2.Settings settings = postProcessingProfile.profile.userLut.settings;
+                UserLutModel.Settings settings = postProcessingProfile.profile.userLut.settings;
                 settings.falloffStart = _value;
                 postProcessingProfile.profile.userLut.settings = settings;
             }
@@ -940,10 +940,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_FF0B35F2.Settings settings = postProcessingProfile.profile.userLut.settings;
+                UserLutModel.Settings settings = postProcessingProfile.profile.userLut.settings;
                 settings.falloffWidth = _value;
                 postProcessingProfile.profile.userLut.settings = settings;
             }
@@ -960,10 +960,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_FF0B35F2.Settings settings = postProcessingProfile.profile.userLut.settings;
+                UserLutModel.Settings settings = postProcessingProfile.profile.userLut.settings;
                 settings.weight = _value;
                 postProcessingProfile.profile.userLut.settings = settings;
             }
@@ -984,10 +984,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_74FD8CD5.Settings settings = postProcessingProfile.profile.colorGrading.settings;
+                ColorGradingModel.Settings settings = postProcessingProfile.profile.colorGrading.settings;
                 settings.basic.brightnessAdjust = _value;
                 postProcessingProfile.profile.colorGrading.settings = settings;
             }
@@ -1005,11 +1005,11 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_1571731A.Settings settingsV = postProcessingProfile.profile.vignette.settings;
-                T_965E5823.Settings settingsCA = postProcessingProfile.profile.chromaticAberration.settings;
+                VignetteModel.Settings settingsV = postProcessingProfile.profile.vignette.settings;
+                ChromaticAberrationModel.Settings settingsCA = postProcessingProfile.profile.chromaticAberration.settings;
                 if (_enabled == false)
                 {
                     settingsV.intensity = T_23E75CD1.s_defaultVignetteSettings.m_vignetting;
@@ -1038,10 +1038,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_1571731A.Settings settings = postProcessingProfile.profile.vignette.settings;
+                VignetteModel.Settings settings = postProcessingProfile.profile.vignette.settings;
                 settings.intensity = _value;
                 postProcessingProfile.profile.vignette.settings = settings;
             }
@@ -1059,10 +1059,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_1571731A.Settings settings = postProcessingProfile.profile.vignette.settings;
+                VignetteModel.Settings settings = postProcessingProfile.profile.vignette.settings;
                 settings.smoothness = _value;
                 postProcessingProfile.profile.vignette.settings = settings;
             }
@@ -1080,10 +1080,10 @@ public class T_421B9CDF
         Camera[] cameras = GetCameraInstancesFromCameraReference(_camera);
         for (int nextCamera = 0; nextCamera < cameras.Length; ++nextCamera)
         {
-            T_190FC323 postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
+            PostProcessingBehaviour postProcessingProfile = GetPostProcessingProfileFromCameraInstance(cameras[nextCamera]);
             if (postProcessingProfile != null)
             {
-                T_965E5823.Settings settings = postProcessingProfile.profile.chromaticAberration.settings;
+                ChromaticAberrationModel.Settings settings = postProcessingProfile.profile.chromaticAberration.settings;
                 settings.intensity = _value;
                 postProcessingProfile.profile.chromaticAberration.settings = settings;
             }

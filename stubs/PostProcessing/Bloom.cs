@@ -1,6 +1,6 @@
 // Stand-in for the bloom model of Unity's post-processing stack (v1): it keeps whether it is on and the
 // settings last written to it; nothing is drawn.
-namespace UnityEngine._1F1547F66
+namespace UnityEngine.PostProcessing
 {
     public class BloomModel : PostProcessingModel
     {

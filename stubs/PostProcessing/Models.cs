@@ -1,6 +1,6 @@
 // Stand-in for the post-processing stack's (v1) remaining effect models that the game's profile holds and its
 // brightness page blocks: each keeps only whether it is on (see PostProcessingModel); nothing is drawn.
-namespace UnityEngine._1F1547F66
+namespace UnityEngine.PostProcessing
 {
     public class AmbientOcclusionModel : PostProcessingModel { }
 

@@ -1,7 +1,6 @@
-// Stand-in for Unity's post-processing stack (v1), which the game calls under an obfuscated namespace:
-// T_190FC323 is its behaviour (PostProcessingBehaviour) and the other T_ names its effect models. Each
-// model keeps whether it is on and the settings last written to it; nothing is drawn.
-namespace UnityEngine._1F1547F66
+// Stand-in for Unity's post-processing stack (v1): PostProcessingBehaviour on a camera, its profile and
+// the profile's effect models. Each model keeps whether it is on and the settings last written to it; nothing is drawn.
+namespace UnityEngine.PostProcessing
 {
     public abstract class PostProcessingModel
     {
@@ -12,7 +11,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>Depth of field.</summary>
-    public class T_2DE87A20 : PostProcessingModel
+    public class DepthOfFieldModel : PostProcessingModel
     {
         public enum KernelSize { Small, Medium, Large, VeryLarge }
 
@@ -28,7 +27,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>Colour grading.</summary>
-    public class T_74FD8CD5 : PostProcessingModel
+    public class ColorGradingModel : PostProcessingModel
     {
         public struct BasicSettings
         {
@@ -44,7 +43,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>Vignette.</summary>
-    public class T_1571731A : PostProcessingModel
+    public class VignetteModel : PostProcessingModel
     {
         public struct Settings
         {
@@ -56,7 +55,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>Chromatic aberration.</summary>
-    public class T_965E5823 : PostProcessingModel
+    public class ChromaticAberrationModel : PostProcessingModel
     {
         public struct Settings
         {
@@ -67,7 +66,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>User lookup texture, with the game's distance falloff.</summary>
-    public class T_FF0B35F2 : PostProcessingModel
+    public class UserLutModel : PostProcessingModel
     {
         public struct Settings
         {
@@ -80,7 +79,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>Debug views.</summary>
-    public class T_77E5517E : PostProcessingModel
+    public class BuiltinDebugViewsModel : PostProcessingModel
     {
         public enum Mode { None, Depth, Normals, MotionVectors, AmbientOcclusion, EyeAdaptation, FocusPlane, PreGradingLog, LogLut, UserLut }
 
@@ -93,7 +92,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>The game's colour strokes: two coloured light sources laid over the picture.</summary>
-    public class T_6B7A8BE0 : PostProcessingModel
+    public class ColorStrokesModel : PostProcessingModel
     {
         public struct Settings
         {
@@ -110,13 +109,13 @@ namespace UnityEngine._1F1547F66
 
     public class PostProcessingProfile : ScriptableObject
     {
-        public T_2DE87A20 depthOfField = new T_2DE87A20();
-        public T_74FD8CD5 colorGrading = new T_74FD8CD5();
-        public T_1571731A vignette = new T_1571731A();
-        public T_965E5823 chromaticAberration = new T_965E5823();
-        public T_FF0B35F2 userLut = new T_FF0B35F2();
-        public T_77E5517E debugViews = new T_77E5517E();
-        public T_6B7A8BE0 colorStrokes = new T_6B7A8BE0();
+        public DepthOfFieldModel depthOfField = new DepthOfFieldModel();
+        public ColorGradingModel colorGrading = new ColorGradingModel();
+        public VignetteModel vignette = new VignetteModel();
+        public ChromaticAberrationModel chromaticAberration = new ChromaticAberrationModel();
+        public UserLutModel userLut = new UserLutModel();
+        public BuiltinDebugViewsModel debugViews = new BuiltinDebugViewsModel();
+        public ColorStrokesModel colorStrokes = new ColorStrokesModel();
         public BloomModel bloom = new BloomModel();
         public AmbientOcclusionModel ambientOcclusion = new AmbientOcclusionModel();
         public AntialiasingModel antialiasing = new AntialiasingModel();
@@ -128,7 +127,7 @@ namespace UnityEngine._1F1547F66
     }
 
     /// <summary>The behaviour on a camera that applies its profile.</summary>
-    public class T_190FC323 : MonoBehaviour
+    public class PostProcessingBehaviour : MonoBehaviour
     {
         public PostProcessingProfile profile;
     }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 using Xunit;
 
 namespace Game.Tests
@@ -22,7 +22,7 @@ namespace Game.Tests
             m_child = new GameObject("Overlay").AddComponent<Camera>();
             m_child.transform.SetParent(m_main.transform);
             m_profile = ScriptableObject.CreateInstance<PostProcessingProfile>();
-            m_child.gameObject.AddComponent<T_190FC323>().profile = m_profile;
+            m_child.gameObject.AddComponent<PostProcessingBehaviour>().profile = m_profile;
         }
 
         [Fact]
@@ -44,9 +44,9 @@ namespace Game.Tests
             Assert.Equal(24f, T_421B9CDF.GetMainCameraFocalLengthFromFOV(), 3);
             Assert.Equal(0.5f, m_child.rect.width);
             Assert.True(m_profile.depthOfField.enabled);
-            Assert.Equal(T_2DE87A20.KernelSize.VeryLarge, m_profile.depthOfField.settings.kernelSize);
+            Assert.Equal(DepthOfFieldModel.KernelSize.VeryLarge, m_profile.depthOfField.settings.kernelSize);
             Assert.Equal(85f, m_profile.depthOfField.settings.focalLength);
-            Assert.Equal(T_77E5517E.Mode.FocusPlane, m_profile.debugViews.settings.mode);
+            Assert.Equal(BuiltinDebugViewsModel.Mode.FocusPlane, m_profile.debugViews.settings.mode);
             Assert.Equal(0.3f, m_profile.vignette.settings.intensity);
             Assert.Equal(0.2f, m_profile.chromaticAberration.settings.intensity);
             Assert.Equal(0.4f, m_profile.colorGrading.settings.basic.brightnessAdjust);

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 using UnityEngine.Rendering;
 using Xunit;
 
@@ -172,7 +172,7 @@ namespace Game.Tests
             ToSettings("Video");
             Program.Run("click " + Window + "Video/Buttons/Brightness");
             Keys("RightArrow");
-            PostProcessingProfile profile = Camera.main.GetComponent<T_190FC323>().profile;
+            PostProcessingProfile profile = Camera.main.GetComponent<PostProcessingBehaviour>().profile;
             Assert.Equal(1.1875f, profile.colorGrading.settings.basic.brightnessAdjust, 4);
             Keys("Return");
             Assert.Null(GameObject.Find(Window + "Video/Brightness"));
@@ -183,7 +183,7 @@ namespace Game.Tests
             Keys("Return");
 
             Restart();
-            Assert.Equal(1.1875f, Camera.main.GetComponent<T_190FC323>().profile.colorGrading.settings.basic.brightnessAdjust, 4);
+            Assert.Equal(1.1875f, Camera.main.GetComponent<PostProcessingBehaviour>().profile.colorGrading.settings.basic.brightnessAdjust, 4);
             Assert.Equal((0.95f, 0.025f), (Camera.main.rect.width, Camera.main.rect.x), Near);
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 using Xunit;
 
 namespace Game.Tests
@@ -155,7 +155,7 @@ namespace Game.Tests
         {
             TimelineTests.StartLevel();
             WindowManager.Singleton.AddWindow(new GameObject("TransitionWindow").AddComponent<TransitionWindow>());
-            var profile = Camera.main.GetComponent<T_190FC323>().profile;
+            var profile = Camera.main.GetComponent<PostProcessingBehaviour>().profile;
             var fade = new GameObject("Fade");
             fade.AddComponent<ScreenFade>().texture = fade.AddComponent<UnityEngine.UI.RawImage>();
             T_421B9CDF.ResetAffectedCameras();
@@ -183,7 +183,7 @@ namespace Game.Tests
             Camera main = Camera.main;
             Assert.Equal(50f, T_421B9CDF.GetMainCameraFocalLengthFromFOV(), 2);
             Assert.True(profile.depthOfField.enabled);
-            Assert.Equal(T_2DE87A20.KernelSize.Large, profile.depthOfField.settings.kernelSize);
+            Assert.Equal(DepthOfFieldModel.KernelSize.Large, profile.depthOfField.settings.kernelSize);
             Assert.Equal(new Color32(200, 100, 50, 255), (Color32)RenderSettings.fogColor);
             Assert.Equal(new Vector3(4f * time, 1f, 0f), main.transform.position);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 90f * time, 0f), main.transform.rotation) < 0.5f);

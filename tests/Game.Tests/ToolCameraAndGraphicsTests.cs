@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine._1F1547F66;
+using UnityEngine.PostProcessing;
 using Xunit;
 
 namespace Game.Tests
@@ -218,7 +218,7 @@ namespace Game.Tests
             game.SetMainCharacter(character);
 
             Camera main = Camera.main;
-            profile = main.GetComponent<T_190FC323>().profile;
+            profile = main.GetComponent<PostProcessingBehaviour>().profile;
             follow = main.gameObject.AddComponent<FollowCamera>();
             game.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
             Frames(62);

@@ -37,7 +37,7 @@ namespace UnityStandardAssets.ImageEffects
         public static uint s_MajorChoiceTokenID;
         AtomStaticSoundControl.CriPlayParams m_CriPlayParams;
 
-        private UnityEngine._1F1547F66.T_190FC323 _PostProcessingBehaviour;
+        private UnityEngine.PostProcessing.PostProcessingBehaviour _PostProcessingBehaviour;
         private State _DistortState;
         private float _DistortRatio;
         private float _DistortVelocity;
@@ -320,7 +320,7 @@ namespace UnityStandardAssets.ImageEffects
 
         void Awake()
         {
-            _PostProcessingBehaviour = GetComponent<UnityEngine._1F1547F66.T_190FC323>();
+            _PostProcessingBehaviour = GetComponent<UnityEngine.PostProcessing.PostProcessingBehaviour>();
         }
 
         void OnEnable()
