@@ -148,7 +148,6 @@ global using T_6D00952B = BRAROTOR._157877B0D.FloatListValueBuilder;
 
 // Checks and float comparisons under the names the data classes use.
 global using DebugAssert = UnityEngine.Debug;
-global using T_59C4035B = UnityEngine.Debug;
 global using ErrorReporter = CoreUtils.Logger;
 global using MathUtils = CoreUtils.CompareFloatingPoint;
 global using T_EBF8CB7E = CoreUtils.CompareFloatingPoint;
@@ -229,7 +228,6 @@ global using Interactable = ALRALIA.T_6FD30C1C;
 global using T_6FD30C1C = ALRALIA.T_6FD30C1C;
 global using T_572A4969 = HotspotChoiceUI;
 global using Utils = UIHelpers;
-global using T_FBC7AD3C = UIAtlasSprite;
 global using JournalWindow = T_7F8868E;
 global using JournalEpisodePage = JournalTab;
 
@@ -303,8 +301,6 @@ global using T_2C4BC087 = ActivateTweenFromBehaviors;
 global using T_4609CBAE = ActivateTweensFromBehaviors;
 // The prompts' label shake, the localized label, and the pooled entries of the dialog side.
 global using T_46F34931 = Jitter;
-global using T_57D0A5F = UILabel;
-global using T_5D6C057E = UILabel;
 global using T_C714B4A0 = PooledObject;
 
 // The menu windows (round 4) under the names their callers use: the title's inner main menu, the pause,
@@ -378,7 +374,6 @@ global using Localizer = Localization;
 global using T_16F32CBD = UI_Component_Mouse_Interaction;
 global using UI_DraggableObject = DragDropObject;
 global using T_2CD30DA2 = PosterWindow;
-global using T_20054F35 = NGUIText;
 // The poster window's names: its window base, arrows and option buttons, the data manager and project
 // it loads posters with, the localization, and the story data it shows: a poster (an entry), the
 // posters mode (the bulletin board) and its graph node, the graph mode and entry bases.
@@ -407,7 +402,6 @@ global using TUtil = NGUITools;
 global using CooldownTimer = StopWatch;
 global using ScreenResizeNotifier = UICamera;
 global using IGoKeySelect = T_51AF6A60;
-global using T_4BFD0084 = UnityStandardAssets.ImageEffects.PostEffectsBase;
 
 // The backtalk node's mode object (the puzzle) and its end node, as backtalkCutscene.cs names them.
 global using BacktalkSequence = _1C948E24B.BacktalkPuzzle;

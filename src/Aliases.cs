@@ -57,28 +57,7 @@ global using T_3A129DE7 = StopWatch;
 // Scripting: the attribute that keeps a member out of Lua.
 global using MoonSharpHidden = MoonSharp.Interpreter.MoonSharpHiddenAttribute;
 
-// NGUI (stubs/NGUI) under the obfuscated names its callers use.
-global using T_A243E23D = UILabel;
-global using T_EE44F2C4 = UISprite;
-global using T_73BC0C17 = UIWidget;
-global using T_A8C03557 = UIPanel;
-global using T_445E6D95 = UITable;
-global using T_4C047A3B = UIGrid;
-global using T_D186D1CC = UITexture;
-global using T_D572A3A0 = UIFont;
-global using T_7BD5B4B4 = BMGlyph;
-global using T_B72FD206 = EventDelegate;
-global using T_8FB694D9 = UITweener;
-global using T_F8687527 = TweenPosition;
-global using T_C718C610 = TweenScale;
-global using T_5B491CA4 = UISlider;
-global using T_39EF15 = UIScrollBar;
-global using T_6BB4587 = UIScrollView;
-global using T_5B6CE053 = NGUITools;
-global using T_D90B5C2A = UICamera;
-global using T_84A19CB7 = UICenterOnChild;
-global using T_F5BD26AC = SpringPanel;
-global using T_C7FB308E = UISpriteAnimation;
+// NGUI (stubs/NGUI) under the other names its callers use.
 global using SpriteSequenceAnimation = UISpriteAnimation;
 global using SpriteAnimater = UISpriteAnimation;
 global using FlexTween = UITweener;
@@ -145,12 +124,11 @@ global using NetworkManager = NetworkStatusMonitor;
 // Platform: the analytics choice tables, a choice's statistics arrow, and DeltaDNA's popup event.
 global using T_BC23BA97 = AnalyticsTracking;
 global using T_80D0C1C9 = T_ButlerArrow;
-global using T_E9D2082C = DeltaDNA.PopupEventArgs;
 
 // Shared waits.
 global using T_DAEEFD72 = YieldCache;
 
-// Sound: the audio manager, its voices, the emitter, and CRI ADX2 (stubs/CriWare) under the obfuscated names its callers use.
+// Sound: the audio manager, its voices, the emitter, and CRI ADX2 (stubs/CriWare) under the other names its callers use.
 global using T_E8819104 = CriAudioManager;
 global using CriSoundManager = CriAudioManager;
 global using SoundController = CriAudioManager;
@@ -161,11 +139,6 @@ global using ST_Voice = T_F95A4243;
 global using ST_SoundEmitter = CriAudioEmitter;
 global using T_AB358B9F = CriAudioEmitter;
 global using ST_SoundEngine = CriAtomEx;
-global using T_9CB83803 = CriAtomSource;
-global using T_F284DAA1 = CriAtomEx3dSource;
-global using T_29D30053 = CriAtomEx;
-global using T_AC397823 = CriAtomExAcb;
-global using T_D64D8004 = CriAtom;
 
 // Profiling: the helper's timing hooks.
 global using ProfilerHelper = ProfileUtil;

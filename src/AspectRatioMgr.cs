@@ -29,7 +29,7 @@ public class AspectRatioMgr : MonoBehaviour
     public void Start()
     {
         UpdateCameraRects();
-        T_D90B5C2A.onScreenResize += UpdateCameraRects;
+        UICamera.onScreenResize += UpdateCameraRects;
     }
 
     /// <summary>
@@ -98,9 +98,9 @@ public class AspectRatioMgr : MonoBehaviour
             T_421B9CDF.SetCameraViewRect(T_EBF865AC.s_instance.m_storyTellerBaseCamera, new Rect((1f - (num2 - m_clippingOffset)) / 2f, m_clippingOffset / 2f, num2 - m_clippingOffset, m_clippingSize));
             T_421B9CDF.SetCameraViewRect(T_34182F31.mainUi, new Rect((1f - (num2 - m_clippingOffset)) / 2f, m_clippingOffset / 2f, num2 - m_clippingOffset, m_clippingSize));
 
-            if (T_D90B5C2A.mainCamera != null)
+            if (UICamera.mainCamera != null)
             {
-                T_421B9CDF.SetCameraViewRect(T_D90B5C2A.mainCamera, new Rect((1f - (num2 - m_clippingOffset)) / 2f, m_clippingOffset / 2f, num2 - m_clippingOffset, m_clippingSize));
+                T_421B9CDF.SetCameraViewRect(UICamera.mainCamera, new Rect((1f - (num2 - m_clippingOffset)) / 2f, m_clippingOffset / 2f, num2 - m_clippingOffset, m_clippingSize));
             }
 
             if (T_7240AD8F.s_uiCamera3D != null)
@@ -118,9 +118,9 @@ public class AspectRatioMgr : MonoBehaviour
             T_421B9CDF.SetCameraViewRect(T_EBF865AC.s_instance.m_storyTellerBaseCamera, new Rect(m_clippingOffset / 2f, (1f - (num2 - m_clippingOffset)) / 2f, m_clippingSize, num2 - m_clippingOffset));
             T_421B9CDF.SetCameraViewRect(T_34182F31.mainUi, new Rect(m_clippingOffset / 2f, (1f - (num2 - m_clippingOffset)) / 2f, m_clippingSize, num2 - m_clippingOffset));
 
-            if (T_D90B5C2A.mainCamera != null)
+            if (UICamera.mainCamera != null)
             {
-                T_421B9CDF.SetCameraViewRect(T_D90B5C2A.mainCamera, new Rect(m_clippingOffset / 2f, (1f - (num2 - m_clippingOffset)) / 2f, m_clippingSize, num2 - m_clippingOffset));
+                T_421B9CDF.SetCameraViewRect(UICamera.mainCamera, new Rect(m_clippingOffset / 2f, (1f - (num2 - m_clippingOffset)) / 2f, m_clippingSize, num2 - m_clippingOffset));
             }
 
             if (T_7240AD8F.s_uiCamera3D != null)

@@ -1,14 +1,14 @@
 public class T_9E2FDFCF : UnityEngine.MonoBehaviour 
 {
-	public T_A243E23D m_label;
+	public UILabel m_label;
 	public T_2C4BC087 m_pulseTween;
 	public T_2C4BC087 m_selectTween;
 	public eGameInput m_button;
 	public bool m_checkMouse;
-	public T_EE44F2C4 m_controllerBtn;
+	public UISprite m_controllerBtn;
 	public bool m_resizeSprite;
 	public bool m_hideOnPC;
-	public T_73BC0C17 m_colliderSizeWidget;
+	public UIWidget m_colliderSizeWidget;
 	public System.Action<bool,T_9E2FDFCF> m_hoverCallback;
 	public System.Action<bool,bool> m_highlightCallback;
 
@@ -27,7 +27,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 
 	protected bool m_bUseAltTweenValues;
 
-	public T_B72FD206 m_callback = new T_B72FD206();
+	public EventDelegate m_callback = new EventDelegate();
 	public bool m_checkButtons = true;
 	public bool m_updateSprite = true;
 	public bool m_resizeCollider = true;
@@ -163,7 +163,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 		if (m_selectTween == null)
 		{
 			m_selectTween = base.gameObject.AddComponent<T_2C4BC087>();
-			T_C718C610 selectScale = base.gameObject.AddComponent<T_C718C610>();
+			TweenScale selectScale = base.gameObject.AddComponent<TweenScale>();
 			selectScale.duration = 0.25f;
 			selectScale.from = UnityEngine.Vector3.one;
 			selectScale.to = UnityEngine.Vector3.one * SelectTweenTo;
@@ -172,16 +172,16 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 		if (m_pulseTween == null)
 		{
 			m_pulseTween = base.gameObject.AddComponent<T_2C4BC087>();
-			T_C718C610 pulseScale = base.gameObject.AddComponent<T_C718C610>();
+			TweenScale pulseScale = base.gameObject.AddComponent<TweenScale>();
 			pulseScale.duration = PulseTweenDuration;
 			pulseScale.from = UnityEngine.Vector3.one * SelectTweenTo;
 			pulseScale.to = UnityEngine.Vector3.one * PulseTweenTo;
-			pulseScale.style = T_8FB694D9.Style.PingPong;
+			pulseScale.style = UITweener.Style.PingPong;
 			m_pulseTween.m_tween = pulseScale;
 		}
 		if (m_label == null)
 		{
-			m_label = base.gameObject.GetComponentInChildren<T_A243E23D>();
+			m_label = base.gameObject.GetComponentInChildren<UILabel>();
 		}
 		m_BoxCollider = base.GetComponent<UnityEngine.BoxCollider>();
 		m_BoxCollider2D = base.GetComponent<UnityEngine.BoxCollider2D>();
@@ -205,7 +205,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 		}
 		if (m_resizeCollider && m_colliderSizeWidget != null)
 		{
-			m_colliderSizeWidget.onChange += new T_73BC0C17.OnDimensionsChanged(ResizeCollider);
+			m_colliderSizeWidget.onChange += new UIWidget.OnDimensionsChanged(ResizeCollider);
 			ResizeCollider();
 		}
 		else if (m_BoxCollider != null)
@@ -218,7 +218,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 		// pulse runs from the select scale to the pulse scale and ping-pongs.
 		if (m_selectTween.m_tween != null)
 		{
-			m_selectTween.m_tween.AddOnFinished(new T_B72FD206.Callback(ResizeFinished));
+			m_selectTween.m_tween.AddOnFinished(new EventDelegate.Callback(ResizeFinished));
 		}
 		// Both tweens start disabled and reset, so the button first appears at scale 1 and not
 		// highlighted.
@@ -233,7 +233,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 	{
 		if (m_selectTween != null)
 		{
-			T_C718C610 selectScale = m_selectTween.m_tween as T_C718C610;
+			TweenScale selectScale = m_selectTween.m_tween as TweenScale;
 			selectScale.duration = 0.25f;
 			selectScale.from = UnityEngine.Vector3.one;
 			if (m_bUseAltTweenValues)
@@ -247,7 +247,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 		}
 		if (m_pulseTween != null)
 		{
-			T_C718C610 pulseScale = m_pulseTween.m_tween as T_C718C610;
+			TweenScale pulseScale = m_pulseTween.m_tween as TweenScale;
 			if (m_bUseAltTweenValues)
 			{
 				pulseScale.duration = m_TweenPulseFrameCount;
@@ -425,7 +425,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 	{
 		if (m_resizeCollider && m_colliderSizeWidget != null && m_BoxCollider != null)
 		{
-			T_73BC0C17 sizeWidget = m_colliderSizeWidget;
+			UIWidget sizeWidget = m_colliderSizeWidget;
 			// When the label has a localized child, the collider is sized from that child, because
 			// it is what actually renders. The position still comes from m_colliderSizeWidget.
 			if (m_colliderSizeWidget == m_label && m_label.LocalizedLabel != null)
@@ -448,31 +448,31 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 				// +100.
 				switch (sizeWidget.pivot)
 				{
-				case T_73BC0C17.Pivot.Bottom:
+				case UIWidget.Pivot.Bottom:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x, centerPos.y + (float)sizeWidget.height * 0.5f);
 					break;
-				case T_73BC0C17.Pivot.BottomLeft:
+				case UIWidget.Pivot.BottomLeft:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x + (float)sizeWidget.width * 0.5f, centerPos.y + (float)sizeWidget.height * 0.5f);
 					break;
-				case T_73BC0C17.Pivot.BottomRight:
+				case UIWidget.Pivot.BottomRight:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x - (float)sizeWidget.width * 0.5f, centerPos.y + (float)sizeWidget.height * 0.5f);
 					break;
-				case T_73BC0C17.Pivot.Center:
+				case UIWidget.Pivot.Center:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x, centerPos.y);
 					break;
-				case T_73BC0C17.Pivot.Left:
+				case UIWidget.Pivot.Left:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x + (float)sizeWidget.width * 0.5f, centerPos.y);
 					break;
-				case T_73BC0C17.Pivot.Right:
+				case UIWidget.Pivot.Right:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x - (float)sizeWidget.width * 0.5f, centerPos.y);
 					break;
-				case T_73BC0C17.Pivot.Top:
+				case UIWidget.Pivot.Top:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x, centerPos.y - (float)sizeWidget.height * 0.5f);
 					break;
-				case T_73BC0C17.Pivot.TopLeft:
+				case UIWidget.Pivot.TopLeft:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x + (float)sizeWidget.width * 0.5f, centerPos.y - (float)sizeWidget.height * 0.5f);
 					break;
-				case T_73BC0C17.Pivot.TopRight:
+				case UIWidget.Pivot.TopRight:
 					m_BoxCollider.center = new UnityEngine.Vector3(centerPos.x - (float)sizeWidget.width * 0.5f, centerPos.y - (float)sizeWidget.height * 0.5f);
 					break;
 				}
@@ -533,7 +533,7 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 	{
 		// When m_hideOnPC is set, the button is shown only under the controller scheme. The
 		// controller glyph is hidden, not deactivated, by setting its alpha to 0.
-		bool active = T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller;
+		bool active = T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller;
 		base.gameObject.SetActive(m_bVisible && (!m_hideOnPC || active));
 		if (m_controllerBtn != null)
 		{
@@ -554,15 +554,15 @@ public class T_9E2FDFCF : UnityEngine.MonoBehaviour
 }
 public class T_A0A6EA62 : UnityEngine.MonoBehaviour
 {
-	public T_73BC0C17 m_widget;
+	public UIWidget m_widget;
 	public T_2D9F19A8 m_anchor;
-	public T_A243E23D m_name;
+	public UILabel m_name;
 	public T_46F34931 m_nameJitter;
-	public T_EE44F2C4 m_arrow;
+	public UISprite m_arrow;
 	public UnityEngine.Vector2 m_offset;
 	public UnityEngine.Vector2 m_btnOffset;
-	public T_EE44F2C4 m_buttonSprite;
-	public T_C7FB308E m_buttonSpriteAnim;
+	public UISprite m_buttonSprite;
+	public UISpriteAnimation m_buttonSpriteAnim;
 	public eGameInput m_button;
 	public T_4609CBAE m_chosenTween;
 	public bool m_UseFade = true;
@@ -586,16 +586,16 @@ public class T_A0A6EA62 : UnityEngine.MonoBehaviour
 		// longest of the chosen tweens.
 		if (m_chosenTween.m_tweens.Length > 0)
 		{
-			m_chosenTween.m_tweens[0].AddOnFinished(new T_B72FD206.Callback(ChosenTweenFinished));
+			m_chosenTween.m_tweens[0].AddOnFinished(new EventDelegate.Callback(ChosenTweenFinished));
 		}
 		// This is a static event, so OnDestroy must unsubscribe it to avoid calls into destroyed
 		// prompts.
-		T_D90B5C2A.onSchemeChange += new T_D90B5C2A.OnSchemeChange(UpdateSprite);
+		UICamera.onSchemeChange += new UICamera.OnSchemeChange(UpdateSprite);
 	}
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= new T_D90B5C2A.OnSchemeChange(UpdateSprite);
+		UICamera.onSchemeChange -= new UICamera.OnSchemeChange(UpdateSprite);
 	}
 
 	public void Initialize(UnityEngine.GameObject hoverObj, string name, string nameKey, eUIPivot hoverWidgetPivot)
@@ -657,7 +657,7 @@ public class T_A0A6EA62 : UnityEngine.MonoBehaviour
 	{
 		// Under mouse control, a static sprite is used when the input cannot animate. Every other
 		// scheme always uses the animated sprite.
-		if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Mouse)
+		if (UICamera.currentScheme == UICamera.ControlScheme.Mouse)
 		{
 			if (T_408CFC35.CanAnimate(m_button))
 			{
@@ -835,12 +835,12 @@ public class T_A63B75AD : UnityEngine.MonoBehaviour
 }
 public class T_AD5CB3F7 : T_C714B4A0
 {
-	public T_EE44F2C4 m_contactPic;
-	public T_A243E23D m_contactName;
-	public T_A243E23D m_messageLabel;
-	public T_A243E23D m_timeStamp;
-	public T_EE44F2C4 m_background;
-	public T_EE44F2C4 m_backgroundLine;
+	public UISprite m_contactPic;
+	public UILabel m_contactName;
+	public UILabel m_messageLabel;
+	public UILabel m_timeStamp;
+	public UISprite m_background;
+	public UISprite m_backgroundLine;
 	public T_4609CBAE m_tween;
 
 	private ALRALIA.T_200B34A4 m_message;
@@ -950,7 +950,7 @@ public class T_AD5CB3F7 : T_C714B4A0
 		m_messageLabel.UpdateIdolNguiText();
 		int numberRows;
 		string wrappedText = string.Empty;
-		T_20054F35.WrapText(m_messageLabel.text, ref wrappedText, out numberRows, false);
+		NGUIText.WrapText(m_messageLabel.text, ref wrappedText, out numberRows, false);
 		if (numberRows > 2)
 		{
 			// The background is 211 tall for up to two wrapped rows, plus 41 for each extra row.

@@ -92,7 +92,7 @@ public class ControllerMapping : IManagedSingleton
         m_controllers.Clear();
 
         //clear all axes
-        T_D90B5C2A.ClearAllAxes();
+        UICamera.ClearAllAxes();
 
         //get controller names
         var joyNames = Input.GetJoystickNames();
@@ -233,14 +233,14 @@ public class ControllerMapping : IManagedSingleton
 
     public void AddAxes(T_CD06A657 controller)
     {
-        T_D90B5C2A.AddAxis(controller.m_leftStickX);
-        T_D90B5C2A.AddAxis(controller.m_leftStickY);
-        T_D90B5C2A.AddAxis(controller.m_rightStickX);
-        T_D90B5C2A.AddAxis(controller.m_rightStickY);
-        T_D90B5C2A.AddAxis(controller.m_l2Axis);
-        T_D90B5C2A.AddAxis(controller.m_r2Axis);
-        T_D90B5C2A.AddAxis(controller.m_dpadX);
-        T_D90B5C2A.AddAxis(controller.m_dpadY);
+        UICamera.AddAxis(controller.m_leftStickX);
+        UICamera.AddAxis(controller.m_leftStickY);
+        UICamera.AddAxis(controller.m_rightStickX);
+        UICamera.AddAxis(controller.m_rightStickY);
+        UICamera.AddAxis(controller.m_l2Axis);
+        UICamera.AddAxis(controller.m_r2Axis);
+        UICamera.AddAxis(controller.m_dpadX);
+        UICamera.AddAxis(controller.m_dpadY);
     }
 
     /// <summary>
@@ -263,7 +263,7 @@ public class ControllerMapping : IManagedSingleton
                 switch (axisNum)
                 {
                     case kKeyboardAxisX: //keyboard, x axis
-                        if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+                        if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
                             value += Input.GetAxis("Keyboard1");
 
                         // Key bindings are only read when the first read gave 0. A key counts 0.5
@@ -297,7 +297,7 @@ public class ControllerMapping : IManagedSingleton
                         break;
 
                     case kKeyboardAxisY: //keyboard, y axis
-                        if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+                        if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
                             value += Input.GetAxis("Keyboard2");
 
                         if (value == 0.0f && T_7642E9D5.s_instance != null)
@@ -327,7 +327,7 @@ public class ControllerMapping : IManagedSingleton
                         }
                         break;
                     default: //controller
-                        if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+                        if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
                         {
                             // For example, axis 4 becomes "Joystick4", and for joystick index 1 it
                             // becomes "Joystick4_1". Both names must exist as axes in Unity's

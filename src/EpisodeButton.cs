@@ -10,7 +10,7 @@ using ALRALIA;
 /// </summary>
 public class EpisodeButton : T_76C92F3
 {
-	public T_D186D1CC m_buttonKeyArt;
+	public UITexture m_buttonKeyArt;
 
 	public T_63A31627 m_window;
 
@@ -46,9 +46,9 @@ public class EpisodeButton : T_76C92F3
 		{
 			// Native size is taken with a free aspect, then height is fixed at 176 with width
 			// following the texture's ratio.
-			m_buttonKeyArt.keepAspectRatio = T_73BC0C17.AspectRatioSource.Free;
+			m_buttonKeyArt.keepAspectRatio = UIWidget.AspectRatioSource.Free;
 			m_buttonKeyArt.MakePixelPerfect();
-			m_buttonKeyArt.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnHeight;
+			m_buttonKeyArt.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnHeight;
 			m_buttonKeyArt.height = kKeyArtHeight;
 		}
 	}

@@ -21,11 +21,11 @@ public class HotspotChoiceUI : MonoBehaviour
 
 	public T_6876113C m_choiceUI;
 
-	public T_EE44F2C4 m_arrow;
+	public UISprite m_arrow;
 
-	public T_C7FB308E m_arrowAnim;
+	public UISpriteAnimation m_arrowAnim;
 
-	public T_C7FB308E m_circleAnim;
+	public UISpriteAnimation m_circleAnim;
 
 	private ALRALIA.T_6FD30C1C m_hotspot;
 
@@ -171,7 +171,7 @@ public class HotspotChoiceUI : MonoBehaviour
 		}
 		Vector3 localPosition = m_choiceUI.transform.localPosition;
 		Vector3 localScale = m_arrow.transform.localScale;
-		T_FBC7AD3C atlasSprite = m_arrow.GetAtlasSprite();
+		UIAtlasSprite atlasSprite = m_arrow.GetAtlasSprite();
 		// Negative scale mirrors the arrow so it points back toward the hotspot; the menu goes on
 		// the opposite side of the arrow. Any other pivot keeps the arrow's current scale and the
 		// menu's current position.

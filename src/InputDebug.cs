@@ -18,7 +18,7 @@ public class InputDebug : UnityEngine.MonoBehaviour {
     for (int i = 0; i < this.m_lastAxisValues.Length; ++i)
       this.m_lastAxisValues[i] = UnityEngine.Input.GetAxis("Joystick" + (i + 1));
     // This handler is added but never removed.
-    T_D90B5C2A.onSchemeChange += new T_D90B5C2A.OnSchemeChange(this.InputTypeChanged);
+    UICamera.onSchemeChange += new UICamera.OnSchemeChange(this.InputTypeChanged);
     string[] names = UnityEngine.Input.GetJoystickNames();
     for (int i = 0; i < names.Length; ++i)
       CoreUtils.Logger.Msg("Controller found: " + names[i]);
@@ -26,7 +26,7 @@ public class InputDebug : UnityEngine.MonoBehaviour {
 
   private void OnDestroy()
   {
-    T_D90B5C2A.onSchemeChange -= InputTypeChanged;
+    UICamera.onSchemeChange -= InputTypeChanged;
   }
 
   public void Update() {
@@ -50,8 +50,8 @@ public class InputDebug : UnityEngine.MonoBehaviour {
 
   public void InputTypeChanged() {
     if ((UnityEngine.Object)T_A6E913D1.Instance != (UnityEngine.Object)null)
-      CoreUtils.Logger.Msg("Input type switched to " + T_D90B5C2A.currentScheme + " - " + T_A6E913D1.Instance.m_inputManager.GetControlType());
+      CoreUtils.Logger.Msg("Input type switched to " + UICamera.currentScheme + " - " + T_A6E913D1.Instance.m_inputManager.GetControlType());
     else
-      CoreUtils.Logger.Msg("Input type switched to " + T_D90B5C2A.currentScheme);
+      CoreUtils.Logger.Msg("Input type switched to " + UICamera.currentScheme);
   }
 }

@@ -16,7 +16,7 @@ public class JournalTab : T_87122939
 	/// </summary>
 	public static Dictionary<string, T_6483A877> s_journalData = new Dictionary<string, T_6483A877>();
 
-	public T_A243E23D m_pageNum;
+	public UILabel m_pageNum;
 
 	private List<T_32AFC3D1> m_pages = new List<T_32AFC3D1>();
 

@@ -10,11 +10,11 @@ public class T_12B4FFCA : T_9E2FDFCF {
     private const float kAxisThreshold = 0.3f;
     private int m_defaultColorIndex = 1;
     public bool m_usesRaycastDepth;
-    public T_EE44F2C4 m_leftArrow;
-    public T_EE44F2C4 m_rightArrow;
+    public UISprite m_leftArrow;
+    public UISprite m_rightArrow;
     public string[] m_optionText;
     public string[] m_optionTextKeys;
-    public T_A243E23D m_titleLabel;
+    public UILabel m_titleLabel;
     public System.Action< int > LeftOptionSelect;
     public System.Action< int > RightOptionSelect;
     public System.Action< int > m_changedCallback;

@@ -4,8 +4,8 @@ using ALRALIA;
 
 public class T_17C5D012 : T_A67E7A0
 {
-	public T_A243E23D m_note = null;
-	public T_A243E23D m_versionNumber = null;
+	public UILabel m_note = null;
+	public UILabel m_versionNumber = null;
 
 	public GameObject m_surroundView = null;
 	string m_currentVersion = string.Empty;

@@ -9,11 +9,11 @@ public class T_1FBA79F9 : MonoBehaviour
 {
 
     public T_9E2FDFCF[] m_buttons;
-    public T_445E6D95 m_table;
+    public UITable m_table;
 
     public void Awake()
     {
-        T_D90B5C2A.onSchemeChange += SetControlType;
+        UICamera.onSchemeChange += SetControlType;
         // Called once at once so the first layout matches the current scheme before any change
         // event arrives.
         SetControlType();
@@ -31,7 +31,7 @@ public class T_1FBA79F9 : MonoBehaviour
 
     private void OnDestroy()
     {
-        T_D90B5C2A.onSchemeChange -= SetControlType;
+        UICamera.onSchemeChange -= SetControlType;
     }
 
     public void Show()

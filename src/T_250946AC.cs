@@ -8,11 +8,11 @@ using M = UnityEngine.MonoBehaviour;
 public class T_250946AC : MonoBehaviour
 {
 
-    public T_5B491CA4 m_scalingSlider;
+    public UISlider m_scalingSlider;
     public T_B690063F m_VideoSettings;
-    public T_5D6C057E m_directions;
-    public T_5D6C057E m_applyIconLabel;
-    public T_445E6D95 m_applyTable;
+    public UILabel m_directions;
+    public UILabel m_applyIconLabel;
+    public UITable m_applyTable;
 
     private const float kMaxCameraScale = 1.0f;
     private const float kMinCameraScale = 0.6f;
@@ -58,13 +58,13 @@ public class T_250946AC : MonoBehaviour
 
     public void SetControlType()
     {
-        if(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse) {
+        if(T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse) {
             m_directions.text = T_A7F32A9D.Get(kDirectionsPcKey);
             m_applyIconLabel.text = string.Empty;
-        } else if(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller) {
+        } else if(T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller) {
 
             // On controller the slider takes focus so the stick moves it right away.
-            T_D90B5C2A.selectedObject = m_scalingSlider.gameObject;
+            UICamera.selectedObject = m_scalingSlider.gameObject;
 
             switch(T_A6E913D1.Instance.m_inputManager.GetControlType()) {
                 case eControlType.kXboxOne:
@@ -98,7 +98,7 @@ public class T_250946AC : MonoBehaviour
 
         m_scalingSlider.value = (m_currentCameraScale - kMinCameraScale) / (kMaxCameraScale - kMinCameraScale);
 
-        T_D90B5C2A.selectedObject = m_scalingSlider.gameObject;
+        UICamera.selectedObject = m_scalingSlider.gameObject;
 
         this.gameObject.SetActive(true);
     }

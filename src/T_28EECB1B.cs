@@ -31,9 +31,9 @@ public class T_28EECB1B : MonoBehaviour {
     }
 
     public eNextEpisodeMenuState m_state;
-    public T_D186D1CC m_keyArtBG;
-    public T_A243E23D m_episodeTitle;
-    public T_A243E23D m_episodeSubLabel;
+    public UITexture m_keyArtBG;
+    public UILabel m_episodeTitle;
+    public UILabel m_episodeSubLabel;
     public T_51AF6A60 m_buttonMenu;
     public T_C3DBAF42 m_window;
 
@@ -45,13 +45,13 @@ public class T_28EECB1B : MonoBehaviour {
     private T_3A129DE7 m_nextEpTimer = new T_3A129DE7();
 
     public void Init() {
-        T_D90B5C2A.onSchemeChange += this.SetControlType;
+        UICamera.onSchemeChange += this.SetControlType;
         this.SetControlType();
     }
 
     private void OnDestroy()
     {
-        T_D90B5C2A.onSchemeChange -= SetControlType;
+        UICamera.onSchemeChange -= SetControlType;
     }
 
     public void Setup() {
@@ -75,9 +75,9 @@ public class T_28EECB1B : MonoBehaviour {
                     // MakePixelPerfect runs with a free aspect ratio to get the texture's native
                     // proportions, then the height is locked to the screen height so the width
                     // follows.
-                    m_keyArtBG.keepAspectRatio = T_73BC0C17.AspectRatioSource.Free;
+                    m_keyArtBG.keepAspectRatio = UIWidget.AspectRatioSource.Free;
                     m_keyArtBG.MakePixelPerfect();
-                    m_keyArtBG.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnHeight;
+                    m_keyArtBG.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnHeight;
                     m_keyArtBG.height = T_7240AD8F.Singleton.ActiveHeight;
                 }
             }

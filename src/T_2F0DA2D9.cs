@@ -6,13 +6,13 @@ using BRAROTOR;
 using UnityEngine;
 
 public class T_2F0DA2D9 : T_A67E7A0 {
-  public T_A243E23D m_speech;
-  public T_EE44F2C4 m_speechBG;
-  public T_EE44F2C4 m_skipSprite;
-  public T_A243E23D m_skipLabel;
+  public UILabel m_speech;
+  public UISprite m_speechBG;
+  public UISprite m_skipSprite;
+  public UILabel m_skipLabel;
   public GameObject m_cantSkip;
-  public T_D572A3A0 m_fontNormal;
-  public T_D572A3A0 m_fontItalic;
+  public UIFont m_fontNormal;
+  public UIFont m_fontItalic;
   private List<T_82A838F2> _queuedClips = new List<T_82A838F2>();
   private List<T_E8819104.PlayBackToken> _queuedVoices = new List<T_E8819104.PlayBackToken>();
   private List<uint> _queuedVoiceIds = new List<uint>();
@@ -129,7 +129,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
 
   public override void Awake() {
     base.Awake();
-    T_D90B5C2A.onSchemeChange += SetControlType;
+    UICamera.onSchemeChange += SetControlType;
     SetControlType();
     m_speechBG.gameObject.SetActive(false);
     RefreshSubtitleSettings();
@@ -142,7 +142,7 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   }
 
   public void OnDestroy() {
-    T_D90B5C2A.onSchemeChange -= SetControlType;
+    UICamera.onSchemeChange -= SetControlType;
     T_A7F32A9D.UnregisterLanguageChanged(OnLanguageChanged);
   }
 
@@ -349,15 +349,15 @@ public class T_2F0DA2D9 : T_A67E7A0 {
   /// label widths.
   /// </summary>
   private Vector2 MeasureText(string text) {
-    T_57D0A5F.Overflow overflow1 = T_57D0A5F.Overflow.ResizeHeight;
-    T_A243E23D.Overflow overflow2 = T_A243E23D.Overflow.ResizeHeight;
+    UILabel.Overflow overflow1 = UILabel.Overflow.ResizeHeight;
+    UILabel.Overflow overflow2 = UILabel.Overflow.ResizeHeight;
     if (m_speech.m_localizedLabel != null) {
       overflow1 = m_speech.m_localizedLabel.overflowMethod;
-      m_speech.m_localizedLabel.overflowMethod = T_57D0A5F.Overflow.ResizeFreely;
+      m_speech.m_localizedLabel.overflowMethod = UILabel.Overflow.ResizeFreely;
       m_speech.m_localizedLabel.width = 10000;
     }
     overflow2 = m_speech.overflowMethod;
-    m_speech.overflowMethod = T_A243E23D.Overflow.ResizeFreely;
+    m_speech.overflowMethod = UILabel.Overflow.ResizeFreely;
     m_speech.width = 10000;
     Vector2 vector2_1;
     if (_newLineRegex.IsMatch(text)) {

@@ -5,11 +5,11 @@ using UnityEngine.PostProcessing;
 
 public class T_32770A6A : MonoBehaviour
 {
-	public T_5B491CA4 m_slider;
-	public T_5D6C057E m_directions;
-	public T_5D6C057E m_applyIconLabel;
-	public T_A243E23D m_apply;
-	public T_445E6D95 m_applyTable;
+	public UISlider m_slider;
+	public UILabel m_directions;
+	public UILabel m_applyIconLabel;
+	public UILabel m_apply;
+	public UITable m_applyTable;
 	public T_B690063F m_videoSettings;
 
 	private T_8685BA8F m_screenEffect;
@@ -22,7 +22,7 @@ public class T_32770A6A : MonoBehaviour
 
 	private float m_newValue = 1f;
 
-	private List<T_4BFD0084> m_fxDisabled = new List<T_4BFD0084>();
+	private List<UnityStandardAssets.ImageEffects.PostEffectsBase> m_fxDisabled = new List<UnityStandardAssets.ImageEffects.PostEffectsBase>();
 
 	private List<PostProcessingModel> m_effectsDisabled = new List<PostProcessingModel>();
 
@@ -49,7 +49,7 @@ public class T_32770A6A : MonoBehaviour
 		// The list is cleared before collecting so that ApplyPressed re-enables only what this
 		// call turned off. Components already disabled are left out and stay disabled afterwards.
 		m_fxDisabled.Clear();
-		T_4BFD0084[] components = T_34182F31.main.GetComponents<T_4BFD0084>();
+		UnityStandardAssets.ImageEffects.PostEffectsBase[] components = T_34182F31.main.GetComponents<UnityStandardAssets.ImageEffects.PostEffectsBase>();
 		if (components != null)
 		{
 			for (int i = 0; i < components.Length; i++)
@@ -151,20 +151,20 @@ public class T_32770A6A : MonoBehaviour
 		// inverse of the Lerp in OnSliderChange. For example, 1.25 gives 0.5.
 		m_slider.value = (m_newValue - 0.5f) / 1.5f;
 		T_7240AD8F.s_uiCamera3D.enabled = false;
-		T_D90B5C2A.selectedObject = m_slider.gameObject;
+		UICamera.selectedObject = m_slider.gameObject;
 		// OnPan is added here and in UpdateAcceptingInput(true). ApplyPressed removes it once, so
 		// each add needs a matching removal or the slider moves twice per pan.
-		T_D90B5C2A.onPan += OnPan;
+		UICamera.onPan += OnPan;
 	}
 
 	public void SetControlType()
 	{
-		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+		if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
 		{
 			m_directions.text = T_A7F32A9D.Get("SETTINGS_CODE_BRIGHTNESS_DIRECTIONS_PC");
 			m_applyIconLabel.text = string.Empty;
 		}
-		else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+		else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
 		{
 			string text = T_A7F32A9D.Get("SETTINGS_CODE_BRIGHTNESS_DIRECTIONS_CONSOLE");
 			switch (T_A6E913D1.Instance.m_inputManager.GetControlType())
@@ -196,13 +196,13 @@ public class T_32770A6A : MonoBehaviour
 		{
 			if (accepting)
 			{
-				T_D90B5C2A.selectedObject = m_slider.gameObject;
-				T_D90B5C2A.onPan += OnPan;
+				UICamera.selectedObject = m_slider.gameObject;
+				UICamera.onPan += OnPan;
 			}
 			else
 			{
-				T_D90B5C2A.selectedObject = null;
-				T_D90B5C2A.onPan -= OnPan;
+				UICamera.selectedObject = null;
+				UICamera.onPan -= OnPan;
 			}
 		}
 	}
@@ -236,7 +236,7 @@ public class T_32770A6A : MonoBehaviour
 		}
 		T_E7B3064D.Singleton.SetAlphaOnCurrentWindows(1f, true);
 		T_7240AD8F.s_uiCamera3D.enabled = true;
-		T_D90B5C2A.onPan -= OnPan;
+		UICamera.onPan -= OnPan;
 		for (int i = 0; i < m_fxDisabled.Count; i++)
 		{
 			m_fxDisabled[i].enabled = true;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class T_32AFC3D1 : MonoBehaviour
 {
-	public T_A243E23D[] m_labels;
+	public UILabel[] m_labels;
 
 	private ALRALIA.T_BA92A050 m_data;
 

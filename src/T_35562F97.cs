@@ -25,22 +25,22 @@ public class T_35562F97 : T_7D0B406F
     public T_AF816971[] m_minorChoices;
 
     public GameObject m_refreshing;
-    public T_D186D1CC m_worldIcon;
-    public T_D186D1CC m_friendsIcon;
-    public T_A243E23D m_episodeTitle;
+    public UITexture m_worldIcon;
+    public UITexture m_friendsIcon;
+    public UILabel m_episodeTitle;
 
 	public T_1FBA79F9 m_options;
 
 	public T_9E2FDFCF m_tabLeftButton;
-    public T_EE44F2C4 m_pcLeft;
+    public UISprite m_pcLeft;
 
     public T_9E2FDFCF m_tabRightButton;
-    public T_EE44F2C4 m_pcRight;
+    public UISprite m_pcRight;
 
-    public T_A8C03557 m_scrollingPanel;
+    public UIPanel m_scrollingPanel;
     public T_2C4BC087 m_scrollingTweenReset;
-    public T_F8687527 m_scrollingTween;
-    public T_A243E23D m_scrollingLabel;
+    public TweenPosition m_scrollingTween;
+    public UILabel m_scrollingLabel;
 
 	private bool																																					m_checkingServer = false;
 	private bool																																					m_waitingForServer = false;
@@ -67,13 +67,13 @@ public class T_35562F97 : T_7D0B406F
 		base.Awake();
         m_blockPause = true;
 
-		T_D90B5C2A.onSchemeChange += SetControlType;
+		UICamera.onSchemeChange += SetControlType;
 		SetControlType();
 	}
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlType;
+		UICamera.onSchemeChange -= SetControlType;
 	}
 
 	public void Start()
@@ -473,14 +473,14 @@ public class T_35562F97 : T_7D0B406F
 	{
 		switch (T_408CFC35.CurrentScheme)
 		{
-			case T_D90B5C2A.ControlScheme.Mouse:
+			case UICamera.ControlScheme.Mouse:
 				m_tabLeftButton.SetControlType();
 				m_pcLeft.gameObject.SetActive(m_showTabs);
 
 				m_tabRightButton.SetControlType();
 				m_pcRight.gameObject.SetActive(m_showTabs);
 				break;
-			case T_D90B5C2A.ControlScheme.Controller:
+			case UICamera.ControlScheme.Controller:
 				m_tabLeftButton.SetControlType();
 				m_pcLeft.gameObject.SetActive(false);
 

@@ -4,13 +4,13 @@ public class T_3695CEA0 : MonoBehaviour
 {
 	public T_51AF6A60 m_buttons;
 
-	public T_5B491CA4 m_masterVolumeSlider;
+	public UISlider m_masterVolumeSlider;
 
-	public T_5B491CA4 m_musicVolumeSlider;
+	public UISlider m_musicVolumeSlider;
 
-	public T_5B491CA4 m_voicesVolumeSlider;
+	public UISlider m_voicesVolumeSlider;
 
-	public T_5B491CA4 m_sfxVolumeSlider;
+	public UISlider m_sfxVolumeSlider;
 
 	public void Load()
 	{

@@ -11,7 +11,7 @@ public class T_51AF6A60 : MonoBehaviour {
 	public bool m_resetOnEnable = true;
 
 	public List<T_9E2FDFCF> m_buttons;
-	public T_445E6D95 m_table;
+	public UITable m_table;
 
 	public const float c_delayTime = 0.5f;
 	public const float c_minAxis = 0.1f;
@@ -57,7 +57,7 @@ public class T_51AF6A60 : MonoBehaviour {
 	
 	public virtual void Awake() {
 		if (m_table == null) {
-			m_table = GetComponent<T_445E6D95>();
+			m_table = GetComponent<UITable>();
 		}
 		
 		if (m_table != null) {
@@ -326,7 +326,7 @@ public class T_51AF6A60 : MonoBehaviour {
 	public virtual void SelectorCallback(bool hovered, T_9E2FDFCF button) {
 		// Hover events are ignored under the controller scheme so the pointer cannot steal the
 		// selection driven by the stick.
-		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller) { return; }
+		if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller) { return; }
 		if ( !(T_A6E913D1.Instance.HasFocus) || !enabled ) { return; }
 		
 		int previousIndex = m_selectedIndex;

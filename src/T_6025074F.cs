@@ -221,30 +221,30 @@ public class T_6025074F : T_7D0B406F
                         string txt = T_A7F32A9D.Get("GLOBAL_UI_EXIT");
                         if (T_859A152B.InformMessageRunning() == false)
                         {
-                            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne))
+                            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne))
                             {
                                 T_859A152B.ShowInformMessage(("[XAR] " + txt), 5f, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode, eGameInput.kSkipCutscene);
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                             {
                                 T_859A152B.ShowInformMessage(("[PAR] " + txt), 5f, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode, eGameInput.kSkipCutscene);
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                             {
                                 T_859A152B.ShowInformMessage(("[SPACE] " + txt), 5f, T_A6E913D1.Instance.m_graphManager.CurrentGraphNode, eGameInput.kSkipCutscene);
                             }
                         }
                         else
                         {
-                            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne))
+                            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne))
                             {
                                 T_859A152B.UpdateInformMessage(("[XAR] " + txt));
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                             {
                                 T_859A152B.UpdateInformMessage(("[PAR] " + txt));
                             }
-                            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                             {
                                 T_859A152B.UpdateInformMessage(("[SPACE] " + txt));
                             }
@@ -468,15 +468,15 @@ public class T_6025074F : T_7D0B406F
     /// wrapping it would break the layout. When no character is missing, the string is returned
     /// unchanged.
     /// </summary>
-    private string WhiteSpaceCheck(T_D572A3A0 data, string str)
+    private string WhiteSpaceCheck(UIFont data, string str)
     {
-        bool hasMissingChars = T_20054F35.HasMissingCharacters(data, str);
+        bool hasMissingChars = NGUIText.HasMissingCharacters(data, str);
         string path = str;
         if (hasMissingChars)
         {
             for (int i = 0; i < str.Length; i++)
             {
-                T_7BD5B4B4 g = data.bmFont.GetGlyph(str[i]);
+                BMGlyph g = data.bmFont.GetGlyph(str[i]);
                 if (g == null)
                 {
                     char c = str[i];

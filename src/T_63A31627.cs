@@ -16,8 +16,8 @@ public class T_63A31627 : T_7D0B406F
 
     public T_4145FB7E m_episodeSelect;
     public T_41D528F1 m_sceneSelect;
-    public T_D186D1CC m_keyArtBG;
-    public T_A243E23D m_episodeTitle;
+    public UITexture m_keyArtBG;
+    public UILabel m_episodeTitle;
     public T_51AF6A60 m_restartSlots;
 
     public T_1FBA79F9 m_options;
@@ -49,13 +49,13 @@ public class T_63A31627 : T_7D0B406F
 	{
 		base.Awake();
 
-		T_D90B5C2A.onSchemeChange += SetControlType;
+		UICamera.onSchemeChange += SetControlType;
 		SetControlType();
 	}
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlType;
+		UICamera.onSchemeChange -= SetControlType;
 	}
 
     public override void OnOpen()
@@ -78,9 +78,9 @@ public class T_63A31627 : T_7D0B406F
 		{
 			// Made pixel perfect with a free aspect first to get the texture's native ratio. Then
 			// the height is locked to the screen height so the width scales with it.
-			m_keyArtBG.keepAspectRatio = T_73BC0C17.AspectRatioSource.Free;
+			m_keyArtBG.keepAspectRatio = UIWidget.AspectRatioSource.Free;
 			m_keyArtBG.MakePixelPerfect();
-			m_keyArtBG.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnHeight;
+			m_keyArtBG.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnHeight;
 			m_keyArtBG.height = T_7240AD8F.Singleton.ActiveHeight;
 		}
     }

@@ -10,8 +10,8 @@ public class T_6876113C : MonoBehaviour
 
 	public GameObject m_mouse;
 
-	public T_EE44F2C4 m_mouseSprite = null;
-	public T_EE44F2C4 m_selector = null;
+	public UISprite m_mouseSprite = null;
+	public UISprite m_selector = null;
 	public T_A9FFC398 m_mouseCursor = null;
 
 	public bool m_reqMouseClick = false;
@@ -32,7 +32,7 @@ public class T_6876113C : MonoBehaviour
 
 		// Subscribed here and removed in OnDestroy, so the handler stays registered on
 		// the scheme-change event for the lifetime of this object.
-		T_D90B5C2A.onSchemeChange += SetControlType;
+		UICamera.onSchemeChange += SetControlType;
 		SetControlType();
 
 		for (int i = 0; i < m_choices.Length; ++i)
@@ -56,7 +56,7 @@ public class T_6876113C : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlType;
+		UICamera.onSchemeChange -= SetControlType;
 	}
 
 	public void SetControlType()
@@ -65,7 +65,7 @@ public class T_6876113C : MonoBehaviour
 
 		switch(T_408CFC35.CurrentScheme)
 		{
-			case T_D90B5C2A.ControlScheme.Mouse:
+			case UICamera.ControlScheme.Mouse:
 				eInputState _interactInputEvent = T_A6E913D1.Instance.m_inputManager.GetInputState(eGameInput.kInteract);
 
 				// The mouse icon shows only when a click is required, no static interaction is
@@ -85,7 +85,7 @@ public class T_6876113C : MonoBehaviour
 				// The selector appears for mouse or cursor control, and only while a static
 				// interaction runs or interact is held.
 				m_selector.gameObject.SetActive(
-					T_408CFC35.s_currentControlState != T_D90B5C2A.MouseState.Controller &&
+					T_408CFC35.s_currentControlState != UICamera.MouseState.Controller &&
 	
 					(
 						m_inStaticInteract ||
@@ -99,7 +99,7 @@ public class T_6876113C : MonoBehaviour
 				// show together.
 				showKey = (!m_reqMouseClick) || (!m_mouseSprite.gameObject.activeSelf);
 				break;
-			case T_D90B5C2A.ControlScheme.Controller:
+			case UICamera.ControlScheme.Controller:
 				m_mouse.gameObject.SetActive(false);
 				
 				break;
@@ -161,7 +161,7 @@ public class T_6876113C : MonoBehaviour
 				else
 				{
 					// Only mouse control enters a static interaction.
-					m_inStaticInteract = (T_408CFC35.s_currentControlState == T_D90B5C2A.MouseState.Mouse);
+					m_inStaticInteract = (T_408CFC35.s_currentControlState == UICamera.MouseState.Mouse);
 					
 					// Disable Camera Control for a static interaction.
 					if (m_inStaticInteract)
@@ -175,7 +175,7 @@ public class T_6876113C : MonoBehaviour
 					// Make Sure The Camera Isn't Moving.
 					T_A6E913D1.Instance.m_followCamera.Halt();
 					
-					if (T_408CFC35.s_currentControlState == T_D90B5C2A.MouseState.Mouse)
+					if (T_408CFC35.s_currentControlState == UICamera.MouseState.Mouse)
 					{
 						m_mouseCursor.m_relative = true;
 						// Zero radius for direct mouse control; cursor mode uses 150 so the cursor
@@ -184,7 +184,7 @@ public class T_6876113C : MonoBehaviour
 
 						m_selector.applyGradient = true;
 					}
-					else if (T_408CFC35.s_currentControlState == T_D90B5C2A.MouseState.Cursor)
+					else if (T_408CFC35.s_currentControlState == UICamera.MouseState.Cursor)
 					{
 						m_mouseCursor.m_relative = true;
 						m_mouseCursor.m_radius = 150.0f;
@@ -197,7 +197,7 @@ public class T_6876113C : MonoBehaviour
 					StartInteracting();
 				}
 			}
-			else if (T_408CFC35.s_currentControlState != T_D90B5C2A.MouseState.Cursor &&
+			else if (T_408CFC35.s_currentControlState != UICamera.MouseState.Cursor &&
 					 (_staticInteractInputEvent == eInputState.kHeld || m_inStaticInteract))
 			{
 				// Control Static Interaction.
@@ -290,12 +290,12 @@ public class T_6876113C : MonoBehaviour
 		// Setting this makes SetControlType and Update treat the player as in range from now on.
 		T_408CFC35.s_inHotspotRange = true;
 
-		m_selector.gameObject.SetActive(T_408CFC35.s_currentControlState != T_D90B5C2A.MouseState.Controller);
+		m_selector.gameObject.SetActive(T_408CFC35.s_currentControlState != UICamera.MouseState.Controller);
 		m_mouseSprite.gameObject.SetActive(false);
 		
 		for (int ii = 0; ii < m_choices.Length; ++ii)
 		{
-			m_choices[ii].ShowKey(T_408CFC35.s_currentControlState != T_D90B5C2A.MouseState.Cursor);
+			m_choices[ii].ShowKey(T_408CFC35.s_currentControlState != UICamera.MouseState.Cursor);
 		}
 	}
 	
@@ -303,20 +303,20 @@ public class T_6876113C : MonoBehaviour
 	/// displaySize is ignored; both branches set the width to kMouseDimension and differ only in
 	/// the aspect source.
 	/// </summary>
-	private void SetSpriteType(T_EE44F2C4 spriteDisplay, int displaySize)
+	private void SetSpriteType(UISprite spriteDisplay, int displaySize)
 	{
-		spriteDisplay.keepAspectRatio = T_73BC0C17.AspectRatioSource.Free;
+		spriteDisplay.keepAspectRatio = UIWidget.AspectRatioSource.Free;
 		
 		// Compares against m_mouseSprite's width, not spriteDisplay's; the two are the same object
 		// in every call shown.
 		if (spriteDisplay.height >= m_mouseSprite.width)
 		{
-			spriteDisplay.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnHeight;
+			spriteDisplay.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnHeight;
 			spriteDisplay.width = kMouseDimension;
 		}
 		else
 		{
-			spriteDisplay.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnWidth;
+			spriteDisplay.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnWidth;
 			spriteDisplay.width = kMouseDimension;
 		}
 	}
@@ -332,7 +332,7 @@ public class T_6876113C : MonoBehaviour
 			T_9005A419 keys = T_A6E913D1.Instance.m_inputManager.GetKeyBinding(eGameInput.kInteract);
 			
 			Transform[] mouseParts = null;
-			T_C7FB308E mouseFlipComponent = m_mouseSprite.gameObject.GetComponent<T_C7FB308E>();
+			UISpriteAnimation mouseFlipComponent = m_mouseSprite.gameObject.GetComponent<UISpriteAnimation>();
 			
 			// ** Control Scheme Animates, Typically xBox ** //
 			// ********************************************* //

@@ -3,33 +3,33 @@ using UnityEngine;
 public class T_6AFCB1DC : MonoBehaviour
 {
     [SerializeField]
-    private T_A243E23D m_Header;
+    private UILabel m_Header;
     [SerializeField]
-    private T_A243E23D m_SubHeader;
+    private UILabel m_SubHeader;
     [SerializeField]
-    private T_A243E23D m_Title;
+    private UILabel m_Title;
     [SerializeField]
-    private T_A243E23D m_Body;
+    private UILabel m_Body;
     [SerializeField]
-    private T_D186D1CC m_Texture;
+    private UITexture m_Texture;
     private bool m_bIsActive;
 
     /// <summary>
     /// Upward scroll rate in local units per second, shared by every credits entry.
     /// </summary>
     public static float s_CreditsSpeed = 0.3f;
-    public static T_D572A3A0 s_HeaderFont;
-    public static T_D572A3A0 s_SubHeaderFont;
-    public static T_D572A3A0 s_TitleFont;
-    public static T_D572A3A0 s_BodyFont;
+    public static UIFont s_HeaderFont;
+    public static UIFont s_SubHeaderFont;
+    public static UIFont s_TitleFont;
+    public static UIFont s_BodyFont;
     private GameObject m_end;
     /// <summary>
     /// Extra vertical gap added after the previous entry's end marker when chaining entries.
     /// </summary>
     public static float s_offset = 0f;
     [SerializeField]
-    private T_445E6D95 m_table;
-    private T_A8C03557 m_container;
+    private UITable m_table;
+    private UIPanel m_container;
     public static T_BB17B597 s_SceneRoot;   // script wherein we store all of the scene managers
 
     private T_6AFCB1DC m_previous;
@@ -90,7 +90,7 @@ public class T_6AFCB1DC : MonoBehaviour
 
         if (null == m_table)
         {
-            m_table = GetComponentInChildren<T_445E6D95>();
+            m_table = GetComponentInChildren<UITable>();
         }
 
         if (m_end == null)
@@ -105,10 +105,10 @@ public class T_6AFCB1DC : MonoBehaviour
 
         if (null == m_container)
         {
-            m_container = GetComponentInParent<T_A8C03557>();
+            m_container = GetComponentInParent<UIPanel>();
         }
     }
-    public T_445E6D95 getTable()
+    public UITable getTable()
     {
         return m_table;
     }
@@ -146,7 +146,7 @@ public class T_6AFCB1DC : MonoBehaviour
                 // 1920 px and 0.6 the limit is 1152 px.
                 if (m_Texture.width > getImageWidth())
                 {
-                    m_Texture.keepAspectRatio = T_73BC0C17.AspectRatioSource.BasedOnWidth;
+                    m_Texture.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnWidth;
                     m_Texture.width = getImageWidth();
                 }
             }
@@ -261,7 +261,7 @@ public class T_6AFCB1DC : MonoBehaviour
     /**
      * Sets the label width based on the screen percentage we are requesting.
      **/
-    private void getWidth(T_A243E23D tt)
+    private void getWidth(UILabel tt)
     {
         Vector3[] fourCorners = m_container.localCorners;
         // Corner 1 is taken as the container's right edge in local space, so doubling its x gives
@@ -303,9 +303,9 @@ public class T_6AFCB1DC : MonoBehaviour
             }
 
             // Width is fixed by getWidth, so the label grows downward to fit long text.
-            m_Header.overflowMethod = T_A243E23D.Overflow.ResizeHeight;
+            m_Header.overflowMethod = UILabel.Overflow.ResizeHeight;
             m_Header.fontSize = 56;
-            m_Header.alignment = T_20054F35.Alignment.Center;
+            m_Header.alignment = NGUIText.Alignment.Center;
 
             m_Header.insideColorIndex = 4;
         }
@@ -332,9 +332,9 @@ public class T_6AFCB1DC : MonoBehaviour
                 getWidth(m_SubHeader);
             }
 
-            m_SubHeader.overflowMethod = T_A243E23D.Overflow.ResizeHeight;
+            m_SubHeader.overflowMethod = UILabel.Overflow.ResizeHeight;
             m_SubHeader.fontSize = 48;
-            m_SubHeader.alignment = T_20054F35.Alignment.Center;
+            m_SubHeader.alignment = NGUIText.Alignment.Center;
 
             m_SubHeader.insideColorIndex = 0;
         }
@@ -361,9 +361,9 @@ public class T_6AFCB1DC : MonoBehaviour
                 getWidth(m_Title);
             }
 
-            m_Title.overflowMethod = T_A243E23D.Overflow.ResizeHeight;
+            m_Title.overflowMethod = UILabel.Overflow.ResizeHeight;
             m_Title.fontSize = 40;
-            m_Title.alignment = T_20054F35.Alignment.Center;
+            m_Title.alignment = NGUIText.Alignment.Center;
 
             m_Title.insideColorIndex = 4;
         }
@@ -390,8 +390,8 @@ public class T_6AFCB1DC : MonoBehaviour
 				getWidth(m_Body);
 			}
 			
-			m_Body.overflowMethod = T_A243E23D.Overflow.ResizeHeight;
-            m_Body.alignment = T_20054F35.Alignment.Center;
+			m_Body.overflowMethod = UILabel.Overflow.ResizeHeight;
+            m_Body.alignment = NGUIText.Alignment.Center;
 			m_Body.fontSize = 40;
 		}
     }

@@ -11,12 +11,12 @@ using UnityEngine;
 public class T_6BD5080F : T_87122939
 {
     public T_EF99895D m_contact;
-    public T_4C047A3B m_contactGrid;
-    public T_6BB4587 m_contactScrollView;
+    public UIGrid m_contactGrid;
+    public UIScrollView m_contactScrollView;
 
     public T_AD5CB3F7 m_message;
-    public T_445E6D95 m_messageTable;
-    public T_6BB4587 m_messageScrollView;
+    public UITable m_messageTable;
+    public UIScrollView m_messageScrollView;
 
     public T_16F32CBD m_arrowUp;
     public T_16F32CBD m_arrowDown;
@@ -159,7 +159,7 @@ public class T_6BD5080F : T_87122939
     {
         base.ActivateTab();
         
-        T_D90B5C2A.onPan += OnPan;
+        UICamera.onPan += OnPan;
 
         m_firstSetup = true;
     }
@@ -172,7 +172,7 @@ public class T_6BD5080F : T_87122939
 
         m_window.ShowOptions(false, false, false, true, "Global_UI_Select");
 
-        T_D90B5C2A.onPan += OnPan;
+        UICamera.onPan += OnPan;
         
         base.SetupSpecific();
     }
@@ -188,24 +188,24 @@ public class T_6BD5080F : T_87122939
         {
             if (m_selection.gameObject.activeInHierarchy)
             {
-                T_D90B5C2A.onPan -= OnPan;
-                T_D90B5C2A.selectedObject = null;
+                UICamera.onPan -= OnPan;
+                UICamera.selectedObject = null;
                 // Selection is assigned twice here and below; keep the pairing intact when
                 // editing, since behaviour depends on the setter, which is not shown here.
-                T_D90B5C2A.selectedObject = null;
+                UICamera.selectedObject = null;
             }
             else
             {
-                T_D90B5C2A.onPan += OnPan;
-                T_D90B5C2A.selectedObject = m_messageScrollView.gameObject;
-                T_D90B5C2A.selectedObject = m_messageScrollView.gameObject;
+                UICamera.onPan += OnPan;
+                UICamera.selectedObject = m_messageScrollView.gameObject;
+                UICamera.selectedObject = m_messageScrollView.gameObject;
             }
         }
         else
         {
-            T_D90B5C2A.onPan -= OnPan;
-            T_D90B5C2A.selectedObject = null;
-            T_D90B5C2A.selectedObject = null;
+            UICamera.onPan -= OnPan;
+            UICamera.selectedObject = null;
+            UICamera.selectedObject = null;
         }
     }
 
@@ -316,8 +316,8 @@ public class T_6BD5080F : T_87122939
 
         m_firstSetup = false;
 
-        T_D90B5C2A.selectedObject = null;
-        T_D90B5C2A.selectedObject = null;
+        UICamera.selectedObject = null;
+        UICamera.selectedObject = null;
 
         m_selection.ResetMenu();
     }
@@ -331,7 +331,7 @@ public class T_6BD5080F : T_87122939
 
         m_window.ShowOptions(false, false, false, true, "Global_UI_Select");
 
-        T_D90B5C2A.selectedObject = m_messageScrollView.gameObject;
+        UICamera.selectedObject = m_messageScrollView.gameObject;
     }
 
     public override void SetupPage()
@@ -615,12 +615,12 @@ public class T_6BD5080F : T_87122939
         // content is pinned to the top.
         if (m_messageScrollView.shouldMoveVertically)
         {
-            m_messageScrollView.contentPivot = T_73BC0C17.Pivot.Bottom;
+            m_messageScrollView.contentPivot = UIWidget.Pivot.Bottom;
             m_messageScrollView.ResetPosition();
         }
         else
         {
-            m_messageScrollView.contentPivot = T_73BC0C17.Pivot.Top;
+            m_messageScrollView.contentPivot = UIWidget.Pivot.Top;
             m_messageScrollView.ResetPosition();
         }
     }
@@ -759,19 +759,19 @@ public class T_6BD5080F : T_87122939
         switch (T_408CFC35.CurrentScheme)
         {
             // The mouse scheme needs no change to selection.
-            case T_D90B5C2A.ControlScheme.Mouse:
+            case UICamera.ControlScheme.Mouse:
 
                 break;
-            case T_D90B5C2A.ControlScheme.Controller:
+            case UICamera.ControlScheme.Controller:
                 if(m_selection.gameObject.activeInHierarchy)
                 {
-                    T_D90B5C2A.selectedObject = null;
-                    T_D90B5C2A.selectedObject = null;
+                    UICamera.selectedObject = null;
+                    UICamera.selectedObject = null;
                 }
                 else
                 {
-                    T_D90B5C2A.selectedObject = m_messageScrollView.gameObject;
-                    T_D90B5C2A.selectedObject = m_messageScrollView.gameObject;
+                    UICamera.selectedObject = m_messageScrollView.gameObject;
+                    UICamera.selectedObject = m_messageScrollView.gameObject;
                 }
 
                 break;
@@ -782,7 +782,7 @@ public class T_6BD5080F : T_87122939
     {
         base.DeactivateTab();
 
-        T_D90B5C2A.onPan -= OnPan;
+        UICamera.onPan -= OnPan;
 
         if(m_animMessages != null)
         {

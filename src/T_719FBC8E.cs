@@ -7,13 +7,13 @@ using UnityEngine.SceneManagement;
 
 public class T_719FBC8E : T_9E2FDFCF
 {
-    public T_D186D1CC m_buttonKeyArt;
+    public UITexture m_buttonKeyArt;
     public T_C308F774 m_videoParent;
-    public T_A243E23D m_comingSoonTitle;
+    public UILabel m_comingSoonTitle;
     public GameObject m_comingSoon;
     public GameObject m_playable;
 
-    public T_C7FB308E m_frameAnim;
+    public UISpriteAnimation m_frameAnim;
 
     public _1C948E24B.T_217E2223 m_data;
 

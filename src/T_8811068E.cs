@@ -1,11 +1,11 @@
 using UnityEngine;
 
 [AddComponentMenu("NGUI/Tween/Tween Font Size")]
-public class T_8811068E : T_8FB694D9
+public class T_8811068E : UITweener
 {
-	private T_A243E23D m_cachedLabel;
+	private UILabel m_cachedLabel;
 
-	private T_445E6D95 m_table;
+	private UITable m_table;
 
 	public bool updateTable;
 
@@ -13,13 +13,13 @@ public class T_8811068E : T_8FB694D9
 
 	public int to = 64;
 
-	public T_A243E23D cachedLabel
+	public UILabel cachedLabel
 	{
 		get
 		{
 			if (this.m_cachedLabel == null)
 			{
-				this.m_cachedLabel = base.GetComponent<T_A243E23D>();
+				this.m_cachedLabel = base.GetComponent<UILabel>();
 			}
 			return this.m_cachedLabel;
 		}
@@ -46,7 +46,7 @@ public class T_8811068E : T_8FB694D9
 		{
 			if (this.m_table == null)
 			{
-				this.m_table = T_5B6CE053.FindInParents<T_445E6D95>(base.gameObject);
+				this.m_table = NGUITools.FindInParents<UITable>(base.gameObject);
 				// With no table among the parents, updateTable is cleared so later samples skip
 				// the search; the font size is already applied.
 				if (this.m_table == null)
@@ -61,7 +61,7 @@ public class T_8811068E : T_8FB694D9
 
 	public static T_8811068E Begin(GameObject go, float duration, int fontSize)
 	{
-		T_8811068E tween = T_8FB694D9.Begin<T_8811068E>(go, duration);
+		T_8811068E tween = UITweener.Begin<T_8811068E>(go, duration);
 		// The tween starts from the label's current size.
 		tween.from = tween.value;
 		tween.to = fontSize;

@@ -6,17 +6,17 @@ using UnityEngine;
 /// </summary>
 public class T_8F74F848 : T_C714B4A0
 {
-    public T_73BC0C17 m_widget;
+    public UIWidget m_widget;
     public T_2D9F19A8 m_anchor;
-    public T_A243E23D m_name;
+    public UILabel m_name;
     public T_46F34931 m_nameJitter;
-    public T_EE44F2C4 m_arrow;
-    public T_C7FB308E m_arrowAnim;
+    public UISprite m_arrow;
+    public UISpriteAnimation m_arrowAnim;
     public T_2C4BC087 m_tweenResetter;
     private float _visibleAlpha;
     private T_6FD30C1C _hotSpot;
     protected bool _hidden = false;
-    private T_B72FD206 _releaseDelegate;
+    private EventDelegate _releaseDelegate;
     private float _fadeVelocity;
     private float _screenAlpha = 1.0f;
     /// <summary>
@@ -62,7 +62,7 @@ public class T_8F74F848 : T_C714B4A0
     {
         // Drops any pending release hooked to the tween by an earlier ClearHotSpot.
         m_tweenResetter.m_tween.onFinished.Clear();
-        _releaseDelegate = new T_B72FD206(Release);
+        _releaseDelegate = new EventDelegate(Release);
         _releaseDelegate.oneShot = true;
         Hidden = false;
         _hotSpot = hotSpot;

@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class T_8F7CA4EC : MonoBehaviour
 {
-    public T_D186D1CC m_texture;
+    public UITexture m_texture;
     public T_80D0C1C9[] m_options;
     public string[] m_variables;
-    public T_445E6D95 m_optionsTable;
+    public UITable m_optionsTable;
 
     public T_8F7CA4EC()
     {

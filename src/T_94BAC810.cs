@@ -24,7 +24,7 @@ public class T_94BAC810 : T_A67E7A0
 
     public T_2C4BC087 m_introGameLogo;
 
-    public T_A243E23D m_episodeTitle;
+    public UILabel m_episodeTitle;
 
     /// <summary>
     /// Default local positions, used when a caller passes useCustomPosition false. Only x and y are

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class T_95CD932A : MonoBehaviour
 {
-	public T_39EF15 m_scrollBar;
+	public UIScrollBar m_scrollBar;
 
 	private float m_dragOffset;
 
@@ -38,7 +38,7 @@ public class T_95CD932A : MonoBehaviour
 		else if (T_A6E913D1.Instance.m_inputManager.GetInputState(eGameInput.kInteract, true, true, true) == eInputState.kHeld)
 		{
 			float num = T_220FC694.ScreenToParentPixels(T_A6E913D1.Instance.m_inputManager.GetMousePosition(), base.transform).y;
-			num += (this.m_dragOffset + this.m_scrollBar.GetComponent<T_73BC0C17>().height / 2);
+			num += (this.m_dragOffset + this.m_scrollBar.GetComponent<UIWidget>().height / 2);
 			// Pointer y plus that gap plus half the scrollbar height, over the foreground height;
 			// e.g. 50/200 gives 0.25, then Set(0.75).
 			float num2 = num / this.m_scrollBar.foregroundWidget.height;

@@ -8,12 +8,12 @@ using UnityEngine;
 /// </summary>
 public class T_96E81635 : MonoBehaviour
 {
-    public T_A8C03557 m_scrollingPanel;
+    public UIPanel m_scrollingPanel;
     public T_2C4BC087 m_scrollingTweenReset;
-    public T_F8687527 m_scrollingTween;
-    public T_A243E23D m_scrollingLabel;
-    public T_A243E23D m_versionLabel;
-    public T_A243E23D m_profileLabel;
+    public TweenPosition m_scrollingTween;
+    public UILabel m_scrollingLabel;
+    public UILabel m_versionLabel;
+    public UILabel m_profileLabel;
     public T_51AF6A60 m_buttons;
     public T_9E2FDFCF m_exitButton;
     public T_9E2FDFCF m_seAccountBtn;

@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class T_AD683E92 : T_9E2FDFCF
 {
-	public T_5B491CA4 m_slider;
+	public UISlider m_slider;
 
 	/// <summary>
 	/// The collider of the row's parent, switched off with the row's own while a press is tested so
@@ -45,7 +45,7 @@ public class T_AD683E92 : T_9E2FDFCF
 
 		// The delegate is bound by method name, so renaming OnValueChanged would silently stop
 		// change notifications.
-		T_B72FD206 eventDelegate = new T_B72FD206();
+		EventDelegate eventDelegate = new EventDelegate();
 		eventDelegate.methodName = "OnValueChanged";
 		eventDelegate.target = this;
 		m_slider.onChange.Add(eventDelegate);
@@ -70,31 +70,31 @@ public class T_AD683E92 : T_9E2FDFCF
 
 			if (highlighted)
 			{
-				if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+				if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
 				{
-					T_D90B5C2A.selectedObject = m_slider.gameObject;
-					T_D90B5C2A.selectedObject = m_slider.gameObject;
+					UICamera.selectedObject = m_slider.gameObject;
+					UICamera.selectedObject = m_slider.gameObject;
 				}
 				else
 				{
-					T_D90B5C2A.selectedObject = m_slider.gameObject;
+					UICamera.selectedObject = m_slider.gameObject;
 				}
 			}
-			else if (T_D90B5C2A.selectedObject == m_slider.gameObject)
+			else if (UICamera.selectedObject == m_slider.gameObject)
 			{
-				if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+				if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
 				{
-					T_D90B5C2A.selectedObject = null;
-					T_D90B5C2A.selectedObject = null;
+					UICamera.selectedObject = null;
+					UICamera.selectedObject = null;
 				}
 				else
 				{
-					T_D90B5C2A.selectedObject = null;
+					UICamera.selectedObject = null;
 				}
 			}
-			else if (T_D90B5C2A.controller != null && T_D90B5C2A.controller.current == m_slider.gameObject)
+			else if (UICamera.controller != null && UICamera.controller.current == m_slider.gameObject)
 			{
-				T_D90B5C2A.controller.current = null;
+				UICamera.controller.current = null;
 			}
 		}
 	}
@@ -118,9 +118,9 @@ public class T_AD683E92 : T_9E2FDFCF
 			m_parentCollider.enabled = false;
 		}
 
-		if (T_D90B5C2A.Raycast(T_D90B5C2A.currentTouch.pos))
+		if (UICamera.Raycast(UICamera.currentTouch.pos))
 		{
-			if (T_D90B5C2A.lastHit.collider.gameObject == m_slider.gameObject)
+			if (UICamera.lastHit.collider.gameObject == m_slider.gameObject)
 			{
 				m_pressedOnSlider = pressed;
 
@@ -150,7 +150,7 @@ public class T_AD683E92 : T_9E2FDFCF
 			m_parentCollider.enabled = true;
 		}
 
-		T_D90B5C2A.Raycast(T_D90B5C2A.currentTouch.pos);
+		UICamera.Raycast(UICamera.currentTouch.pos);
 	}
 
 	public void OnDrag(Vector2 value)

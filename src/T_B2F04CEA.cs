@@ -109,13 +109,13 @@ public class T_B2F04CEA : MonoBehaviour
 
 	public void SetControlType()
 	{
-		if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Mouse)
+		if (UICamera.currentScheme == UICamera.ControlScheme.Mouse)
 		{
 			m_Sensitivity.m_label.text = string.Empty;
 			m_Sensitivity.m_label.textKey = "SETTINGS_CODE_CONTROLS_MOUSE_SENSITIVITY";
 			m_Sensitivity.m_label.textSheet = string.Empty;
 		}
-		else if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller)
+		else if (UICamera.currentScheme == UICamera.ControlScheme.Controller)
 		{
 			m_Sensitivity.m_label.text = string.Empty;
 			m_Sensitivity.m_label.textKey = "SETTINGS_CODE_CONTROLS_LOOK_SENSITIVITY";

@@ -9,7 +9,7 @@ using System;
 /// </summary>
 public class T_B611E532 : T_9E2FDFCF
 {
-	public T_C7FB308E m_controllerBtnAnim;
+	public UISpriteAnimation m_controllerBtnAnim;
 
 	public T_46F34931 m_jitter;
 
@@ -20,7 +20,7 @@ public class T_B611E532 : T_9E2FDFCF
 
 	public Action<eInteractMenu> m_tweenFinished;
 
-	public T_EE44F2C4 m_underline;
+	public UISprite m_underline;
 
 	private bool m_isEmpty = false;
 	private bool m_requiresEnteringInput;
@@ -43,7 +43,7 @@ public class T_B611E532 : T_9E2FDFCF
 		{
 			// Only the first tween reports finishing, and Highlight also reads m_tweens[0], so at
 			// least one tween must exist.
-			m_chosenTween.m_tweens[0].AddOnFinished(new T_B72FD206.Callback(ChosenTweenFinished));
+			m_chosenTween.m_tweens[0].AddOnFinished(new EventDelegate.Callback(ChosenTweenFinished));
 		}
 
 		m_fadeOutTween.EnableTween(false);
@@ -104,7 +104,7 @@ public class T_B611E532 : T_9E2FDFCF
 		bool animatedSprite = false;
 		if (m_button != eGameInput.kNone && m_updateSprite)
 		{
-			if (T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Mouse)
+			if (UICamera.currentScheme == UICamera.ControlScheme.Mouse)
 			{
 				if (T_408CFC35.CanAnimate(m_button))
 				{
@@ -145,7 +145,7 @@ public class T_B611E532 : T_9E2FDFCF
 
 	public void ShowKey(bool show, bool setControlType = true)
 	{
-		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+		if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
 		{
 			// With a mouse, a prompt that needs input only shows its key while Interact is down or
 			// held.

@@ -8,10 +8,10 @@ public class T_B64094DE : MonoBehaviour
 
 	public T_9E2FDFCF m_button;
 
-	public T_A243E23D m_episode;
-	public T_A243E23D m_scene;
-	public T_A243E23D m_date;
-	public T_A243E23D m_new;
+	public UILabel m_episode;
+	public UILabel m_scene;
+	public UILabel m_date;
+	public UILabel m_new;
 
 	public T_9E2FDFCF m_trash;
 
@@ -63,7 +63,7 @@ public class T_B64094DE : MonoBehaviour
 			
 			m_hasSaveData = true;
 
-			m_trash.gameObject.SetActive(T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse);
+			m_trash.gameObject.SetActive(T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse);
 		}
 		else
 		{
@@ -256,11 +256,11 @@ public class T_B64094DE : MonoBehaviour
 	{
 		switch (T_408CFC35.CurrentScheme)
 		{
-			case T_D90B5C2A.ControlScheme.Mouse:
+			case UICamera.ControlScheme.Mouse:
 				m_trash.gameObject.SetActive(m_hasSaveData);
 				break;
 
-			case T_D90B5C2A.ControlScheme.Controller:
+			case UICamera.ControlScheme.Controller:
 				m_trash.gameObject.SetActive(false);
 				break;
 

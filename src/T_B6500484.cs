@@ -12,21 +12,21 @@ using ALRALIA;
 public class T_B6500484 : T_A67E7A0
 {
 	public GameObject m_majorChoice;
-	public T_A243E23D m_majorChoiceMsg;
+	public UILabel m_majorChoiceMsg;
 	public T_4609CBAE[] m_majorChoiceTweens;
 	public T_4609CBAE[] m_majorChoiceTweenOuts;
 
 	public GameObject m_minorChoice;
-	public T_A243E23D m_minorChoiceMsg;
+	public UILabel m_minorChoiceMsg;
 	public T_4609CBAE[] m_minorChoiceTweenOuts;
 
 	public GameObject m_newDialog;
-	public T_A243E23D m_newDialogMsg;
+	public UILabel m_newDialogMsg;
 	public T_4609CBAE[] m_newDialogTweens;
 	
 	public GameObject m_saving;
-	public T_C7FB308E m_savingAnim;
-	public T_C7FB308E m_learnedChoiceAnim;
+	public UISpriteAnimation m_savingAnim;
+	public UISpriteAnimation m_learnedChoiceAnim;
 	private bool m_saveInProgress = false;
 	
 	public List<T_F21F6473> m_dialogUnlocked;

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class T_B7D5E671 : T_76C92F3 
 {
-    public T_D186D1CC    m_locationImage;
+    public UITexture    m_locationImage;
     public GameObject    m_graffiti;
-    public T_A243E23D    m_graffitiProgress;
+    public UILabel    m_graffitiProgress;
     public T_63A31627     m_window;
     private _1C948E24B.T_D81BBCF4 m_currentData;
 

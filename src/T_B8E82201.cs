@@ -16,9 +16,9 @@ public class T_B8E82201 : MonoBehaviour
 
     public T_51AF6A60                m_buttons;
     public T_56ACC4BC      m_song;
-    public T_445E6D95                m_table;
+    public UITable                m_table;
     public T_1FBA79F9               m_options;
-    public T_6BB4587            m_scrollView;
+    public UIScrollView            m_scrollView;
     public T_2433FC36            m_window;
     public T_16F32CBD          m_arrowUp;
     public T_16F32CBD        m_arrowDown;

@@ -7,7 +7,7 @@ using UnityEngine;
 public class T_C811E0CD : MonoBehaviour
 {
     
-    public T_5D6C057E m_uiButtonLabel;
+    public UILabel m_uiButtonLabel;
 
     private T_64B68373.eCurrentLesson m_currentLesson;
     
@@ -15,13 +15,13 @@ public class T_C811E0CD : MonoBehaviour
     {
         // Both subscriptions point at RefreshMessage, so a device switch or a language switch
         // mid-lesson redraws the hint without SetMessage being called again.
-        T_D90B5C2A.onSchemeChange += RefreshMessage;
+        UICamera.onSchemeChange += RefreshMessage;
         T_A7F32A9D.RegisterLanguageChanged(RefreshMessage);
     }
 
     private void OnDestroy()
     {
-        T_D90B5C2A.onSchemeChange -= RefreshMessage;
+        UICamera.onSchemeChange -= RefreshMessage;
     }
 
     /// <summary>
@@ -46,15 +46,15 @@ public class T_C811E0CD : MonoBehaviour
                 
                 // PS3 and PS4 pads get the "[P..]" glyph tokens and every other controller gets
                 // "[X..]", so this PlayStation test must come before the plain Controller branch.
-                if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[PL]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XL]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                 {
                     // Keyboard shows the four bound movement keys in forward, left, back, right
                     // order, read from the current bindings so a rebind is reflected.
@@ -65,15 +65,15 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_CAMERA");
                 
-                if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[PR]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XR]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[MOUSE]");
                 }
@@ -82,15 +82,15 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_RUN");
                 
-                if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[PR2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XR2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", T_408CFC35.GetInlineString(eGameInput.kJog));
                 }
@@ -100,17 +100,17 @@ public class T_C811E0CD : MonoBehaviour
                 
                 // This lesson picks a different key per scheme, since the PC text has two
                 // placeholders ("[Button1]" and "[Button2]") and the console text has one.
-                if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                 {
                     m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK_CONSOLE");
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[PAD]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
                 {
                     m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK_CONSOLE");
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XAD]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_WALK_PC");
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button1]", T_408CFC35.GetInlineString(eGameInput.kInteract));
@@ -121,15 +121,15 @@ public class T_C811E0CD : MonoBehaviour
             {
                 m_uiButtonLabel.text = T_A7F32A9D.Get("TUTORIAL_CODE_OBJECTIVE");
                 
-                if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+                if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[PL2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", "[XL2]");
                 }
-                else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+                else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
                 {
                     m_uiButtonLabel.text = m_uiButtonLabel.text.Replace("[Button]", T_408CFC35.GetInlineString(eGameInput.kCheckObjective));
                 }
@@ -143,75 +143,75 @@ public class T_C811E0CD : MonoBehaviour
         }
         else if (m_currentLesson == T_64B68373.eCurrentLesson.kWalk)
         {
-            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {
                 m_uiButtonLabel.text = "Use [PL] to walk";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
             {
                 m_uiButtonLabel.text = "Use [XL] to walk";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Use " + T_408CFC35.GetInlineString(eGameInput.kMovementYPositive) + T_408CFC35.GetInlineString(eGameInput.kMovementXNegative) + T_408CFC35.GetInlineString(eGameInput.kMovementYNegative) + T_408CFC35.GetInlineString(eGameInput.kMovementXPositive) + " to walk";
             }
         }
         else if (m_currentLesson == T_64B68373.eCurrentLesson.kCamera)
         {
-            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {
                 m_uiButtonLabel.text = "Use [PR] to move camera";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
             {
                 m_uiButtonLabel.text = "Use [XR] to move camera";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Use [MOUSE] to move camera";
             }
         }
         else if (m_currentLesson == T_64B68373.eCurrentLesson.kRun)
         {
-            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {
                 m_uiButtonLabel.text = "Hold down [PR2] to move faster";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
             {
                 m_uiButtonLabel.text = "Hold down [XR2] to move faster";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Hold down " + T_408CFC35.GetInlineString(eGameInput.kJog) + " to move faster";
             }
         }
         else if (m_currentLesson == T_64B68373.eCurrentLesson.kInteract)
         {
-            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {
                 m_uiButtonLabel.text = "Approach the fence and press [PAD] to jump it.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
             {
                 m_uiButtonLabel.text = "Approach the fence and press [XAD] to jump it.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Approach the fence, hold down " + T_408CFC35.GetInlineString(eGameInput.kInteract) + ", and press " + T_408CFC35.GetInlineString(eGameInput.kActionDown) + " to jump it.";
             }
         }
         else if (m_currentLesson == T_64B68373.eCurrentLesson.kObjective)
         {
-            if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
+            if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller && (T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 || T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4))
             {
                 m_uiButtonLabel.text = "Press and hold [PL2] to view your objective.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
             {
                 m_uiButtonLabel.text = "Press and hold [XL2] to view your objective.";
             }
-            else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+            else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
             {
                 m_uiButtonLabel.text = "Press and hold " + T_408CFC35.GetInlineString(eGameInput.kCheckObjective) + " to view your objective.";
             }

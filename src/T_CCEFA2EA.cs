@@ -37,7 +37,7 @@ public class T_CCEFA2EA : T_A67E7A0
 		base.Awake ();
 		
 		// Rebuilds the control-dependent panels whenever the input scheme changes.
-		T_D90B5C2A.onSchemeChange += SetControlScheme;
+		UICamera.onSchemeChange += SetControlScheme;
 
 		SetControlScheme();
 
@@ -47,7 +47,7 @@ public class T_CCEFA2EA : T_A67E7A0
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlScheme;
+		UICamera.onSchemeChange -= SetControlScheme;
 	}
 	
 	public override void OnOpen ()

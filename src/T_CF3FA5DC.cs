@@ -6,7 +6,7 @@ using UnityEngine;
 public class T_CF3FA5DC : T_7D0B406F
 {
 	public GameObject[] m_pages;
-	public T_5D6C057E[] m_pageText;
+	public UILabel[] m_pageText;
 	public T_1FBA79F9 m_options;
 
 	private int m_currentPage = 0;
@@ -25,7 +25,7 @@ public class T_CF3FA5DC : T_7D0B406F
 	{
 		base.Awake ();
 		
-		T_D90B5C2A.onSchemeChange += SetControlType;
+		UICamera.onSchemeChange += SetControlType;
 
 		SetControlType();
 
@@ -35,7 +35,7 @@ public class T_CF3FA5DC : T_7D0B406F
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlType;
+		UICamera.onSchemeChange -= SetControlType;
 	}
 	
 	public override void OnOpen ()
@@ -150,7 +150,7 @@ public class T_CF3FA5DC : T_7D0B406F
 
 		// Placeholders [BUTTONn] are replaced with inline glyphs for the current bindings. The
 		// console and PC strings use different numbering, for example PC has [BUTTON7].
-		if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller)
+		if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller)
 		{
 			if(m_currentPage == 0)
 			{
@@ -182,7 +182,7 @@ public class T_CF3FA5DC : T_7D0B406F
 				m_pageText[m_currentPage].text = textStr;
 			}
 		}
-		else if (T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse)
+		else if (T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse)
 		{
 			if ( m_currentPage == 0 )
 			{

@@ -17,7 +17,7 @@ public class T_E7AEA2C5 : T_7D0B406F
 	public override void Awake()
 	{
 		base.Awake();
-		T_D90B5C2A.onSchemeChange += SetControlType;
+		UICamera.onSchemeChange += SetControlType;
 		SetControlType();
 		// Pause music params are static, so every pause menu instance shares one cue and one
 		// playback token.
@@ -28,7 +28,7 @@ public class T_E7AEA2C5 : T_7D0B406F
 
 	private void OnDestroy()
 	{
-		T_D90B5C2A.onSchemeChange -= SetControlType;
+		UICamera.onSchemeChange -= SetControlType;
 	}
 
 	public void Init()

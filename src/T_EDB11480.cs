@@ -27,7 +27,7 @@ public class T_EDB11480 : T_7D0B406F
 		{
 			T_E8819104.Singleton.Play(T_408CFC35.s_menuMusicPerams, 0L, -1f, false);
 		}
-		this.m_splashList = new Queue<T_73BC0C17>(this.m_splashObjects);
+		this.m_splashList = new Queue<UIWidget>(this.m_splashObjects);
 		this.m_currentSplash = this.GetNextSplash();
 		// When user functions are blocked, save data is marked loaded straight away so startup is
 		// not left waiting on it.
@@ -134,7 +134,7 @@ public class T_EDB11480 : T_7D0B406F
 		}
 	}
 
-	private T_73BC0C17 GetNextSplash()
+	private UIWidget GetNextSplash()
 	{
 		if (this.m_splashList.Count == 0)
 		{
@@ -166,11 +166,11 @@ public class T_EDB11480 : T_7D0B406F
 
 	private float m_pauseCheckInterval = 0.5f;
 
-	public T_73BC0C17[] m_splashObjects;
+	public UIWidget[] m_splashObjects;
 
-	public Queue<T_73BC0C17> m_splashList;
+	public Queue<UIWidget> m_splashList;
 
-	private T_73BC0C17 m_currentSplash;
+	private UIWidget m_currentSplash;
 
 	private bool m_fadingOut;
 

@@ -9,9 +9,9 @@ using UnityEngine;
 public class T_EF99895D : T_C714B4A0
 {
 	public T_9E2FDFCF m_button;
-	public T_A243E23D m_name;
+	public UILabel m_name;
 	/// <summary>Shows the unread count; hidden when every message is read.</summary>
-	public T_A243E23D m_unreadCount;
+	public UILabel m_unreadCount;
 
 	/// <summary>The row's place in the tab's selection list, set by the tab.</summary>
 	[HideInInspector]

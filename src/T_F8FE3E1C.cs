@@ -58,13 +58,13 @@ public class T_F8FE3E1C : T_A67E7A0 {
         s_smsParams = new CriManaAudioSingleton.CriPlayParams("SMS_Alert", "Global", null, CriManaAudioSingleton.ePriorityLevel.High, 1f, 0, 1f, false, null, 0.0f, string.Empty, string.Empty);
         // Prompt sprites depend on the input scheme, so they refresh on every scheme change as
         // well as once at startup.
-        T_D90B5C2A.onSchemeChange += SetControlType;
+        UICamera.onSchemeChange += SetControlType;
         SetControlType();
     }
 
     private void OnDestroy()
     {
-        T_D90B5C2A.onSchemeChange -= SetControlType;
+        UICamera.onSchemeChange -= SetControlType;
     }
 
     public override void OnEnable() {

@@ -49,22 +49,22 @@ public class T_F95A4243 : ScriptableObject
     public int LoopCount { get; set; }
 
     public CriAtomExPlayback playback { get; set; }
-    public T_29D30053.CueInfo cueInfo { get; set; }
-    public T_29D30053.CuePos3dInfo Info3d { get; set; }
+    public CriAtomEx.CueInfo cueInfo { get; set; }
+    public CriAtomEx.CuePos3dInfo Info3d { get; set; }
 
     public ePlayStatus PlayState
     {
         get { return _eState; }
     }
 
-    T_9CB83803 _myAudioSource;
-    public T_9CB83803 AudioSource
+    CriAtomSource _myAudioSource;
+    public CriAtomSource AudioSource
     {
         private get { return _myAudioSource; }
         set { _myAudioSource = value; }
     }
-    T_F284DAA1 _mySource3D;
-    public T_F284DAA1 source3D
+    CriAtomEx3dSource _mySource3D;
+    public CriAtomEx3dSource source3D
     {
         get { return _mySource3D; }
         private set { _mySource3D = value; }
@@ -107,7 +107,7 @@ public class T_F95A4243 : ScriptableObject
         }
         if (source3D == null)
         {
-            source3D = new T_F284DAA1();
+            source3D = new CriAtomEx3dSource();
             AudioSource.player.Set3dSource(source3D);
         }
         AudioSource.loop = T_E8819104.Singleton.DefLoop;
@@ -305,9 +305,9 @@ public class T_F95A4243 : ScriptableObject
     {
         if (ticketData != null && ticketData.AudioSource)
         {
-            if (ticketData.AudioSource.status == T_9CB83803.Status.Stop ||
-                ticketData.AudioSource.status == T_9CB83803.Status.PlayEnd ||
-                ticketData.AudioSource.status == T_9CB83803.Status.Error)
+            if (ticketData.AudioSource.status == CriAtomSource.Status.Stop ||
+                ticketData.AudioSource.status == CriAtomSource.Status.PlayEnd ||
+                ticketData.AudioSource.status == CriAtomSource.Status.Error)
             {
                 ticketData._eState = ePlayStatus.kStopping;
                 return true;
@@ -572,12 +572,12 @@ public class T_F95A4243 : ScriptableObject
         if (isValid(ticket) &&
             !string.IsNullOrEmpty(controlName))
         {
-            T_29D30053.AisacControlInfo[] info;
-            T_AC397823 acb;
+            CriAtomEx.AisacControlInfo[] info;
+            CriAtomExAcb acb;
 
             if (!string.IsNullOrEmpty(AudioSource.cueSheet))
             {
-                acb = T_D64D8004.GetAcb(AudioSource.cueSheet);
+                acb = CriAtom.GetAcb(AudioSource.cueSheet);
             }
             else
             {
@@ -599,8 +599,8 @@ public class T_F95A4243 : ScriptableObject
 
     public void setNewValues(uint ticket, T_E8819104.CriPlayParams playParam)
     {
-        T_29D30053.CueInfo info;
-        T_29D30053.AisacControlInfo[] aisacInfo;
+        CriAtomEx.CueInfo info;
+        CriAtomEx.AisacControlInfo[] aisacInfo;
 
         if (isValid(ticket))
         {
@@ -610,7 +610,7 @@ public class T_F95A4243 : ScriptableObject
             {
 
                 playParam.ClipName = T_E8819104.Singleton.Exists(playParam.ClipName, playParam.cueSheet);
-                T_AC397823 acb = T_D64D8004.GetAcb(playParam.cueSheet);
+                CriAtomExAcb acb = CriAtom.GetAcb(playParam.cueSheet);
                 info = T_E8819104.GetCueInfo(playParam.cueSheet, playParam.ClipName);
 
                 playParam.ClipID = info.id;
@@ -726,7 +726,7 @@ public class T_F95A4243 : ScriptableObject
     }
 
     //------------------------------------------------------------------
-    public T_9CB83803 GetSource(uint ticket)
+    public CriAtomSource GetSource(uint ticket)
     {
         if (isValid(ticket))
         {
@@ -735,7 +735,7 @@ public class T_F95A4243 : ScriptableObject
         return null; // none
     }
 
-    public T_9CB83803 Manager_GetSource()
+    public CriAtomSource Manager_GetSource()
     {
         return AudioSource;
     }

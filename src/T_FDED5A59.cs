@@ -22,14 +22,14 @@ public class T_FDED5A59 : MonoBehaviour
 		SwapSprite();
 		// Re-picks the icon whenever the input scheme changes; OnDestroy unsubscribes so destroyed
 		// objects get no callbacks.
-		T_D90B5C2A.onSchemeChange += SwapSprite;
+		UICamera.onSchemeChange += SwapSprite;
 	}
 
 	void OnDestroy()
 	{
 		m_sprite	 = null;
 		m_animater 	 = null;
-		T_D90B5C2A.onSchemeChange -= SwapSprite;
+		UICamera.onSchemeChange -= SwapSprite;
 	}
 
 	void CacheComponents()

@@ -25,13 +25,13 @@ public class UIButtonOffset : UnityEngine.MonoBehaviour
     /// <summary>
     /// Hover events missed while disabled are replayed from the current highlight state.
     /// </summary>
-    void OnEnable() { if (mStarted) OnHover(T_D90B5C2A.IsHighlighted(gameObject)); }
+    void OnEnable() { if (mStarted) OnHover(UICamera.IsHighlighted(gameObject)); }
 
     void OnDisable()
     {
         if (mStarted && tweenTarget != null)
         {
-            T_F8687527 tw = tweenTarget.GetComponent<T_F8687527>();
+            TweenPosition tw = tweenTarget.GetComponent<TweenPosition>();
             // Snaps back to rest and stops the tween so a disabled button never stays offset.
             if (tw != null) { tw.value = mStartPosition; tw.enabled = false; }
         }
@@ -47,10 +47,10 @@ public class UIButtonOffset : UnityEngine.MonoBehaviour
             if (!mStarted) Start();
 
             // On release, a still-highlighted button returns to the hover offset.
-            T_F8687527.Begin(tweenTarget.gameObject, duration, isPressed
+            TweenPosition.Begin(tweenTarget.gameObject, duration, isPressed
                 ? mStartPosition + pressed
-                : (T_D90B5C2A.IsHighlighted(gameObject) ? mStartPosition + hover : mStartPosition)
-            ).method = T_8FB694D9.Method.EaseInOut;
+                : (UICamera.IsHighlighted(gameObject) ? mStartPosition + hover : mStartPosition)
+            ).method = UITweener.Method.EaseInOut;
         }
     }
 
@@ -60,21 +60,21 @@ public class UIButtonOffset : UnityEngine.MonoBehaviour
         {
             if (!mStarted) Start();
 
-            T_F8687527.Begin(tweenTarget.gameObject, duration, isOver
+            TweenPosition.Begin(tweenTarget.gameObject, duration, isOver
                 ? mStartPosition + hover
                 : mStartPosition
-            ).method = T_8FB694D9.Method.EaseInOut;
+            ).method = UITweener.Method.EaseInOut;
         }
     }
 
-    private void MoveToHoverPosition() { if (mPressed) T_F8687527.Begin(tweenTarget.gameObject, duration, mStartPosition + hover).method = T_8FB694D9.Method.EaseInOut; }
-    private void MoveToStartPosition() { if (mPressed) T_F8687527.Begin(tweenTarget.gameObject, duration, mStartPosition).method = T_8FB694D9.Method.EaseInOut; }
+    private void MoveToHoverPosition() { if (mPressed) TweenPosition.Begin(tweenTarget.gameObject, duration, mStartPosition + hover).method = UITweener.Method.EaseInOut; }
+    private void MoveToStartPosition() { if (mPressed) TweenPosition.Begin(tweenTarget.gameObject, duration, mStartPosition).method = UITweener.Method.EaseInOut; }
 
     void OnSelect(bool isSelected)
     {
         // Deselection always clears the offset; selection acts as hover only under the controller
         // scheme.
-        if (enabled && (!isSelected || T_D90B5C2A.currentScheme == T_D90B5C2A.ControlScheme.Controller))
+        if (enabled && (!isSelected || UICamera.currentScheme == UICamera.ControlScheme.Controller))
             OnHover(isSelected);
     }
 }

@@ -3,9 +3,9 @@ public class UICenterOnClick : UnityEngine.MonoBehaviour
 {
     void OnClick()
     {
-        T_84A19CB7 mCenteredObject = T_5B6CE053.FindInParents<T_84A19CB7>(gameObject);
-        T_A8C03557 mDrag = T_5B6CE053.FindInParents<T_A8C03557>(gameObject);
-        // A T_84A19CB7 found in a parent takes precedence; when it is disabled the click does
+        UICenterOnChild mCenteredObject = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+        UIPanel mDrag = NGUITools.FindInParents<UIPanel>(gameObject);
+        // A UICenterOnChild found in a parent takes precedence; when it is disabled the click does
         // nothing and the spring fallback is skipped.
         if (mCenteredObject != null)
         {
@@ -14,7 +14,7 @@ public class UICenterOnClick : UnityEngine.MonoBehaviour
         }
         else if (mDrag != null && mDrag.clipping != UIDrawCall.Clipping.None)
         {
-            T_6BB4587 panel = mDrag.GetComponent<T_6BB4587>();
+            UIScrollView panel = mDrag.GetComponent<UIScrollView>();
             // Negating the item's offset within the dragged transform gives the position that puts
             // the item at that transform's origin.
             UnityEngine.Vector3 constraint = -mDrag.cachedTransform.InverseTransformPoint(transform.position);
@@ -23,7 +23,7 @@ public class UICenterOnClick : UnityEngine.MonoBehaviour
             if (!panel.canMoveHorizontally) constraint.x = mDrag.cachedTransform.localPosition.x;
             if (!panel.canMoveVertically) constraint.y = mDrag.cachedTransform.localPosition.y;
 
-            T_F5BD26AC.Begin(mDrag.cachedGameObject, constraint, 6f);
+            SpringPanel.Begin(mDrag.cachedGameObject, constraint, 6f);
         }
     }
 }

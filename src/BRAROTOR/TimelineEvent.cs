@@ -51,7 +51,7 @@ namespace BRAROTOR {
         }
 
         public override void PostCreate () {
-            T_59C4035B.Log("TimelineEvent.PostCreate");
+            UnityEngine.Debug.Log("TimelineEvent.PostCreate");
             base.PostCreate();
             m_owningProject = FindOwningProject();
         }

@@ -17,9 +17,9 @@ namespace _115C95E54
 
 		event EventHandler AfterClose;
 
-		event EventHandler<T_E9D2082C> Dismiss;
+		event EventHandler<DeltaDNA.PopupEventArgs> Dismiss;
 
-		event EventHandler<T_E9D2082C> Action;
+		event EventHandler<DeltaDNA.PopupEventArgs> Action;
 
 		void Prepare(Dictionary<string, object> parameters);
 
@@ -31,8 +31,8 @@ namespace _115C95E54
 		/// Events can only be invoked inside the implementing class, so these methods let outside
 		/// code raise them.
 		/// </summary>
-		void RaiseDismiss(T_E9D2082C args);
+		void RaiseDismiss(DeltaDNA.PopupEventArgs args);
 
-		void RaiseAction(T_E9D2082C args);
+		void RaiseAction(DeltaDNA.PopupEventArgs args);
 	}
 }

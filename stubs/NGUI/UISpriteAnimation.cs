@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UISpriteAnimation (the game also calls it SpriteSequenceAnimation, SpriteAnimater and
-// T_C7FB308E): it steps the UISprite on its object through the atlas sprites whose names start with the prefix,
+// Stand-in for NGUI's UISpriteAnimation (the game also calls it SpriteSequenceAnimation and SpriteAnimater):
+// it steps the UISprite on its object through the atlas sprites whose names start with the prefix,
 // in name order, at framesPerSecond, looping or stopping at the last frame.
 using System.Collections.Generic;
 using UnityEngine;

@@ -161,42 +161,42 @@ namespace _1C948E24B._14FDF87F1
 			// second one.
 			if( !T_859A152B.InformMessageRunning() )
 			{
-				if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller &&
+				if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller &&
 					( T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 ||
 					  T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne ) )
 				{
 					T_859A152B.ShowInformMessage( "[XAR] " + this.zenVerb, 5.0f, this, eGameInput.kZenMomentBack, null );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller &&
+				else if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller &&
 						 ( T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 ||
 						   T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4 ) )
 				{
 					T_859A152B.ShowInformMessage( "[PAR] " + this.zenVerb, 5.0f, this, eGameInput.kZenMomentBack, null );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse )
+				else if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse )
 				{
 					T_859A152B.ShowInformMessage( "[SPACE] " + this.zenVerb, 5.0f, this, eGameInput.kZenMomentBack, null );
 				}
 			}
 			else
 			{
-				if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller &&
+				if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller &&
 					( T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXbox360 ||
 					  T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kXboxOne ) )
 				{
 					T_859A152B.UpdateInformMessage( "[XAR] " + this.zenVerb );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Controller &&
+				else if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Controller &&
 						 ( T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS3 ||
 						   T_A6E913D1.Instance.m_inputManager.GetControlType() == eControlType.kPS4 ) )
 				{
 					T_859A152B.UpdateInformMessage( "[PAR] " + this.zenVerb );
 
 				}
-				else if( T_408CFC35.CurrentScheme == T_D90B5C2A.ControlScheme.Mouse )
+				else if( T_408CFC35.CurrentScheme == UICamera.ControlScheme.Mouse )
 				{
 					T_859A152B.UpdateInformMessage( "[SPACE] " + this.zenVerb );
 				}
