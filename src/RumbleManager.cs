@@ -383,6 +383,13 @@ public abstract class RumbleManager
 
                     AddStrength(rumble, deltaL, deltaR);
                 }
+                else if (rumble.Pulse)
+                {
+                    // Without a fade-out the pulse timer counts down here, and the pulse ends with
+                    // the event's time, in an on phase, where the event is counted in the totals.
+                    rumble.TimePulse = Mathf.Max(rumble.TimePulse - deltaTime, 0.0f);
+                    rumble.Pulse = rumble.Continuous || rumble.Time > 0.0f || !rumble.PulseActive;
+                }
 
                 if (rumble.Pulse)
                 {

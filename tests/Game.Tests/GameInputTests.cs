@@ -213,6 +213,19 @@ namespace Game.Tests
             GameManager.Instance.m_gameModeManager.SetMode(eGameMode.kFreeRoam);
             Frames(150);
             Assert.Equal((0f, 0f), GamePad.GetVibration(PlayerIndex.One));
+
+            // A pulse without a fade-out goes off after its 0.1 s, on again after the 0.1 s pause, and ends with its time.
+            rumble.CreateRumble(0.5f, 0.4f, 0.4f, 0f, 0f, true, 0.1f, 0.1f, false);
+            Frames(9);
+            Assert.Equal((0f, 0f), GamePad.GetVibration(PlayerIndex.One));
+            Frames(6);
+            Assert.Equal((0.4f, 0.4f), GamePad.GetVibration(PlayerIndex.One));
+            Frames(30);
+            for (int i = 0; i < 15; i++)
+            {
+                Frames(1);
+                Assert.Equal((0f, 0f), GamePad.GetVibration(PlayerIndex.One));
+            }
         }
     }
 }
