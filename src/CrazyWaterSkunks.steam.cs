@@ -221,6 +221,7 @@ public class GameDataBackupManager {
 	public static void PromptUserOfDataCorrpution(int slot) {
 		SplashScreen.PauseSplash(true);
 		if(!s_recoveryInProgress) {
+			s_recoveryInProgress = true;
 			s_recoverySlot = slot;
 			PopupManager.Singleton.EnablePopup("Save possibly corrupted in slot " + slot, Localization.Get("GLOBAL_CODE_SAVEFILECORRUPTED").Replace("[SLOTNUM]", (slot + 1).ToString("D2")), Localization.Get("GLOBAL_CODE_YES"), Localization.Get("GLOBAL_CODE_NO"), OnRecoverConfirmed, OnRecoverDeclined, eGameInput.kMenuSelect, eGameInput.kMenuBack, false, null, false);
 		} else {
@@ -291,6 +292,7 @@ public class GameDataBackupManager {
 	/// slot was the active one.
 	/// </summary>
 	protected static void OnRecoverDeclined() { //PromptUserOfDataCorrpution
+		s_recoveryInProgress = false;
 		SplashScreen.PauseSplash(false);
 		if(s_recoverySlot >= 0 && s_recoverySlot < SaveSlots.c_numSlots) {
 			GameManager.Instance.m_saveManager.TrashSlot(s_recoverySlot);

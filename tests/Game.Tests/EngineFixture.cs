@@ -34,6 +34,8 @@ namespace Game.Tests
                 f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             // A backup write cut off by the end of the last test is not running in this one.
             typeof(GameDataBackupManager).GetField("s_saveBackupCoroutine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            // Nor a recovery prompt the last test left open.
+            typeof(GameDataBackupManager).GetField("s_recoveryInProgress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             Application.SetPaths(Path.Combine(RepoRoot, "data"), Persistent);
             Console.SetOut(Log);
         }

@@ -289,6 +289,17 @@ namespace Game.Tests
             Assert.False(Saves.SlotExists(0));
             Assert.Equal(0, Model.GetVal("E1_DoorOpened"));
             Assert.Equal(eGameMode.kMainMenu, Game.m_gameModeManager.CurrentMode);
+
+            // Of two corrupt slots, the first one's prompt is the one answered; the second waits.
+            foreach (string slot in new[] { "Slot_1", "Slot_2" })
+            {
+                Directory.CreateDirectory(Path.Combine(SaveFolder, slot));
+                File.WriteAllText(Path.Combine(SaveFolder, slot, "header.bytes"), "");
+            }
+            StartProgram();
+            Program.Run("click " + Popup + "Buttons/Button2");
+            Assert.False(Directory.Exists(Path.Combine(SaveFolder, "Slot_1")));
+            Assert.True(Directory.Exists(Path.Combine(SaveFolder, "Slot_2")));
         }
 
         private int SaveManagerRead(int slot)
