@@ -162,8 +162,8 @@ public partial class ActorMotionApplier {
     private void ApplyPastKeyframeModeValue () {
       if (this.affectedEvents.Count > 0) {
         KeyframeAnimationEvent keyframeEvent = this.affectedEvents[0] as KeyframeAnimationEvent;
-        // The property of the first event is used for every event in the group. The indexer throws
-        // if that event was never added through AddKeyframeEvent.
+        // Each event is read through its own property; the first event's property takes the
+        // result. The indexer throws if an event was never added through AddKeyframeEvent.
         BRAROTOR._157877B0D.KeyableProperty property = this.keyedProperties[keyframeEvent];
         bool currentEqualsPrevious = this.affectedEvents[0].mode.GetTimeline ().CurrentEqualsPrevious ();
         // first, find the first start Keyframe
@@ -175,7 +175,7 @@ public partial class ActorMotionApplier {
         // get next keyframe events and times to and multiply it.
         for (int i = 1; i < this.affectedEvents.Count; i++) {
           GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-            property, this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeEndTime -
+            this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeEndTime -
             affectedEvents[i].startTime, affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
           // Quaternion multiplication is not commutative, so the group's order affects the result.
           // That order is reverse timeline order for past events and forward order for future
@@ -199,7 +199,7 @@ public partial class ActorMotionApplier {
         UnityEngine.Quaternion value = this.tempAnimUpdater.m_quat;
         for (int i = 1; i < this.affectedEvents.Count; i++) {
           GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-            property, this.objectToAffect_ as CutsceneActor, time - affectedEvents[i].startTime, affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
+            this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, time - affectedEvents[i].startTime, affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
           value *= this.tempAnimUpdater.m_quat;
         }
 
@@ -219,7 +219,7 @@ public partial class ActorMotionApplier {
         UnityEngine.Quaternion value = this.tempAnimUpdater.m_quat;
         for (int i = 1; i < this.affectedEvents.Count; i++) {
           GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-            property, this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeStartTime - affectedEvents[i].startTime,
+            this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeStartTime - affectedEvents[i].startTime,
             affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
           value *= this.tempAnimUpdater.m_quat;
         }
@@ -313,7 +313,7 @@ public partial class ActorMotionApplier {
           // get next keyframe events and times to and add it.
           for (int i = 1; i < this.affectedEvents.Count; i++) {
             GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-              property, this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeEndTime - affectedEvents[i].startTime,
+              this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeEndTime - affectedEvents[i].startTime,
               affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
             value += this.tempAnimUpdater.m_vector;
           }
@@ -335,7 +335,7 @@ public partial class ActorMotionApplier {
         UnityEngine.Vector3 value = this.tempAnimUpdater.m_vector;
         for (int i = 1; i < this.affectedEvents.Count; i++) {
           GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-            property, this.objectToAffect_ as CutsceneActor, time - affectedEvents[i].startTime, affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
+            this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, time - affectedEvents[i].startTime, affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
           value += this.tempAnimUpdater.m_vector;
         }
 
@@ -354,7 +354,7 @@ public partial class ActorMotionApplier {
         UnityEngine.Vector3 value = this.tempAnimUpdater.m_vector;
         for (int i = 1; i < this.affectedEvents.Count; i++) {
           GetPastKeyframeAnimReadValue (affectedEvents[i].blend,
-            property, this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeStartTime - affectedEvents[i].startTime,
+            this.keyedProperties[affectedEvents[i] as KeyframeAnimationEvent], this.objectToAffect_ as CutsceneActor, affectedEvents[i].activeStartTime - affectedEvents[i].startTime,
             affectedEvents[i].crossFade, currentEqualsPrevious, ref this.tempAnimUpdater);
           value += this.tempAnimUpdater.m_vector;
         }

@@ -63,6 +63,23 @@ namespace Game.Tests
             At(2f);
             Assert.True(Vector3.Distance(new Vector3(2f, 0f, 0f) + Quaternion.Euler(0f, 90f, 0f) * new Vector3(0f, 0f, 0.5f), actor.localPosition) < 0.001f);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 105f, 0f), actor.localRotation) < 0.1f);
+
+            // A second keyed event active with the first adds its own keys, a lift and a tilt.
+            var lift = new BRAROTOR.T_B6AF9197 { owner = actor, mode = mode, startTime = 0f, duration = 1f, crossFade = 1f, keyedProperties = new List<BRAROTOR._157877B0D.KeyableProperty>() };
+            var up = new BRAROTOR._157877B0D.KeyableVector3Property { property = "localPosition", ownerEvent = lift, x = Line(0f, 0f), y = Line(0f, 2f), z = Line(0f, 0f) };
+            var tilt = new BRAROTOR._157877B0D.KeyableQuaternionProperty { property = "localRotation", ownerEvent = lift };
+            (tilt.x, tilt.y, tilt.z) = (Line(0f, 90f), Line(0f, 0f), Line(0f, 0f));
+            lift.keyedProperties.Add(up);
+            lift.keyedProperties.Add(tilt);
+            up.PostCreate();
+            tilt.PostCreate();
+            applier.objectToAffect = actor;
+            applier.AddEvent(keys, 0.5f);
+            applier.AddEvent(lift, 0.5f);
+            applier.Apply(0.5f);
+            applier.Clear();
+            Assert.True(Vector3.Distance(new Vector3(1f, 1f, 0f), actor.localPosition) < 0.001f);
+            Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 45f, 0f) * Quaternion.Euler(45f, 0f, 0f), actor.localRotation) < 0.1f);
         }
 
         private static void PlayTo(float time)
