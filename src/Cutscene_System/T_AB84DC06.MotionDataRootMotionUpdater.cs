@@ -22,10 +22,9 @@ public partial class ActorMotionApplier {
     public void AddPlaceholderAnimation (ALRALIA.T_90901777 anim, float time) {
       if (anim._1A93291DB (time)) {
         float value = 0f;
-        // An existing entry takes the maximum of the raw blend. A new entry stores crossFade*blend
-        // clamped to 0..1, so the two paths weigh cross-fade differently.
+        // Each entry weighs crossFade*blend clamped to 0..1; an existing entry keeps the larger.
         if (this.placeholderAnimBlends.TryGetValue (anim.track.index, out value)) {
-          value = UnityEngine.Mathf.Max (anim.blend, value);
+          value = UnityEngine.Mathf.Max (UnityEngine.Mathf.Clamp01 (anim.crossFade * anim.blend), value);
           this.placeholderAnimBlends[anim.track.index] = value;
         } else {
           this.placeholderAnimBlends.Add (anim.track.index, UnityEngine.Mathf.Clamp01 (anim.crossFade * anim.blend));
