@@ -320,17 +320,16 @@ using System.Collections.Generic;
 		}
 
 		/// <summary>
-		/// Assumes a non-null response that contains a "heading" entry whenever "message" is
-		/// present.
+		/// A failed request (a null response) or a message without a heading stores nothing.
 		/// </summary>
 		private static void OnInfocastReceived(Dictionary<String, object> response)
 		{
-			object message;
+			object message = null;
+			object heading = null;
 
-			response.TryGetValue("message", out message);
-			if(message != null)
+			if(response != null && response.TryGetValue("message", out message) && message != null && response.TryGetValue("heading", out heading) && heading != null)
 			{
-                GameManager.Instance.m_gameStateManager.GetCurrentModel().ModifyAddInfoCastValue((string)response["heading"], message.ToString());
+                GameManager.Instance.m_gameStateManager.GetCurrentModel().ModifyAddInfoCastValue((string)heading, message.ToString());
 			}
 		}
 		
