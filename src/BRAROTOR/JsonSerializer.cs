@@ -700,9 +700,10 @@ namespace BRAROTOR
 
 			if (t == null)
 			{
-				//Hack - renamed class
-				t = Type.GetType("EngineData.SpeechWord");
-				if (t == null)
+				//Hack - renamed class: a SpeechWord under its old namespace
+				if (types[types.Length - 1] == "SpeechWord")
+					t = Type.GetType("EngineData.SpeechWord");
+				if (t == null && types[types.Length - 1] == "SpeechWord")
 					t = Type.GetType("SpeechWord");
 
 				if (t == null)
