@@ -532,10 +532,10 @@ public class CameraMover : OrbitCam
 
             // Re-set the "point of interest" for camera to look at. 
             CameraMgrController.SetActiveCameraOrbitPosition(bounds.center);
-            // Distance fitting half the vertical extent in half the field of view, padded by 1.25
-            // and at least 1. Example: extents.y 4, fov 60 gives 2/tan30 ≈ 3.46, padded ≈ 4.33.
+            // Distance fitting the half height (extents.y) in half the field of view, padded by
+            // 1.25 and at least 1. Example: extents.y 4, fov 60 gives 4/tan30 ≈ 6.93, padded ≈ 8.66.
             float requiredDistance = Mathf.Max(1.0f, kFocusDistancePadding *
-                                                     (bounds.extents.y * 0.5f /
+                                                     (bounds.extents.y /
                                                       Mathf.Tan(SceneCameras.mainUi.fieldOfView * 0.5f * Mathf.Deg2Rad)));
             CameraMgrController.SetActiveCameraLocalPosition(bounds.center -
                                                       CameraMgrController.GetActiveCameraForward().normalized * requiredDistance);
