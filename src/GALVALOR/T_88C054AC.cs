@@ -139,6 +139,7 @@ namespace GALVALOR
 				catch(Exception ex) {
 					CoreUtils.Logger.ErrorMsg("Error reading schema "+path);
 					CoreUtils.Logger.ErrorMsg(ex.Message);
+					schema = null;
 				}
 			}
 			return schema;
