@@ -631,13 +631,11 @@ public partial class GameDataManager
             else if(currentCharacterAsset != null && currentCharacterAsset.assetBundle != null && RARMManager.Instance.m_dlcManager != null && param.dlc && !RARMManager.Instance.m_dlcManager.ValidateRegisteredName(param.bundleName))
             {
 
-                //if the bundle DOES NOT EXIST, chloe 1 is the fallback!
-                currentOutfitObject = m_outfits[2];
-                currentCharacterAsset.bundleName = currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX;
-
+                //if the bundle DOES NOT EXIST, chloe 1 is the fallback (EnsureCurrentCharacterBundleValid below loads it)!
                 //ensure we're not already loading it, dont load it if it's already loading!
-                if (currentCharacterAsset.bundleName.Equals(currentOutfitObject.bundleName + T_317B260D.BUNDLE_POSTFIX))
+                if (currentCharacterAsset.bundleName.Equals(m_outfits[2].bundleName + T_317B260D.BUNDLE_POSTFIX))
                 {
+                    currentOutfitObject = m_outfits[2];
                     Debug.LogError("SwapOutfits() - currentCharacterAsset " + currentCharacterAsset.bundleName + " is already loaded, doing nothing.");
                     return;
                 }
