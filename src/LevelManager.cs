@@ -292,7 +292,10 @@ public class LevelManager
                 _savedActiveStates.Add(node.Instance != null ? node.Instance.gameObject.activeSelf : false);
                 _savedControllerStates.Add(node.m_controller.enabled);
 
-                node.Instance.SetActive( true );
+                if(node.Instance != null)
+                {
+                    node.Instance.SetActive( true );
+                }
                 node.m_controller.enabled = true;
             }
         }
