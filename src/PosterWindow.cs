@@ -99,12 +99,12 @@ public class PosterWindow : DawnMenuWindow {
         if (m_posterGroup.posters != null) {
             for (int i = 0; i < m_posterGroup.posters.Count; i++) {
                 Poster_data poster = m_objectPool.ReserveObject();
-                // An unknown name still gets a slot with a null poster, which LoadPosters would
-                // then dereference.
+                // An unknown name gets no slot; its reserved entry goes back with the pool's
+                // FreeAll in ClearPosters.
                 if (s_posterData.ContainsKey(m_posterGroup.posters[i].ToLower()) == true) {
                     poster.m_poster = s_posterData[m_posterGroup.posters[i].ToLower()];
+                    m_currentPosters.Add(poster);
                 }
-                m_currentPosters.Add(poster);
             }
         }
         if(m_currentPosters.Count > 0) {
