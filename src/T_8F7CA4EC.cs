@@ -42,7 +42,7 @@ public class T_8F7CA4EC : MonoBehaviour
                     {
                         // isValid holds the result for the variable being checked; a miss on any
                         // checked variable ends the check for this option.
-                        isValid = (this.m_options[j].m_choiceValues[l] == array[k]);
+                        isValid = (this.m_options[j].m_choiceValues[k] == array[k]);
                         if (isValid)
                         {
                             break;
