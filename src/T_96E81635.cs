@@ -256,9 +256,9 @@ public class T_96E81635 : MonoBehaviour
         if ((this.m_seAccountBtn != null) && (this.m_buttons != null))
         {
             // Account button needs network allowed, a connection and a valid user as well as the
-            // caller's flag. Unlike the other methods this reads the network manager without a
-            // null check.
-            this.m_seAccountBtn.gameObject.SetActive(enable && !T_745393DF.BlockNetworkFunctionality && (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.Online) && T_745393DF.HasValidUser());
+            // caller's flag. Without a network manager the connection counts as online, as in
+            // the other methods.
+            this.m_seAccountBtn.gameObject.SetActive(enable && !T_745393DF.BlockNetworkFunctionality && ((T_A6E913D1.Instance.m_networkManager == null) || (T_A6E913D1.Instance.m_networkManager.CurrentNetworkState == T_4CC5666A.NetworkState.Online)) && T_745393DF.HasValidUser());
             this.m_buttons.RepositionTable();
         }
     }
