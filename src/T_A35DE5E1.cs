@@ -374,6 +374,7 @@ public class T_A35DE5E1 : T_A67E7A0 {
                 if (choiceNode.autoComplete && visibleCount == 1 && lastVisible >= 0)
                 {
                     this.ChoiceButtonPressed((eInteractMenu)lastVisible);
+                    return true;
                 }
                 T_2F0DA2D9 window = T_E7B3064D.Singleton.GetWindow<T_2F0DA2D9>("SubtitleWindow");
                 if (window != null)
