@@ -992,7 +992,7 @@ public class WindowManager : MonoBehaviour
 					{
 						if (!string.IsNullOrEmpty(modalWindow.MessageOnClick))
 						{
-							MessageOpenWindows(CurrentWindow.MessageOnClick);
+							MessageOpenWindows(modalWindow.MessageOnClick);
 						}
 						for (int j = m_windowStack.Peek().Count - 1; j >= i; j--)
 						{
