@@ -209,6 +209,13 @@ namespace Game.Tests
             Input.Press(KeyCode.RightArrow); // the last poster: no further
             Frames(2);
             Assert.Equal("poster_band", locations.m_texture.mainTexture.name);
+
+            // A poster node whose group names a poster the data does not hold opens on the others.
+            var group = new ALRALIA.T_951AB390 { posters = new System.Collections.Generic.List<string> { "E1_Poster_Nowhere", "E1_Poster_Band" } };
+            game.m_graphManager.SetNextAndExitCurrent(new ALRALIA._14FDF87F1.T_292E8302 { nodeName = "Posters", modeObject = group });
+            Frames(5);
+            Assert.Equal(eGameMode.kPosterView, game.m_gameModeManager.CurrentMode);
+            Assert.Equal("poster_band", WindowManager.Singleton.GetWindow<PosterWindow>("PosterWindow").m_displayImage.mainTexture.name);
         }
     }
 }
