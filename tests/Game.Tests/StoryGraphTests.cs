@@ -49,6 +49,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnAutoCompleteChoiceWithOneOptionLeftTakesItAndLeavesTheSubtitlesUnmarked()
+        {
+            GameManager game = PlayStory();
+            var choice = Assert.IsType<T_74A043F9>(game.m_graphManager.CurrentGraphNode);
+            choice.dialogChoice.autoComplete = true;
+            choice.dialogChoice.m_choices[0].conditional = null; // Open stays; Walk away needs E1_TalkedToNeighbour 0
+            game.m_gameStateManager.GetCurrentModel().SetValue("E1_TalkedToNeighbour", 1);
+            var window = WindowManager.Singleton.GetWindow<T_A35DE5E1>("DialogWindow");
+            Assert.True(window.SetupChoices(choice));
+            Assert.Same(choice.dialogChoice.m_choices[0], choice.m_choiceMade);
+            Assert.False(WindowManager.Singleton.GetWindow<T_2F0DA2D9>("SubtitleWindow").IsUnderDialog);
+        }
+
+        [Fact]
         public void AChoiceWithNoValidOptionTakesTheFallbackExit()
         {
             GameManager game = PlayStory(talked: 1);
