@@ -190,6 +190,9 @@ namespace Game.Tests
             List<TimelineEvent> eventsBack = modeBack.timelineEventsPerSceneObject[key];
             Assert.Null(eventsBack[0]);
             Assert.Equal(300, ((ALRALIA.T_49982C9)eventsBack[1]).IntValue);
+
+            // A schema file whose post-load fails (a class id out of range) does not load.
+            Assert.Null(SchemaFile(Desc("BRAROTOR.TimelineEvent", 0, "1 startTime")));
         }
         [Fact]
         public void ValuesOfObjectTypedPropertiesKeepTheirTypeAndValue()
