@@ -80,6 +80,19 @@ namespace Game.Tests
             applier.Clear();
             Assert.True(Vector3.Distance(new Vector3(1f, 1f, 0f), actor.localPosition) < 0.001f);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 45f, 0f) * Quaternion.Euler(45f, 0f, 0f), actor.localRotation) < 0.1f);
+
+            // Two half cross-faded walks on track 0 leave track 1's walk half its weight: 0.25 + 0.25 + 0.25 of
+            // the half unit walked by 1 s.
+            ALRALIA.T_90901777 Walk(int track, float crossFade) => new ALRALIA.T_90901777
+            {
+                owner = actor, mode = mode, startTime = 0f, duration = 2f, crossFade = crossFade, track = new BRAROTOR.T_C89750F { index = track }, animation = walk.animation,
+            };
+            (actor.localPosition, actor.localRotation) = (Vector3.zero, Quaternion.identity);
+            applier.objectToAffect = actor;
+            foreach (ALRALIA.T_90901777 clip in new[] { Walk(0, 0.5f), Walk(0, 0.5f), Walk(1, 1f) }) applier.AddEvent(clip, 1f);
+            applier.Apply(1f);
+            applier.Clear();
+            Assert.Equal(0.75f, actor.localPosition.z, 3);
         }
 
         private static void PlayTo(float time)
