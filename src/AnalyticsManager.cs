@@ -324,8 +324,8 @@ using System.Collections.Generic;
 		/// </summary>
 		private static void OnInfocastReceived(Dictionary<String, object> response)
 		{
-			object message = null;
-			object heading = null;
+			object message;
+			object heading;
 
 			if(response != null && response.TryGetValue("message", out message) && message != null && response.TryGetValue("heading", out heading) && heading != null)
 			{

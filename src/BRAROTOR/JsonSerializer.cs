@@ -702,9 +702,11 @@ namespace BRAROTOR
 			{
 				//Hack - renamed class: a SpeechWord under its old namespace
 				if (types[types.Length - 1] == "SpeechWord")
+				{
 					t = Type.GetType("EngineData.SpeechWord");
-				if (t == null && types[types.Length - 1] == "SpeechWord")
-					t = Type.GetType("SpeechWord");
+					if (t == null)
+						t = Type.GetType("SpeechWord");
+				}
 
 				if (t == null)
 				{
