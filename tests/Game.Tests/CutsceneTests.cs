@@ -18,6 +18,20 @@ namespace Game.Tests
             return new CurveSystem.SplineCurve { xScale = 1f, yScale = 1f, fx1 = new[] { 0f, 1f }, fCoeff = new[] { new Vector4(0f, 0f, to - from, from), new Vector4(0f, 0f, 0f, to) } };
         }
 
+        /// <summary>A keyed event over its first second, moving the actor's local position and turning it (Euler degrees) from zero.</summary>
+        private static BRAROTOR.T_B6AF9197 Keys(ALRALIA.T_FD77464D actor, BRAROTOR.T_F53DDC15 mode, Vector3 move, Vector3 turn)
+        {
+            var keys = new BRAROTOR.T_B6AF9197 { owner = actor, mode = mode, startTime = 0f, duration = 1f, crossFade = 1f, keyedProperties = new List<BRAROTOR._157877B0D.KeyableProperty>() };
+            var position = new BRAROTOR._157877B0D.KeyableVector3Property { property = "localPosition", ownerEvent = keys, x = Line(0f, move.x), y = Line(0f, move.y), z = Line(0f, move.z) };
+            var rotation = new BRAROTOR._157877B0D.KeyableQuaternionProperty { property = "localRotation", ownerEvent = keys };
+            (rotation.x, rotation.y, rotation.z) = (Line(0f, turn.x), Line(0f, turn.y), Line(0f, turn.z));
+            keys.keyedProperties.Add(position);
+            keys.keyedProperties.Add(rotation);
+            position.PostCreate();
+            rotation.PostCreate();
+            return keys;
+        }
+
         [Fact]
         public void ACutsceneActorTakesItsKeyedPositionAndRotationThenRootMotionMovesItOn()
         {
@@ -25,14 +39,7 @@ namespace Game.Tests
             Frames(2);
             var actor = new ALRALIA.T_FD77464D();
             var mode = new BRAROTOR.T_F53DDC15();
-            var keys = new BRAROTOR.T_B6AF9197 { owner = actor, mode = mode, startTime = 0f, duration = 1f, crossFade = 1f, keyedProperties = new List<BRAROTOR._157877B0D.KeyableProperty>() };
-            var position = new BRAROTOR._157877B0D.KeyableVector3Property { property = "localPosition", ownerEvent = keys, x = Line(0f, 2f), y = Line(0f, 0f), z = Line(0f, 0f) };
-            var rotation = new BRAROTOR._157877B0D.KeyableQuaternionProperty { property = "localRotation", ownerEvent = keys };
-            (rotation.x, rotation.y, rotation.z) = (Line(0f, 0f), Line(0f, 90f), Line(0f, 0f));
-            keys.keyedProperties.Add(position);
-            keys.keyedProperties.Add(rotation);
-            position.PostCreate();
-            rotation.PostCreate();
+            BRAROTOR.T_B6AF9197 keys = Keys(actor, mode, new Vector3(2f, 0f, 0f), new Vector3(0f, 90f, 0f));
             // A walk clip of 2 s whose root goes 1 unit forward (z) and turns 30 degrees over its length.
             var walk = new ALRALIA.T_90901777
             {
@@ -46,38 +53,25 @@ namespace Game.Tests
             };
             var applier = new Cutscene_System.ActorMotionApplier();
 
-            void At(float time)
+            void At(float time, params BRAROTOR.T_7EEB648C[] events)
             {
                 applier.objectToAffect = actor;
-                applier.AddEvent(keys, time);
-                applier.AddEvent(walk, time);
+                foreach (BRAROTOR.T_7EEB648C e in events) applier.AddEvent(e, time);
                 applier.Apply(time);
                 applier.Clear();
             }
 
-            At(0.5f);
+            At(0.5f, keys, walk);
             Assert.Equal(new Vector3(1f, 0f, 0f), actor.localPosition);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 45f, 0f), actor.localRotation) < 0.1f);
 
             // Past the keys the actor holds their end, and the clip's root motion since then is added in its heading.
-            At(2f);
+            At(2f, keys, walk);
             Assert.True(Vector3.Distance(new Vector3(2f, 0f, 0f) + Quaternion.Euler(0f, 90f, 0f) * new Vector3(0f, 0f, 0.5f), actor.localPosition) < 0.001f);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 105f, 0f), actor.localRotation) < 0.1f);
 
             // A second keyed event active with the first adds its own keys, a lift and a tilt.
-            var lift = new BRAROTOR.T_B6AF9197 { owner = actor, mode = mode, startTime = 0f, duration = 1f, crossFade = 1f, keyedProperties = new List<BRAROTOR._157877B0D.KeyableProperty>() };
-            var up = new BRAROTOR._157877B0D.KeyableVector3Property { property = "localPosition", ownerEvent = lift, x = Line(0f, 0f), y = Line(0f, 2f), z = Line(0f, 0f) };
-            var tilt = new BRAROTOR._157877B0D.KeyableQuaternionProperty { property = "localRotation", ownerEvent = lift };
-            (tilt.x, tilt.y, tilt.z) = (Line(0f, 90f), Line(0f, 0f), Line(0f, 0f));
-            lift.keyedProperties.Add(up);
-            lift.keyedProperties.Add(tilt);
-            up.PostCreate();
-            tilt.PostCreate();
-            applier.objectToAffect = actor;
-            applier.AddEvent(keys, 0.5f);
-            applier.AddEvent(lift, 0.5f);
-            applier.Apply(0.5f);
-            applier.Clear();
+            At(0.5f, keys, Keys(actor, mode, new Vector3(0f, 2f, 0f), new Vector3(90f, 0f, 0f)));
             Assert.True(Vector3.Distance(new Vector3(1f, 1f, 0f), actor.localPosition) < 0.001f);
             Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 45f, 0f) * Quaternion.Euler(45f, 0f, 0f), actor.localRotation) < 0.1f);
 
@@ -88,10 +82,7 @@ namespace Game.Tests
                 owner = actor, mode = mode, startTime = 0f, duration = 2f, crossFade = crossFade, track = new BRAROTOR.T_C89750F { index = track }, animation = walk.animation,
             };
             (actor.localPosition, actor.localRotation) = (Vector3.zero, Quaternion.identity);
-            applier.objectToAffect = actor;
-            foreach (ALRALIA.T_90901777 clip in new[] { Walk(0, 0.5f), Walk(0, 0.5f), Walk(1, 1f) }) applier.AddEvent(clip, 1f);
-            applier.Apply(1f);
-            applier.Clear();
+            At(1f, Walk(0, 0.5f), Walk(0, 0.5f), Walk(1, 1f));
             Assert.Equal(0.75f, actor.localPosition.z, 3);
         }
 
