@@ -301,9 +301,9 @@ public class WindowManager : MonoBehaviour
 					instance.SetActive((bool)userData);
 					if ((bool)userData)
 					{
-						// Uses the instance name, which is only the registered key when the
-						// UIWindow sits on the root of the prefab.
-						Singleton.OpenWindowInternal(instance.name, true);
+						// Opens by the window's registered name, which differs from the instance name when
+						// the UIWindow sits on a child of the prefab.
+						Singleton.OpenWindowInternal(window.gameObject.name, true);
 					}
 				}
 				else
@@ -522,10 +522,16 @@ public class WindowManager : MonoBehaviour
 	public void CloseUntil(string windowName)
 	{
 		// Closes from the top down until the named window is current; if it is not open, every
-		// window is closed and further sets may be revealed.
+		// window is closed and further sets may be revealed. A window that stays current after its
+		// close (inactive, or still running its close animation) ends the loop.
 		while (CurrentWindow != null && !CurrentWindow.name.Equals(windowName))
 		{
-			CloseWindow(CurrentWindow);
+			UIWindow current = CurrentWindow;
+			CloseWindow(current);
+			if (CurrentWindow == current)
+			{
+				break;
+			}
 		}
 	}
 
@@ -533,7 +539,12 @@ public class WindowManager : MonoBehaviour
 	{
 		while (CurrentWindow != null && !CurrentWindow.Equals(window))
 		{
-			CloseWindow(CurrentWindow);
+			UIWindow current = CurrentWindow;
+			CloseWindow(current);
+			if (CurrentWindow == current)
+			{
+				break;
+			}
 		}
 	}
 
@@ -563,7 +574,7 @@ public class WindowManager : MonoBehaviour
 	{
 		// Windows that are inactive or not in the top set are ignored, so closing twice does
 		// nothing.
-		if (window != null && window.gameObject.activeSelf && m_windowStack.Peek().Contains(window))
+		if (window != null && window.gameObject.activeSelf && m_windowStack.Count > 0 && m_windowStack.Peek().Contains(window))
 		{
 			bool wasCurrent = CurrentWindow == window;
 			List<UIWindow> set = m_windowStack.Peek();
@@ -597,7 +608,7 @@ public class WindowManager : MonoBehaviour
 
 	private void RemoveWindowFromStack(UIWindow window)
 	{
-		if (window != null && m_windowStack.Peek().Contains(window))
+		if (window != null && m_windowStack.Count > 0 && m_windowStack.Peek().Contains(window))
 		{
 			m_windowStack.Peek().Remove(window);
 		}

@@ -194,6 +194,7 @@ namespace AnimationBaking
 			Vector3    translate   = Vector3.zero;
 			Quaternion rotate      = Quaternion.identity;
 			for (uint j = 0; j < m_frameHeader.numObjects; ++j) {
+				int objectStart = m_dataReader.Position();
 				m_objectInfo.Read(m_dataReader);
 				
 				T_FBE2EFC2 obj      = GetObject(m_objectInfo.m_objIndex);
@@ -205,8 +206,8 @@ namespace AnimationBaking
 					if (bones.Length != numBones) {
 						T_EF48DC26.ErrorMsg("Error in StoryTellerAnimBaker.SingleFrame - baked bones count (" + bones.Length + ") doesn't match data bones count (" + numBones + ")");
 					}
-					// On a count mismatch only the shared prefix is applied; the other bones' data
-					// is not read, which is harmless because each frame seeks to its own offset.
+					// On a count mismatch only the shared prefix is applied; the seek below skips the
+					// other bones' data.
 					for ( int b = 0; b < numBones && b < bones.Length ; ++b) {
 						Transform xform = bones[b];
 						
@@ -216,6 +217,8 @@ namespace AnimationBaking
 						applyFunc(xform, translate, rotate);
 					}
 				}
+				// The next object's header follows this object's whole block, applied or not.
+				m_dataReader.Seek(objectStart + m_objectInfo.m_size, SeekOrigin.Begin);
 			}
 		}
 		

@@ -27,7 +27,8 @@ namespace Game.Tests
 
         private T_8BE82202 m_scene;
         private T_58A5E6E2 m_sequence;
-        private Transform m_jaw;
+        private Transform m_jaw, m_kateJaw;
+        private Persona m_max, m_kate;
 
         public override void Dispose()
         {
@@ -35,19 +36,20 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        /// <summary>Bakes a scene of two actors whose jaws move 1 unit and turn 90° a second, each in its own half-second sequence, and a sequence where none animates; returns the file's base path.</summary>
+        /// <summary>Bakes a scene of two actors whose jaws move 1 unit and turn 90° a second, each in its own half-second sequence, then both in one, and a sequence where none animates; returns the file's base path.</summary>
         private string Bake()
         {
             Directory.CreateDirectory(Persistent);
             Program.BuildFirstScene();
             Frames(5);
             m_scene = new T_8BE82202 { uniqueId = "bake-scene", nodeName = "Bake" };
-            Persona max = Actor("bake-max", "Max", out m_jaw);
-            Persona kate = Actor("bake-kate", "Kate", out _);
+            Persona max = m_max = Actor("bake-max", "Max", out m_jaw);
+            m_kate = Actor("bake-kate", "Kate", out m_kateJaw);
             m_sequence = Sequence("bake-seq", max);
             m_scene.AddChild(m_sequence);
-            m_scene.AddChild(Sequence("bake-kate-seq", kate)); // Max does not animate in it
-            m_scene.AddChild(Sequence("bake-still", null)); // no actor animates in it: left out of the file
+            m_scene.AddChild(Sequence("bake-kate-seq", m_kate)); // Max does not animate in it
+            m_scene.AddChild(Sequence("bake-both", max, m_kate));
+            m_scene.AddChild(Sequence("bake-still")); // no actor animates in it: left out of the file
             bool done = false;
             SceneAnimBaker.BakeScene(m_scene, () => done = true);
             for (int i = 0; i < 200 && !done; i++) Frames(1);
@@ -71,13 +73,14 @@ namespace Game.Tests
             return actor;
         }
 
-        /// <summary>A half-second sequence in which the actor (if any) has an emotion and a checkpoint event.</summary>
-        private static T_58A5E6E2 Sequence(string id, Persona actor)
+        /// <summary>A half-second sequence in which each actor (if any) has an emotion and a checkpoint event.</summary>
+        private static T_58A5E6E2 Sequence(string id, params Persona[] actors)
         {
             var sequence = new T_58A5E6E2 { uniqueId = id, nodeName = id, sequenceStartTime = 0f, sequenceEndTime = 0.5f };
             sequence.timelineEventsPerSceneObject = new Dictionary<BRAROTOR.T_4B84CB26, List<BRAROTOR.TimelineEvent>>();
-            if (actor != null)
-                sequence.timelineEventsPerSceneObject[actor] = new List<BRAROTOR.TimelineEvent> { new T_2188093C { uniqueId = id + "-emotion" }, new T_15BE0465 { uniqueId = id + "-checkpoint" } };
+            foreach (Persona actor in actors)
+                if (actor != null)
+                    sequence.timelineEventsPerSceneObject[actor] = new List<BRAROTOR.TimelineEvent> { new T_2188093C { uniqueId = id + actor.uniqueId + "-emotion" }, new T_15BE0465 { uniqueId = id + actor.uniqueId + "-checkpoint" } };
             return sequence;
         }
 
@@ -107,7 +110,7 @@ namespace Game.Tests
 
             var scene = new BakedSceneData();
             scene.Read(new BinaryBufferReader(File.ReadAllBytes(path + ".bytes")));
-            Assert.Equal(new List<string> { "bake-seq", "bake-kate-seq" }, scene.m_sequenceIds);
+            Assert.Equal(new List<string> { "bake-seq", "bake-kate-seq", "bake-both" }, scene.m_sequenceIds);
             Assert.Equal(2, scene.m_objects.Count);
         }
 
@@ -137,6 +140,22 @@ namespace Game.Tests
             m_jaw.localPosition = Vector3.zero;
             data.UpdateFrame(m_sequence, 0.2f);
             Assert.Equal(Vector3.zero, m_jaw.localPosition);
+
+            // Max's block is passed over whole, unresolved or with fewer bones than his data, and Kate's after it is read.
+            var both = new T_58A5E6E2 { uniqueId = "bake-both" };
+            BRAROTOR.DataObjectRegistry.RegisterObject(m_kate);
+            data = BundledBakedAnimData.LoadFromBytes(File.ReadAllBytes(path + ".bytes"), File.ReadAllBytes(path + ".str.bytes"));
+            Assert.True(data.Initialize(m_scene));
+            data.UpdateFrame(both, 0.2f);
+            Assert.Equal(0.2f, m_kateJaw.localPosition.x, 3);
+            BRAROTOR.DataObjectRegistry.RegisterObject(m_max);
+            m_jaw.parent = null;
+            m_max.Instance.GetComponent<T_FBE2EFC2>().UpdateBoneList(true);
+            data = BundledBakedAnimData.LoadFromBytes(File.ReadAllBytes(path + ".bytes"), File.ReadAllBytes(path + ".str.bytes"));
+            Assert.True(data.Initialize(m_scene));
+            m_kateJaw.localPosition = Vector3.zero;
+            data.UpdateFrame(both, 0.3f);
+            Assert.Equal(0.3f, m_kateJaw.localPosition.x, 3);
         }
 
         private static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

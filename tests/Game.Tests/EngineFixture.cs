@@ -50,6 +50,20 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>Points the engine at a copy of data/ under the persistent folder, which a test may add to.</summary>
+        protected string CopyData()
+        {
+            string data = Path.Combine(Persistent, "data");
+            foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot, "data"), "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(data, Path.GetRelativePath(Path.Combine(RepoRoot, "data"), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            Application.SetPaths(data, Persistent);
+            return data;
+        }
+
         protected static void Frames(int n)
         {
             for (int i = 0; i < n; i++) Engine.Frame();

@@ -39,18 +39,11 @@ namespace Game.Tests
         [Fact]
         public void WithADebugPackageBackQuoteAndYOpenAndCloseTheDebugAndInfoWindows()
         {
-            string data = Path.Combine(Persistent, "data");
-            foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot, "data"), "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(data, Path.GetRelativePath(Path.Combine(RepoRoot, "data"), file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
+            string data = CopyData();
             Directory.CreateDirectory(Path.Combine(data, "DLC/Debug"));
             File.WriteAllText(Path.Combine(data, "DLC/Debug/debug_manifest.bytes"), "");
             File.WriteAllText(Path.Combine(data, "DLC/Debug/Manifest.prefab.json"),
                 "{\"name\": \"Manifest\", \"components\": [{\"type\": \"DLCManifest\", \"fields\": {\"m_appID\": 700099, \"m_DLCPackageInfo\": {\"DlcType\": \"Debug\"}}}]}");
-            Application.SetPaths(data, Persistent);
             FreeRoamHostTests.ToFreeRoam();
 
             Program.Run("key BackQuote");

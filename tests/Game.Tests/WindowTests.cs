@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +42,31 @@ namespace Game.Tests
             wm.OpenPrevWindowSet();
             Assert.Null(wm.CurrentWindow);
             Assert.False(a.gameObject.activeSelf);
+
+            // A window left inactive on top ends CloseUntil where it stands.
+            wm.OpenWindow("A");
+            wm.OpenWindow("B");
+            b.gameObject.SetActive(false);
+            wm.CloseUntil("A");
+            Assert.Same(b, wm.CurrentWindow);
+
+            // With no set on the stack, closing or unloading a window by name does nothing, even one shown outside it.
+            wm.ClearWindowStack();
+            a.gameObject.SetActive(true);
+            wm.CloseWindow("A");
+            wm.UnloadWindow("A");
+            Assert.Null(wm.CurrentWindow);
+        }
+
+        [Fact]
+        public void AWindowOpenedOnLoadWithItsWindowOnAChildOfThePrefabOpensUnderTheWindowsName()
+        {
+            string data = CopyData();
+            File.WriteAllText(Path.Combine(data, "Resources/UI/Wrapper.prefab.json"),
+                "{\"name\": \"Wrapper\", \"children\": [{\"name\": \"Inner\", \"active\": false, \"components\": [{\"type\": \"UIPanel\"}, {\"type\": \"Window\", \"fields\": {\"m_panel\": \"@Inner:UIPanel\"}}]}]}");
+            Program.BuildFirstScene();
+            WindowManager.Singleton.OpenWindow("Wrapper");
+            Assert.True(WindowManager.Singleton.IsWindowOpen("Inner"));
         }
 
         [Fact]
