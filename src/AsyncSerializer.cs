@@ -77,7 +77,7 @@ public static class AsyncSerializer {
       byte[] data;
       try {
         string serialized = BRAROTOR.JsonSerializer.SerializeObject((object) entry.m_objectToSerialize, T_30B8C6F6.eSerializeFormat.kStreamlined);
-        // ASCII encoding turns any non-ASCII characters into '?'.
+        // The JSON escapes any non-ASCII characters, so ASCII encoding keeps them.
         data = System.Text.Encoding.ASCII.GetBytes(serialized);
         entry.m_status = AsyncSerializer.eSerializationStatus.kSerialized;
       } catch (System.Exception) {

@@ -627,7 +627,8 @@ public class CriAudioManager : MonoBehaviour
             {
                 // Takes the first active voice in the current band (High is 0, Low is 2), so the
                 // Low band is searched first: a High request takes a Low voice before a Medium one.
-                if ((int)m_activeVoices[j].m_priority >= i)
+                // An exempt global voice is passed over, as FreeAudioVoice keeps it active.
+                if ((int)m_activeVoices[j].m_priority >= i && !(m_exemptVoices.Contains(m_activeVoices[j]) && IsGlobalVoice(m_activeVoices[j])))
                 {
                     toStop = m_activeVoices[j];
                     for (int k = 0; k < CriAudioEmitter.s_emitters.Count; k++)

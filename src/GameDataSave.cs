@@ -131,8 +131,7 @@ public class GameDataSave : T_78CE2E9C
 		}
 
 		string json = T_637DB83B.SerializeObject(this, T_30B8C6F6.eSerializeFormat.kStreamlined);
-		// ASCII encoding turns every non-ASCII character into '?', so non-ASCII text in the JSON
-		// is lost.
+		// The JSON escapes every non-ASCII character, so ASCII encoding loses nothing.
 		bytes = System.Text.Encoding.ASCII.GetBytes(json);
 
 		return bytes;

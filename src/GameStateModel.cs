@@ -1022,8 +1022,8 @@ public class GameStateModel : XDocumentNode {
 	}
 
 	/// <summary>
-	/// Serialized in the streamlined format and encoded as ASCII, so any character outside ASCII
-	/// becomes '?'.
+	/// Serialized in the streamlined format, whose JSON escapes any character outside ASCII, and
+	/// encoded as ASCII.
 	/// </summary>
 	public byte[] WriteToBuffer() {
 		byte[] buffer;

@@ -32,9 +32,12 @@ public static class Json
         }
     }
 
+    /// <summary>
+    /// Characters outside ASCII are written as \u escapes, so the text stays ASCII.
+    /// </summary>
     public static string jsonEncode(object json, eSerializeFormat format)
     {
-        return JsonConvert.SerializeObject(json, Formatting.None);
+        return JsonConvert.SerializeObject(json, Formatting.None, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeNonAscii });
     }
 
     private static object ToPlain(JToken token)

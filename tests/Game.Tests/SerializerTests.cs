@@ -279,7 +279,7 @@ namespace Game.Tests
         public void AsyncSerializerWritesJsonOnItsWorkerAndCallsBackOnTheMainThread()
         {
             Program.BuildFirstScene();
-            var episode = new EpisodePlaythroughModel("E3") { episodeState = EpisodePlaythroughModel.eEpisodePlayState.kInProgress };
+            var episode = new EpisodePlaythroughModel("É3") { episodeState = EpisodePlaythroughModel.eEpisodePlayState.kInProgress };
             int mainThread = Environment.CurrentManagedThreadId, callbackThread = -1;
             AsyncSerializer.FinishedSerialization? result = null;
             Assert.False(AsyncSerializer.Serialize(null));
@@ -291,7 +291,7 @@ namespace Game.Tests
             Assert.Equal(mainThread, callbackThread);
             Assert.Equal(AsyncSerializer.eSerializationStatus.kSerialized, result.Value.m_serilizationStatus);
             var back = JsonSerializer.DeserializeJsonObject<EpisodePlaythroughModel>(Encoding.ASCII.GetString(result.Value.m_serializedData));
-            Assert.Equal(("E3", EpisodePlaythroughModel.eEpisodePlayState.kInProgress), (back.name, back.episodeState));
+            Assert.Equal(("É3", EpisodePlaythroughModel.eEpisodePlayState.kInProgress), (back.name, back.episodeState));
         }
 
         [Fact]

@@ -326,6 +326,16 @@ namespace Game.Tests
             uint low = Play(audio, "Ambience_Rain", out Token lowToken, Priority.Low);
             Assert.NotEqual(0u, Play(audio, "UI_Click", out _, Priority.Medium));
             Assert.Null(lowToken.GetVoice(low));
+
+            // An exempt global line is passed over: the next voice of its band is taken.
+            audio.StopAllSounds();
+            audio.startAllSounds();
+            Token line = null;
+            audio.PlaySound(Cue("Poster_Line01", Priority.Low, "E1PosterVO"), ref line, 0);
+            GameManager.Instance.m_eventManager.FireCallbacks("exemptaudio", "poster_line01");
+            for (int i = 0; i < 31; i++) Play(audio, "Ambience_Rain", out _);
+            Assert.NotEqual(0u, Play(audio, "UI_Click", out _, Priority.High));
+            Assert.True(audio.isSoundPlaying(Cue("Poster_Line01")));
         }
 
         [Fact]
