@@ -286,8 +286,8 @@ public abstract class RumbleManager
         if (Disable)
             return;
 
-        // The event gets clamped strengths, but the totals below add the unclamped arguments. An
-        // input of 1.5 puts 1 on the event and 1.5 on the total.
+        // The event gets clamped strengths, and the totals below add the same clamped values. An
+        // input of 1.5 puts 1 on the event and 1 on the total.
         RumbleEvent rumble = new RumbleEvent(duration, Mathf.Clamp(strengthL, 0.0f, 1.0f),
             Mathf.Clamp(strengthR, 0.0f, 1.0f), fadeOutTime, fadeInTime, pulse, pulsePauseTime, pulseTime, continuous);
 
@@ -297,8 +297,8 @@ public abstract class RumbleManager
         // as it ramps up.
         if (!rumble.FadeIn)
         {
-            totalStrengthL += strengthL;
-            totalStrengthR += strengthR;
+            totalStrengthL += rumble.StrengthL;
+            totalStrengthR += rumble.StrengthR;
         }
     }
 

@@ -38,10 +38,9 @@ public class ST_ZoneCrossfade : MonoBehaviour
                     // the old cue.
                     m_emitter.StopCriSound(false, m_fadeOutTime);
                     m_emitter.m_cueName = m_cueName;
-                    // Cue limits are refreshed while the sheet still holds its old value, because
-                    // the sheet is only set on the next line.
-                    m_emitter.SetCueMinMax();
+                    // The sheet is set first, so the cue limits are read from the new cue's sheet.
                     m_emitter.m_sheet = m_CueSheetName;
+                    m_emitter.SetCueMinMax();
                     m_emitter.PlayCriSound(false, m_fadeInTime, 0);
                 }
             }

@@ -70,7 +70,8 @@ namespace AnimationBaking
 
 		/// <summary>
 		/// Re-activating the current name returns it unchanged; switching unloads the old sequence
-		/// first, and a full pool returns null.
+		/// first (one whose read is in flight is cancelled, so the read does not fill the new one),
+		/// and a full pool returns null.
 		/// </summary>
 		public BakedAnimSequenceInfo    ActivateSequence    (string sequenceName) {
 			if (m_activeSequence != null) {
@@ -79,7 +80,7 @@ namespace AnimationBaking
 				}
 				
 				m_activeSequence.m_active = false;
-				m_activeSequence.Unload();
+				UnloadSequence(m_activeSequence.m_filename);
 			}
 			
 			m_activeSequence = null;
@@ -126,6 +127,7 @@ namespace AnimationBaking
 						// A read in flight cannot be stopped, so the slot is flagged and released
 						// when HeaderLoaded or TablesLoaded sees the flag.
 						case BakedAnimSequenceInfo.State.kLoadingData:        ret.m_state = BakedAnimSequenceInfo.State.kCancelLoading;   break;
+						case BakedAnimSequenceInfo.State.kInUse:
 						case BakedAnimSequenceInfo.State.kLoadQueued:         ret.Unload();  break;
 						case BakedAnimSequenceInfo.State.kCancelLoading:              break;
 					}
@@ -182,6 +184,9 @@ namespace AnimationBaking
 
 				default:
 					T_EF48DC26.Msg("Error with file load");
+					// A failed read frees the sequence it was for, and the streamer goes on.
+					m_loadingSequence.Unload();
+					m_state  = State.kIdle;
 					break;
 				}
 			} else
@@ -203,6 +208,9 @@ namespace AnimationBaking
 
 				default:
 					T_EF48DC26.Msg("Error with file load");
+					// A failed read frees the sequence it was for, and the streamer goes on.
+					m_loadingSequence.Unload();
+					m_state  = State.kIdle;
 					break;
 				}
 			} else
@@ -221,6 +229,11 @@ namespace AnimationBaking
 
 				default:
 					T_EF48DC26.Msg("Error with file load");
+					// A failed read cancels the chunk, which its sequence frees when done with it,
+					// and the streamer goes on.
+					m_loadingChunk.Unload();
+					m_loadingChunk  = null;
+					m_state  = State.kIdle;
 					break;
 				}
 			}

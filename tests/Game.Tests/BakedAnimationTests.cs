@@ -209,6 +209,30 @@ namespace Game.Tests
             BakedAnimSequenceInfo second = streamer.ActivateSequence(next);
             Assert.Same(first, second); // the first's slot, freed
             Assert.NotNull(Stream(streamer, second));
+
+            // Unloading the sequence in use frees it.
+            streamer.UnloadSequence(next);
+            Assert.Equal(0f, streamer.SetSequenceTime(0.2f));
+
+            // Switching while a header read is in flight cancels that read, and the next sequence takes another slot.
+            BakedAnimSequenceInfo third = streamer.ActivateSequence(path);
+            for (int i = 0; i < 500 && Field(third, "m_state").ToString() != "kLoadingHeader"; i++)
+            {
+                streamer.Update();
+                System.Threading.Thread.Sleep(1);
+            }
+            BakedAnimSequenceInfo fourth = streamer.ActivateSequence(next);
+            Assert.NotSame(third, fourth);
+            Assert.NotNull(Stream(streamer, fourth));
+
+            // A read that fails frees its sequence, and the streamer goes on to the next.
+            streamer.ActivateSequence(Path.Combine(Persistent, "missing.str.bytes"));
+            for (int i = 0; i < 100; i++)
+            {
+                streamer.Update();
+                System.Threading.Thread.Sleep(1);
+            }
+            Assert.NotNull(Stream(streamer, streamer.ActivateSequence(path)));
         }
 
         [Fact]

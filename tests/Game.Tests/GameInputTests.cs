@@ -226,6 +226,13 @@ namespace Game.Tests
                 Frames(1);
                 Assert.Equal((0f, 0f), GamePad.GetVibration(PlayerIndex.One));
             }
+
+            // A strength past 1 counts as 1 on the motors' totals, so none of it is left once it ends.
+            rumble.CreateRumble(0.1f, 1.5f, 1.5f, 0f, 0f, false, 0f, 0f, false);
+            Frames(15);
+            rumble.CreateRumble(5f, 0.2f, 0.2f, 0f, 0f, false, 0f, 0f, false);
+            Frames(1);
+            Assert.Equal(0.2f, GamePad.GetVibration(PlayerIndex.One).left, 3);
         }
     }
 }

@@ -167,6 +167,13 @@ namespace Game.Tests
             Frames(65);
             Assert.False(audio.isSoundPlaying(Cue("Ambience_Rain")));
             Assert.True(audio.isSoundPlaying(Cue("Ambience_Wind")));
+            Assert.Equal((1f, 10f), (emitter.m_minDistance, emitter.m_maxDistance));
+
+            // A zone on another sheet takes its cue's limits from that sheet.
+            zone.m_cueName = "Poster_Line01";
+            zone.m_CueSheetName = CriAudioEmitter.eCueSheet.E1PosterVO;
+            zone.SendMessage("OnTriggerEnter", character.GetComponent<Collider>());
+            Assert.Equal((0f, 0f), (emitter.m_minDistance, emitter.m_maxDistance));
         }
 
         [Fact]
